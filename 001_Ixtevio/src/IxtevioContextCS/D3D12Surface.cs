@@ -1,0 +1,193 @@
+namespace Ixtevio {
+using System;
+using System.Runtime.InteropServices;
+
+public sealed class D3D12Surface : Surface
+{
+	////////////////////////////////////////////////////////////////////////////
+
+	/* Constructor
+	 */
+	public D3D12Surface()
+	{
+		self = new HandleRef(this, tsD3D12Surface_new());
+		owner = true;
+	}
+
+	public D3D12Surface(D3D12Context context)
+	{
+		self = new HandleRef(this, tsD3D12Surface_new_D3D12C(context.getSelf()));
+		owner = true;
+	}
+
+	/* Copy
+	 */
+	public D3D12Surface(D3D12Surface ptr)
+	{
+		self = new HandleRef(this, tsD3D12Surface_copyPtr(ptr.getSelf()));
+		owner = true;
+	}
+
+	public D3D12Surface(IntPtr ptr)
+	{
+		self = new HandleRef(this, ptr);
+		owner = tsD3D12Surface_isOwnerPtr(self);
+	}
+
+	/* Cast
+	 */
+	public D3D12Surface(Surface ptr)
+	{
+		self = new HandleRef(this, tsD3D12Surface_castSurfacePtr(ptr.getSelf()));
+	}
+
+	/* Cast to base Surface
+	 */
+	public Surface toSurface()
+	{
+		return new Surface(tsD3D12Surface_baseSurfacePtr(self));
+	}
+
+	////////////////////////////////////////////////////////////////////////////
+
+	public IntPtr getFactory()
+	{
+		return tsD3D12Surface_getFactory(self);
+	}
+
+	public IntPtr getDevice()
+	{
+		return tsD3D12Surface_getDevice(self);
+	}
+
+	public IntPtr getQueue()
+	{
+		return tsD3D12Surface_getQueue(self);
+	}
+
+	public IntPtr getCommand()
+	{
+		return tsD3D12Surface_getCommand(self);
+	}
+
+	public void setSwapChain(IntPtr swap_chain)
+	{
+		tsD3D12Surface_setSwapChain(self, swap_chain);
+	}
+
+	public IntPtr getSwapChain()
+	{
+		return tsD3D12Surface_getSwapChain(self);
+	}
+
+	public void setRenderTarget(IntPtr render_target)
+	{
+		tsD3D12Surface_setRenderTarget(self, render_target);
+	}
+
+	public void setDepthStencil(IntPtr depth_stencil)
+	{
+		tsD3D12Surface_setDepthStencil(self, depth_stencil);
+	}
+
+	public IntPtr getRenderTarget()
+	{
+		return tsD3D12Surface_getRenderTarget(self);
+	}
+
+	public IntPtr getDepthStencil()
+	{
+		return tsD3D12Surface_getDepthStencil(self);
+	}
+
+	public void setRenderTargetView(ulong render_target_view)
+	{
+		tsD3D12Surface_setRenderTargetView(self, render_target_view);
+	}
+
+	public void setDepthStencilView(ulong depth_stencil_view)
+	{
+		tsD3D12Surface_setDepthStencilView(self, depth_stencil_view);
+	}
+
+	public ulong getRenderTargetView()
+	{
+		return tsD3D12Surface_getRenderTargetView(self);
+	}
+
+	public ulong getDepthStencilView()
+	{
+		return tsD3D12Surface_getDepthStencilView(self);
+	}
+
+	public uint getColorDXGIFormat()
+	{
+		return tsD3D12Surface_getColorDXGIFormat(self);
+	}
+
+	public uint getDepthDXGIFormat()
+	{
+		return tsD3D12Surface_getDepthDXGIFormat(self);
+	}
+
+	/* String
+	 */
+#pragma warning disable 109
+	public override string ToString()
+	{
+		return "Ixtevio.D3D12Surface: Valid: " + tsD3D12Surface_isValidPtr(self) + "; Owner: " + tsD3D12Surface_isOwnerPtr(self) + "; Const: " + tsD3D12Surface_isConstPtr(self) + "; Count: " + tsD3D12Surface_getCountPtr(self) + "; Internal: 0x" + tsD3D12Surface_getInternalPtr(self).ToString("x8") + "; Self: 0x" + self.Handle.ToString("x8") + "; Owner: " + owner;
+	}
+#pragma warning restore 109
+	/* Implicit cast to bool
+	 */
+	public static implicit operator bool(D3D12Surface ptr)
+	{
+		return (ptr != null && tsD3D12Surface_isValidPtr(ptr.getSelf()));
+	}
+
+	////////////////////////////////////////////////////////////////////////////
+
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern IntPtr tsD3D12Surface_new();
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern IntPtr tsD3D12Surface_new_D3D12C(HandleRef context);
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern void tsD3D12Surface_delete(HandleRef self);
+
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern bool tsD3D12Surface_equalPtr(HandleRef self, HandleRef ptr);
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern IntPtr tsD3D12Surface_copyPtr(HandleRef self);
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern IntPtr tsD3D12Surface_clonePtr(HandleRef self);
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern void tsD3D12Surface_clearPtr(HandleRef self);
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern void tsD3D12Surface_destroyPtr(HandleRef self);
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern void tsD3D12Surface_acquirePtr(HandleRef self);
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern void tsD3D12Surface_unacquirePtr(HandleRef self);
+
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern bool tsD3D12Surface_isValidPtr(HandleRef self);
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern bool tsD3D12Surface_isOwnerPtr(HandleRef self);
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern bool tsD3D12Surface_isConstPtr(HandleRef self);
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern uint tsD3D12Surface_getCountPtr(HandleRef self);
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern IntPtr tsD3D12Surface_getInternalPtr(HandleRef self);
+
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern bool tsD3D12Surface_equalSurfacePtr(HandleRef self, HandleRef ptr);
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern IntPtr tsD3D12Surface_castSurfacePtr(HandleRef self);
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern IntPtr tsD3D12Surface_baseSurfacePtr(HandleRef self);
+
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern IntPtr tsD3D12Surface_getFactory(HandleRef self);
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern IntPtr tsD3D12Surface_getDevice(HandleRef self);
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern IntPtr tsD3D12Surface_getQueue(HandleRef self);
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern IntPtr tsD3D12Surface_getCommand(HandleRef self);
+
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern void tsD3D12Surface_setSwapChain(HandleRef self, IntPtr swap_chain);
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern IntPtr tsD3D12Surface_getSwapChain(HandleRef self);
+
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern void tsD3D12Surface_setRenderTarget(HandleRef self, IntPtr render_target);
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern void tsD3D12Surface_setDepthStencil(HandleRef self, IntPtr depth_stencil);
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern IntPtr tsD3D12Surface_getRenderTarget(HandleRef self);
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern IntPtr tsD3D12Surface_getDepthStencil(HandleRef self);
+
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern void tsD3D12Surface_setRenderTargetView(HandleRef self, ulong render_target_view);
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern void tsD3D12Surface_setDepthStencilView(HandleRef self, ulong depth_stencil_view);
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern ulong tsD3D12Surface_getRenderTargetView(HandleRef self);
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern ulong tsD3D12Surface_getDepthStencilView(HandleRef self);
+
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern uint tsD3D12Surface_getColorDXGIFormat(HandleRef self);
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern uint tsD3D12Surface_getDepthDXGIFormat(HandleRef self);
+}
+}
