@@ -68,7 +68,7 @@ public sealed class CanvasStrip : CanvasElement {
 	public uint addPosition(float x,float y,float z = 0.0f) { return tsCanvasStrip_addPosition_fff(self,x,y,z); }
 
 
-	public override String ToString() { return "Ixtevio.CanvasStrip: Valid: " + tsCanvasStrip_isValidPtr(self) + "; Owner: " + tsCanvasStrip_isOwnerPtr(self) + "; Const: " + tsCanvasStrip_isConstPtr(self) + "; Count: " + tsCanvasStrip_getCountPtr(self) + "; Internal: 0x" + tsCanvasStrip_getInternalPtr(self).ToString("x8") + "; Self: 0x" + self.Handle.ToString("x8") + "; Owner: " + owner; }
+	public override string ToString() { return "Ixtevio.CanvasStrip: Valid: " + tsCanvasStrip_isValidPtr(self) + "; Owner: " + tsCanvasStrip_isOwnerPtr(self) + "; Const: " + tsCanvasStrip_isConstPtr(self) + "; Count: " + tsCanvasStrip_getCountPtr(self) + "; Internal: 0x" + tsCanvasStrip_getInternalPtr(self).ToString("x8") + "; Self: 0x" + self.Handle.ToString("x8") + "; Owner: " + owner; }
 
 	public static implicit operator bool(CanvasStrip ptr) { return (ptr != null && tsCanvasStrip_isValidPtr(ptr.getSelf())); }
 

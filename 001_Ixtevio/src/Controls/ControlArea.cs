@@ -155,7 +155,7 @@ public float getColumnRatio(uint index) { return tsControlArea_getColumnRatio(se
 public Vector2f getControlsSize() { return tsControlArea_getControlsSize(self); }
 public Vector2f getControlsOffset() { return tsControlArea_getControlsOffset(self); }
 public Rect getViewRect() { return tsControlArea_getViewRect(self); }
-public override String ToString() { return "Ixtevio.ControlArea: Valid: " + tsControlArea_isValidPtr(self).ToString() + "; Owner: " + tsControlArea_isOwnerPtr(self).ToString() + "; Const: " + tsControlArea_isConstPtr(self).ToString() + "; Count: " + tsControlArea_getCountPtr(self).ToString() + "; Internal: 0x" + tsControlArea_getInternalPtr(self).ToString("x8") + "; Self: 0x" + self.Handle.ToString("x8") + "; Owner: " + owner.ToString(); }
+public override string ToString() { return "Ixtevio.ControlArea: Valid: " + tsControlArea_isValidPtr(self).ToString() + "; Owner: " + tsControlArea_isOwnerPtr(self).ToString() + "; Const: " + tsControlArea_isConstPtr(self).ToString() + "; Count: " + tsControlArea_getCountPtr(self).ToString() + "; Internal: 0x" + tsControlArea_getInternalPtr(self).ToString("x8") + "; Self: 0x" + self.Handle.ToString("x8") + "; Owner: " + owner.ToString(); }
 public static implicit operator bool(ControlArea ptr) { return ptr != null && tsControlArea_isValidPtr(ptr.getSelf()); }
 }
 }

@@ -96,7 +96,7 @@ public sealed class GLESSurface : Surface {
 	public UInt32 getColorInternalFormat() { return tsGLESSurface_getColorInternalFormat(self); }
 	public UInt32 getDepthInternalFormat() { return tsGLESSurface_getDepthInternalFormat(self); }
 
-	public override String ToString() {
+	public override string ToString() {
 		return "Ixtevio.GLESSurface: Valid: " + tsGLESSurface_isValidPtr(self).ToString() + "; Owner: " + tsGLESSurface_isOwnerPtr(self).ToString() +
 			"; Const: " + tsGLESSurface_isConstPtr(self).ToString() + "; Count: " + tsGLESSurface_getCountPtr(self).ToString() + "; Internal: 0x" + tsGLESSurface_getInternalPtr(self).ToString("x8") +
 			"; Self: 0x" + self.Handle.ToString("x8") + "; Owner: " + owner.ToString();

@@ -65,7 +65,7 @@ namespace Ixtevio {
 		public IntPtr getD3D11Device() { return tsD3D11Device_getD3D11Device(self); }
 		public IntPtr getCommand() { return tsD3D11Device_getCommand(self); }
 		
-		public override String ToString() { return "Ixtevio.D3D11Device: Valid: " + tsD3D11Device_isValidPtr(self) + "; Owner: " + tsD3D11Device_isOwnerPtr(self) + "; Const: " + tsD3D11Device_isConstPtr(self) + "; Count: " + tsD3D11Device_getCountPtr(self) + "; Internal: 0x" + tsD3D11Device_getInternalPtr(self).ToString("x8") + "; Self: 0x" + self.Handle.ToString("x8") + "; Owner: " + owner; }
+		public override string ToString() { return "Ixtevio.D3D11Device: Valid: " + tsD3D11Device_isValidPtr(self) + "; Owner: " + tsD3D11Device_isOwnerPtr(self) + "; Const: " + tsD3D11Device_isConstPtr(self) + "; Count: " + tsD3D11Device_getCountPtr(self) + "; Internal: 0x" + tsD3D11Device_getInternalPtr(self).ToString("x8") + "; Self: 0x" + self.Handle.ToString("x8") + "; Owner: " + owner; }
 		public static implicit operator bool(D3D11Device ptr) { return ptr != null && tsD3D11Device_isValidPtr(ptr.getSelf()); }
 	}
 }

@@ -75,7 +75,7 @@ namespace Ixtevio {
 		public IntPtr getQueue() { return tsD3D12Device_getQueue(self); }
 		public IntPtr getCommand() { return tsD3D12Device_getCommand(self); }
 		
-		public override String ToString() { return "Ixtevio.D3D12Device: Valid: " + tsD3D12Device_isValidPtr(self) + "; Owner: " + tsD3D12Device_isOwnerPtr(self) + "; Const: " + tsD3D12Device_isConstPtr(self) + "; Count: " + tsD3D12Device_getCountPtr(self) + "; Internal: 0x" + tsD3D12Device_getInternalPtr(self).ToString("x8") + "; Self: 0x" + self.Handle.ToString("x8") + "; Owner: " + owner; }
+		public override string ToString() { return "Ixtevio.D3D12Device: Valid: " + tsD3D12Device_isValidPtr(self) + "; Owner: " + tsD3D12Device_isOwnerPtr(self) + "; Const: " + tsD3D12Device_isConstPtr(self) + "; Count: " + tsD3D12Device_getCountPtr(self) + "; Internal: 0x" + tsD3D12Device_getInternalPtr(self).ToString("x8") + "; Self: 0x" + self.Handle.ToString("x8") + "; Owner: " + owner; }
 		public static implicit operator bool(D3D12Device ptr) { return ptr != null && tsD3D12Device_isValidPtr(ptr.getSelf()); }
 	}
 }

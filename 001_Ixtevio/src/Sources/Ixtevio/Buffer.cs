@@ -93,12 +93,12 @@ namespace Ixtevio {
 		[DllImport("libIxtevioC_arm64.dylib")] private static extern Platform tsBuffer_getPlatform(HandleRef self);
 		[DllImport("libIxtevioC_arm64.dylib")] private static extern IntPtr tsBuffer_getPlatformName(HandleRef self);
 		public Platform getPlatform() { return tsBuffer_getPlatform(self); }
-		public String getPlatformName() { return Base.getCString(tsBuffer_getPlatformName(self)); }
+		public string getPlatformName() { return Base.getCString(tsBuffer_getPlatformName(self)); }
 
 		[DllImport("libIxtevioC_arm64.dylib")] private static extern UInt32 tsBuffer_getIndex(HandleRef self);
 		[DllImport("libIxtevioC_arm64.dylib")] private static extern void tsBuffer_clear(HandleRef self);
 		[DllImport("libIxtevioC_arm64.dylib")] private static extern Boolean tsBuffer_isCreated(HandleRef self);
-		[DllImport("libIxtevioC_arm64.dylib")] private static extern void tsBuffer_setName(HandleRef self, String name);
+		[DllImport("libIxtevioC_arm64.dylib")] private static extern void tsBuffer_setName(HandleRef self, string name);
 		[DllImport("libIxtevioC_arm64.dylib")] private static extern IntPtr tsBuffer_getName(HandleRef self);
 		[DllImport("libIxtevioC_arm64.dylib")] private static extern Boolean tsBuffer_create(HandleRef self, Flags flags, UInt64 size, Format format);
 		[DllImport("libIxtevioC_arm64.dylib")] private static extern Boolean tsBuffer_isMapped(HandleRef self);
@@ -117,23 +117,23 @@ namespace Ixtevio {
 		public UInt32 getIndex() { return tsBuffer_getIndex(self); }
 		public void clear() { tsBuffer_clear(self); }
 		public Boolean isCreated() { return tsBuffer_isCreated(self); }
-		public void setName(String name) { tsBuffer_setName(self, name); }
-		public String getName() { return Base.getString(tsBuffer_getName(self)); }
+		public void setName(string name) { tsBuffer_setName(self, name); }
+		public string getName() { return Base.getString(tsBuffer_getName(self)); }
 		public Boolean create(Flags flags, UInt64 size, Format format = Format.Unknown) { return tsBuffer_create(self, flags, size, format); }
 		public Boolean isMapped() { return tsBuffer_isMapped(self); }
 		public Flags getFlags() { return tsBuffer_getFlags(self); }
 		public Boolean hasFlag(Flags flags) { return tsBuffer_hasFlag(self, flags); }
 		public Boolean hasFlags(Flags flags) { return tsBuffer_hasFlags(self, flags); }
-		public String getFlagsName() { return Base.getString(tsBuffer_getFlagsName(self)); }
+		public string getFlagsName() { return Base.getString(tsBuffer_getFlagsName(self)); }
 		public Format getFormat() { return tsBuffer_getFormat(self); }
-		public String getFormatName() { return Base.getCString(tsBuffer_getFormatName(self)); }
+		public string getFormatName() { return Base.getCString(tsBuffer_getFormatName(self)); }
 		public UInt32 getComponents() { return tsBuffer_getComponents(self); }
 		public UInt32 getPixelSize() { return tsBuffer_getPixelSize(self); }
 		public UInt64 getSize() { return tsBuffer_getSize(self); }
 		public UInt64 getPageSize() { return tsBuffer_getPageSize(self); }
-		public String getDescription() { return Base.getString(tsBuffer_getDescription(self)); }
+		public string getDescription() { return Base.getString(tsBuffer_getDescription(self)); }
 
-		public override String ToString() { return ("Ixtevio.Buffer: " +
+		public override string ToString() { return ("Ixtevio.Buffer: " +
 			"Valid: " + tsBuffer_isValidPtr(self) + "; " +
 			"Owner: " + tsBuffer_isOwnerPtr(self) + "; " +
 			"Const: " + tsBuffer_isConstPtr(self) + "; " +
@@ -213,12 +213,12 @@ namespace Ixtevio {
 		[DllImport("libIxtevioC_arm64.dylib")] private static extern Platform tsBufferTable_getPlatform(HandleRef self);
 		[DllImport("libIxtevioC_arm64.dylib")] private static extern IntPtr tsBufferTable_getPlatformName(HandleRef self);
 		public Platform getPlatform() { return tsBufferTable_getPlatform(self); }
-		public String getPlatformName() { return Base.getCString(tsBufferTable_getPlatformName(self)); }
+		public string getPlatformName() { return Base.getCString(tsBufferTable_getPlatformName(self)); }
 
 		[DllImport("libIxtevioC_arm64.dylib")] private static extern UInt32 tsBufferTable_getIndex(HandleRef self);
 		[DllImport("libIxtevioC_arm64.dylib")] private static extern void tsBufferTable_clear(HandleRef self);
 		[DllImport("libIxtevioC_arm64.dylib")] private static extern Boolean tsBufferTable_isCreated(HandleRef self);
-		[DllImport("libIxtevioC_arm64.dylib")] private static extern void tsBufferTable_setName(HandleRef self, String name);
+		[DllImport("libIxtevioC_arm64.dylib")] private static extern void tsBufferTable_setName(HandleRef self, string name);
 		[DllImport("libIxtevioC_arm64.dylib")] private static extern IntPtr tsBufferTable_getName(HandleRef self);
 		[DllImport("libIxtevioC_arm64.dylib")] private static extern Boolean tsBufferTable_create(HandleRef self, UInt32 size);
 		[DllImport("libIxtevioC_arm64.dylib")] private static extern UInt32 tsBufferTable_getSize(HandleRef self);
@@ -229,15 +229,15 @@ namespace Ixtevio {
 		public UInt32 getIndex() { return tsBufferTable_getIndex(self); }
 		public void clear() { tsBufferTable_clear(self); }
 		public Boolean isCreated() { return tsBufferTable_isCreated(self); }
-		public void setName(String name) { tsBufferTable_setName(self, name); }
-		public String getName() { return Base.getString(tsBufferTable_getName(self)); }
+		public void setName(string name) { tsBufferTable_setName(self, name); }
+		public string getName() { return Base.getString(tsBufferTable_getName(self)); }
 		public Boolean create(UInt32 size) { return tsBufferTable_create(self, size); }
 		public UInt32 getSize() { return tsBufferTable_getSize(self); }
 		public Buffer get(UInt32 index) { return new Buffer(tsBufferTable_get(self, index)); }
 		public Boolean isOwner(UInt32 index) { return tsBufferTable_isOwner(self, index); }
 		public UInt64 getMemory() { return tsBufferTable_getMemory(self); }
 
-		public override String ToString() { return ("Ixtevio.BufferTable: " +
+		public override string ToString() { return ("Ixtevio.BufferTable: " +
 			"Valid: " + tsBufferTable_isValidPtr(self) + "; " +
 			"Owner: " + tsBufferTable_isOwnerPtr(self) + "; " +
 			"Const: " + tsBufferTable_isConstPtr(self) + "; " +

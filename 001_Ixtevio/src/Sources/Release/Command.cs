@@ -14,10 +14,10 @@ public class Command {
 
 		public override string ToString() {
 			string result = "";
-			result += String.Format("num_vertices: {0}\n", num_vertices);
-			result += String.Format("num_instances: {0}\n", num_instances);
-			result += String.Format("base_vertex: {0}\n", base_vertex);
-			result += String.Format("base_instance: {0}", base_instance);
+			result += string.Format("num_vertices: {0}\n", num_vertices);
+			result += string.Format("num_instances: {0}\n", num_instances);
+			result += string.Format("base_vertex: {0}\n", base_vertex);
+			result += string.Format("base_instance: {0}", base_instance);
 			return result;
 		}
 	};
@@ -32,11 +32,11 @@ public class Command {
 
 		public override string ToString() {
 			string result = "";
-			result += String.Format("num_indices: {0}\n", num_indices);
-			result += String.Format("num_instances: {0}\n", num_instances);
-			result += String.Format("base_index: {0}\n", base_index);
-			result += String.Format("base_vertex: {0}\n", base_vertex);
-			result += String.Format("base_instance: {0}", base_instance);
+			result += string.Format("num_indices: {0}\n", num_indices);
+			result += string.Format("num_instances: {0}\n", num_instances);
+			result += string.Format("base_index: {0}\n", base_index);
+			result += string.Format("base_vertex: {0}\n", base_vertex);
+			result += string.Format("base_instance: {0}", base_instance);
 			return result;
 		}
 	};
@@ -50,9 +50,9 @@ public class Command {
 
 		public override string ToString() {
 			string result = "";
-			result += String.Format("group_width: {0}\n", group_width);
-			result += String.Format("group_height: {0}\n", group_height);
-			result += String.Format("group_depth: {0}\n", group_depth);
+			result += string.Format("group_width: {0}\n", group_width);
+			result += string.Format("group_height: {0}\n", group_height);
+			result += string.Format("group_depth: {0}\n", group_depth);
 			return result;
 		}
 	};

@@ -1,0 +1,17 @@
+// The example: runs every job of the binding on input it makes, through the stand-in in stubs/,
+// and prints what came back under the job's name.
+using System;
+
+namespace Example {
+	
+	public static class Program {
+		
+		public static void Main() {
+			TextJob.run();
+		}
+		
+		public static void print(string job, string what, object value) {
+			Console.WriteLine(job + ": " + what + " = " + value);
+		}
+	}
+}

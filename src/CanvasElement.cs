@@ -1,0 +1,47 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Ixtevio {
+	
+	////////////////////////////////////////////////////////////////////////////////
+	//
+	// tsCanvasElement Interface
+	//
+	////////////////////////////////////////////////////////////////////////////////
+	public class CanvasElement {
+		protected HandleRef self;
+		protected bool owner;
+		
+		public enum Mode : UInt32 {
+			Solid = 0,
+			Texture,
+			NumModes,
+		};
+		
+		public delegate bool DrawCallback(Command command, CanvasElement element, IntPtr data);
+		public delegate bool DrawCallback_(IntPtr command, IntPtr element, IntPtr data);
+		
+		[DllImport(Base.LIBRARY)] private static extern IntPtr tsCanvasElement_new();
+		[DllImport(Base.LIBRARY)] private static extern void tsCanvasElement_delete(HandleRef self);
+		[DllImport(Base.LIBRARY)] private static extern bool tsCanvasElement_isValidPtr(HandleRef self);
+		[DllImport(Base.LIBRARY)] private static extern bool tsCanvasElement_isOwnerPtr(HandleRef self);
+		
+		public CanvasElement() {
+			self = new HandleRef(this, tsCanvasElement_new());
+			owner = true;
+		}
+		public CanvasElement(IntPtr ptr) {
+			self = new HandleRef(this, ptr);
+			owner = tsCanvasElement_isOwnerPtr(self);
+		}
+		~CanvasElement() {
+			if(owner) tsCanvasElement_delete(self);
+		}
+		
+		public HandleRef getSelf() { return self; }
+		public IntPtr getSelfPtr() { return self.Handle; }
+		public bool isValidPtr() { return tsCanvasElement_isValidPtr(self); }
+		
+		public static implicit operator bool(CanvasElement ptr) { return ptr != null && tsCanvasElement_isValidPtr(ptr.getSelf()); }
+	}
+}

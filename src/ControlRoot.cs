@@ -1,0 +1,35 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Ixtevio {
+	
+	////////////////////////////////////////////////////////////////////////////////
+	//
+	// tsControlRoot Interface
+	//
+	////////////////////////////////////////////////////////////////////////////////
+	public class ControlRoot : Control {
+		[DllImport(Base.LIBRARY)] private static extern IntPtr tsControlRoot_new();
+		[DllImport(Base.LIBRARY)] private static extern void tsControlRoot_delete(HandleRef self);
+		[DllImport(Base.LIBRARY)] private static extern bool tsControlRoot_isValidPtr(HandleRef self);
+		[DllImport(Base.LIBRARY)] private static extern bool tsControlRoot_isOwnerPtr(HandleRef self);
+		
+		public ControlRoot() {
+			self = new HandleRef(this, tsControlRoot_new());
+			owner = true;
+		}
+		public ControlRoot(IntPtr ptr) {
+			self = new HandleRef(this, ptr);
+			owner = tsControlRoot_isOwnerPtr(self);
+		}
+		~ControlRoot() {
+			if(owner) tsControlRoot_delete(self);
+		}
+		
+		public new HandleRef getSelf() { return self; }
+		public new IntPtr getSelfPtr() { return self.Handle; }
+		public new bool isValidPtr() { return tsControlRoot_isValidPtr(self); }
+		
+		public static implicit operator bool(ControlRoot ptr) { return ptr != null && tsControlRoot_isValidPtr(ptr.getSelf()); }
+	}
+}

@@ -1,0 +1,35 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Ixtevio {
+	
+	////////////////////////////////////////////////////////////////////////////////
+	//
+	// tsControlText Interface
+	//
+	////////////////////////////////////////////////////////////////////////////////
+	public class ControlText : Control {
+		[DllImport(Base.LIBRARY)] private static extern IntPtr tsControlText_new();
+		[DllImport(Base.LIBRARY)] private static extern void tsControlText_delete(HandleRef self);
+		[DllImport(Base.LIBRARY)] private static extern bool tsControlText_isValidPtr(HandleRef self);
+		[DllImport(Base.LIBRARY)] private static extern bool tsControlText_isOwnerPtr(HandleRef self);
+		
+		public ControlText() {
+			self = new HandleRef(this, tsControlText_new());
+			owner = true;
+		}
+		public ControlText(IntPtr ptr) {
+			self = new HandleRef(this, ptr);
+			owner = tsControlText_isOwnerPtr(self);
+		}
+		~ControlText() {
+			if(owner) tsControlText_delete(self);
+		}
+		
+		public new HandleRef getSelf() { return self; }
+		public new IntPtr getSelfPtr() { return self.Handle; }
+		public new bool isValidPtr() { return tsControlText_isValidPtr(self); }
+		
+		public static implicit operator bool(ControlText ptr) { return ptr != null && tsControlText_isValidPtr(ptr.getSelf()); }
+	}
+}

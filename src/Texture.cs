@@ -1,0 +1,54 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Ixtevio {
+	
+	////////////////////////////////////////////////////////////////////////////////
+	//
+	// tsTexture Interface
+	//
+	////////////////////////////////////////////////////////////////////////////////
+	public class Texture {
+		protected HandleRef self;
+		protected bool owner;
+		
+		public enum Type : UInt32 {
+			Unknown = 0,
+			Type2D,
+			Type3D,
+			TypeCube,
+			NumTypes,
+		};
+		
+		public enum Flags : UInt32 {
+			None = 0,
+			Source = 1 << 0,
+			Surface = 1 << 1,
+			Target = 1 << 2,
+			DefaultFlags = None,
+		};
+		
+		[DllImport(Base.LIBRARY)] private static extern IntPtr tsTexture_new();
+		[DllImport(Base.LIBRARY)] private static extern void tsTexture_delete(HandleRef self);
+		[DllImport(Base.LIBRARY)] private static extern bool tsTexture_isValidPtr(HandleRef self);
+		[DllImport(Base.LIBRARY)] private static extern bool tsTexture_isOwnerPtr(HandleRef self);
+		
+		public Texture() {
+			self = new HandleRef(this, tsTexture_new());
+			owner = true;
+		}
+		public Texture(IntPtr ptr) {
+			self = new HandleRef(this, ptr);
+			owner = tsTexture_isOwnerPtr(self);
+		}
+		~Texture() {
+			if(owner) tsTexture_delete(self);
+		}
+		
+		public HandleRef getSelf() { return self; }
+		public IntPtr getSelfPtr() { return self.Handle; }
+		public bool isValidPtr() { return tsTexture_isValidPtr(self); }
+		
+		public static implicit operator bool(Texture ptr) { return ptr != null && tsTexture_isValidPtr(ptr.getSelf()); }
+	}
+}
