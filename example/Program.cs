@@ -8,6 +8,23 @@ namespace Example {
 		
 		public static void Main() {
 			TextJob.run();
+			StreamJob.run();
+			XmlJob.run();
+			SystemJob.run();
+			MathJob.run();
+			ImageJob.run();
+			MeshJob.run();
+			MeshProcessingJob.run();
+			WindowJob.run();
+			DeviceJob.run();
+			RenderJob.run();
+			SortJob.run();
+			FilterJob.run();
+			BackendJob.run();
+			CanvasJob.run();
+			ControlJob.run();
+			DialogJob.run();
+			NetworkJob.run();
 		}
 		
 		public static void print(string job, string what, object value) {

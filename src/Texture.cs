@@ -14,9 +14,9 @@ namespace Ixtevio {
 		
 		public enum Type : UInt32 {
 			Unknown = 0,
-			Type2D,
-			Type3D,
-			TypeCube,
+			_2D,
+			_3D,
+			Cube,
 			NumTypes,
 		};
 		
