@@ -1,0 +1,114 @@
+// J2 Data streams and files: Ixtevio.Stream, Blob, File, Source through the stand-in
+using System;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
+using Ixtevio;
+using Xunit;
+using File = Ixtevio.File;
+
+public class StreamTests {
+	
+	[Fact]
+	public void WritesABlobAndAFileAndReadsThemBack() {
+		Blob blob = new Blob("numbers");
+		blob.writeu8(200); blob.writeu16(60000); blob.writeu32(4000000000); blob.writeu64(ulong.MaxValue - 1);
+		blob.writef32(3.25f); blob.writef64(-2.5); blob.writeString("first"); blob.writeString("");
+		Assert.True(blob.seek(0));
+		Assert.Equal(200, blob.readu8());
+		Assert.Equal(60000, blob.readu16());
+		Assert.Equal(4000000000u, blob.readu32());
+		Assert.Equal(ulong.MaxValue - 1, blob.readu64());
+		Assert.Equal(3.25f, blob.readf32());
+		Assert.Equal(-2.5, blob.readf64());
+		Assert.Equal("first", blob.readString());
+		Assert.Equal("", blob.readString());
+		Assert.False(blob.isAvailable());
+		
+		string path = Path.Combine(Path.GetTempPath(), "ixtevio_stream_test.txt");
+		File file = new File();
+		Assert.True(file.open(path, "wb"));
+		file.puts("one\r\ntwo\n");
+		file.close();
+		Assert.True(File.isFile(path));
+		Assert.Equal(9ul, File.getSize(path));
+		Assert.True(file.open(path, "rb"));
+		Assert.Equal("one", file.readLine());
+		Assert.Equal("two", file.readLine());
+		file.close();
+		Assert.True(File.remove(path));
+		Assert.False(File.isFile(path));
+	}
+	
+	[Fact]
+	public void ReadPastTheEndClearsTheStatus() {
+		Blob blob = new Blob();
+		blob.writeu16(7);
+		blob.seek(0);
+		byte status = 1;
+		Assert.Equal(0u, blob.readu32(ref status));
+		Assert.Equal(0, status);
+		
+		byte[] bytes = { 9, 0, 0, 0, (byte)'a', (byte)'b' };
+		Source source = new Source(bytes, (ulong)bytes.Length);
+		status = 1;
+		Assert.Equal("", source.readString(ref status));
+		Assert.Equal(0, status);
+		
+		source = new Source(Encoding.UTF8.GetBytes("last"), 4);
+		status = 1;
+		Assert.Equal("last", source.readLine(ref status));
+		Assert.Equal(1, status);
+		Assert.Equal("", source.readLine(ref status));
+		Assert.Equal(0, status);
+	}
+	
+	[Fact]
+	public void MissingFileIsNotFound() {
+		string missing = Path.Combine(Path.GetTempPath(), "ixtevio_missing_test.bin");
+		Assert.False(File.isFile(missing));
+		Assert.False(File.isFile(Path.GetTempPath()));
+		Assert.Equal(0ul, File.getSize(missing));
+		File file = new File();
+		Assert.False(file.open(missing, "rb"));
+		Assert.False(file.isOpened());
+		Assert.Equal(0ul, file.read(IntPtr.Zero, 4));
+	}
+	
+	[Fact]
+	public void EncodesAndHashesABlob() {
+		byte[] data = Encoding.UTF8.GetBytes("Hello, Ixtevio!");
+		Blob blob = new Blob(data, (ulong)data.Length);
+		Assert.Equal(Convert.ToBase64String(data), blob.encodeBase64());
+		Assert.Equal(Convert.ToBase64String(data, 0, 4), blob.encodeBase64(4));
+		Assert.Equal(Convert.ToHexString(MD5.HashData(data)).ToLowerInvariant(), blob.getMD5());
+		Assert.Equal(Convert.ToHexString(SHA1.HashData(data)).ToLowerInvariant(), blob.getSHA1());
+		
+		Blob decoded = new Blob();
+		Assert.True(decoded.decodeBase64("SGk="));
+		Assert.Equal(2ul, decoded.getSize());
+		Assert.False(new Blob().decodeBase64("SGk"));
+		Assert.False(new Blob().decodeBase64("S!k="));
+	}
+	
+	[Fact]
+	public void CorruptPackedDataIsNotRead() {
+		byte[] raw = Encoding.UTF8.GetBytes("abcabcabcabcabcabcabcabc");
+		byte[] dest = new byte[raw.Length];
+		Blob zip = new Blob();
+		ulong size = zip.writeZip(raw);
+		zip.seek(8);
+		zip.writeu32(0xdeadbeef);
+		zip.seek(0);
+		Assert.True(size > 0);
+		Assert.Equal(0ul, zip.readZip(ref dest));
+		
+		Blob lz4 = new Blob();
+		lz4.writeLz4(raw);
+		lz4.seek(0);
+		lz4.writeu32(1000);
+		lz4.seek(0);
+		Assert.Equal(0ul, lz4.readLz4(ref dest));
+		Assert.Equal(0ul, new Blob().readZip(ref dest));
+	}
+}
