@@ -1,0 +1,83 @@
+// J4 System services: Sys, Time, Date, Info, Log, Allocator, Desktop through the stand-in
+using System;
+using System.Collections.Generic;
+using Ixtevio;
+using Xunit;
+using String = Ixtevio.String;
+
+public class SystemTests {
+	
+	[Fact]
+	public void RunsTheSystemServices() {
+		Sys.setEnvironment(new String("IXTEVIO_TEST_A"), "one");
+		Assert.Equal("one", Sys.getEnvironment("IXTEVIO_TEST_A"));
+		
+		ulong current = Time.current();
+		Time.sleep(10 * Time.MSeconds);
+		Assert.True(Time.current() - current >= 10 * Time.MSeconds);
+		
+		Date date = new Date();
+		date.setYear(2024); date.setMonth(2); date.setDate(29);
+		date.setHours(13); date.setMinutes(45); date.setSeconds(30);
+		Assert.Equal("2024-02-29 13:45:30", date.getString());
+		
+		Info info = new Info();
+		Assert.Equal("Linux", info.getSystemName());
+		Assert.True(info.getCPUCount() >= (uint)Environment.ProcessorCount);
+		Assert.True(info.getSystemMemory() > 0);
+		
+		ulong allocations = Allocator.getAllocations(), memory = Allocator.getMemory();
+		IntPtr ptr = Allocator.allocate(100);
+		Assert.Equal(allocations + 1, Allocator.getAllocations());
+		Assert.Equal(memory + 100, Allocator.getMemory());
+		Allocator.free(ptr, 100);
+		Assert.Equal(allocations, Allocator.getAllocations());
+		
+		Desktop desktop = new Desktop();
+		Assert.Equal(1u, desktop.getNumScreens());
+		Assert.Equal(0u, desktop.getScreenIndex(10, 10));
+		Assert.Equal(uint.MaxValue, desktop.getScreenIndex(1920, 0));
+	}
+	
+	[Fact]
+	public void EnvironmentNamesAsTextOrStringAreOneVariable() {
+		Sys.setEnvironment("IXTEVIO_TEST_B", "first");
+		Sys.setEnvironment(new String("IXTEVIO_TEST_B"), "second");
+		Assert.Equal("second", Sys.getEnvironment(new String("IXTEVIO_TEST_B")));
+		Assert.Null(Sys.getEnvironment("IXTEVIO_TEST_MISSING"));
+	}
+	
+	[Fact]
+	public void DateStringRoundTrips() {
+		Date date = new Date("2023-12-31 23:59:58");
+		Assert.Equal(2023u, date.getYear());
+		Assert.Equal(12u, date.getMonth());
+		Assert.Equal(31u, date.getDate());
+		Assert.Equal(0u, date.getDay());
+		Assert.Equal(58u, date.getSeconds());
+		Assert.Equal("2023-12-31 23:59:58", new Date(date.getString()).getString());
+		Assert.Equal("31/12/2023", date.getString("%d/%m/%Y"));
+		Assert.True(date.setString("01/02/2020", "%d/%m/%Y"));
+		Assert.Equal(2u, date.getMonth());
+		Assert.False(date.setString("2020-02-01 garbage"));
+		Assert.Equal(2020u, date.getYear());
+	}
+	
+	[Fact]
+	public void LogLevelFiltersMessages() {
+		List<string> lines = new List<string>();
+		Log.setCallback((Log.Level level, ulong time, string str, IntPtr data) => { lines.Add(level + " " + str); return time > 0; });
+		try {
+			Log.setLevel(Log.Level.Error);
+			Log.print(Log.Level.Fatal, "a");
+			Log.print(Log.Level.Error, "b");
+			Log.print(Log.Level.Warning, "c");
+			Log.setLevel(Log.Level.Verbose);
+			Log.print(Log.Level.Verbose, "d");
+		} finally {
+			Log.setCallback(null);
+			Log.setLevel(Log.Level.Message);
+		}
+		Assert.Equal(new[] { "Fatal a", "Error b", "Verbose d" }, lines);
+	}
+}
