@@ -1,0 +1,270 @@
+// Stand-in for the Ixtevio engine library (IxtevioC): the native dialogs (DialogMessage, DialogFileOpen,
+// DialogFileSave, DialogDirectory, DialogColor, DialogMenu, DialogProgress).
+// Not the engine and no OS dialog: each dialog keeps what it is given, and run() answers as a user who
+// takes what was set would: the message dialog presses its first offered button (Yes, Ok, No, Cancel,
+// else Close), the file-open and directory dialogs choose the set name if it exists on disk, the file-save
+// dialog the set name if its folder exists, the color dialog the set color, the menu clicks its first
+// enabled, visible item (a check item toggles, one of a group is checked alone); otherwise they cancel.
+// The update callback is called once while a dialog is up: returning false closes it unanswered.
+#include "ixtevio.h"
+
+#include <sys/stat.h>
+#include <vector>
+
+namespace {
+	
+	typedef tsBool (*UpdateCallback)(void *data);
+	
+	struct Dialog {
+		std::string title;
+		UpdateCallback update_func = nullptr;
+		void *update_data = nullptr;
+		// the update callback while the dialog is up: false closes it
+		bool update() { return (update_func == nullptr || update_func(update_data)); }
+	};
+	
+	bool exists(const std::string &name, bool directory) {
+		struct stat info;
+		if(name.empty() || stat(name.c_str(), &info) != 0) return false;
+		return (S_ISDIR(info.st_mode) != 0) == directory;
+	}
+	
+	struct DialogMessage : Dialog { std::string message; };
+	struct DialogFile : Dialog { std::string filter, file; };
+	struct DialogDirectory : Dialog { std::string directory; };
+	struct DialogProgress : Dialog { std::string message; uint32_t progress = 0; bool opened = false; };
+	
+	struct Color { float r, g, b, a; };
+	typedef void (*ColorChangedCallback)(Color color, void *data);
+	struct DialogColor : Dialog {
+		Color color;
+		ColorChangedCallback changed_func = nullptr;
+		void *changed_data = nullptr;
+		void changed() { if(changed_func) changed_func(color, changed_data); }
+	};
+	
+	typedef void (*ClickedCallback)(void *data);
+	typedef void (*ChangedCallback)(tsBool checked, void *data);
+	struct MenuItem {
+		std::string text, key;
+		bool check = false, checked = false, enabled = true, hidden = false;
+		uint32_t group_index = ~0u, group_size = 0;
+		ClickedCallback clicked_func = nullptr;
+		ChangedCallback changed_func = nullptr;
+		void *data = nullptr;
+	};
+	struct DialogMenu : Dialog {
+		std::vector<MenuItem> items;
+		MenuItem *get(uint32_t index) { return (index < items.size()) ? &items[index] : nullptr; }
+		void setChecked(uint32_t index, bool checked, bool callback) {
+			MenuItem *item = get(index);
+			if(item == nullptr) return;
+			// one item of a group is checked at a time
+			if(checked && item->group_size) {
+				for(uint32_t i = item->group_index; i < item->group_index + item->group_size; i++) {
+					if(i != index) setChecked(i, false, callback);
+				}
+			}
+			if(item->checked == checked) return;
+			item->checked = checked;
+			if(callback && item->changed_func) item->changed_func(checked, item->data);
+		}
+		uint32_t add(MenuItem item) {
+			items.push_back(item);
+			return (uint32_t)items.size() - 1;
+		}
+	};
+}
+
+// DialogMessage: Flags Yes 1, No 2, Ok 4, Cancel 8; Result Close 0, Cancel 1, Ok 2, No 3, Yes 4
+TS_API DialogMessage *tsDialogMessage_new_ss(const char *title, const char *message) {
+	DialogMessage *self = new DialogMessage();
+	self->title = ts_str(title);
+	self->message = ts_str(message);
+	return self;
+}
+TS_DELETE(DialogMessage)
+TS_API tsBool tsDialogMessage_isValidPtr(const DialogMessage *self) { return self != nullptr; }
+TS_API tsBool tsDialogMessage_isOwnerPtr(const DialogMessage *self) { return self != nullptr; }
+TS_API const char *tsDialogMessage_getTitle(const DialogMessage *self) { return self->title.c_str(); }
+TS_API void tsDialogMessage_setUpdateCallback(DialogMessage *self, UpdateCallback func, void *data) {
+	self->update_func = func;
+	self->update_data = data;
+}
+TS_API uint32_t tsDialogMessage_run(DialogMessage *self, uint32_t flags) {
+	if(!self->update()) return 0;
+	if(flags & 1) return 4;
+	if(flags & 4) return 2;
+	if(flags & 2) return 3;
+	if(flags & 8) return 1;
+	return 0;
+}
+
+// DialogFileOpen and DialogFileSave: Result Cancel 0, Ok 1
+static DialogFile *ts_dialog_file(const char *title, const char *name) {
+	DialogFile *self = new DialogFile();
+	self->title = ts_str(title);
+	self->file = ts_str(name);
+	return self;
+}
+TS_API DialogFile *tsDialogFileOpen_new_ss(const char *title, const char *name) { return ts_dialog_file(title, name); }
+TS_DELETE(DialogFileOpen)
+TS_API const char *tsDialogFileOpen_getTitle(const DialogFile *self) { return self->title.c_str(); }
+TS_API void tsDialogFileOpen_setFilter_s(DialogFile *self, const char *filter) { self->filter = ts_str(filter); }
+TS_API const char *tsDialogFileOpen_getFilter(const DialogFile *self) { return self->filter.c_str(); }
+TS_API void tsDialogFileOpen_setFile_s(DialogFile *self, const char *name) { self->file = ts_str(name); }
+TS_API const char *tsDialogFileOpen_getFile(const DialogFile *self) { return self->file.c_str(); }
+TS_API DialogFile *tsDialogFileSave_new_ss(const char *title, const char *name) { return ts_dialog_file(title, name); }
+TS_DELETE(DialogFileSave)
+TS_API const char *tsDialogFileSave_getFile(const DialogFile *self) { return self->file.c_str(); }
+
+// an open dialog chooses an existing file
+TS_API uint32_t tsDialogFileOpen_run(DialogFile *self, uint32_t flags) {
+	(void)flags;
+	return (self->update() && exists(self->file, false)) ? 1 : 0;
+}
+// a save dialog chooses a name in an existing folder
+TS_API uint32_t tsDialogFileSave_run(DialogFile *self, uint32_t flags) {
+	(void)flags;
+	if(!self->update() || self->file.empty() || self->file.back() == '/') return 0;
+	size_t slash = self->file.rfind('/');
+	if(slash == std::string::npos) return 1;
+	return exists((slash == 0) ? "/" : self->file.substr(0, slash), true) ? 1 : 0;
+}
+
+// DialogDirectory: Result Cancel 0, Ok 1
+TS_API DialogDirectory *tsDialogDirectory_new_ss(const char *title, const char *name) {
+	DialogDirectory *self = new DialogDirectory();
+	self->title = ts_str(title);
+	self->directory = ts_str(name);
+	return self;
+}
+TS_DELETE(DialogDirectory)
+TS_API void tsDialogDirectory_setUpdateCallback(DialogDirectory *self, UpdateCallback func, void *data) {
+	self->update_func = func;
+	self->update_data = data;
+}
+TS_API const char *tsDialogDirectory_getDirectory(const DialogDirectory *self) { return self->directory.c_str(); }
+TS_API uint32_t tsDialogDirectory_run(DialogDirectory *self, uint32_t flags) {
+	(void)flags;
+	return (self->update() && exists(self->directory, true)) ? 1 : 0;
+}
+
+// DialogColor: Result Cancel 0, Ok 1
+TS_API DialogColor *tsDialogColor_new_scC(const char *title, const Color *color) {
+	DialogColor *self = new DialogColor();
+	self->title = ts_str(title);
+	self->color = *color;
+	return self;
+}
+TS_DELETE(DialogColor)
+TS_API void tsDialogColor_setColor(DialogColor *self, const Color *color, tsBool callback) {
+	self->color = *color;
+	if(callback) self->changed();
+}
+TS_API Color tsDialogColor_getColor(const DialogColor *self) { return self->color; }
+TS_API void tsDialogColor_setChangedCallback(DialogColor *self, ColorChangedCallback func, void *data) {
+	self->changed_func = func;
+	self->changed_data = data;
+}
+TS_API void tsDialogColor_setUpdateCallback(DialogColor *self, UpdateCallback func, void *data) {
+	self->update_func = func;
+	self->update_data = data;
+}
+TS_API uint32_t tsDialogColor_run(DialogColor *self, uint32_t flags) {
+	(void)flags;
+	if(!self->update()) return 0;
+	self->changed();
+	return 1;
+}
+
+// DialogMenu: Result Cancel 0, Click 1
+TS_API DialogMenu *tsDialogMenu_new() { return new DialogMenu(); }
+TS_DELETE(DialogMenu)
+TS_API uint32_t tsDialogMenu_getNumItems(const DialogMenu *self) { return (uint32_t)self->items.size(); }
+TS_API const char *tsDialogMenu_getItemText(DialogMenu *self, uint32_t index) {
+	MenuItem *item = self->get(index);
+	return item ? item->text.c_str() : "";
+}
+TS_API const char *tsDialogMenu_getItemKey(DialogMenu *self, uint32_t index) {
+	MenuItem *item = self->get(index);
+	return item ? item->key.c_str() : "";
+}
+TS_API void tsDialogMenu_setItemChecked(DialogMenu *self, uint32_t index, tsBool checked, tsBool callback) {
+	self->setChecked(index, checked != 0, callback != 0);
+}
+TS_API tsBool tsDialogMenu_isItemChecked(DialogMenu *self, uint32_t index) {
+	MenuItem *item = self->get(index);
+	return item && item->checked;
+}
+TS_API void tsDialogMenu_setItemEnabled(DialogMenu *self, uint32_t index, tsBool enabled) {
+	if(MenuItem *item = self->get(index)) item->enabled = (enabled != 0);
+}
+TS_API void tsDialogMenu_setItemHidden(DialogMenu *self, uint32_t index, tsBool hidden) {
+	if(MenuItem *item = self->get(index)) item->hidden = (hidden != 0);
+}
+// items index .. index + size - 1 make one group
+TS_API void tsDialogMenu_setItemsGroup(DialogMenu *self, uint32_t index, uint32_t size) {
+	for(uint32_t i = index; i < index + size && i < self->items.size(); i++) {
+		self->items[i].group_index = index;
+		self->items[i].group_size = size;
+	}
+}
+TS_API uint32_t tsDialogMenu_getItemGroupIndex(DialogMenu *self, uint32_t index) {
+	MenuItem *item = self->get(index);
+	return item ? item->group_index : ~0u;
+}
+TS_API uint32_t tsDialogMenu_getItemGroupSize(DialogMenu *self, uint32_t index) {
+	MenuItem *item = self->get(index);
+	return item ? item->group_size : 0;
+}
+TS_API uint32_t tsDialogMenu_addItem_scDMCCs(DialogMenu *self, const char *text, ClickedCallback func, const char *key, void *data) {
+	MenuItem item;
+	item.text = ts_str(text);
+	item.key = ts_str(key);
+	item.clicked_func = func;
+	item.data = data;
+	return self->add(item);
+}
+TS_API uint32_t tsDialogMenu_addItem_sbcDMCCs(DialogMenu *self, const char *text, tsBool checked, ChangedCallback func, const char *key, void *data) {
+	MenuItem item;
+	item.text = ts_str(text);
+	item.key = ts_str(key);
+	item.check = true;
+	item.checked = (checked != 0);
+	item.changed_func = func;
+	item.data = data;
+	return self->add(item);
+}
+// the user clicks the first enabled, visible item
+TS_API uint32_t tsDialogMenu_run(DialogMenu *self, uint32_t flags) {
+	(void)flags;
+	if(!self->update()) return 0;
+	for(uint32_t i = 0; i < self->items.size(); i++) {
+		MenuItem &item = self->items[i];
+		if(!item.enabled || item.hidden) continue;
+		if(item.check) self->setChecked(i, (item.group_size != 0) || !item.checked, true);
+		else if(item.clicked_func) item.clicked_func(item.data);
+		return 1;
+	}
+	return 0;
+}
+
+// DialogProgress: Result Cancel 0, Ok 1; run shows it, close takes it down
+TS_API DialogProgress *tsDialogProgress_new_ss(const char *title, const char *message) {
+	DialogProgress *self = new DialogProgress();
+	self->title = ts_str(title);
+	self->message = ts_str(message);
+	return self;
+}
+TS_DELETE(DialogProgress)
+TS_API void tsDialogProgress_setMessage_s(DialogProgress *self, const char *message) { self->message = ts_str(message); }
+TS_API const char *tsDialogProgress_getMessage(const DialogProgress *self) { return self->message.c_str(); }
+TS_API void tsDialogProgress_setProgress(DialogProgress *self, uint32_t progress) { self->progress = progress; }
+TS_API uint32_t tsDialogProgress_getProgress(const DialogProgress *self) { return self->progress; }
+TS_API uint32_t tsDialogProgress_run(DialogProgress *self, uint32_t flags) {
+	(void)flags;
+	self->opened = true;
+	return 1;
+}
+TS_API void tsDialogProgress_close(DialogProgress *self) { self->opened = false; }
