@@ -10,12 +10,17 @@ namespace Ixtevio {
 	////////////////////////////////////////////////////////////////////////////////
 	public class CanvasRect : CanvasElement {
 		[DllImport(Base.LIBRARY)] private static extern IntPtr tsCanvasRect_new();
+		[DllImport(Base.LIBRARY)] private static extern IntPtr tsCanvasRect_new_Cf(HandleRef canvas, float radius);
 		[DllImport(Base.LIBRARY)] private static extern void tsCanvasRect_delete(HandleRef self);
 		[DllImport(Base.LIBRARY)] private static extern bool tsCanvasRect_isValidPtr(HandleRef self);
 		[DllImport(Base.LIBRARY)] private static extern bool tsCanvasRect_isOwnerPtr(HandleRef self);
 		
 		public CanvasRect() {
 			self = new HandleRef(this, tsCanvasRect_new());
+			owner = true;
+		}
+		public CanvasRect(Canvas canvas, float radius = 0.0f) {
+			self = new HandleRef(this, tsCanvasRect_new_Cf(canvas.getSelf(), radius));
 			owner = true;
 		}
 		public CanvasRect(IntPtr ptr) {
@@ -29,6 +34,14 @@ namespace Ixtevio {
 		public new HandleRef getSelf() { return self; }
 		public new IntPtr getSelfPtr() { return self.Handle; }
 		public new bool isValidPtr() { return tsCanvasRect_isValidPtr(self); }
+		
+		[DllImport(Base.LIBRARY)] private static extern void tsCanvasRect_setSize_ff(HandleRef self, float width, float height);
+		[DllImport(Base.LIBRARY)] private static extern Vector2f tsCanvasRect_getSize(HandleRef self);
+		public void setSize(float width, float height) { tsCanvasRect_setSize_ff(self, width, height); }
+		public Vector2f getSize() { return tsCanvasRect_getSize(self); }
+		
+		[DllImport(Base.LIBRARY)] private static extern void tsCanvasRect_setPosition_fff(HandleRef self, float x, float y, float z);
+		public void setPosition(float x, float y, float z = 0.0f) { tsCanvasRect_setPosition_fff(self, x, y, z); }
 		
 		public static implicit operator bool(CanvasRect ptr) { return ptr != null && tsCanvasRect_isValidPtr(ptr.getSelf()); }
 	}

@@ -1,0 +1,387 @@
+// Stand-in for the Ixtevio engine library (IxtevioC): the 2D canvas and its fonts.
+// A Canvas keeps its elements in a list (added, raised, lowered); each element is a struct deriving from
+// CanvasElement and keeps what it is given. Nothing is drawn on a GPU: what the canvas would draw is its
+// elements sorted by order, one pipeline per element type and mode, one command per run of equal
+// pipelines, inside the bound of the elements' positions. A Font is a FreeType face; a text is measured
+// from the glyph advances (and kerning) at the style's size.
+#include "ixtevio.h"
+
+#include <algorithm>
+#include <cmath>
+#include <set>
+#include <vector>
+
+#include <ft2build.h>
+#include FT_FREETYPE_H
+
+namespace {
+
+struct Vector2f { float x, y; };
+struct Vector3f { float x, y, z; };
+struct Color { float r, g, b, a; };
+struct Rect { float left, right, bottom, top; };
+
+struct FontStyle {
+	uint32_t size;
+	uint32_t scale;
+	bool mono;
+	bool kerning;
+	Vector2f spacing;
+	Color color;
+	Vector3f offset;
+	Color shadow;
+};
+struct StrokeStyle {
+	float width;
+	float offset;
+	Color color;
+};
+struct GradientStyle {
+	float radius;
+	float length;
+	Vector2f center;
+	Vector2f axis;
+	Color color_0;
+	Color color_1;
+};
+
+enum Type : uint32_t { TypeText = 0, TypeMesh, TypeRect, TypeStrip, TypeShape, TypeEllipse, NumTypes };
+enum Mode : uint32_t { ModeSolid = 0, ModeTexture };
+
+// the bound of the points an element is drawn around
+struct Bound {
+	bool empty = true;
+	Rect rect = { 0.0f, 0.0f, 0.0f, 0.0f };
+	void add(float x, float y, float r = 0.0f) {
+		if(empty) rect = { x - r, x + r, y - r, y + r };
+		else rect = { std::min(rect.left, x - r), std::max(rect.right, x + r), std::min(rect.bottom, y - r), std::max(rect.top, y + r) };
+		empty = false;
+	}
+};
+
+struct Canvas;
+
+struct CanvasElement {
+	explicit CanvasElement(Type type = NumTypes, Mode mode = ModeSolid) : type(type), mode(mode) { }
+	virtual ~CanvasElement() { }
+	virtual void bound(Bound &bound) const { (void)bound; }
+	Type type;
+	Mode mode;
+	int32_t order = 0;
+	Color color = { 1.0f, 1.0f, 1.0f, 1.0f };
+};
+
+struct Canvas {
+	std::vector<CanvasElement*> elements;
+	uint32_t add(CanvasElement *element) {
+		elements.push_back(element);
+		return (uint32_t)elements.size() - 1;
+	}
+	// what a draw would go through: the elements sorted by order, equal orders as listed
+	std::vector<const CanvasElement*> drawList() const {
+		std::vector<const CanvasElement*> ret(elements.begin(), elements.end());
+		std::stable_sort(ret.begin(), ret.end(), [](const CanvasElement *a, const CanvasElement *b) { return a->order < b->order; });
+		return ret;
+	}
+};
+
+template <class Element> Element *attach(Canvas *canvas, Element *element) {
+	if(canvas) canvas->add(element);
+	return element;
+}
+
+struct CanvasText : CanvasElement {
+	CanvasText() : CanvasElement(TypeText) { style.scale = 100; style.color = color; }
+	void bound(Bound &bound) const override { bound.add(position.x, position.y); }
+	std::string text;
+	FontStyle style = {};
+	Vector3f position = {};
+};
+
+struct CanvasShape : CanvasElement {
+	CanvasShape() : CanvasElement(TypeShape) { }
+	void bound(Bound &bound) const override { for(const Vector3f &p : positions) bound.add(p.x, p.y); }
+	std::vector<Vector3f> positions;
+	StrokeStyle stroke = {};
+};
+
+struct CanvasStrip : CanvasElement {
+	CanvasStrip() : CanvasElement(TypeStrip) { }
+	void bound(Bound &bound) const override { for(const Vector3f &p : positions) bound.add(p.x, p.y, width * 0.5f); }
+	std::vector<Vector3f> positions;
+	float width = 1.0f;
+};
+
+struct CanvasEllipse : CanvasElement {
+	CanvasEllipse() : CanvasElement(TypeEllipse) { }
+	void bound(Bound &bound) const override {
+		bound.add(position_0.x, position_0.y, radius);
+		bound.add(position_1.x, position_1.y, radius);
+	}
+	float radius = 0.0f;
+	Vector3f position_0 = {}, position_1 = {};
+	GradientStyle gradient = {};
+};
+
+struct CanvasVertex { Vector3f position; Vector2f texcoord; uint32_t color; };
+
+struct CanvasMesh : CanvasElement {
+	explicit CanvasMesh(Mode mode) : CanvasElement(TypeMesh, mode) { }
+	void bound(Bound &bound) const override { for(const CanvasVertex &v : vertices) bound.add(v.position.x, v.position.y); }
+	std::string texture;
+	std::vector<CanvasVertex> vertices;
+	std::vector<uint32_t> indices;
+};
+
+struct CanvasRect : CanvasElement {
+	CanvasRect() : CanvasElement(TypeRect) { }
+	void bound(Bound &bound) const override {
+		bound.add(position.x, position.y);
+		bound.add(position.x + size.x, position.y + size.y);
+	}
+	float radius = 0.0f;
+	Vector3f position = {};
+	Vector2f size = {};
+};
+
+// FreeType
+FT_Library ft_library() {
+	static FT_Library library = nullptr;
+	if(library == nullptr && FT_Init_FreeType(&library) != 0) library = nullptr;
+	return library;
+}
+
+struct Font {
+	FT_Face face = nullptr;
+	void clear() {
+		if(face) FT_Done_Face(face);
+		face = nullptr;
+	}
+};
+
+// UTF-8 to code points
+std::vector<uint32_t> ts_codes(const char *str) {
+	std::vector<uint32_t> ret;
+	const unsigned char *s = (const unsigned char*)(str ? str : "");
+	while(*s) {
+		uint32_t code = *s++;
+		int extra = (code >= 0xf0) ? 3 : (code >= 0xe0) ? 2 : (code >= 0xc0) ? 1 : 0;
+		if(extra) code &= (0x3f >> extra);
+		for(; extra > 0 && (*s & 0xc0) == 0x80; extra--) code = (code << 6) | (*s++ & 0x3f);
+		ret.push_back(code);
+	}
+	return ret;
+}
+
+}
+
+/*
+ */
+TS_API Canvas *tsCanvas_new() { return new Canvas(); }
+TS_DELETE(Canvas)
+
+TS_API tsBool tsCanvas_removeElement(Canvas *self, CanvasElement *element) {
+	auto it = std::find(self->elements.begin(), self->elements.end(), element);
+	if(it == self->elements.end()) return false;
+	self->elements.erase(it);
+	return true;
+}
+// raised elements are drawn last, lowered first, among equal orders
+TS_API tsBool tsCanvas_raiseElement(Canvas *self, CanvasElement *element) {
+	if(!tsCanvas_removeElement(self, element)) return false;
+	self->elements.push_back(element);
+	return true;
+}
+TS_API tsBool tsCanvas_lowerElement(Canvas *self, CanvasElement *element) {
+	if(!tsCanvas_removeElement(self, element)) return false;
+	self->elements.insert(self->elements.begin(), element);
+	return true;
+}
+TS_API uint32_t tsCanvas_findElement(Canvas *self, CanvasElement *element) {
+	auto it = std::find(self->elements.begin(), self->elements.end(), element);
+	return (it == self->elements.end()) ? ~0u : (uint32_t)(it - self->elements.begin());
+}
+TS_API uint32_t tsCanvas_getNumElements(Canvas *self) { return (uint32_t)self->elements.size(); }
+TS_API CanvasElement *tsCanvas_getElement_cu(Canvas *self, uint32_t index) {
+	return (index < self->elements.size()) ? self->elements[index] : nullptr;
+}
+
+// draw statistics of what the canvas would draw now
+TS_API uint32_t tsCanvas_getNumDrawElements(Canvas *self) { return (uint32_t)self->drawList().size(); }
+TS_API uint32_t tsCanvas_getNumDrawPipelines(Canvas *self) {
+	std::set<std::pair<uint32_t, uint32_t>> pipelines;
+	for(const CanvasElement *element : self->drawList()) pipelines.insert({ element->type, element->mode });
+	return (uint32_t)pipelines.size();
+}
+TS_API uint32_t tsCanvas_getNumDrawCommands(Canvas *self) {
+	uint32_t ret = 0;
+	const CanvasElement *last = nullptr;
+	for(const CanvasElement *element : self->drawList()) {
+		if(last == nullptr || last->type != element->type || last->mode != element->mode) ret++;
+		last = element;
+	}
+	return ret;
+}
+TS_API Rect tsCanvas_getRect(Canvas *self) {
+	Bound bound;
+	for(const CanvasElement *element : self->elements) element->bound(bound);
+	return bound.rect;
+}
+
+/*
+ */
+TS_API CanvasElement *tsCanvasElement_new() { return new CanvasElement(); }
+TS_DELETE(CanvasElement)
+TS_API tsBool tsCanvasElement_isValidPtr(CanvasElement *self) { return self != nullptr; }
+TS_API tsBool tsCanvasElement_isOwnerPtr(CanvasElement *self) { (void)self; return false; }
+
+TS_API uint32_t tsCanvasElement_getType(CanvasElement *self) { return self->type; }
+TS_API const char *tsCanvasElement_getTypeName(CanvasElement *self) {
+	static const char *names[] = { "Text", "Mesh", "Rect", "Strip", "Shape", "Ellipse", "Unknown" };
+	return names[std::min<uint32_t>(self->type, NumTypes)];
+}
+TS_API void tsCanvasElement_setOrder(CanvasElement *self, int32_t order) { self->order = order; }
+TS_API int32_t tsCanvasElement_getOrder(CanvasElement *self) { return self->order; }
+TS_API void tsCanvasElement_setColor(CanvasElement *self, const Color *color) { self->color = *color; }
+TS_API Color tsCanvasElement_getColor(CanvasElement *self) { return self->color; }
+
+/*
+ */
+TS_API CanvasText *tsCanvasText_new_Cs(Canvas *canvas, const char *text) {
+	CanvasText *ret = attach(canvas, new CanvasText());
+	ret->text = ts_str(text);
+	return ret;
+}
+TS_DELETE(CanvasText)
+TS_API tsBool tsCanvasText_isValidPtr(CanvasText *self) { return self != nullptr; }
+TS_API CanvasText *tsCanvasText_castCanvasElementPtr(CanvasElement *element) { return dynamic_cast<CanvasText*>(element); }
+
+TS_API void tsCanvasText_setFontColor(CanvasText *self, const Color *color) { self->style.color = *color; }
+TS_API tsBool tsCanvasText_setFontSize(CanvasText *self, uint32_t size) {
+	bool changed = (self->style.size != size);
+	self->style.size = size;
+	return changed;
+}
+TS_API FontStyle tsCanvasText_getFontStyle_c(CanvasText *self) { return self->style; }
+TS_API void tsCanvasText_setPosition_fff(CanvasText *self, float x, float y, float z) { self->position = { x, y, z }; }
+
+/*
+ */
+TS_API CanvasShape *tsCanvasShape_new_C(Canvas *canvas) { return attach(canvas, new CanvasShape()); }
+TS_DELETE(CanvasShape)
+TS_API void tsCanvasShape_setPositions(CanvasShape *self, const Vector3f *positions, uint32_t num_positions) {
+	self->positions.assign(positions, positions + num_positions);
+}
+TS_API uint32_t tsCanvasShape_getNumPositions(CanvasShape *self) { return (uint32_t)self->positions.size(); }
+TS_API void tsCanvasShape_setStrokeStyle(CanvasShape *self, const StrokeStyle *style) { self->stroke = *style; }
+TS_API StrokeStyle tsCanvasShape_getStrokeStyle_c(CanvasShape *self) { return self->stroke; }
+
+/*
+ */
+TS_API CanvasStrip *tsCanvasStrip_new_Cf(Canvas *canvas, float width) {
+	CanvasStrip *ret = attach(canvas, new CanvasStrip());
+	ret->width = width;
+	return ret;
+}
+TS_DELETE(CanvasStrip)
+// a quadratic curve in as many even steps as keep the chords within threshold of the curve
+TS_API void tsCanvasStrip_createQuadratic_cV2cV2cV2f(CanvasStrip *self, const Vector2f *p0, const Vector2f *p1, const Vector2f *p2, float threshold) {
+	float dx = p0->x - 2.0f * p1->x + p2->x, dy = p0->y - 2.0f * p1->y + p2->y;
+	float steps = std::ceil(std::sqrt(std::sqrt(dx * dx + dy * dy) / (4.0f * threshold)));
+	uint32_t num = (steps >= 1.0f) ? (uint32_t)std::min(steps, 1024.0f) : 1u;
+	self->positions.clear();
+	for(uint32_t i = 0; i <= num; i++) {
+		float t = (float)i / num, s = 1.0f - t;
+		self->positions.push_back({ s * s * p0->x + 2.0f * s * t * p1->x + t * t * p2->x, s * s * p0->y + 2.0f * s * t * p1->y + t * t * p2->y, 0.0f });
+	}
+}
+TS_API uint32_t tsCanvasStrip_getNumPositions(CanvasStrip *self) { return (uint32_t)self->positions.size(); }
+TS_API Vector3f tsCanvasStrip_getPosition_cu(CanvasStrip *self, uint32_t index) {
+	return (index < self->positions.size()) ? self->positions[index] : Vector3f { 0.0f, 0.0f, 0.0f };
+}
+
+/*
+ */
+TS_API CanvasEllipse *tsCanvasEllipse_new_Cf(Canvas *canvas, float radius) {
+	CanvasEllipse *ret = attach(canvas, new CanvasEllipse());
+	ret->radius = radius;
+	return ret;
+}
+TS_DELETE(CanvasEllipse)
+TS_API void tsCanvasEllipse_setPosition_fff(CanvasEllipse *self, float x, float y, float z) {
+	self->position_0 = self->position_1 = { x, y, z };
+}
+TS_API void tsCanvasEllipse_setGradientStyle(CanvasEllipse *self, const GradientStyle *style) { self->gradient = *style; }
+
+/*
+ */
+TS_API CanvasMesh *tsCanvasMesh_new_CCEM(Canvas *canvas, uint32_t mode) { return attach(canvas, new CanvasMesh((Mode)mode)); }
+TS_DELETE(CanvasMesh)
+TS_API void tsCanvasMesh_setTextureName_s(CanvasMesh *self, const char *name) { self->texture = ts_str(name); }
+TS_API const char *tsCanvasMesh_getTextureName(CanvasMesh *self) { return self->texture.c_str(); }
+TS_API uint32_t tsCanvasMesh_addVertex_ffu(CanvasMesh *self, float x, float y, uint32_t color) {
+	self->vertices.push_back({ { x, y, 0.0f }, { 0.0f, 0.0f }, color });
+	return (uint32_t)self->vertices.size() - 1;
+}
+TS_API uint32_t tsCanvasMesh_getNumVertices(CanvasMesh *self) { return (uint32_t)self->vertices.size(); }
+TS_API void tsCanvasMesh_addIndices_uuu(CanvasMesh *self, uint32_t i0, uint32_t i1, uint32_t i2) {
+	self->indices.insert(self->indices.end(), { i0, i1, i2 });
+}
+TS_API uint32_t tsCanvasMesh_getNumIndices(CanvasMesh *self) { return (uint32_t)self->indices.size(); }
+
+/*
+ */
+TS_API CanvasRect *tsCanvasRect_new_Cf(Canvas *canvas, float radius) {
+	CanvasRect *ret = attach(canvas, new CanvasRect());
+	ret->radius = radius;
+	return ret;
+}
+TS_DELETE(CanvasRect)
+TS_API void tsCanvasRect_setSize_ff(CanvasRect *self, float width, float height) { self->size = { width, height }; }
+TS_API Vector2f tsCanvasRect_getSize(CanvasRect *self) { return self->size; }
+TS_API void tsCanvasRect_setPosition_fff(CanvasRect *self, float x, float y, float z) { self->position = { x, y, z }; }
+
+/*
+ */
+TS_API Font *tsFont_new() { return new Font(); }
+TS_DELETE(Font)
+TS_API tsBool tsFont_isValidPtr(Font *self) { return self != nullptr; }
+TS_API tsBool tsFont_isLoaded(Font *self) { return self->face != nullptr; }
+TS_API tsBool tsFont_load_s(Font *self, const char *name) {
+	self->clear();
+	if(ft_library() == nullptr || name == nullptr) return false;
+	if(FT_New_Face(ft_library(), name, 0, &self->face) != 0) self->face = nullptr;
+	return self->face != nullptr;
+}
+// the text's lines: as wide as the widest line's glyph advances, a line height each
+TS_API Rect tsFont_getRect_cV3cFSs(Font *self, const Vector3f *position, const FontStyle *style, const char *str) {
+	Rect ret = { position->x, position->x, position->y, position->y };
+	if(self->face == nullptr) return ret;
+	uint32_t size = style->size * (style->scale ? style->scale : 100u) / 100u;
+	if(FT_Set_Pixel_Sizes(self->face, 0, std::max(size, 1u)) != 0) return ret;
+	bool kerning = style->kerning && FT_HAS_KERNING(self->face);
+	float width = 0.0f, line = 0.0f;
+	uint32_t lines = 1;
+	FT_UInt last = 0;
+	for(uint32_t code : ts_codes(str)) {
+		if(code == '\n') {
+			width = std::max(width, line);
+			line = 0.0f;
+			last = 0;
+			lines++;
+			continue;
+		}
+		FT_UInt glyph = FT_Get_Char_Index(self->face, code);
+		if(kerning && last && glyph) {
+			FT_Vector delta;
+			if(FT_Get_Kerning(self->face, last, glyph, FT_KERNING_DEFAULT, &delta) == 0) line += delta.x / 64.0f;
+		}
+		if(FT_Load_Glyph(self->face, glyph, FT_LOAD_DEFAULT) == 0) line += self->face->glyph->advance.x / 64.0f + style->spacing.x;
+		last = glyph;
+	}
+	width = std::max(width, line);
+	float height = lines * (self->face->size->metrics.height / 64.0f + style->spacing.y);
+	ret.right = position->x + width;
+	ret.top = position->y + height;
+	return ret;
+}

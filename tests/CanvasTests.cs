@@ -1,0 +1,122 @@
+// J15 2D canvas: Canvas, its elements and Font through the stand-in
+using Ixtevio;
+using Xunit;
+
+public class CanvasTests {
+	
+	const string FontFile = "/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf";
+	
+	[Fact]
+	public void BuildsACanvasAndReportsWhatItWouldDraw() {
+		Canvas canvas = new Canvas();
+		CanvasText text = new CanvasText(canvas, "Hello");
+		text.setPosition(10.0f, 300.0f);
+		CanvasShape shape = new CanvasShape(canvas);
+		shape.setPositions(new Vector3f[] { new Vector3f(0.0f, 0.0f, 0.0f), new Vector3f(100.0f, 0.0f, 0.0f), new Vector3f(50.0f, 80.0f, 0.0f) });
+		shape.setColor(new Color(1.0f, 0.0f, 0.0f, 1.0f));
+		CanvasStrip strip = new CanvasStrip(canvas, 4.0f);
+		strip.createQuadratic(new Vector2f(0.0f, 100.0f), new Vector2f(100.0f, 200.0f), new Vector2f(200.0f, 100.0f));
+		CanvasEllipse ellipse = new CanvasEllipse(canvas, 20.0f);
+		ellipse.setPosition(300.0f, 50.0f);
+		CanvasMesh mesh = new CanvasMesh(canvas, CanvasElement.Mode.Texture);
+		mesh.addVertex(0.0f, 0.0f);
+		mesh.addVertex(64.0f, 0.0f);
+		mesh.addVertex(0.0f, 64.0f);
+		mesh.addIndices(0, 1, 2);
+		CanvasRect rect = new CanvasRect(canvas, 4.0f);
+		rect.setPosition(-20.0f, -10.0f);
+		rect.setSize(200.0f, 150.0f);
+		
+		Assert.Equal(6u, canvas.getNumElements());
+		Assert.Equal(CanvasElement.Type.Shape, canvas.getElement(1).getType());
+		Assert.Equal(0.0f, canvas.getElement(1).getColor().g);
+		Assert.Equal(6u, canvas.getNumDrawElements());
+		Assert.Equal(6u, canvas.getNumDrawPipelines());
+		Rect bound = canvas.getRect();
+		Assert.Equal(new float[] { -20.0f, 320.0f, -10.0f, 300.0f }, new float[] { bound.left, bound.right, bound.bottom, bound.top });
+		
+		Font font = new Font();
+		Assert.True(font.load(FontFile));
+		Rect measure = font.getRect(new Vector3f(5.0f, 0.0f, 0.0f), new FontStyle { size = 24 }, "Hello");
+		Assert.Equal(5.0f, measure.left);
+		Assert.InRange(measure.right - measure.left, 40.0f, 90.0f);
+	}
+	
+	[Fact]
+	public void OrdersElements() {
+		Canvas canvas = new Canvas();
+		CanvasText first = new CanvasText(canvas, "first");
+		CanvasShape shape = new CanvasShape(canvas);
+		CanvasText second = new CanvasText(canvas, "second");
+		Assert.Equal(3u, canvas.getNumDrawCommands());
+		
+		// equal kinds drawn one after the other share a command
+		second.setOrder(-1);
+		first.setOrder(-1);
+		Assert.Equal(2u, canvas.getNumDrawCommands());
+		Assert.Equal(new uint[] { 0, 1, 2 }, new uint[] { canvas.findElement(first), canvas.findElement(shape), canvas.findElement(second) });
+		
+		// raised to the end, lowered to the front
+		Assert.True(canvas.raiseElement(first));
+		Assert.True(canvas.lowerElement(shape));
+		Assert.Equal(new uint[] { 2, 0, 1 }, new uint[] { canvas.findElement(first), canvas.findElement(shape), canvas.findElement(second) });
+		
+		// an element not on the canvas is not found and not moved
+		Assert.True(canvas.removeElement(second));
+		Assert.Equal(uint.MaxValue, canvas.findElement(second));
+		Assert.False(canvas.raiseElement(second));
+		Assert.Equal(2u, canvas.getNumElements());
+	}
+	
+	[Fact]
+	public void CastsAnElementOnlyToItsOwnType() {
+		Canvas canvas = new Canvas();
+		new CanvasShape(canvas);
+		new CanvasText(canvas, "text");
+		Assert.False(new CanvasText(canvas.getElement(0)));
+		Assert.True(new CanvasText(canvas.getElement(1)));
+		Assert.Equal("Text", canvas.getElement(1).getTypeName());
+	}
+	
+	[Fact]
+	public void FlattensAQuadraticStripWithinTheThreshold() {
+		CanvasStrip line = new CanvasStrip(new Canvas(), 1.0f);
+		line.createQuadratic(new Vector2f(0.0f, 0.0f), new Vector2f(50.0f, 0.0f), new Vector2f(100.0f, 0.0f));
+		Assert.Equal(2u, line.getNumPositions());
+		CanvasStrip curve = new CanvasStrip(new Canvas(), 1.0f);
+		curve.createQuadratic(new Vector2f(0.0f, 0.0f), new Vector2f(50.0f, 100.0f), new Vector2f(100.0f, 0.0f), 1.0f);
+		uint fine = curve.getNumPositions();
+		Assert.Equal(100.0f, curve.getPosition(fine - 1).x);
+		curve.createQuadratic(new Vector2f(0.0f, 0.0f), new Vector2f(50.0f, 100.0f), new Vector2f(100.0f, 0.0f), 10.0f);
+		Assert.True(curve.getNumPositions() < fine && curve.getNumPositions() > 2);
+	}
+	
+	[Fact]
+	public void MeasuresTextByItsLengthAndLines() {
+		Font font = new Font();
+		Assert.True(font.load(FontFile));
+		FontStyle style = new FontStyle { size = 16, scale = 100 };
+		Vector3f origin = new Vector3f(0.0f, 0.0f, 0.0f);
+		float width = 0.0f;
+		foreach(string text in new string[] { "W", "WW", "WWW" }) {
+			Rect rect = font.getRect(origin, style, text);
+			Assert.True(rect.right > width);
+			width = rect.right;
+		}
+		float line = font.getRect(origin, style, "WW").top;
+		Rect lines = font.getRect(origin, style, "WW\nWW");
+		Assert.Equal(2.0f * line, lines.top, 3);
+		Assert.Equal(font.getRect(origin, style, "WW").right, lines.right);
+		style.scale = 200;
+		Assert.InRange(font.getRect(origin, style, "WWW").right, 2.0f * width - 3.0f, 2.0f * width + 3.0f);
+	}
+	
+	[Fact]
+	public void MissingFontFileDoesNotLoad() {
+		Font font = new Font();
+		Assert.False(font.load(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "no-such-font.ttf")));
+		Assert.False(font.isLoaded());
+		Rect rect = font.getRect(new Vector3f(3.0f, 4.0f, 0.0f), new FontStyle { size = 16 }, "text");
+		Assert.Equal(rect.left, rect.right);
+	}
+}
