@@ -1,0 +1,84 @@
+// Stand-in for the Ixtevio engine library (IxtevioC): the Image that image.cpp, and the texture and
+// decoder stand-ins, share. An Image is plain pixel bytes: width x height x depth pixels for each face
+// of each layer, one mipmap, tightly packed, in a plain Format (components of 8, 16, 32 or 64 bits).
+#ifndef IXTEVIO_STUBS_IMAGE_H
+#define IXTEVIO_STUBS_IMAGE_H
+
+#include "ixtevio.h"
+
+#include <vector>
+
+// Format values of the binding's Format enum (002_Evaluator/src/IxtevioCS.cs) that the stand-ins name
+enum {
+	FormatUnknown = 0,
+	FormatRu8n = 4,
+	FormatRGu8n = 8,
+	FormatRGBu8n = 12,
+	FormatRGBAu8n = 17,
+	FormatRGBAf32 = 52,
+};
+
+// what a pixel of a plain Format is: components of one size and kind; components == 0 for other formats
+struct ImageFormatInfo {
+	uint32_t components = 0;
+	uint32_t component_size = 0;	// bytes
+	bool is_float = false;
+	bool is_signed = false;
+	bool is_norm = false;
+	uint32_t getPixelSize() const { return components * component_size; }
+};
+
+inline ImageFormatInfo ts_image_format(uint32_t format) {
+	ImageFormatInfo info;
+	auto set = [&](uint32_t components, uint32_t size, bool is_float, bool is_signed, bool is_norm) {
+		info.components = components; info.component_size = size;
+		info.is_float = is_float; info.is_signed = is_signed; info.is_norm = is_norm;
+	};
+	// 8 bits: i8, u8, i8n, u8n for R, RG, RGB; RGB and RGBA add u8ns; BGRA is u8n and u8ns
+	if(format >= 1 && format <= 8) { uint32_t i = format - 1; set(1 + i / 4, 1, false, (i & 1) == 0, (i & 2) != 0); }
+	else if(format >= 9 && format <= 13) { uint32_t i = format - 9; set(3, 1, false, i == 0 || i == 2, i >= 2); }
+	else if(format >= 14 && format <= 18) { uint32_t i = format - 14; set(4, 1, false, i == 0 || i == 2, i >= 2); }
+	else if(format == 19 || format == 20) set(4, 1, false, false, true);
+	// 16 bits: i16, u16, i16n, u16n, f16 for R, RG, RGB, RGBA
+	else if(format >= 21 && format <= 40) { uint32_t i = (format - 21) % 5; set(1 + (format - 21) / 5, 2, i == 4, i == 0 || i == 2 || i == 4, i == 2 || i == 3); }
+	// 32 and 64 bits: i, u, f for R, RG, RGB, RGBA
+	else if(format >= 41 && format <= 52) { uint32_t i = (format - 41) % 3; set(1 + (format - 41) / 3, 4, i == 2, i != 1, false); }
+	else if(format >= 53 && format <= 64) { uint32_t i = (format - 53) % 3; set(1 + (format - 53) / 3, 8, i == 2, i != 1, false); }
+	return info;
+}
+
+struct Image {
+	enum Type : uint32_t { Unknown, Type2D, Type3D, TypeCube };
+	
+	uint32_t type = Unknown;
+	uint32_t format = FormatUnknown;
+	uint32_t width = 0, height = 0, depth = 0;
+	uint32_t faces = 0, layers = 0;
+	std::vector<uint8_t> data;
+	
+	// allocates cleared pixels; false for a size of zero or a Format that is not plain
+	bool create(uint32_t t, uint32_t f, uint32_t w, uint32_t h, uint32_t d, uint32_t l) {
+		uint32_t pixel_size = ts_image_format(f).getPixelSize();
+		if(t == Unknown || pixel_size == 0 || w == 0 || h == 0 || d == 0) return false;
+		type = t; format = f; width = w; height = h; depth = d;
+		faces = (t == TypeCube) ? 6 : 1;
+		layers = (l == 0) ? 1 : l;
+		data.assign(getDataSize(), 0);
+		return true;
+	}
+	bool isCreated() const { return type != Unknown; }
+	
+	ImageFormatInfo getFormatInfo() const { return ts_image_format(format); }
+	uint32_t getPixelSize() const { return getFormatInfo().getPixelSize(); }
+	size_t getStride() const { return (size_t)width * getPixelSize(); }
+	size_t getSliceSize() const { return getStride() * height * depth; }
+	size_t getDataSize() const { return getSliceSize() * faces * layers; }
+	
+	// the pixel bytes of a face of a layer, and of one pixel there
+	uint8_t *getSlice(uint32_t face, uint32_t layer) { return data.data() + getSliceSize() * ((size_t)layer * faces + face); }
+	uint8_t *getPixel(uint32_t x, uint32_t y, uint32_t z = 0, uint32_t face = 0, uint32_t layer = 0) {
+		return getSlice(face, layer) + (((size_t)z * height + y) * width + x) * getPixelSize();
+	}
+};
+
+#endif

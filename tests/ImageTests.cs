@@ -1,0 +1,101 @@
+// J6 Images: Image and ImageSampler through the stand-in
+using Ixtevio;
+using Xunit;
+
+public class ImageTests {
+	
+	static Image rgba(uint width, uint height, out ImageSampler sampler) {
+		Image image = new Image();
+		Assert.True(image.create2D(Format.RGBAu8n, width, height));
+		sampler = new ImageSampler(image, new Slice());
+		for(uint y = 0; y < height; y++) {
+			for(uint x = 0; x < width; x++) sampler.set2D(x, y, new ImageColor(x, y, 10 * x + y, 255));
+		}
+		return image;
+	}
+	
+	static uint code(Image image, uint x, uint y) { return new ImageSampler(image, new Slice()).get2D(x, y).b; }
+	
+	[Fact]
+	public void WritesSavesAndOpensAnImage() {
+		Image image = rgba(3, 2, out ImageSampler sampler);
+		sampler.set2D(2, 1, new ImageColor(300, 7, 8, 9));
+		ImageColor color = sampler.get2D(2, 1);
+		Assert.Equal(new uint[] { 255, 7, 8, 9 }, new uint[] { color.r, color.g, color.b, color.a });
+		string name = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ixtevio_image_test.png");
+		Assert.True(image.save(name));
+		Image loaded = new Image();
+		Assert.True(loaded.load(name));
+		System.IO.File.Delete(name);
+		Assert.Equal(Format.RGBAu8n, loaded.getFormat());
+		Assert.Equal(3u, loaded.getWidth());
+		Assert.Equal(2u, loaded.getHeight());
+		Assert.Equal(11u, code(loaded, 1, 1));
+		Assert.Equal(8u, code(loaded, 2, 1));
+	}
+	
+	[Fact]
+	public void MissingOrForeignFilesDoNotOpen() {
+		string name = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ixtevio_image_test.txt");
+		Assert.False(new Image().load(name + ".missing.png"));
+		System.IO.File.WriteAllText(name, "not a png");
+		Assert.False(new Image().load(name));
+		System.IO.File.Delete(name);
+		Image image = rgba(2, 2, out _);
+		Assert.False(image.save(name));
+		Image hdr = new Image();
+		hdr.create2D(Format.RGBAf32, 2, 2);
+		Assert.False(hdr.save(name + ".png"));
+	}
+	
+	[Fact]
+	public void FlipAndCopyMoveTheRightPixels() {
+		Image image = rgba(3, 3, out _);
+		Assert.True(image.flipY());
+		Assert.Equal(2u, code(image, 0, 0));
+		Assert.Equal(11u, code(image, 1, 1));
+		Assert.Equal(20u, code(image, 2, 2));
+		Image target = rgba(4, 4, out _);
+		Assert.True(target.copy(image, new Origin(1, 2, 0), new Region(1, 0, 0, 2, 2, 1)));
+		Assert.Equal(12u, code(target, 1, 2));
+		Assert.Equal(22u, code(target, 2, 2));
+		Assert.Equal(21u, code(target, 2, 3));
+		Assert.Equal(3u, code(target, 0, 3));
+		Assert.Equal(31u, code(target, 3, 1));
+		Assert.False(target.copy(image, new Origin(3, 0, 0), new Region(0, 0, 0, 2, 1, 1)));
+		Assert.False(target.copy(image, new Origin(0, 0, 0), new Region(2, 0, 0, 2, 1, 1)));
+		Image hdr = new Image();
+		hdr.create2D(Format.RGBAf32, 3, 3);
+		Assert.False(hdr.copy(image, new Origin(0, 0, 0), new Region(0, 0, 0, 1, 1, 1)));
+	}
+	
+	[Fact]
+	public void RegionsAndResizesSampleTheSource() {
+		Image image = rgba(4, 2, out _);
+		Image part = image.getRegion(new Region(2, 1, 0, 2, 1, 1));
+		Assert.Equal(2u, part.getWidth());
+		Assert.Equal(21u, code(part, 0, 0));
+		Assert.Equal(31u, code(part, 1, 0));
+		Assert.False(image.getRegion(new Region(3, 0, 0, 2, 1, 1)));
+		Image point = image.getResized(new Size(8, 4, 1), Image.Filter.Point, Image.Filter.Point);
+		Assert.Equal(10u, code(point, 2, 1));
+		Assert.Equal(31u, code(point, 7, 3));
+		Image linear = image.getResized(new Size(2, 1, 1), Image.Filter.Linear, Image.Filter.Point);
+		Assert.Equal(6u, code(linear, 0, 0));
+		Assert.Equal(26u, code(linear, 1, 0));
+	}
+	
+	[Fact]
+	public void SamplerRepeatsOrClampsAndKeepsFloats() {
+		Image image = rgba(3, 2, out ImageSampler sampler);
+		Assert.Equal(21u, sampler.get2D(5, 7).b);
+		Assert.Equal(20u, sampler.get2D(5, 6, true).b);
+		Image hdr = new Image();
+		Assert.True(hdr.create2D(Format.RGBAf32, 2, 2));
+		ImageSampler floats = new ImageSampler(hdr, new Slice());
+		floats.set2D(1, 1, new ImageColor(-0.5f, 2.25f, 0.0f, 1.0f));
+		Assert.Equal(-0.5f, floats.get2D(1, 1).fr);
+		Assert.Equal(2.25f, floats.get2D(1, 1).fg);
+		Assert.Equal(0.0f, floats.get2D(0, 1).fr);
+	}
+}
