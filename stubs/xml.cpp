@@ -1,0 +1,344 @@
+// Stand-in for the Ixtevio engine library (IxtevioC): Xml.
+// An Xml is a node kept in memory: a name, attributes (name and text value, in order), text data, a parent
+// and children. libxml2 parses the text that create/load get (a file, a Stream or a string) and writes the
+// text that save puts out; typed data and attributes are that text converted (strtol/strtod) and formatted.
+// A missing child or attribute is index ~0u, a null Xml, or the default the caller passed.
+#include "stream.h"
+
+#include <algorithm>
+#include <cstdio>
+#include <cstdlib>
+#include <strings.h>
+#include <vector>
+
+#include <libxml/parser.h>
+#include <libxml/tree.h>
+
+typedef std::string String;
+
+struct Xml {
+	std::string name;
+	std::vector<std::pair<std::string, std::string>> attributes;
+	std::string data;
+	Xml *parent = nullptr;
+	std::vector<Xml*> children;
+	
+	void clear() {
+		name.clear();
+		attributes.clear();
+		data.clear();
+		for(Xml *child : children) child->parent = nullptr;
+		children.clear();
+	}
+};
+
+static const uint32_t npos = ~0u;
+
+/*****************************************************************************\
+ *
+ * text and numbers
+ *
+\*****************************************************************************/
+
+static std::string ts_fromi64(int64_t value, uint32_t radix) {
+	if(radix < 2 || radix > 36) radix = 10;
+	bool negative = (value < 0);
+	uint64_t number = negative ? (uint64_t)0 - (uint64_t)value : (uint64_t)value;
+	std::string ret;
+	do {
+		uint32_t digit = (uint32_t)(number % radix);
+		ret.push_back((char)((digit < 10) ? '0' + digit : 'a' + digit - 10));
+		number /= radix;
+	} while(number);
+	if(negative) ret.push_back('-');
+	std::reverse(ret.begin(), ret.end());
+	return ret;
+}
+
+// digits significant digits; compact drops the trailing zeros; exponent allows the e notation
+static std::string ts_fromf64(double value, uint32_t digits, tsBool compact, tsBool exponent) {
+	char buffer[512];
+	if(exponent) snprintf(buffer, sizeof(buffer), compact ? "%.*g" : "%#.*g", (int)digits, value);
+	else snprintf(buffer, sizeof(buffer), "%.*f", (int)digits, value);
+	std::string ret = buffer;
+	if(compact && !exponent && ret.find('.') != std::string::npos) {
+		while(ret.back() == '0') ret.pop_back();
+		if(ret.back() == '.') ret.pop_back();
+	}
+	return ret;
+}
+
+static int64_t ts_toi64(const std::string &str, uint32_t radix) { return strtoll(str.c_str(), nullptr, (int)radix); }
+static double ts_tof64(const std::string &str) { return strtod(str.c_str(), nullptr); }
+static bool ts_tobool(const std::string &str) {
+	return strcasecmp(str.c_str(), "true") == 0 || ts_toi64(str, 10) != 0;
+}
+
+/*****************************************************************************\
+ *
+ * libxml2
+ *
+\*****************************************************************************/
+
+// the element's name, its attributes, its text and its element children
+static void ts_from_node(Xml *self, xmlDocPtr doc, xmlNodePtr node) {
+	self->clear();
+	self->name = (node->ns && node->ns->prefix) ? std::string((const char*)node->ns->prefix) + ":" + (const char*)node->name : (const char*)node->name;
+	for(xmlAttrPtr attr = node->properties; attr; attr = attr->next) {
+		xmlChar *value = xmlNodeListGetString(doc, attr->children, 1);
+		self->attributes.emplace_back((const char*)attr->name, value ? (const char*)value : "");
+		xmlFree(value);
+	}
+	for(xmlNodePtr child = node->children; child; child = child->next) {
+		if(child->type == XML_ELEMENT_NODE) {
+			Xml *xml = new Xml();
+			ts_from_node(xml, doc, child);
+			xml->parent = self;
+			self->children.push_back(xml);
+		} else if((child->type == XML_TEXT_NODE || child->type == XML_CDATA_SECTION_NODE) && child->content) {
+			self->data += (const char*)child->content;
+		}
+	}
+	// the indentation between children is not data
+	if(!self->children.empty() && self->data.find_first_not_of(" \t\r\n") == std::string::npos) self->data.clear();
+}
+
+static bool ts_parse(Xml *self, const char *src, size_t size) {
+	if(src == nullptr || size == 0) return false;
+	xmlDocPtr doc = xmlReadMemory(src, (int)size, nullptr, nullptr, XML_PARSE_NONET | XML_PARSE_NOERROR | XML_PARSE_NOWARNING);
+	if(doc == nullptr) return false;
+	xmlNodePtr root = xmlDocGetRootElement(doc);
+	if(root) ts_from_node(self, doc, root);
+	xmlFreeDoc(doc);
+	return root != nullptr;
+}
+
+static xmlNodePtr ts_to_node(const Xml *self) {
+	xmlNodePtr node = xmlNewNode(nullptr, (const xmlChar*)self->name.c_str());
+	for(const auto &attr : self->attributes) xmlNewProp(node, (const xmlChar*)attr.first.c_str(), (const xmlChar*)attr.second.c_str());
+	if(!self->data.empty()) xmlNodeAddContent(node, (const xmlChar*)self->data.c_str());
+	for(const Xml *child : self->children) xmlAddChild(node, ts_to_node(child));
+	return node;
+}
+
+static std::string ts_write(const Xml *self, bool compact) {
+	xmlDocPtr doc = xmlNewDoc((const xmlChar*)"1.0");
+	xmlDocSetRootElement(doc, ts_to_node(self));
+	xmlChar *buffer = nullptr;
+	int size = 0;
+	xmlDocDumpFormatMemoryEnc(doc, &buffer, &size, "UTF-8", compact ? 0 : 1);
+	std::string ret = buffer ? std::string((const char*)buffer, size) : std::string();
+	xmlFree(buffer);
+	xmlFreeDoc(doc);
+	return ret;
+}
+
+// name="value" pairs, parsed by libxml2 as the attributes of an element
+static bool ts_set_attributes(Xml *self, const char *str) {
+	std::string src = ts_str(str);
+	if(src.find_first_not_of(" \t\r\n") == std::string::npos) return true;
+	Xml node;
+	src = "<xml " + src + "/>";
+	if(!ts_parse(&node, src.data(), src.size())) return false;
+	for(const auto &attr : node.attributes) {
+		auto it = std::find_if(self->attributes.begin(), self->attributes.end(), [&](const std::pair<std::string, std::string> &a) { return a.first == attr.first; });
+		if(it == self->attributes.end()) self->attributes.push_back(attr);
+		else it->second = attr.second;
+	}
+	return true;
+}
+
+/*****************************************************************************\
+ *
+ * Xml
+ *
+\*****************************************************************************/
+
+static Xml *ts_new(Xml *parent, const std::string &name, const char *attributes) {
+	Xml *ret = new Xml();
+	ret->name = name;
+	ts_set_attributes(ret, attributes);
+	if(parent) {
+		ret->parent = parent;
+		parent->children.push_back(ret);
+	}
+	return ret;
+}
+TS_API Xml *tsXml_new() { return new Xml(); }
+TS_API Xml *tsXml_new_ss(const char *name, const char *attributes) { return ts_new(nullptr, ts_str(name), attributes); }
+TS_API Xml *tsXml_new_Xss(Xml **parent, const char *name, const char *attributes) { return ts_new(parent ? *parent : nullptr, ts_str(name), attributes); }
+TS_DELETE(Xml)
+
+TS_API tsBool tsXml_isValidPtr(const Xml *self) { return self != nullptr; }
+TS_API tsBool tsXml_isOwnerPtr(const Xml *self) { return self != nullptr; }
+
+
+// text
+TS_API tsBool tsXml_create_szb(Xml *self, const char *str, uint64_t size, tsBool owner) {
+	(void)owner;
+	if(str == nullptr) return false;
+	return ts_parse(self, str, size ? (size_t)size : strlen(str));
+}
+TS_API tsBool tsXml_create_cSzb(Xml *self, const String *str, uint64_t size, tsBool owner) {
+	(void)owner;
+	if(str == nullptr) return false;
+	return ts_parse(self, str->data(), (size && size < str->size()) ? (size_t)size : str->size());
+}
+
+// files
+TS_API tsBool tsXml_load_s(Xml *self, const char *name) {
+	FILE *file = name ? fopen(name, "rb") : nullptr;
+	if(file == nullptr) return false;
+	std::string src;
+	char buffer[4096];
+	for(size_t size; (size = fread(buffer, 1, sizeof(buffer), file)) > 0;) src.append(buffer, size);
+	fclose(file);
+	return ts_parse(self, src.data(), src.size());
+}
+TS_API tsBool tsXml_save_csb(const Xml *self, const char *name, tsBool compact) {
+	FILE *file = name ? fopen(name, "wb") : nullptr;
+	if(file == nullptr) return false;
+	std::string dest = ts_write(self, compact);
+	bool ret = (fwrite(dest.data(), 1, dest.size(), file) == dest.size());
+	return (fclose(file) == 0) && ret;
+}
+
+// streams: load reads the stream from its position to its end
+TS_API tsBool tsXml_load_St(Xml *self, Stream *stream) {
+	if(stream == nullptr || !stream->isOpened()) return false;
+	std::string src;
+	char buffer[4096];
+	for(size_t size; (size = stream->read(buffer, sizeof(buffer))) > 0;) src.append(buffer, size);
+	return ts_parse(self, src.data(), src.size());
+}
+TS_API tsBool tsXml_save_cStb(const Xml *self, Stream *stream, tsBool compact) {
+	if(stream == nullptr || !stream->isOpened()) return false;
+	std::string dest = ts_write(self, compact);
+	return stream->write(dest.data(), dest.size()) == dest.size();
+}
+
+// children
+static uint32_t ts_find_child(const Xml *self, const char *name) {
+	std::string str = ts_str(name);
+	for(size_t i = 0; i < self->children.size(); i++) {
+		if(self->children[i]->name == str) return (uint32_t)i;
+	}
+	return npos;
+}
+static const Xml *ts_child(const Xml *self, const char *name) {
+	uint32_t index = ts_find_child(self, name);
+	return (index == npos) ? nullptr : self->children[index];
+}
+
+// check: a child of that name already there is given back instead of a new one
+TS_API Xml *tsXml_addChild_sb(Xml *self, const char *name, tsBool check) {
+	if(check) {
+		uint32_t index = ts_find_child(self, name);
+		if(index != npos) return self->children[index];
+	}
+	return ts_new(self, ts_str(name), nullptr);
+}
+TS_API tsBool tsXml_removeChild(Xml *self, Xml *child) {
+	auto it = std::find(self->children.begin(), self->children.end(), child);
+	if(it == self->children.end()) return false;
+	self->children.erase(it);
+	child->parent = nullptr;
+	return true;
+}
+TS_API uint32_t tsXml_findChild(const Xml *self, const char *name) { return ts_find_child(self, name); }
+TS_API tsBool tsXml_isChild(const Xml *self, const char *name) { return ts_find_child(self, name) != npos; }
+TS_API Xml *tsXml_getChild_cs(const Xml *self, const char *name) { return const_cast<Xml*>(ts_child(self, name)); }
+TS_API uint32_t tsXml_getNumChildren(const Xml *self) { return (uint32_t)self->children.size(); }
+TS_API Xml *tsXml_getChild_cu(const Xml *self, uint32_t index) { return (index < self->children.size()) ? self->children[index] : nullptr; }
+
+TS_API const char *tsXml_getName(const Xml *self) { return ts_ret(self->name); }
+
+// data
+TS_API void tsXml_setData_b(Xml *self, tsBool value) { self->data = value ? "true" : "false"; }
+TS_API void tsXml_setData_s(Xml *self, const char *value) { self->data = ts_str(value); }
+TS_API void tsXml_setData_iu(Xml *self, int32_t value, uint32_t radix) { self->data = ts_fromi64(value, radix); }
+TS_API void tsXml_setData_fubb(Xml *self, float value, uint32_t digits, tsBool compact, tsBool exponent) { self->data = ts_fromf64(value, digits, compact, exponent); }
+
+TS_API const char *tsXml_getData_c(const Xml *self) { return ts_ret(self->data); }
+TS_API tsBool tsXml_getDataBool(const Xml *self) { return ts_tobool(self->data); }
+TS_API int32_t tsXml_getDatai32(const Xml *self, uint32_t radix) { return (int32_t)ts_toi64(self->data, radix); }
+TS_API float tsXml_getDataf32(const Xml *self) { return (float)ts_tof64(self->data); }
+
+// the data of the child of that name, or the value given when there is no such child
+TS_API const char *tsXml_getData_cscS(const Xml *self, const char *name, const String *value) {
+	const Xml *child = ts_child(self, name);
+	return ts_ret(child ? child->data : (value ? *value : String()));
+}
+TS_API tsBool tsXml_getData_csb(const Xml *self, const char *name, tsBool value) {
+	const Xml *child = ts_child(self, name);
+	return child ? ts_tobool(child->data) : (value != 0);
+}
+TS_API int32_t tsXml_getData_csiu(const Xml *self, const char *name, int32_t value, uint32_t radix) {
+	const Xml *child = ts_child(self, name);
+	return child ? (int32_t)ts_toi64(child->data, radix) : value;
+}
+TS_API float tsXml_getData_csf(const Xml *self, const char *name, float value) {
+	const Xml *child = ts_child(self, name);
+	return child ? (float)ts_tof64(child->data) : value;
+}
+
+// attributes
+static uint32_t ts_find_attribute(const Xml *self, const char *name) {
+	std::string str = ts_str(name);
+	for(size_t i = 0; i < self->attributes.size(); i++) {
+		if(self->attributes[i].first == str) return (uint32_t)i;
+	}
+	return npos;
+}
+static const std::string *ts_attribute(const Xml *self, const char *name) {
+	uint32_t index = ts_find_attribute(self, name);
+	return (index == npos) ? nullptr : &self->attributes[index].second;
+}
+static std::string ts_attribute(const Xml *self, uint32_t index) {
+	return (index < self->attributes.size()) ? self->attributes[index].second : std::string();
+}
+
+// an attribute already there keeps its index
+TS_API uint32_t tsXml_addAttribute(Xml *self, const char *name) {
+	uint32_t index = ts_find_attribute(self, name);
+	if(index != npos) return index;
+	self->attributes.emplace_back(ts_str(name), std::string());
+	return (uint32_t)self->attributes.size() - 1;
+}
+TS_API tsBool tsXml_removeAttribute(Xml *self, const char *name) {
+	uint32_t index = ts_find_attribute(self, name);
+	if(index == npos) return false;
+	self->attributes.erase(self->attributes.begin() + index);
+	return true;
+}
+TS_API uint32_t tsXml_findAttribute(const Xml *self, const char *name) { return ts_find_attribute(self, name); }
+TS_API tsBool tsXml_setAttributes(Xml *self, const char *str) { return ts_set_attributes(self, str); }
+
+// an index past the attributes sets nothing
+static void ts_set_attribute(Xml *self, uint32_t index, const std::string &value) {
+	if(index < self->attributes.size()) self->attributes[index].second = value;
+}
+TS_API void tsXml_setAttribute_us(Xml *self, uint32_t index, const char *value) { ts_set_attribute(self, index, ts_str(value)); }
+TS_API void tsXml_setAttribute_ufubb(Xml *self, uint32_t index, float value, uint32_t digits, tsBool compact, tsBool exponent) {
+	ts_set_attribute(self, index, ts_fromf64(value, digits, compact, exponent));
+}
+
+TS_API float tsXml_getAttributef32(const Xml *self, uint32_t index) { return (float)ts_tof64(ts_attribute(self, index)); }
+
+// the attribute of that name, or the value given when there is no such attribute
+TS_API const char *tsXml_getAttribute_cscS(const Xml *self, const char *name, const String *value) {
+	const std::string *attr = ts_attribute(self, name);
+	return ts_ret(attr ? *attr : (value ? *value : String()));
+}
+TS_API tsBool tsXml_getAttribute_csb(const Xml *self, const char *name, tsBool value) {
+	const std::string *attr = ts_attribute(self, name);
+	return attr ? ts_tobool(*attr) : (value != 0);
+}
+TS_API int32_t tsXml_getAttribute_csiu(const Xml *self, const char *name, int32_t value, uint32_t radix) {
+	const std::string *attr = ts_attribute(self, name);
+	return attr ? (int32_t)ts_toi64(*attr, radix) : value;
+}
+TS_API float tsXml_getAttribute_csf(const Xml *self, const char *name, float value) {
+	const std::string *attr = ts_attribute(self, name);
+	return attr ? (float)ts_tof64(*attr) : value;
+}
