@@ -1,0 +1,130 @@
+// J18 Network: Socket and SocketSSL through the stand-in, on 127.0.0.1 only
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading.Tasks;
+using Ixtevio;
+using Xunit;
+
+public class NetworkTests {
+	
+	// a server on a free loopback port, a client connected to it and the server's end of the connection
+	static (Socket server, Socket client, Socket peer) connect() {
+		Socket server = new Socket(), client = new Socket(), peer = new Socket();
+		server.setTimeout(5); client.setTimeout(5); peer.setTimeout(5);
+		Assert.True(server.open(0, 4));
+		Assert.NotEqual(0, server.getPort());
+		Assert.True(client.open("127.0.0.1", server.getPort()));
+		Assert.True(client.connect(2));
+		Assert.True(server.accept(peer));
+		return (server, client, peer);
+	}
+	
+	// a self-signed certificate and its key in one PEM file, made by the openssl tool
+	static string makeCertificate(string name, bool withKey = true) {
+		string pem = Path.Combine(Path.GetTempPath(), name);
+		ProcessStartInfo info = new ProcessStartInfo("openssl") { RedirectStandardError = true };
+		foreach(string arg in new[] { "req", "-x509", "-newkey", "ec", "-pkeyopt", "ec_paramgen_curve:prime256v1", "-nodes", "-days", "1", "-subj", "/CN=127.0.0.1", "-keyout", pem + ".key", "-out", pem }) info.ArgumentList.Add(arg);
+		using(Process openssl = Process.Start(info)) {
+			openssl.StandardError.ReadToEnd();
+			Assert.True(openssl.WaitForExit(30000));
+		}
+		if(withKey) System.IO.File.AppendAllText(pem, System.IO.File.ReadAllText(pem + ".key"));
+		System.IO.File.Delete(pem + ".key");
+		return pem;
+	}
+	
+	[Fact]
+	public void ExchangesMessagesInOrderBothWays() {
+		var (server, client, peer) = connect();
+		for(uint i = 0; i < 20; i++) {
+			Assert.True(client.writeString("question " + i));
+			Assert.True(client.writeu32(i * 7));
+		}
+		for(uint i = 0; i < 20; i++) {
+			Assert.Equal("question " + i, peer.readString());
+			Assert.Equal(i * 7, peer.readu32());
+			Assert.True(peer.puts("answer " + i + "\n"));
+		}
+		for(uint i = 0; i < 20; i++) Assert.Equal("answer " + i, client.readLine());
+		Assert.False(client.isAvailable());
+		client.close(); peer.close(); server.close();
+	}
+	
+	[Fact]
+	public async Task AMessageLargerThanTheSocketBuffersArrivesWhole() {
+		var (server, client, peer) = connect();
+		string big = new string('x', 1 << 20) + "end";
+		Task<bool> writer = Task.Run(() => client.writeString(big));
+		Assert.Equal(big, peer.readString());
+		Assert.True(await writer.WaitAsync(TimeSpan.FromSeconds(10)));
+		client.close(); peer.close(); server.close();
+	}
+	
+	[Fact]
+	public void FailsOnAClosedPortAClosedPeerAndNoClient() {
+		var (server, client, peer) = connect();
+		ushort port = server.getPort();
+		server.close();
+		Socket refused = new Socket();
+		Assert.True(refused.open("127.0.0.1", port));
+		Assert.False(refused.connect(1));
+		refused.close();
+		
+		// the peer closed: a read ends short and clears the status
+		client.writeString("last");
+		client.close();
+		Assert.Equal("last", peer.readString());
+		byte status = 1;
+		Assert.Equal("", peer.readString(ref status));
+		Assert.Equal(0, status);
+		peer.close();
+		
+		// no client comes: accept gives up at the server's timeout
+		Socket lonely = new Socket(), nobody = new Socket();
+		lonely.setTimeout(1);
+		Assert.True(lonely.open(0, 1));
+		Assert.False(lonely.select(0, 100000));
+		Assert.False(lonely.accept(nobody));
+		lonely.close();
+	}
+	
+	[Fact]
+	public async Task SslHandshakeAndExchange() {
+		string pem = makeCertificate("ixtevio_network_test.pem");
+		SocketSSL server = new SocketSSL(), peer = new SocketSSL(), client = new SocketSSL();
+		server.setTimeout(5); peer.setTimeout(5); client.setTimeout(5);
+		Assert.True(server.load(pem));
+		System.IO.File.Delete(pem);
+		Assert.True(server.open(0, 4));
+		Task<bool> accepted = Task.Run(() => server.accept(peer));
+		Assert.True(client.open("127.0.0.1", server.getPort()) && client.connect(2));
+		Assert.True(client.handshake("127.0.0.1"));
+		Assert.True(await accepted.WaitAsync(TimeSpan.FromSeconds(10)));
+		Assert.True(client.isConnected() && peer.isConnected());
+		for(uint i = 0; i < 5; i++) client.writeString("secret " + i);
+		for(uint i = 0; i < 5; i++) Assert.Equal("secret " + i, peer.readString());
+		peer.writeString("reply");
+		Assert.Equal("reply", client.readString());
+		client.close(); peer.close(); server.close();
+	}
+	
+	[Fact]
+	public async Task SslFailsWithoutACertificateAndKey() {
+		string certOnly = makeCertificate("ixtevio_network_cert_only.pem", false);
+		SocketSSL server = new SocketSSL(), peer = new SocketSSL(), client = new SocketSSL();
+		Assert.False(server.load(certOnly));
+		Assert.False(server.load(certOnly + ".missing"));
+		System.IO.File.Delete(certOnly);
+		
+		// a server with no certificate: neither side finishes the handshake
+		server.setTimeout(5); peer.setTimeout(5); client.setTimeout(5);
+		Assert.True(server.open(0, 4));
+		Task<bool> accepted = Task.Run(() => server.accept(peer));
+		Assert.True(client.open("127.0.0.1", server.getPort()) && client.connect(2));
+		Assert.False(client.handshake("127.0.0.1"));
+		Assert.False(await accepted.WaitAsync(TimeSpan.FromSeconds(10)));
+		Assert.False(client.isConnected() || peer.isConnected());
+		client.close(); peer.close(); server.close();
+	}
+}
