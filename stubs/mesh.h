@@ -1,0 +1,174 @@
+// Stand-in for the Ixtevio engine library (IxtevioC): the mesh objects that stubs/mesh.cpp keeps and
+// stubs/meshprocess.cpp reads and builds. Not the engine: plain C++ objects linked by pointers.
+#ifndef IXTEVIO_STUBS_MESH_H
+#define IXTEVIO_STUBS_MESH_H
+
+#include "ixtevio.h"
+
+#include <cmath>
+#include <vector>
+#include <algorithm>
+
+namespace ixmesh {
+	
+	// value types laid out as the binding's structs
+	struct Vector3f { float x, y, z; };
+	struct Vector4f { float x, y, z, w; };
+	struct Vector3d { double x, y, z; };
+	struct Vector4d { double x, y, z, w; };
+	struct Quaternionf { float x, y, z, w; };
+	struct Color { float r, g, b, a; };
+	struct Matrix3x2f { Vector3f row_0, row_1; };
+	struct Matrix4x3d { Vector4d row_0, row_1, row_2; };
+	struct BoundBoxf { Vector3f min, max; };
+	struct BoundBoxd { Vector3d min, max; };
+	struct BoundSpheref { Vector3f center; float radius; };
+	
+	// the binding's enums
+	enum { FormatRu32 = 42, FormatRGBf32 = 49 };
+	enum { AttributePosition = 1 };
+	enum { IndicesTriangle = 3, IndicesTetrahedron = 5 };
+	
+	// components and bytes a component of a Format (R/RG/RGB/RGBA of 8, 16, 32 and 64 bits)
+	inline void format_info(uint32_t format, uint32_t &components, uint32_t &bytes) {
+		static const uint8_t table[][3] = {
+			{ 1, 4, 1 }, { 5, 8, 2 }, { 9, 13, 3 }, { 14, 20, 4 },
+			{ 21, 25, 1 }, { 26, 30, 2 }, { 31, 35, 3 }, { 36, 40, 4 },
+			{ 41, 43, 1 }, { 44, 46, 2 }, { 47, 49, 3 }, { 50, 52, 4 },
+			{ 53, 55, 1 }, { 56, 58, 2 }, { 59, 61, 3 }, { 62, 64, 4 },
+		};
+		components = 0; bytes = 0;
+		for(uint32_t i = 0; i < 16; i++) {
+			if(format >= table[i][0] && format <= table[i][1]) { components = table[i][2]; bytes = 1u << (i / 4); return; }
+		}
+	}
+	inline bool format_is_f32(uint32_t format) { return format == 43 || format == 46 || format == 49 || format == 52; }
+	
+	struct Mesh;
+	struct MeshNode;
+	struct MeshGeometry;
+	struct MeshJoint;
+	struct MeshMaterial;
+	struct MeshAttachment;
+	
+	// index of a pointer in a list, or ~0u
+	template <class Type> uint32_t find_ptr(const std::vector<Type*> &list, const Type *ptr) {
+		for(size_t i = 0; i < list.size(); i++) if(list[i] == ptr) return (uint32_t)i;
+		return ~0u;
+	}
+	// adds a pointer to a list (once when check is set) and returns its index
+	template <class Type> uint32_t add_ptr(std::vector<Type*> &list, Type *ptr, tsBool check) {
+		uint32_t index = find_ptr(list, ptr);
+		if(check && index != ~0u) return index;
+		list.push_back(ptr);
+		return (uint32_t)list.size() - 1;
+	}
+	
+	struct MeshIndices {
+		std::string name;
+		uint32_t type = 0;
+		uint32_t format = FormatRu32;
+		std::vector<uint32_t> data;
+		MeshGeometry *geometry = nullptr;
+	};
+	
+	struct MeshAttribute {
+		std::string name;
+		uint32_t type = 0;
+		uint32_t format = 0;
+		uint32_t index = 0;
+		uint32_t size = 0;
+		std::vector<uint8_t> data;
+		MeshIndices *indices = nullptr;
+		MeshGeometry *geometry = nullptr;
+		uint32_t stride() const { uint32_t components, bytes; format_info(format, components, bytes); return components * bytes; }
+		void create(uint32_t t, uint32_t f, uint32_t s) { type = t; format = f; size = s; data.assign((size_t)stride() * s, 0); }
+		// the positions of a float attribute of three or four components
+		std::vector<Vector3f> get_vectors() const {
+			std::vector<Vector3f> ret;
+			if(!format_is_f32(format) || stride() < 12) return ret;
+			for(uint32_t i = 0; i < size; i++) {
+				Vector3f v; memcpy(&v, data.data() + (size_t)stride() * i, sizeof(v));
+				ret.push_back(v);
+			}
+			return ret;
+		}
+	};
+	
+	struct MeshGeometry {
+		std::string name;
+		Mesh *mesh = nullptr;
+		std::vector<MeshIndices*> indices;
+		std::vector<MeshAttribute*> attributes;
+		std::vector<MeshJoint*> joints;
+		std::vector<MeshMaterial*> materials;
+		std::vector<MeshGeometry*> children;
+		MeshGeometry *parent_0 = nullptr;
+		BoundBoxf box = {};
+		BoundSpheref sphere = {};
+		
+		uint32_t add_indices(MeshIndices *ptr) { ptr->geometry = this; return add_ptr(indices, ptr, 1); }
+		uint32_t add_attribute(MeshAttribute *ptr, MeshIndices *ptr_indices) {
+			ptr->geometry = this;
+			if(ptr_indices) { ptr->indices = ptr_indices; add_indices(ptr_indices); }
+			return add_ptr(attributes, ptr, 1);
+		}
+		// the position attribute at an index (~0u: the first position attribute)
+		MeshAttribute *get_position(uint32_t position) const {
+			if(position < attributes.size()) return attributes[position];
+			for(MeshAttribute *attribute : attributes) if(attribute->type == AttributePosition) return attribute;
+			return nullptr;
+		}
+		// the primitive indices of an attribute (its own, else the geometry's first of a type)
+		MeshIndices *get_indices(const MeshAttribute *attribute, uint32_t type) const {
+			if(attribute && attribute->indices && attribute->indices->type == type) return attribute->indices;
+			for(MeshIndices *ptr : indices) if(ptr->type == type) return ptr;
+			return nullptr;
+		}
+		// computes the bound box and sphere from the positions
+		bool create_bounds(uint32_t position) {
+			MeshAttribute *attribute = get_position(position);
+			if(attribute == nullptr) return false;
+			std::vector<Vector3f> positions = attribute->get_vectors();
+			if(positions.empty()) return false;
+			box.min = box.max = positions[0];
+			for(const Vector3f &p : positions) {
+				box.min.x = std::min(box.min.x, p.x); box.min.y = std::min(box.min.y, p.y); box.min.z = std::min(box.min.z, p.z);
+				box.max.x = std::max(box.max.x, p.x); box.max.y = std::max(box.max.y, p.y); box.max.z = std::max(box.max.z, p.z);
+			}
+			sphere.center = { (box.min.x + box.max.x) * 0.5f, (box.min.y + box.max.y) * 0.5f, (box.min.z + box.max.z) * 0.5f };
+			sphere.radius = 0.0f;
+			for(const Vector3f &p : positions) {
+				float dx = p.x - sphere.center.x, dy = p.y - sphere.center.y, dz = p.z - sphere.center.z;
+				sphere.radius = std::max(sphere.radius, std::sqrt(dx * dx + dy * dy + dz * dz));
+			}
+			return true;
+		}
+		// replaces the content with positions and primitives of a type
+		void set_primitives(const std::string &position_name, const std::vector<Vector3f> &positions, uint32_t type, const std::vector<uint32_t> &primitives) {
+			indices.clear(); attributes.clear(); joints.clear(); materials.clear();
+			MeshIndices *ptr_indices = new MeshIndices();
+			ptr_indices->type = type;
+			ptr_indices->data = primitives;
+			MeshAttribute *attribute = new MeshAttribute();
+			attribute->name = position_name;
+			attribute->create(AttributePosition, FormatRGBf32, (uint32_t)positions.size());
+			if(!positions.empty()) memcpy(attribute->data.data(), positions.data(), positions.size() * sizeof(Vector3f));
+			add_attribute(attribute, ptr_indices);
+			create_bounds(~0u);
+		}
+	};
+	
+	struct Mesh {
+		std::string name;
+		std::vector<MeshNode*> nodes;
+		std::vector<MeshGeometry*> geometries;
+		std::vector<struct MeshAnimation*> animations;
+		uint32_t add_geometry(MeshGeometry *ptr, tsBool check) { ptr->mesh = this; return add_ptr(geometries, ptr, check); }
+	};
+	
+	// a progress callback of the processing functions: false stops the work
+	typedef tsBool (*ProgressCallback)(uint32_t progress, void *data);
+}
+
+#endif

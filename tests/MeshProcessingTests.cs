@@ -1,0 +1,90 @@
+// J8 Mesh processing: MeshRefine, MeshReduce, MeshSolid, MeshGraph through the stand-in
+using System;
+using Ixtevio;
+using Xunit;
+
+public class MeshProcessingTests {
+	
+	// a grid of size x size squares, two triangles each
+	static MeshGeometry grid(uint size) {
+		uint row = size + 1;
+		MeshGeometry geometry = new MeshGeometry("grid");
+		MeshAttribute positions = new MeshAttribute(MeshAttribute.Type.Position, Format.RGBf32, row * row, "position");
+		MeshIndices indices = new MeshIndices(MeshIndices.Type.Triangle, Format.Ru32, size * size * 6, "triangles");
+		for(uint i = 0; i < row * row; i++) positions.set(i, new Vector3f(i % row, i / row, 0.0f));
+		for(uint i = 0; i < size * size; i++) {
+			uint v = i / size * row + i % size;
+			indices.set(i * 6, v, v + 1, v + row);
+			indices.set(i * 6 + 3, v + row, v + 1, v + row + 1);
+		}
+		geometry.addAttribute(positions, indices);
+		return geometry;
+	}
+	static uint vertices(MeshGeometry geometry) { return geometry.getAttribute(MeshAttribute.Type.Position).getSize(); }
+	static uint indices(MeshGeometry geometry, MeshIndices.Type type) { return geometry.getIndices(type).getSize(); }
+	
+	[Fact]
+	public void RunsEachOnAGrid() {
+		MeshGeometry source = grid(2);
+		MeshGeometry refined = new MeshGeometry(), reduced = new MeshGeometry(), solid = new MeshGeometry();
+		uint calls = 0;
+		Assert.True(MeshRefine.subdiv(refined, source, 1));
+		Assert.True(MeshReduce.collapse(reduced, source, 0.5f, 0.0f, (uint progress, IntPtr data) => { calls++; return true; }));
+		Assert.True(MeshSolid.create(solid, source, 1.0f, 0.9f, (uint progress, IntPtr data) => { calls++; return true; }));
+		Mesh mesh = new Mesh(), graph = new Mesh();
+		mesh.addGeometry(source);
+		Assert.True(MeshGraph.create(graph, mesh, 64, 2, (uint progress, IntPtr data) => { calls++; return true; }));
+		Assert.Equal(32u * 3, indices(refined, MeshIndices.Type.Triangle));
+		Assert.True(indices(reduced, MeshIndices.Type.Triangle) <= 4 * 3);
+		Assert.Equal(8u * 4, indices(solid, MeshIndices.Type.Tetrahedron));
+		Assert.Equal(10u, vertices(solid));
+		Assert.Equal(5u, graph.getNumGeometries());
+		Assert.Equal(4u, graph.getGeometry(0).getNumChildren());
+		Assert.True(calls > 3);
+	}
+	
+	[Fact]
+	public void SubdivisionSharesTheEdgeMidpoints() {
+		MeshGeometry source = grid(1), dest = new MeshGeometry();
+		Assert.True(MeshRefine.subdiv(dest, source, 1));
+		Assert.Equal(4u + 5u, vertices(dest));
+		Assert.Equal(8u * 3, indices(dest, MeshIndices.Type.Triangle));
+		Assert.True(MeshRefine.subdiv(dest, source, 2));
+		Assert.Equal(25u, vertices(dest));
+		Assert.Equal(32u * 3, indices(dest, MeshIndices.Type.Triangle));
+		Assert.True(dest.createBounds());
+		Assert.Equal(new Vector3f(1.0f, 1.0f, 0.0f), dest.getBoundBox().max);
+		Assert.False(MeshRefine.subdiv(dest, new MeshGeometry(), 1));
+	}
+	
+	[Fact]
+	public void ReductionReduces() {
+		MeshGeometry source = grid(4), dest = new MeshGeometry();
+		Assert.True(MeshReduce.collapse(dest, source, 0.5f));
+		uint half = indices(dest, MeshIndices.Type.Triangle) / 3;
+		Assert.InRange(half, 1u, 16u);
+		Assert.True(vertices(dest) < 25);
+		Assert.True(MeshReduce.collapse(dest, source, 1.0f));
+		Assert.Equal(32u * 3, indices(dest, MeshIndices.Type.Triangle));
+		Assert.Equal(25u, vertices(dest));
+		uint calls = 0;
+		Assert.False(MeshReduce.collapse(dest, source, 0.5f, 0.0f, (uint progress, IntPtr data) => { calls++; return false; }));
+		Assert.Equal(1u, calls);
+	}
+	
+	[Fact]
+	public void GraphClustersKeepTheirLimits() {
+		Mesh mesh = new Mesh(), graph = new Mesh();
+		mesh.addGeometry(grid(3));
+		Assert.True(MeshGraph.create(graph, mesh, 6, 5));
+		uint triangles = 0;
+		for(uint i = 1; i < graph.getNumGeometries(); i++) {
+			MeshGeometry cluster = graph.getGeometry(i);
+			Assert.InRange(vertices(cluster), 3u, 6u);
+			Assert.InRange(indices(cluster, MeshIndices.Type.Triangle) / 3, 1u, 5u);
+			triangles += indices(cluster, MeshIndices.Type.Triangle) / 3;
+		}
+		Assert.Equal(18u, triangles);
+		Assert.Equal(graph.getNumGeometries() - 1, graph.getGeometry(0).getNumChildren());
+	}
+}

@@ -1,0 +1,111 @@
+// J7 Meshes: Mesh, MeshNode, MeshGeometry, MeshAttribute, MeshIndices, MeshMaterial, MeshJoint, MeshAttachment, MeshAnimation, MeshTransform through the stand-in
+using Ixtevio;
+using Xunit;
+
+public class MeshTests {
+	
+	static MeshGeometry panel(Mesh mesh, params Vector3f[] vertices) {
+		MeshGeometry geometry = new MeshGeometry(mesh, "panel");
+		MeshIndices indices = new MeshIndices(MeshIndices.Type.Triangle, Format.Ru32, 3);
+		indices.set(0, 0, 1, 2);
+		MeshAttribute positions = new MeshAttribute(MeshAttribute.Type.Position, Format.RGBf32, (uint)vertices.Length, "position");
+		for(uint i = 0; i < vertices.Length; i++) positions.set(i, vertices[i]);
+		geometry.addAttribute(positions, indices);
+		return geometry;
+	}
+	
+	[Fact]
+	public void BuildsAMesh() {
+		Mesh mesh = new Mesh();
+		MeshNode root = new MeshNode(mesh, "root");
+		MeshNode lid = new MeshNode(mesh, root, "lid");
+		MeshGeometry geometry = panel(mesh, new(0.0f, 0.0f, 0.0f), new(2.0f, 0.0f, 0.0f), new(0.0f, 3.0f, -1.0f));
+		lid.addGeometry(geometry);
+		MeshMaterial material = new MeshMaterial(geometry, "steel");
+		material.addParameter("roughness", 0.35f);
+		MeshJoint joint = new MeshJoint(geometry, "hinge");
+		joint.setNode(lid);
+		MeshAnimation animation = new MeshAnimation(mesh, "open");
+		animation.setTranslate(1.0, lid.getIndex(), new Vector3d(0.0, 2.0, 0.0));
+		Assert.Equal(2u, mesh.getNumNodes());
+		Assert.Equal(1u, mesh.findNode("lid"));
+		Assert.Equal(uint.MaxValue, mesh.findNode("wheel"));
+		Assert.Equal("root", lid.getParent().getName());
+		Assert.Equal(1ul, mesh.getNumGeometryPrimitives());
+		Assert.Equal("steel", geometry.getMaterial(geometry.findMaterial("steel")).getName());
+		Assert.Equal(0.35f, material.getParameterScalarf32("roughness"));
+		Assert.Equal("lid", joint.getNode().getName());
+		Assert.Equal(2.0, animation.getTransform(1).getTranslate(1.0).y);
+		Assert.True(geometry.createBounds());
+		Assert.Equal(new BoundBoxf(new(0.0f, 0.0f, -1.0f), new(2.0f, 3.0f, 0.0f)), geometry.getBoundBox());
+	}
+	
+	[Fact]
+	public void LinksParentsAndChildren() {
+		MeshNode a = new MeshNode("a"), b = new MeshNode("b");
+		MeshNode child = new MeshNode(a, "child");
+		Assert.Equal(1u, a.getNumChildren());
+		Assert.False(child.isRoot());
+		Assert.False(a.getParent());
+		Assert.Equal(0u, child.setParent(b));
+		Assert.Equal(0u, a.getNumChildren());
+		Assert.Equal("child", b.getChild(0).getName());
+		Assert.Equal(0u, b.addChild(child));
+		Assert.Equal(1u, b.getNumChildren());
+		Assert.False(b.getChild(1));
+	}
+	
+	[Fact]
+	public void KeepsParameterTypes() {
+		MeshMaterial material = new MeshMaterial("m");
+		material.addParameter("shadow", true);
+		material.addParameter("tint", new Color(0.1f, 0.2f, 0.3f, 1.0f));
+		material.addParameter("tint", new Color(0.4f, 0.5f, 0.6f, 1.0f));
+		material.addParameter("albedo", "stone.png");
+		Assert.Equal(3u, material.getNumParameters());
+		Assert.Equal("albedo", material.getParameterType(2));
+		Assert.Equal(MeshMaterial.Flags.Color, material.getParameterFlags("tint"));
+		Assert.Equal(0.5f, material.getParameterColor("tint", new Color()).g);
+		Assert.True(material.getParameterBool("shadow"));
+		Assert.Equal(7.0f, material.getParameterScalarf32("tint", 7.0f));
+		Assert.Equal(MeshMaterial.Flags.None, material.getParameterFlags("missing"));
+		Assert.False(material.hasParameter("missing"));
+		Assert.Equal("", material.getParameterName("tint"));
+		Assert.Equal("stone.png", material.getParameterName("albedo"));
+		MeshAttachment light = new MeshAttachment(MeshAttachment.Type.LightSpot, "spot");
+		light.addParameter("color", new Color(1.0f, 1.0f, 1.0f, 1.0f));
+		Assert.Equal(MeshAttachment.Flags.Color, light.getParameterFlags("color"));
+		Assert.Equal(-1.0f, light.getParameterScalarf32("color", -1.0f));
+	}
+	
+	[Fact]
+	public void ComputesTheBoundBoxFromThePositions() {
+		MeshGeometry geometry = panel(new Mesh(), new(-1.0f, 4.0f, 2.0f), new(3.0f, -2.0f, 2.0f), new(1.0f, 1.0f, -6.0f));
+		Assert.True(geometry.createBounds());
+		BoundBoxf box = geometry.getBoundBox();
+		Assert.Equal(new BoundBoxf(new(-1.0f, -2.0f, -6.0f), new(3.0f, 4.0f, 2.0f)), box);
+		BoundSpheref sphere = geometry.getBoundSphere();
+		Assert.Equal(new Vector3f(1.0f, 1.0f, -2.0f), sphere.center);
+		Assert.Equal(System.MathF.Sqrt(29.0f), sphere.radius, 4);
+		Assert.False(new MeshGeometry("empty").createBounds());
+	}
+	
+	[Fact]
+	public void InterpolatesAKeyBetweenTwoTimes() {
+		MeshTransform transform = new MeshTransform();
+		transform.setTranslate(3.0, new Vector3d(4.0, 0.0, 0.0));
+		transform.setTranslate(1.0, new Vector3d(0.0, 0.0, 2.0));
+		transform.setRotate(1.0, new Quaternionf(0.0f, 0.0f, 0.0f, 1.0f));
+		transform.setRotate(3.0, new Quaternionf(0.0f, 0.0f, 1.0f, 0.0f));
+		transform.setScale(3.0, new Vector3f(2.0f, 2.0f, 2.0f));
+		Assert.Equal(new Vector3d(1.0, 0.0, 1.5), transform.getTranslate(1.5));
+		Assert.Equal(new Vector3d(0.0, 0.0, 2.0), transform.getTranslate(0.0));
+		Assert.Equal(new Vector3d(4.0, 0.0, 0.0), transform.getTranslate(9.0));
+		Assert.Equal(0.7071068f, transform.getRotate(2.0).z, 5);
+		Assert.Equal(1.0, transform.getMinTime());
+		Assert.Equal(3.0, transform.getMaxTime());
+		Matrix4x3d matrix = transform.getTransform(3.0);
+		Assert.Equal(-2.0, matrix.row_0.x, 6);
+		Assert.Equal(4.0, matrix.row_0.w);
+	}
+}
