@@ -13,6 +13,8 @@ namespace Ixtevio {
 		[DllImport(Base.LIBRARY)] private static extern void tsControlRoot_delete(HandleRef self);
 		[DllImport(Base.LIBRARY)] private static extern bool tsControlRoot_isValidPtr(HandleRef self);
 		[DllImport(Base.LIBRARY)] private static extern bool tsControlRoot_isOwnerPtr(HandleRef self);
+		[DllImport(Base.LIBRARY)] private static extern void tsControlRoot_setMouse(HandleRef self, int x, int y, Control.Button buttons);
+		[DllImport(Base.LIBRARY)] private static extern bool tsControlRoot_update(HandleRef self);
 		
 		public ControlRoot() {
 			self = new HandleRef(this, tsControlRoot_new());
@@ -29,6 +31,9 @@ namespace Ixtevio {
 		public new HandleRef getSelf() { return self; }
 		public new IntPtr getSelfPtr() { return self.Handle; }
 		public new bool isValidPtr() { return tsControlRoot_isValidPtr(self); }
+		
+		public void setMouse(int x, int y, Control.Button buttons) { tsControlRoot_setMouse(self, x, y, buttons); }
+		public bool update() { return tsControlRoot_update(self); }
 		
 		public static implicit operator bool(ControlRoot ptr) { return ptr != null && tsControlRoot_isValidPtr(ptr.getSelf()); }
 	}

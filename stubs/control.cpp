@@ -1,0 +1,382 @@
+// Stand-in for the Ixtevio engine library (IxtevioC): the UI controls (Control, ControlRoot, ControlText and
+// the Control* classes). Not the engine and nothing is drawn: each control is a struct deriving from Control
+// (as the C# classes derive) that keeps its parent, children, position, size and values. The layout is
+// plain: a control's rect is its size at its position, offset by its parents' positions. The root keeps the
+// mouse it is given; its update hit-tests the mouse against the controls (the last, deepest one wins), and a
+// left button pressed and released over the same button fires that button's clicked callback.
+// Values are clamped as the controls' ranges say (slider, scroll, area scale); a slider's value set with
+// its callback fires changed when the value changes.
+#include "ixtevio.h"
+
+#include <algorithm>
+#include <vector>
+
+namespace {
+	
+	struct Vector2f { float x, y; };
+	struct Vector3f { float x, y, z; };
+	struct Color { float r, g, b, a; };
+	struct Rect { float left, right, bottom, top; };
+	
+	enum Type : uint32_t { Unknown = 0, Root, Text, RectType, Grid, Group, Panel, Dialog, Window, Check, Combo, Button, Slider, Scroll, Split, Area, Tree, Edit, NumTypes };
+	const char *type_names[NumTypes] = { "Unknown", "Root", "Text", "Rect", "Grid", "Group", "Panel", "Dialog", "Window", "Check", "Combo", "Button", "Slider", "Scroll", "Split", "Area", "Tree", "Edit" };
+	
+	enum Buttons : uint32_t { ButtonLeft = 0x01 };
+	
+	struct Control {
+		Type type = Unknown;
+		Control *parent = nullptr;
+		std::vector<Control*> children;
+		Vector3f position = { 0.0f, 0.0f, 0.0f };
+		Vector2f size = { 0.0f, 0.0f };
+		explicit Control(Type t = Unknown) : type(t) { }
+		virtual ~Control() { }
+		// the root's input: a click on this control
+		virtual void clicked() { }
+		Rect rect() const {
+			float x = position.x, y = position.y;
+			for(const Control *p = parent; p != nullptr; p = p->parent) { x += p->position.x; y += p->position.y; }
+			return Rect { x, x + size.x, y, y + size.y };
+		}
+		bool inside(float x, float y) const {
+			Rect r = rect();
+			return (x >= r.left && x < r.right && y >= r.bottom && y < r.top);
+		}
+		// the last, deepest control under the point
+		Control *find(float x, float y) {
+			for(size_t i = children.size(); i > 0; i--) {
+				Control *ret = children[i - 1]->find(x, y);
+				if(ret != nullptr) return ret;
+			}
+			return inside(x, y) ? this : nullptr;
+		}
+	};
+	
+	// a new control goes under the parent the binding points at
+	template <class T> T *create(Control **parent, T *control) {
+		if(parent != nullptr && *parent != nullptr) {
+			control->parent = *parent;
+			(*parent)->children.push_back(control);
+		}
+		return control;
+	}
+	
+	struct ControlRoot : Control {
+		int32_t x = 0, y = 0;
+		uint32_t buttons = 0, old_buttons = 0;
+		Control *pressed = nullptr;
+		ControlRoot() : Control(Root) { }
+	};
+	
+	struct ControlText : Control {
+		std::string text;
+		explicit ControlText(Type t = Text, const char *str = nullptr) : Control(t), text(ts_str(str)) { }
+	};
+	
+	struct ControlRect : Control {
+		std::string texture_name;
+		Color color = { 1.0f, 1.0f, 1.0f, 1.0f };
+		explicit ControlRect(Type t = RectType) : Control(t) { }
+	};
+	
+	struct ControlPanel : ControlRect {
+		uint32_t columns = 1;
+		Vector2f spacing = { 0.0f, 0.0f };
+		explicit ControlPanel(Type t = Panel, uint32_t c = 1, float x = 0.0f, float y = 0.0f) : ControlRect(t), columns(c), spacing { x, y } { }
+	};
+	
+	struct ControlDialog : ControlPanel {
+		explicit ControlDialog(uint32_t c = 1, float x = 0.0f, float y = 0.0f) : ControlPanel(Dialog, c, x, y) { }
+	};
+	
+	typedef void (*ClickedCallback)(void *self, void *data);
+	struct ControlButton : ControlText {
+		ClickedCallback clicked_func = nullptr;
+		void *clicked_data = nullptr;
+		explicit ControlButton(const char *str = nullptr) : ControlText(Button, str) { }
+		void clicked() override { if(clicked_func) clicked_func(this, clicked_data); }
+	};
+	
+	struct ControlCheck : ControlText {
+		bool checked = false;
+		explicit ControlCheck(const char *str = nullptr, bool c = false) : ControlText(Check, str), checked(c) { }
+	};
+	
+	struct ControlCombo : ControlText {
+		std::vector<std::string> items;
+		uint32_t current = ~0u;
+		ControlCombo() : ControlText(Combo) { }
+	};
+	
+	// the byte offset of a code point in a UTF-8 text (its size past the end)
+	size_t utf8_offset(const std::string &text, uint32_t index) {
+		size_t offset = 0;
+		for(uint32_t i = 0; i < index && offset < text.size(); i++) {
+			offset++;
+			while(offset < text.size() && (text[offset] & 0xc0) == 0x80) offset++;
+		}
+		return offset;
+	}
+	uint32_t utf8_length(const std::string &text) {
+		uint32_t length = 0;
+		for(char c : text) if((c & 0xc0) != 0x80) length++;
+		return length;
+	}
+	
+	struct ControlEdit : ControlText {
+		uint32_t current = 0, selection = 0;
+		explicit ControlEdit(const char *str = nullptr) : ControlText(Edit, str) { current = selection = utf8_length(text); }
+	};
+	
+	typedef void (*ChangedCallback)(void *self, void *data);
+	struct ControlSlider : ControlText {
+		uint32_t digits = 0;
+		double value = 0.0, min = 0.0, max = 1.0;
+		ChangedCallback changed_func = nullptr;
+		void *changed_data = nullptr;
+		explicit ControlSlider(const char *str = nullptr) : ControlText(Slider, str) { }
+	};
+	
+	struct ControlScroll : ControlText {
+		double value = 0.0, frame = 0.0, range = 0.0;
+		bool vertical = false;
+		ControlScroll() : ControlText(Scroll) { }
+		// the frame stays inside the range
+		double clamp(double v) const { return std::max(0.0, std::min(v, range - frame)); }
+	};
+	
+	struct ControlSplit : Control {
+		float value = 0.5f;
+		bool vertical = false;
+		ControlSplit(float v = 0.5f, bool vert = false) : Control(Split), value(v), vertical(vert) { }
+	};
+	
+	struct TreeItem {
+		std::string text;
+		uint32_t parent = ~0u;
+		std::vector<uint32_t> children;
+		bool expanded = true;
+	};
+	struct ControlTree : ControlText {
+		std::vector<TreeItem> items;
+		ControlTree() : ControlText(Tree) { }
+		TreeItem *get(uint32_t item) { return (item < items.size()) ? &items[item] : nullptr; }
+	};
+	
+	struct ControlGroup : ControlText {
+		uint32_t columns = 1;
+		bool above = false;
+		ControlGroup(const char *str = nullptr, uint32_t c = 1, bool a = false) : ControlText(Group, str), columns(c), above(a) { }
+	};
+	
+	struct ControlArea : Control {
+		uint32_t columns = 1;
+		float scale = 1.0f, min_scale = 1.0f, max_scale = 1.0f;
+		explicit ControlArea(uint32_t c = 1) : Control(Area), columns(c) { }
+	};
+}
+
+// Control
+TS_API Control *tsControl_new() { return new Control(); }
+TS_DELETE(Control)
+TS_API tsBool tsControl_isValidPtr(Control *self) { return self != nullptr; }
+TS_API tsBool tsControl_isOwnerPtr(Control *self) { (void)self; return false; }
+TS_API const char *tsControl_getTypeName_c(Control *self) { return type_names[self->type]; }
+TS_API uint32_t tsControl_getNumChildren(Control *self) { return (uint32_t)self->children.size(); }
+TS_API Control *tsControl_getChild_cu(Control *self, uint32_t index) { return (index < self->children.size()) ? self->children[index] : nullptr; }
+TS_API void tsControl_setPosition_fff(Control *self, float x, float y, float z) { self->position = { x, y, z }; }
+TS_API void tsControl_setSize_ff(Control *self, float width, float height) { self->size = { width, height }; }
+TS_API Rect tsControl_getRect(Control *self) { return self->rect(); }
+
+// ControlRoot
+TS_API ControlRoot *tsControlRoot_new() { return new ControlRoot(); }
+TS_DELETE(ControlRoot)
+TS_API void tsControlRoot_setMouse(ControlRoot *self, int32_t x, int32_t y, uint32_t buttons) {
+	self->x = x;
+	self->y = y;
+	self->buttons = buttons;
+}
+// a left press remembers the control under the mouse; the release over the same control clicks it
+TS_API tsBool tsControlRoot_update(ControlRoot *self) {
+	Control *control = self->find((float)self->x, (float)self->y);
+	if(control == self) control = nullptr;
+	bool down = (self->buttons & ButtonLeft) != 0;
+	bool was_down = (self->old_buttons & ButtonLeft) != 0;
+	if(down && !was_down) self->pressed = control;
+	if(!down && was_down) {
+		Control *pressed = self->pressed;
+		self->pressed = nullptr;
+		if(pressed != nullptr && pressed == control) control->clicked();
+	}
+	self->old_buttons = self->buttons;
+	return control != nullptr;
+}
+
+// ControlText
+TS_API ControlText *tsControlText_new() { return new ControlText(); }
+TS_API ControlText *tsControlText_new_Cs(Control **parent, const char *text) { return create(parent, new ControlText(Text, text)); }
+TS_DELETE(ControlText)
+TS_API void tsControlText_setText_s(ControlText *self, const char *text) { self->text = ts_str(text); }
+TS_API const char *tsControlText_getText(ControlText *self) { return ts_ret(self->text); }
+
+// ControlRect
+TS_API ControlRect *tsControlRect_new() { return new ControlRect(); }
+TS_API ControlRect *tsControlRect_new_Cs(Control **parent, const char *name) {
+	ControlRect *ret = create(parent, new ControlRect());
+	ret->texture_name = ts_str(name);
+	return ret;
+}
+TS_API void tsControlRect_setColor_cC(ControlRect *self, const Color *color) { self->color = *color; }
+TS_API Color tsControlRect_getColor(ControlRect *self) { return self->color; }
+TS_API const char *tsControlRect_getTextureName(ControlRect *self) { return ts_ret(self->texture_name); }
+
+// ControlPanel
+TS_API ControlPanel *tsControlPanel_new() { return new ControlPanel(); }
+TS_API ControlPanel *tsControlPanel_new_Cuff(Control **parent, uint32_t columns, float x, float y) { return create(parent, new ControlPanel(Panel, columns, x, y)); }
+TS_API uint32_t tsControlPanel_getColumns(ControlPanel *self) { return self->columns; }
+TS_API Vector2f tsControlPanel_getSpacing(ControlPanel *self) { return self->spacing; }
+
+// ControlDialog
+TS_API ControlDialog *tsControlDialog_new_Cu(Control **parent, uint32_t columns) { return create(parent, new ControlDialog(columns)); }
+
+// ControlButton
+TS_API ControlButton *tsControlButton_new_Cs(Control **parent, const char *text) { return create(parent, new ControlButton(text)); }
+TS_API tsBool tsControlButton_isOwnerPtr(ControlButton *self) { (void)self; return false; }
+TS_API void tsControlButton_setClickedCallback(ControlButton *self, ClickedCallback func, void *data) {
+	self->clicked_func = func;
+	self->clicked_data = data;
+}
+
+// ControlCheck
+TS_API ControlCheck *tsControlCheck_new_Csb(Control **parent, const char *text, tsBool checked) { return create(parent, new ControlCheck(text, checked != 0)); }
+TS_API tsBool tsControlCheck_switchChecked(ControlCheck *self, tsBool callback) {
+	(void)callback;
+	self->checked = !self->checked;
+	return self->checked;
+}
+TS_API tsBool tsControlCheck_isChecked(ControlCheck *self) { return self->checked; }
+
+// ControlCombo
+TS_API ControlCombo *tsControlCombo_new_C(Control **parent) { return create(parent, new ControlCombo()); }
+TS_API uint32_t tsControlCombo_addItem_s(ControlCombo *self, const char *text) {
+	self->items.push_back(ts_str(text));
+	return (uint32_t)self->items.size() - 1;
+}
+TS_API uint32_t tsControlCombo_findItemText_cs(ControlCombo *self, const char *text) {
+	auto it = std::find(self->items.begin(), self->items.end(), ts_str(text));
+	return (it != self->items.end()) ? (uint32_t)(it - self->items.begin()) : ~0u;
+}
+TS_API void tsControlCombo_setCurrentIndex(ControlCombo *self, uint32_t index, tsBool callback) {
+	(void)callback;
+	if(index < self->items.size()) self->current = index;
+}
+TS_API const char *tsControlCombo_getCurrentText(ControlCombo *self) { return ts_ret((self->current < self->items.size()) ? self->items[self->current] : std::string()); }
+
+// ControlEdit
+TS_API ControlEdit *tsControlEdit_new_Cs(Control **parent, const char *text) { return create(parent, new ControlEdit(text)); }
+// the selection runs between the current and the selection index (~0u: no selection)
+TS_API void tsControlEdit_setCurrentIndex(ControlEdit *self, uint32_t index, uint32_t selection_index) {
+	uint32_t length = utf8_length(self->text);
+	self->current = std::min(index, length);
+	self->selection = (selection_index == ~0u) ? self->current : std::min(selection_index, length);
+}
+TS_API const char *tsControlEdit_getSelectedText(ControlEdit *self) {
+	size_t begin = utf8_offset(self->text, std::min(self->current, self->selection));
+	size_t end = utf8_offset(self->text, std::max(self->current, self->selection));
+	return ts_ret(self->text.substr(begin, end - begin));
+}
+
+// ControlSlider
+TS_API ControlSlider *tsControlSlider_new_Csuf64f64f64(Control **parent, const char *text, uint32_t digits, double value, double min, double max) {
+	ControlSlider *ret = create(parent, new ControlSlider(text));
+	ret->digits = digits;
+	ret->min = std::min(min, max);
+	ret->max = std::max(min, max);
+	ret->value = std::max(ret->min, std::min(value, ret->max));
+	return ret;
+}
+TS_API tsBool tsControlSlider_isOwnerPtr(ControlSlider *self) { (void)self; return false; }
+// the value stays in the range; a changed value set with its callback calls it
+TS_API void tsControlSlider_setValue(ControlSlider *self, double value, tsBool callback, tsBool exponent) {
+	(void)exponent;
+	value = std::max(self->min, std::min(value, self->max));
+	if(value == self->value) return;
+	self->value = value;
+	if(callback && self->changed_func) self->changed_func(self, self->changed_data);
+}
+TS_API double tsControlSlider_getValue(ControlSlider *self, tsBool exponent) { (void)exponent; return self->value; }
+TS_API void tsControlSlider_setChangedCallback(ControlSlider *self, ChangedCallback func, void *data) {
+	self->changed_func = func;
+	self->changed_data = data;
+}
+
+// ControlScroll
+TS_API ControlScroll *tsControlScroll_new_Cf64f64f64b(Control **parent, double value, double frame, double range, tsBool vertical) {
+	ControlScroll *ret = create(parent, new ControlScroll());
+	ret->frame = frame;
+	ret->range = range;
+	ret->value = ret->clamp(value);
+	ret->vertical = (vertical != 0);
+	return ret;
+}
+TS_API void tsControlScroll_setValue(ControlScroll *self, double value, tsBool callback) { (void)callback; self->value = self->clamp(value); }
+TS_API double tsControlScroll_getValue(ControlScroll *self) { return self->value; }
+
+// ControlSplit
+TS_API ControlSplit *tsControlSplit_new_Cfb(Control **parent, float value, tsBool vertical) { return create(parent, new ControlSplit(value, vertical != 0)); }
+TS_API float tsControlSplit_getValue(ControlSplit *self) { return self->value; }
+TS_API tsBool tsControlSplit_isVertical(ControlSplit *self) { return self->vertical; }
+
+// ControlTree
+TS_API ControlTree *tsControlTree_new_C(Control **parent) { return create(parent, new ControlTree()); }
+// an item under a parent item that is not there is a top item
+TS_API uint32_t tsControlTree_addItem_sub(ControlTree *self, const char *text, uint32_t parent, bool expanded) {
+	uint32_t index = (uint32_t)self->items.size();
+	TreeItem item;
+	item.text = ts_str(text);
+	item.expanded = expanded;
+	if(self->get(parent) != nullptr) {
+		item.parent = parent;
+		self->items[parent].children.push_back(index);
+	}
+	self->items.push_back(item);
+	return index;
+}
+TS_API uint32_t tsControlTree_getNumItemChildren(ControlTree *self, uint32_t item) {
+	TreeItem *i = self->get(item);
+	return i ? (uint32_t)i->children.size() : 0;
+}
+TS_API uint32_t tsControlTree_getItemChild(ControlTree *self, uint32_t item, uint32_t index) {
+	TreeItem *i = self->get(item);
+	return (i && index < i->children.size()) ? i->children[index] : ~0u;
+}
+TS_API uint32_t tsControlTree_getItemParent(ControlTree *self, uint32_t item) {
+	TreeItem *i = self->get(item);
+	return i ? i->parent : ~0u;
+}
+TS_API const char *tsControlTree_getItemText(ControlTree *self, uint32_t item) {
+	TreeItem *i = self->get(item);
+	return ts_ret(i ? i->text : std::string());
+}
+TS_API uint32_t tsControlTree_findItemText_cs(ControlTree *self, const char *text) {
+	std::string str = ts_str(text);
+	for(size_t i = 0; i < self->items.size(); i++) {
+		if(self->items[i].text == str) return (uint32_t)i;
+	}
+	return ~0u;
+}
+
+// ControlGroup
+TS_API ControlGroup *tsControlGroup_new_Csub(Control **parent, const char *text, uint32_t columns, tsBool above) { return create(parent, new ControlGroup(text, columns, above != 0)); }
+TS_API uint32_t tsControlGroup_getColumns(ControlGroup *self) { return self->columns; }
+
+// ControlArea
+TS_API ControlArea *tsControlArea_new_Cu(Control **parent, uint32_t columns) { return create(parent, new ControlArea(columns)); }
+TS_API void tsControlArea_setScaleRange(ControlArea *self, float min, float max) {
+	self->min_scale = std::min(min, max);
+	self->max_scale = std::max(min, max);
+	self->scale = std::max(self->min_scale, std::min(self->scale, self->max_scale));
+}
+// the scale stays in the scale range
+TS_API void tsControlArea_setScale(ControlArea *self, float scale) { self->scale = std::max(self->min_scale, std::min(scale, self->max_scale)); }
+TS_API float tsControlArea_getScale(ControlArea *self) { return self->scale; }

@@ -1,0 +1,116 @@
+// J16 UI controls: Control, ControlRoot and the Control* classes through the stand-in
+using Ixtevio;
+using Xunit;
+
+public class ControlTests {
+	
+	static void click(ControlRoot root, int press_x, int release_x, int y = 10) {
+		root.setMouse(press_x, y, Control.Button.Left);
+		root.update();
+		root.setMouse(release_x, y, Control.Button.None);
+		root.update();
+	}
+	
+	[Fact]
+	public void ControlsKeepValuesAndFireCallbacks() {
+		ControlRoot root = new ControlRoot();
+		ControlDialog dialog = new ControlDialog(root, 1);
+		ControlPanel panel = new ControlPanel(dialog, 2, 4.0f, 2.0f);
+		ControlButton button = new ControlButton(panel, "Ok");
+		button.setSize(80.0f, 24.0f);
+		string clicked = null;
+		button.setClickedCallback((control, data) => clicked = control.getText());
+		ControlSlider slider = new ControlSlider(panel, "Speed", 2, 0.5, 0.0, 1.0);
+		double changed = -1.0;
+		slider.setChangedCallback((control, data) => changed = control.getValue());
+		slider.setValue(0.25, true);
+		click(root, 40, 40);
+		Assert.Equal("Ok", clicked);
+		Assert.Equal(0.25, changed);
+		Assert.Equal(1u, dialog.getNumChildren());
+		Assert.Equal("Slider", panel.getChild(1).getTypeName());
+		Assert.Equal(2u, panel.getColumns());
+	}
+	
+	[Fact]
+	public void ClickNeedsPressAndReleaseOverTheSameButtonInItsParentsPlace() {
+		ControlRoot root = new ControlRoot();
+		ControlPanel panel = new ControlPanel(root, 1, 0.0f, 0.0f);
+		panel.setPosition(100.0f, 0.0f);
+		panel.setSize(300.0f, 100.0f);
+		int clicks = 0;
+		ControlButton button = new ControlButton(panel, "Ok");
+		button.setSize(50.0f, 20.0f);
+		button.setClickedCallback((control, data) => clicks++);
+		click(root, 10, 10);
+		Assert.Equal(0, clicks);
+		click(root, 110, 200);
+		click(root, 200, 110);
+		Assert.Equal(0, clicks);
+		click(root, 110, 140);
+		Assert.Equal(1, clicks);
+		root.setMouse(500, 10, Control.Button.None);
+		Assert.False(root.update());
+		root.setMouse(120, 10, Control.Button.None);
+		Assert.True(root.update());
+		Assert.Equal(1, clicks);
+	}
+	
+	[Fact]
+	public void SliderFiresChangedForANewValueSetWithItsCallback() {
+		ControlSlider slider = new ControlSlider(new ControlRoot(), "Value", 2, 0.5, 0.0, 1.0);
+		int calls = 0;
+		slider.setChangedCallback((control, data) => calls++);
+		slider.setValue(0.7);
+		slider.setValue(0.7, true);
+		Assert.Equal(0, calls);
+		slider.setValue(-3.0, true);
+		Assert.Equal(1, calls);
+		Assert.Equal(0.0, slider.getValue());
+	}
+	
+	[Fact]
+	public void ValuesStayInTheirRanges() {
+		ControlRoot root = new ControlRoot();
+		ControlScroll scroll = new ControlScroll(root, 0.0, 20.0, 100.0);
+		scroll.setValue(150.0);
+		Assert.Equal(80.0, scroll.getValue());
+		scroll.setValue(-5.0);
+		Assert.Equal(0.0, scroll.getValue());
+		ControlArea area = new ControlArea(root, 1);
+		area.setScaleRange(0.5f, 2.0f);
+		area.setScale(0.1f);
+		Assert.Equal(0.5f, area.getScale());
+	}
+	
+	[Fact]
+	public void EditSelectsBetweenItsIndicesInCodePoints() {
+		ControlEdit edit = new ControlEdit(new ControlRoot(), "h\u00e9llo");
+		edit.setCurrentIndex(3, 1);
+		Assert.Equal("\u00e9l", edit.getSelectedText());
+		edit.setCurrentIndex(2);
+		Assert.Equal("", edit.getSelectedText());
+		edit.setCurrentIndex(99, 4);
+		Assert.Equal("o", edit.getSelectedText());
+	}
+	
+	[Fact]
+	public void ItemsAreFoundUnderTheirParentsOrNotAtAll() {
+		ControlRoot root = new ControlRoot();
+		ControlTree tree = new ControlTree(root);
+		uint scene = tree.addItem("Scene");
+		uint light = tree.addItem("Light", scene);
+		uint orphan = tree.addItem("Orphan", 42);
+		Assert.Equal(scene, tree.getItemParent(light));
+		Assert.Equal(0xffffffffu, tree.getItemParent(orphan));
+		Assert.Equal(1u, tree.getNumItemChildren(scene));
+		Assert.Equal(0xffffffffu, tree.findItemText("Sun"));
+		ControlCombo combo = new ControlCombo(root);
+		combo.addItem("Low");
+		combo.setCurrentIndex(0);
+		combo.setCurrentIndex(5);
+		Assert.Equal("Low", combo.getCurrentText());
+		Assert.Equal(0xffffffffu, combo.findItemText("High"));
+		Assert.False(root.getChild(2));
+	}
+}
