@@ -1,0 +1,199 @@
+// Stand-in for the Ixtevio engine library (IxtevioC): the GPU objects that device.cpp, render.cpp and the
+// later device stand-ins (sort, filters, backend casts) share. There is no GPU: a device keeps its
+// resources in host memory (a buffer's bytes in a std::vector, a texture's texels in an Image), and its
+// shaders, pipelines, targets and commands keep their state. Every object keeps the Platform of the
+// Context it was made for, so it can be cast to that platform's backend class.
+#ifndef IXTEVIO_STUBS_DEVICE_H
+#define IXTEVIO_STUBS_DEVICE_H
+
+#include "image.h"
+
+#include <string>
+#include <vector>
+
+// the binding's value types, laid out as the C# structs
+struct Color { float r, g, b, a; };
+struct Size { uint32_t width, height, depth; };
+struct Origin { uint32_t x, y, z; };
+struct Region { uint32_t x, y, z, width, height, depth; };
+struct Slice { uint32_t face, layer, mipmap; };
+
+// Platform values of the binding's Platform enum (002_Evaluator/src/IxtevioCS.cs)
+enum : uint32_t {
+	PlatformUnknown = 0, PlatformFusion, PlatformD3D12, PlatformD3D11, PlatformMTL, PlatformVK,
+	PlatformGL, PlatformGLES, PlatformWG, PlatformCU, PlatformHIP, PlatformAny, NumPlatforms,
+};
+
+inline const char *ts_platform_name(uint32_t platform) {
+	static const char *names[] = { "Unknown", "Fusion", "Direct3D12", "Direct3D11", "Metal", "Vulkan",
+		"OpenGL", "OpenGLES", "WebGPU", "Cuda", "HIP", "Any" };
+	return (platform < NumPlatforms) ? names[platform] : "Unknown";
+}
+
+// what every device object keeps: the platform it was made for and the device that made it
+// (nullptr for an object the binding made with new and no device created)
+struct Device;
+struct DeviceObject {
+	uint32_t platform = PlatformUnknown;
+	uint32_t index = 0;
+	Device *device = nullptr;
+	std::string name;
+};
+
+struct Context : DeviceObject {
+	bool created = false;
+};
+
+struct Device : DeviceObject {
+	Context *context = nullptr;
+	bool created = false;
+};
+
+struct Buffer : DeviceObject {
+	uint32_t flags = 0;
+	uint32_t format = FormatUnknown;
+	std::vector<uint8_t> data;	// the buffer's bytes; its size is the buffer's size
+	bool created = false;
+};
+
+struct Texture : DeviceObject {
+	enum Type : uint32_t { Unknown, Type2D, Type3D, TypeCube };	// the same values as Image::Type
+	uint32_t type = Unknown;
+	uint32_t flags = 0;
+	Image image;	// the texels: format, size, faces, layers and bytes (one mipmap)
+	bool created = false;
+};
+
+struct Sampler : DeviceObject {
+	uint32_t filter = 0, anisotropy = 1;
+	uint32_t wrap_s = 1, wrap_t = 1, wrap_r = 1;	// Repeat
+	bool created = false;
+};
+
+struct BufferTable : DeviceObject {
+	std::vector<Buffer*> buffers;
+	std::vector<bool> owners;
+	bool created = false;
+};
+
+struct TextureTable : DeviceObject {
+	uint32_t type = Texture::Unknown;
+	std::vector<Texture*> textures;
+	std::vector<bool> owners;
+	bool created = false;
+};
+
+struct Fence : DeviceObject {
+	enum : uint32_t { FlagSemaphore = 1 << 0, FlagSignaled = 1 << 1 };
+	uint32_t flags = 0;
+	bool created = false;
+};
+
+// what a Statistics query counts, laid out as Query.Statistics
+struct QueryStatistics {
+	uint64_t num_vertices, num_primitives, vertex_invocations, control_invocations, evaluate_invocations;
+	uint64_t geometry_invocations, geometry_primitives, fragment_invocations, compute_invocations;
+	uint64_t clipping_invocations, clipping_primitives;
+};
+
+struct Query : DeviceObject {
+	enum Type : uint32_t { Unknown, Time, Clock, Samples, Samples1, Statistics };
+	uint32_t type = Unknown;
+	bool created = false, began = false, ended = false;
+	uint64_t begin_time = 0, end_time = 0;	// nanoseconds of the host's steady clock
+	QueryStatistics statistics = {};	// what the draws and dispatches between begin and end counted
+};
+
+struct Shader : DeviceObject {
+	uint32_t type = 0;	// Shader.Type
+	std::string macros;	// the macros it was created with
+	std::string source;	// its source with the macros applied
+	bool created = false;
+};
+
+struct ShaderCompiler : Shader {
+	uint32_t flags = 0;
+};
+
+struct Pipeline : DeviceObject {
+	std::vector<Shader*> shaders;
+	std::vector<uint32_t> color_formats;
+	uint32_t depth_format = FormatUnknown;
+	uint32_t blend_op = 0, blend_src = 0, blend_dest = 0;	// Pipeline.BlendOp, BlendFunc
+	uint32_t depth_func = 0, depth_mask = 0;	// Pipeline.DepthFunc, DepthMask
+	bool created = false;
+};
+
+struct Kernel : DeviceObject {
+	Shader *shader = nullptr;
+	uint32_t num_uniforms = 0, num_storages = 0;
+	uint32_t group_size[3] = { 1, 1, 1 };
+	bool created = false;
+};
+
+struct Traversal : DeviceObject {
+	std::vector<Shader*> shaders;
+	uint32_t num_storages = 0, num_tracings = 0;
+	bool created = false;
+};
+
+struct Tracing : DeviceObject {
+	enum Type : uint32_t { Unknown, Instance, Triangle, Bound };
+	// one geometry of a triangle or bound structure, or the instances of an instance structure
+	struct Geometry {
+		uint32_t num = 0;	// vertices, indices, bounds or instances
+		uint32_t format = FormatUnknown;
+		uint64_t stride = 0;
+		Buffer *buffer = nullptr;
+		uint64_t offset = 0;
+	};
+	uint32_t type = Unknown;
+	uint32_t flags = 0;
+	std::vector<Geometry> vertices, indices, bounds;
+	Geometry instances;
+	bool built = false;
+};
+
+struct Target : DeviceObject {
+	struct Attachment {
+		Texture *texture = nullptr;
+		uint32_t op = 0;	// Target.Operation
+		Slice slice = {};
+		Color clear = { 0.0f, 0.0f, 0.0f, 0.0f };
+	};
+	std::vector<Attachment> colors;
+	bool enabled = false;	// between begin and end
+};
+
+// a draw or dispatch adds its counts to every query it is recording
+struct Command : DeviceObject {
+	Target *target = nullptr;
+	Pipeline *pipeline = nullptr;
+	std::vector<Query*> queries;
+	uint32_t num_draws = 0;
+};
+
+struct Compute : DeviceObject {
+	Kernel *kernel = nullptr;
+	Traversal *traversal = nullptr;
+	std::vector<Buffer*> storages;
+	std::vector<Tracing*> tracings;
+	std::vector<Query*> queries;
+	uint32_t num_dispatches = 0;
+};
+
+// tasks given to an Async are run at once by the stand-in; it counts them
+struct Async {
+	uint32_t num_threads = 0;
+	uint32_t num_tasks = 0;
+	bool running = false;
+};
+
+// an object made by a device: the device's platform and the device itself
+template <class Type> inline Type *ts_device_object(Device *device, Type *object) {
+	object->platform = device->platform;
+	object->device = device;
+	return object;
+}
+
+#endif
