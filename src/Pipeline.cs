@@ -63,6 +63,41 @@ namespace Ixtevio {
 		public IntPtr getSelfPtr() { return self.Handle; }
 		public bool isValidPtr() { return tsPipeline_isValidPtr(self); }
 		
+		[DllImport(Base.LIBRARY)] private static extern Platform tsPipeline_getPlatform(HandleRef self);
+		public Platform getPlatform() { return tsPipeline_getPlatform(self); }
+		
+		[DllImport(Base.LIBRARY)] private static extern bool tsPipeline_isCreated(HandleRef self);
+		[DllImport(Base.LIBRARY)] private static extern bool tsPipeline_create(HandleRef self);
+		[DllImport(Base.LIBRARY)] private static extern void tsPipeline_setShader(HandleRef self, HandleRef shader, bool owner);
+		[DllImport(Base.LIBRARY)] private static extern IntPtr tsPipeline_getVertexShader(HandleRef self);
+		[DllImport(Base.LIBRARY)] private static extern IntPtr tsPipeline_getFragmentShader(HandleRef self);
+		[DllImport(Base.LIBRARY)] private static extern void tsPipeline_setColorFormat(HandleRef self, Format format);
+		[DllImport(Base.LIBRARY)] private static extern Format tsPipeline_getColorFormat(HandleRef self);
+		[DllImport(Base.LIBRARY)] private static extern void tsPipeline_setBlend(HandleRef self, BlendOp op, BlendFunc src, BlendFunc dest);
+		[DllImport(Base.LIBRARY)] private static extern BlendOp tsPipeline_getBlendOp(HandleRef self);
+		[DllImport(Base.LIBRARY)] private static extern BlendFunc tsPipeline_getBlendSrcFunc(HandleRef self);
+		[DllImport(Base.LIBRARY)] private static extern BlendFunc tsPipeline_getBlendDestFunc(HandleRef self);
+		[DllImport(Base.LIBRARY)] private static extern void tsPipeline_setDepthFunc(HandleRef self, DepthFunc func);
+		[DllImport(Base.LIBRARY)] private static extern DepthFunc tsPipeline_getDepthFunc(HandleRef self);
+		[DllImport(Base.LIBRARY)] private static extern void tsPipeline_setDepthMask(HandleRef self, DepthMask mask);
+		[DllImport(Base.LIBRARY)] private static extern DepthMask tsPipeline_getDepthMask(HandleRef self);
+		
+		public bool isCreated() { return tsPipeline_isCreated(self); }
+		public bool create() { return tsPipeline_create(self); }
+		public void setShader(Shader shader, bool owner = false) { tsPipeline_setShader(self, shader.getSelf(), owner); }
+		public Shader getVertexShader() { return new Shader(tsPipeline_getVertexShader(self)); }
+		public Shader getFragmentShader() { return new Shader(tsPipeline_getFragmentShader(self)); }
+		public void setColorFormat(Format format) { tsPipeline_setColorFormat(self, format); }
+		public Format getColorFormat() { return tsPipeline_getColorFormat(self); }
+		public void setBlend(BlendOp op, BlendFunc src, BlendFunc dest) { tsPipeline_setBlend(self, op, src, dest); }
+		public BlendOp getBlendOp() { return tsPipeline_getBlendOp(self); }
+		public BlendFunc getBlendSrcFunc() { return tsPipeline_getBlendSrcFunc(self); }
+		public BlendFunc getBlendDestFunc() { return tsPipeline_getBlendDestFunc(self); }
+		public void setDepthFunc(DepthFunc func) { tsPipeline_setDepthFunc(self, func); }
+		public DepthFunc getDepthFunc() { return tsPipeline_getDepthFunc(self); }
+		public void setDepthMask(DepthMask mask) { tsPipeline_setDepthMask(self, mask); }
+		public DepthMask getDepthMask() { return tsPipeline_getDepthMask(self); }
+		
 		public static implicit operator bool(Pipeline ptr) { return ptr != null && tsPipeline_isValidPtr(ptr.getSelf()); }
 	}
 }

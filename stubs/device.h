@@ -104,6 +104,11 @@ struct Query : DeviceObject {
 	QueryStatistics statistics = {};	// what the draws and dispatches between begin and end counted
 };
 
+// a query begins (false if it is running) and ends; device.cpp does both for the device, the commands
+// and the computes
+bool ts_query_begin(Query *query);
+void ts_query_end(Query *query);
+
 struct Shader : DeviceObject {
 	uint32_t type = 0;	// Shader.Type
 	std::string macros;	// the macros it was created with

@@ -1,0 +1,122 @@
+// J10 GPU device and resources: Context, Device, Buffer, Texture, Sampler, tables, Fence, Query through the stand-in
+using Ixtevio;
+using Xunit;
+
+public class DeviceTests {
+	
+	static Device device() {
+		Context context = new Context(Platform.VK);
+		Assert.True(context.create());
+		return new Device(context);
+	}
+	
+	static uint[] read(Device device, Buffer buffer, int size) {
+		uint[] data = new uint[size];
+		Assert.True(device.getBuffer(buffer, ref data));
+		return data;
+	}
+	
+	static Image image(uint width, uint height) {
+		Image image = new Image();
+		Assert.True(image.create2D(Format.RGBAu8n, width, height));
+		ImageSampler sampler = new ImageSampler(image, new Slice());
+		for(uint y = 0; y < height; y++) for(uint x = 0; x < width; x++) sampler.set2D(x, y, new ImageColor(x, y, 10 * x + y, 255));
+		return image;
+	}
+	
+	[Fact]
+	public void MovesDataThroughBuffersAndTextures() {
+		Device device = DeviceTests.device();
+		Assert.True(device);
+		Assert.Equal(Platform.VK, device.getPlatform());
+		Buffer buffer = device.createBuffer(Buffer.Flags.Storage, new uint[] { 1, 2, 3, 4 });
+		Buffer copy = device.createBuffer(Buffer.Flags.Storage, new uint[4]);
+		Assert.True(device.setBuffer(buffer, 4, new uint[] { 20 }));
+		Assert.True(device.copyBuffer(copy, 4, buffer, 0, 8));
+		Assert.True(device.clearBuffer(copy, Format.Ru32, 12, new uint[] { 7 }));
+		Assert.Equal(new uint[] { 0, 1, 20, 7 }, read(device, copy, 4));
+		Texture texture = device.createTexture2D(Format.RGBAu8n, 3, 2);
+		Assert.True(device.setTexture(texture, image(3, 2)));
+		Image back = new Image();
+		Assert.True(device.getTexture(texture, back));
+		Assert.Equal(21u, new ImageSampler(back, new Slice()).get2D(2, 1).b);
+		Assert.Equal(Platform.VK, texture.getPlatform());
+	}
+	
+	[Fact]
+	public void BufferRangesStayInsideTheBuffers() {
+		Device device = DeviceTests.device();
+		Buffer buffer = device.createBuffer(Buffer.Flags.Storage, new uint[] { 1, 2, 3, 4 });
+		Assert.False(device.setBuffer(buffer, 12, new uint[] { 8, 9 }));
+		Assert.False(device.copyBuffer(buffer, 0, buffer, 12, 8));
+		Assert.False(device.copyBuffer(buffer, 9, buffer, 0, 8));
+		Assert.Equal(new uint[] { 1, 2, 3, 4 }, read(device, buffer, 4));
+		Assert.True(device.copyBuffer(buffer, 4, buffer, 0, 12));
+		Assert.Equal(new uint[] { 1, 1, 2, 3 }, read(device, buffer, 4));
+		uint[] more = new uint[5];
+		Assert.False(device.getBuffer(buffer, ref more));
+	}
+	
+	[Fact]
+	public void ClearFillsWholeTexelsOfTheFormat() {
+		Device device = DeviceTests.device();
+		Buffer buffer = device.createBuffer(Buffer.Flags.Storage, new uint[] { 1, 2, 3, 4 });
+		Assert.True(device.clearBuffer(buffer, Format.RGu16, 4, new ushort[] { 5, 6, 0, 0 }));
+		Assert.Equal(new uint[] { 1, 0x60005, 0x60005, 4 }, read(device, buffer, 4));
+		Assert.False(device.clearBuffer(buffer, Format.RGBAu32, 0, new uint[] { 9, 9 }));
+		Assert.False(device.clearBuffer(buffer, Format.Ru32, 8, new uint[] { 9, 9, 9 }));
+		Assert.True(device.clearBuffer(buffer));
+		Assert.Equal(new uint[4], read(device, buffer, 4));
+	}
+	
+	[Fact]
+	public void TexturesTakeAndGiveImagesOfTheirFormatAndSize() {
+		Device device = DeviceTests.device();
+		Texture texture = device.createTexture2D(Format.RGBAu8n, 3, 2);
+		Assert.False(device.setTexture(texture, image(2, 3)));
+		Image hdr = new Image();
+		hdr.create2D(Format.RGBAf32, 3, 2);
+		Assert.False(device.setTexture(texture, hdr));
+		Assert.False(device.getTexture(texture, image(3, 3)));
+		Image back = image(3, 2);
+		Assert.True(device.setTexture(texture, image(3, 2)));
+		new ImageSampler(back, new Slice()).set2D(1, 1, new ImageColor(0, 0, 0, 0));
+		Assert.True(device.getTexture(texture, back));
+		Assert.Equal(11u, new ImageSampler(back, new Slice()).get2D(1, 1).b);
+		Assert.False(device.createTexture2D(Format.RGBAu8n, 0, 2));
+	}
+	
+	[Fact]
+	public void DevicesNeedACreatedContext() {
+		Context unknown = new Context();
+		Assert.False(unknown.create());
+		Device device = new Device(unknown);
+		Assert.False(device);
+		Assert.False(new Buffer());
+		Assert.False(DeviceTests.device().createBuffer(Buffer.Flags.Storage, 0));
+	}
+	
+	[Fact]
+	public void TablesFencesAndQueriesKeepTheirRules() {
+		Device device = DeviceTests.device();
+		Texture texture = device.createTexture2D(Format.RGBAu8n, 2, 2);
+		TextureTable cubes = device.createTextureTable(Texture.Type.Cube, 2);
+		Assert.False(device.setTextureTable(cubes, 0, texture));
+		TextureTable table = device.createTextureTable(Texture.Type._2D, 2);
+		Assert.False(device.setTextureTable(table, 2, texture));
+		Assert.True(device.setTextureTable(table, 0, texture));
+		Assert.True(table.get(0));
+		Assert.False(table.get(1));
+		Fence fence = device.createFence();
+		Assert.False(device.waitFence(fence));
+		Assert.True(device.signalFence(fence));
+		Assert.True(device.waitFence(fence));
+		Assert.False(fence.hasFlag(Fence.Flags.Signaled));
+		Query query = device.createQuery(Query.Type.Time);
+		Assert.True(device.beginQuery(query));
+		Assert.False(device.beginQuery(query));
+		device.endQuery(query);
+		Assert.True(query.isEnded());
+		Assert.False(device.createQuery(Query.Type.Unknown));
+	}
+}

@@ -1,0 +1,149 @@
+// J11 GPU rendering and compute: shaders, pipelines, targets, commands and computes through the stand-in
+using Ixtevio;
+using Xunit;
+
+public class RenderTests {
+	
+	static Device device() {
+		Context context = new Context(Platform.VK);
+		Assert.True(context.create());
+		return new Device(context);
+	}
+	
+	static Pipeline pipeline(Device device, Format format) {
+		Pipeline pipeline = device.createPipeline();
+		pipeline.setShader(device.createShader(Shader.Type.Vertex, "void main() {}", ""));
+		pipeline.setColorFormat(format);
+		Assert.True(pipeline.create());
+		return pipeline;
+	}
+	
+	// begins a target over the texture, draws each count in a command and ends; the vertices drawn
+	static ulong draw(Device device, Target target, Pipeline pipeline, params uint[] counts) {
+		Query query = device.createQuery(Query.Type.Statistics);
+		Assert.True(target.begin());
+		Command command = device.createCommand(target);
+		Assert.True(command.beginQuery(query));
+		command.setPipeline(pipeline);
+		foreach(uint count in counts) command.drawArrays(count);
+		command.endQuery(query);
+		target.end();
+		return query.getStatistics(true).num_vertices;
+	}
+	
+	static Target create(Device device, Texture texture, Target.Operation op, float r, float g, float b, float a) {
+		Target target = device.createTarget();
+		target.setClearColor(r, g, b, a);
+		target.setColorTexture(texture, op, new Slice());
+		return target;
+	}
+	
+	static ImageColor texel(Device device, Texture texture, uint x, uint y) {
+		Image image = new Image();
+		Assert.True(device.getTexture(texture, image));
+		return new ImageSampler(image, new Slice()).get2D(x, y);
+	}
+	
+	[Fact]
+	public void ClearsATargetAndCountsItsDraws() {
+		Device device = RenderTests.device();
+		Texture texture = device.createTexture2D(Format.RGBAu8n, 4, 4, Texture.Flags.Target);
+		Target target = create(device, texture, Target.Operation.OpClearStore, 1.0f, 0.5f, 0.0f, 1.0f);
+		Assert.Equal(9ul, draw(device, target, pipeline(device, Format.RGBAu8n), 3, 6));
+		ImageColor color = texel(device, texture, 3, 3);
+		Assert.Equal(new uint[] { 255, 128, 0, 255 }, new uint[] { color.r, color.g, color.b, color.a });
+		Assert.Equal(0.5f, target.getClearColor().g);
+	}
+	
+	[Fact]
+	public void ClearColorsTakeTheTextureFormat() {
+		Device device = RenderTests.device();
+		Texture hdr = device.createTexture2D(Format.RGBAf32, 2, 2);
+		create(device, hdr, Target.Operation.OpClearStore, 1.5f, -0.25f, 0.125f, 1.0f).begin();
+		ImageColor f = texel(device, hdr, 1, 1);
+		Assert.Equal(new float[] { 1.5f, -0.25f, 0.125f, 1.0f }, new float[] { f.fr, f.fg, f.fb, f.fa });
+		Texture ldr = device.createTexture2D(Format.RGBAu8n, 2, 2);
+		create(device, ldr, Target.Operation.OpClearStore, 1.5f, -0.25f, 0.2f, 1.0f).begin();
+		ImageColor c = texel(device, ldr, 0, 1);
+		Assert.Equal(new uint[] { 255, 0, 51, 255 }, new uint[] { c.r, c.g, c.b, c.a });
+		Target load = create(device, ldr, Target.Operation.OpLoadStore, 0.0f, 0.0f, 0.0f, 0.0f);
+		Assert.True(load.begin());
+		Assert.False(load.begin());
+		Assert.Equal(51u, texel(device, ldr, 0, 1).b);
+	}
+	
+	[Fact]
+	public void DrawsNeedACreatedPipelineOfTheTargetFormatInsideBeginAndEnd() {
+		Device device = RenderTests.device();
+		Texture texture = device.createTexture2D(Format.RGBAu8n, 2, 2);
+		Target target = create(device, texture, Target.Operation.OpClearStore, 0.0f, 0.0f, 0.0f, 1.0f);
+		Assert.Equal(0ul, draw(device, target, pipeline(device, Format.RGBAf32), 3));
+		Assert.Equal(0ul, draw(device, target, device.createPipeline(), 3));
+		Assert.False(device.createCommand(target));
+	}
+	
+	[Fact]
+	public void PipelineStateComesBack() {
+		Device device = RenderTests.device();
+		Pipeline pipeline = device.createPipeline();
+		pipeline.setShader(device.createShader(Shader.Type.Fragment, "void main() {}", ""));
+		Assert.False(pipeline.create());
+		Shader vertex = device.createShader(Shader.Type.Vertex, "A", "A=1");
+		pipeline.setShader(device.createShader(Shader.Type.Vertex, "B", "B=2"));
+		pipeline.setShader(vertex);
+		pipeline.setBlend(Pipeline.BlendOp.Sub, Pipeline.BlendFunc.One, Pipeline.BlendFunc.Zero);
+		pipeline.setDepthFunc(Pipeline.DepthFunc.Greater);
+		pipeline.setDepthMask(Pipeline.DepthMask.Write);
+		Assert.True(pipeline.create());
+		Assert.Equal("A=1", pipeline.getVertexShader().getMacros());
+		Assert.Equal((Pipeline.BlendOp.Sub, Pipeline.BlendFunc.One, Pipeline.BlendFunc.Zero), (pipeline.getBlendOp(), pipeline.getBlendSrcFunc(), pipeline.getBlendDestFunc()));
+		Assert.Equal((Pipeline.DepthFunc.Greater, Pipeline.DepthMask.Write), (pipeline.getDepthFunc(), pipeline.getDepthMask()));
+		pipeline.setShader(device.createShader(Shader.Type.Compute, "void main() {}", ""));
+		Assert.False(pipeline.create());
+	}
+	
+	[Fact]
+	public void ShaderMacrosSelectAndReplace() {
+		ShaderCompiler compiler = new ShaderCompiler();
+		string src = "#ifndef FAST\n#define SIZE 4\nslow(SIZE, SIZE2);\n#else\nfast(SCALE);\n#endif\n#if LEVEL > 2\nhigh();\n#endif";
+		Assert.True(compiler.create(Shader.Type.Compute, src, "LEVEL=3"));
+		Assert.Equal("slow(4, SIZE2);\nhigh();\n", compiler.getSource());
+		Assert.True(compiler.create(Shader.Type.Compute, src, "FAST; SCALE=0.5, LEVEL=2"));
+		Assert.Equal("fast(0.5);\n", compiler.getSource());
+		Assert.False(compiler.create(Shader.Type.Compute, "#endif\n", ""));
+		Assert.False(compiler.create(Shader.Type.Compute, "#ifdef A\n", ""));
+	}
+	
+	[Fact]
+	public void DispatchesRunWholeGroupsOverWhatIsBound() {
+		Device device = RenderTests.device();
+		Kernel kernel = device.createKernel().setStorages(1);
+		Assert.False(kernel.create());
+		Assert.True(kernel.createShader("void main() {}", "GROUP_SIZE=8"));
+		kernel.setGroupSize(8, 4);
+		Assert.True(kernel.create());
+		Compute compute = device.createCompute();
+		Query query = device.createQuery(Query.Type.Statistics);
+		compute.beginQuery(query);
+		compute.setKernel(kernel);
+		compute.dispatch(10, 5);
+		compute.setStorageBuffer(0, device.createBuffer(Buffer.Flags.Storage, 16));
+		compute.dispatch(10, 5);
+		Tracing tracing = device.createTracing(3, Format.RGBf32, 12, 3, Format.Ru32);
+		Traversal traversal = device.createTraversal();
+		traversal.setShader(device.createShader(Shader.Type.RayGen, "void main() {}", ""));
+		traversal.addTracing();
+		Assert.True(traversal.create());
+		compute.setTraversal(traversal);
+		compute.setTracing(0, tracing);
+		compute.dispatch(4, 4);
+		Assert.False(device.buildTracing(tracing, device.createBuffer(Buffer.Flags.Scratch, tracing.getBuildSize())));
+		tracing.setVertexBuffer(0, device.createBuffer(Buffer.Flags.Tracing, 36));
+		tracing.setIndexBuffer(0, device.createBuffer(Buffer.Flags.Tracing, 12));
+		Assert.False(device.buildTracing(tracing, device.createBuffer(Buffer.Flags.Scratch, tracing.getBuildSize() - 4)));
+		Assert.True(device.buildTracing(tracing, device.createBuffer(Buffer.Flags.Scratch, tracing.getBuildSize())));
+		compute.dispatch(4, 4);
+		compute.endQuery(query);
+		Assert.Equal(16ul * 8ul + 16ul, query.getStatistics(true).compute_invocations);
+	}
+}
