@@ -87,27 +87,8 @@ struct File : Stream {
 };
 
 // bytes it was given, read only
-struct Source : Stream {
-	std::vector<uint8_t> data;
-	size_t position = 0;
-	std::string name;
-	
-	bool isAvailable() const override { return position < data.size(); }
-	size_t read(void *dest, size_t size) override {
-		size_t ret = std::min(size, data.size() - std::min(position, data.size()));
-		if(ret) memcpy(dest, data.data() + position, ret);
-		position += ret;
-		return ret;
-	}
+struct Source : Blob {
 	size_t write(const void *src, size_t size) override { (void)src; (void)size; return 0; }
-	bool seek(size_t offset) override {
-		if(offset > data.size()) return false;
-		position = offset;
-		return true;
-	}
-	size_t tell() const override { return position; }
-	size_t getSize() const override { return data.size(); }
-	std::string getName() const override { return name; }
 };
 
 /*****************************************************************************\
