@@ -1,0 +1,104 @@
+// J14 Backend interop: backend casts of contexts, devices, buffers and textures, their handles, and the Fusion device
+using System;
+using Ixtevio;
+using Xunit;
+
+public class BackendTests {
+	
+	static Device device(Platform platform, uint index = 0) {
+		Context context = new Context(platform, index);
+		Assert.True(context.create());
+		return new Device(context);
+	}
+	
+	[Fact]
+	public void ReadsHandlesThroughTheBackendOfTheContextsPlatform() {
+		Context context = new Context(Platform.VK);
+		Assert.True(context.create());
+		Device device = new Device(context);
+		Ixtevio.Buffer buffer = device.createBuffer(Ixtevio.Buffer.Flags.Storage, new float[] { 1, 2, 3, 4 }, Format.RGBAf32);
+		Texture texture = device.createTexture2D(Format.RGBAu8n, 4, 4);
+		VKContext vk_context = new VKContext(context);
+		VKDevice vk_device = new VKDevice(device);
+		VKBuffer vk_buffer = new VKBuffer(buffer);
+		VKTexture vk_texture = new VKTexture(texture);
+		Assert.True(vk_context && vk_device && vk_buffer && vk_texture);
+		Assert.NotEqual(IntPtr.Zero, vk_context.getDevice());
+		Assert.Equal(vk_context.getDevice(), vk_device.getVKDevice());
+		Assert.Equal(vk_buffer.getVKBuffer(), new VKBuffer(buffer).getVKBuffer());
+		Assert.NotEqual(vk_buffer.getVKBuffer(), vk_texture.getVKTexture());
+		Assert.Equal(37u, vk_texture.getPixelFormat());
+	}
+	
+	[Fact]
+	public void CastsOnlyToTheBackendOfTheObjectsPlatform() {
+		Context context = new Context(Platform.D3D11);
+		Assert.True(context.create());
+		Assert.True(new D3D11Context(context));
+		Assert.False(new D3D12Context(context));
+		Assert.False(new VKContext(context));
+		Assert.False(new GLContext(context));
+		Device d3d12 = device(Platform.D3D12);
+		Assert.True(new D3D12Device(d3d12));
+		Assert.False(new D3D11Device(d3d12));
+		Ixtevio.Buffer buffer = d3d12.createBuffer(Ixtevio.Buffer.Flags.Storage, new uint[] { 1, 2 });
+		Assert.True(new D3D12Buffer(buffer));
+		Assert.False(new D3D11Buffer(buffer));
+		Assert.False(new CUBuffer(buffer));
+		Texture texture = device(Platform.GL).createTexture2D(Format.Ru32, 2, 2);
+		Assert.True(new GLTexture(texture));
+		Assert.False(new GLESTexture(texture));
+		Assert.False(new VKBuffer(new Ixtevio.Buffer()));
+		Assert.False(new VKDevice(new Device(new Context(Platform.VK))));
+	}
+	
+	[Fact]
+	public void GivesEachObjectItsOwnHandleAndDevicesTheirContextsDevice() {
+		Context context = new Context(Platform.MTL);
+		Assert.True(context.create());
+		Device first = new Device(context), second = new Device(context);
+		Device other = device(Platform.MTL);
+		Assert.Equal(new MTLDevice(first).getMTLDevice(), new MTLDevice(second).getMTLDevice());
+		Assert.NotEqual(new MTLDevice(first).getMTLDevice(), new MTLDevice(other).getMTLDevice());
+		Ixtevio.Buffer a = first.createBuffer(Ixtevio.Buffer.Flags.Storage, new uint[] { 1 });
+		Ixtevio.Buffer b = first.createBuffer(Ixtevio.Buffer.Flags.Storage, new uint[] { 1 });
+		Assert.NotEqual(new MTLBuffer(a).getMTLBuffer(), new MTLBuffer(b).getMTLBuffer());
+		Assert.Equal(3, new CUContext(new Context(Platform.CU, 3)).getDevice());
+	}
+	
+	[Fact]
+	public void NamesTheTextureAndBufferFormatsAsEachApiDoes() {
+		Texture r32 = device(Platform.D3D12).createTexture2D(Format.Ru32, 2, 2);
+		Assert.Equal(42u, new D3D12Texture(r32).getDXGIFormat());
+		Assert.Equal(0x8229u, new GLESTexture(device(Platform.GLES).createTexture2D(Format.Ru8n, 2, 2)).getInternalFormat());
+		Assert.Equal(0u, new VKTexture(device(Platform.VK).createTexture2D(Format.RGBAu16, 2, 2)).getPixelFormat());
+		CUTexture cu = new CUTexture(device(Platform.CU).createTexture2D(Format.RGi16, 2, 2));
+		Assert.Equal(0x09u, cu.getArrayFormat());
+		Assert.Equal(2u, cu.getArrayChannels());
+		Assert.Equal(IntPtr.Zero, cu.getTextureLevel(1));
+		HIPBuffer hip = new HIPBuffer(device(Platform.HIP).createBuffer(Ixtevio.Buffer.Flags.Storage, new uint[] { 1, 2 }, Format.Ru32));
+		Assert.Equal(0x03u, hip.getArrayFormat());
+		Assert.Equal(1u, hip.getArrayChannels());
+	}
+	
+	[Fact]
+	public void KeepsTheFusionMaskToItsDevices() {
+		Device vk = device(Platform.VK), cu = device(Platform.CU), gl = device(Platform.GL);
+		FUDevice fusion = new FUDevice(new Device[] { vk, cu, gl });
+		Assert.True(fusion);
+		Assert.Equal(Platform.Fusion, fusion.getPlatform());
+		Assert.Equal(3u, fusion.getNumDevices());
+		Assert.Equal(Platform.CU, fusion.getDevice(1).getPlatform());
+		Assert.False(fusion.getDevice(3));
+		Assert.Equal(0b111u, fusion.getMask());
+		fusion.setMask(0b11010);
+		Assert.Equal(0b010u, fusion.getMask());
+		fusion.setMask(0);
+		Assert.Equal(0u, fusion.getMask());
+		Assert.True(new FUDevice((Device)fusion));
+		Assert.False(new VKDevice((Device)fusion));
+		Assert.False(new FUDevice(vk));
+		Assert.False(new FUDevice(device(Platform.Fusion)));
+		Assert.False(new FUDevice(new Device[] { vk, new Device(new Context(Platform.VK)) }));
+	}
+}
