@@ -112,6 +112,10 @@ TS_API tsBool tsImage_create2D_FuuIF(Image *self, uint32_t format, uint32_t widt
 	(void)flags;
 	return self->create(Image::Type2D, format, width, height, 1, 1);
 }
+TS_API tsBool tsImage_createCube_FuIF(Image *self, uint32_t format, uint32_t size, uint32_t flags) {
+	(void)flags;
+	return self->create(Image::TypeCube, format, size, size, 1, 1);
+}
 
 TS_API tsBool tsImage_copy_cIcOcR(Image *self, Image *src, const Origin *dest_origin, const Region *src_region) {
 	return copy_region(self, src, *dest_origin, *src_region);

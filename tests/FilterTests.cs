@@ -1,0 +1,210 @@
+// J13 Signal, tensor and image filters: FourierTransform, TensorGraph, CubeFilter and DecoderJPEG through the stand-in
+using System.IO;
+using Ixtevio;
+using Xunit;
+using Buffer = Ixtevio.Buffer;
+using File = System.IO.File;
+
+public class FilterTests {
+	
+	// a 16x8 JPEG (made with libjpeg, quality 100, no subsampling): the left 8x8 block red, the right one blue
+	const string jpeg_data = "FFD8FFDB0043000101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101" +
+		"FFDB00430101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101" +
+		"FFC00011080008001003011100021101031101FFC40014000100000000000000000000000000000009FFC40014100100000000000000000000000000000000" +
+		"FFC4001601010101000000000000000000000000000B090AFFC40014110100000000000000000000000000000000FFDA000C03010002110311003F0017D29DBF810E5501AFBFFFD9";
+	
+	static Device device() {
+		Context context = new Context(Platform.VK);
+		Assert.True(context.create());
+		return new Device(context);
+	}
+	
+	// a texture of the format made from rows of values, one value a component
+	static Texture texture(Device device, Format format, uint width, uint components, float[] values) {
+		Image image = new Image();
+		Assert.True(image.create2D(format, width, (uint)values.Length / width / components));
+		ImageSampler sampler = new ImageSampler(image, new Slice());
+		for(int i = 0; i < values.Length / components; i++) {
+			float[] c = new float[4];
+			for(uint j = 0; j < components; j++) c[j] = values[i * components + j];
+			sampler.set2D((uint)i % width, (uint)i / width, new ImageColor(c[0], c[1], c[2], c[3]));
+		}
+		return device.createTexture(image);
+	}
+	
+	static ImageColor texel(Device device, Texture texture, uint face, uint x, uint y) {
+		Image image = new Image();
+		Assert.True(device.getTexture(texture, image));
+		return new ImageSampler(image, new Slice(face, 0, 0)).get2D(x, y);
+	}
+	
+	static string jpeg() {
+		string name = Path.Combine(Path.GetTempPath(), "ixtevio_filter_test_" + System.Guid.NewGuid() + ".jpg");
+		File.WriteAllBytes(name, System.Convert.FromHexString(FilterTests.jpeg_data));
+		return name;
+	}
+	
+	[Fact]
+	public void TransformsMultipliesAndDecodes() {
+		Device device = FilterTests.device();
+		Compute compute = device.createCompute();
+		Texture signal = texture(device, Format.RGf32, 2, 2, new float[] { 1, 0, 3, 0 });
+		Texture spectrum = device.createTexture2D(Format.RGf32, 2, 1);
+		FourierTransform transform = new FourierTransform();
+		Assert.True(transform.create(device, FourierTransform.Mode.Rf32i, 2, 1));
+		Assert.True(transform.dispatch(compute, FourierTransform.Mode.Rf32i, FourierTransform.Operation.ForwardCtoC, spectrum, signal));
+		Assert.Equal(4.0f, texel(device, spectrum, 0, 0, 0).fr, 4);
+		Assert.Equal(-2.0f, texel(device, spectrum, 0, 1, 0).fr, 4);
+		
+		TensorGraph graph = new TensorGraph();
+		Assert.True(graph.create(device));
+		Buffer buffer = device.createBuffer(Buffer.Flags.Storage, new float[] { 1, 2, 3, 4, 0, 0 });
+		Tensor a = new Tensor(buffer.getSelfPtr(), 0, Format.Rf32, 2, 1, 1, 1);
+		Tensor b = new Tensor(buffer.getSelfPtr(), 8, Format.Rf32, 2, 1, 1, 1);
+		Tensor c = new Tensor(buffer.getSelfPtr(), 16, Format.Rf32, 2, 1, 1, 1);
+		Assert.True(graph.dispatch(compute, TensorGraph.Operation.Add, ref c, a, b));
+		float[] values = new float[6];
+		device.getBuffer(buffer, ref values);
+		Assert.Equal(new float[] { 4, 6 }, values[4..]);
+		
+		string name = jpeg();
+		Image image = new Image();
+		Size size = new Size();
+		Assert.True(DecoderJPEG.load(name, image, DecoderJPEG.Mode.RGBA, ref size));
+		File.Delete(name);
+		Assert.Equal((16u, 8u), (size.width, size.height));
+		ImageColor right = new ImageSampler(image, new Slice()).get2D(15, 7);
+		Assert.True(right.r < 3 && right.g < 3 && right.b > 252 && right.a == 255);
+	}
+	
+	[Fact]
+	public void BackwardTransformGivesTheInputBack() {
+		Device device = FilterTests.device();
+		Compute compute = device.createCompute();
+		float[] input = { 0.5f, -1, 2, 7, 3, 0.25f };
+		Texture real = texture(device, Format.Rf32, 3, 1, input);
+		Texture spectrum = device.createTexture2D(Format.RGf32, 3, 2);
+		Texture back = device.createTexture2D(Format.Rf32, 3, 2);
+		FourierTransform transform = new FourierTransform();
+		Assert.True(transform.create(device, FourierTransform.Mode.Rf32i, 4, 4));
+		Assert.True(transform.dispatch(compute, FourierTransform.Mode.Rf32i, FourierTransform.Operation.ForwardRtoC, spectrum, real));
+		// the bin (0, 0) is the sum; a real signal's bins (1, 0) and (2, 0) are conjugates
+		Assert.Equal(11.75f, texel(device, spectrum, 0, 0, 0).fr, 4);
+		ImageColor k1 = texel(device, spectrum, 0, 1, 0), k2 = texel(device, spectrum, 0, 2, 0);
+		Assert.Equal(k1.fr, k2.fr, 4);
+		Assert.Equal(k1.fg, -k2.fg, 4);
+		Assert.True(transform.dispatch(compute, FourierTransform.Mode.Rf32i, FourierTransform.Operation.BackwardCtoR, back, spectrum));
+		for(uint i = 0; i < 6; i++) Assert.Equal(input[i], texel(device, back, 0, i % 3, i / 3).fr, 4);
+	}
+	
+	[Fact]
+	public void TransformTakesOnlyItsSizesAndFormats() {
+		Device device = FilterTests.device();
+		Compute compute = device.createCompute();
+		FourierTransform transform = new FourierTransform();
+		Assert.True(transform.create(device, FourierTransform.Mode.Rf32i, 2, 2));
+		Texture small = device.createTexture2D(Format.RGf32, 2, 2), large = device.createTexture2D(Format.RGf32, 4, 2);
+		Assert.False(transform.dispatch(compute, FourierTransform.Mode.Rf32i, FourierTransform.Operation.ForwardCtoC, large, large));
+		Assert.False(transform.dispatch(compute, FourierTransform.Mode.Rf32i, FourierTransform.Operation.ForwardCtoC, small, device.createTexture2D(Format.Rf32, 2, 2)));
+		Assert.False(transform.dispatch(compute, FourierTransform.Mode.Rf32i, FourierTransform.Operation.ForwardRtoC, small, small));
+		Assert.True(transform.dispatch(compute, FourierTransform.Mode.Rf32i, FourierTransform.Operation.ForwardCtoC, small, small));
+	}
+	
+	[Fact]
+	public void MatMulMultipliesEachBatch() {
+		Device device = FilterTests.device();
+		// two 2x2 batches: [1 2; 3 4] x [0 1; 1 0] and [1 0; 0 1] x [5 6; 7 8]
+		Buffer buffer = device.createBuffer(Buffer.Flags.Storage, new float[] { 1, 2, 3, 4, 1, 0, 0, 1, 0, 1, 1, 0, 5, 6, 7, 8, 0, 0, 0, 0, 0, 0, 0, 0 });
+		Tensor a = new Tensor(buffer.getSelfPtr(), 0, Format.Rf32, 2, 2, 2, 1);
+		Tensor b = new Tensor(buffer.getSelfPtr(), 32, Format.Rf32, 2, 2, 1, 2);
+		Tensor c = new Tensor(buffer.getSelfPtr(), 64, Format.Rf32, 2, 2, 1, 2);
+		TensorGraph graph = new TensorGraph();
+		Assert.True(graph.create(device, TensorGraph.Flags.All, TensorGraph.Masks.MaskMatMul));
+		Assert.True(graph.dispatch(device.createCompute(), TensorGraph.Operation.MatMul, ref c, a, b));
+		float[] values = new float[24];
+		device.getBuffer(buffer, ref values);
+		Assert.Equal(new float[] { 2, 1, 4, 3, 5, 6, 7, 8 }, values[16..]);
+	}
+	
+	[Fact]
+	public void TensorOperationsCheckTheirTensors() {
+		Device device = FilterTests.device();
+		Compute compute = device.createCompute();
+		Buffer buffer = device.createBuffer(Buffer.Flags.Storage, new float[] { -1, 2, 3, -4 });
+		Tensor two = new Tensor(buffer.getSelfPtr(), 0, Format.Rf32, 2, 1, 1, 1);
+		Tensor four = new Tensor(buffer.getSelfPtr(), 0, Format.Rf32, 4, 1, 1, 1);
+		Tensor past = new Tensor(buffer.getSelfPtr(), 12, Format.Rf32, 2, 1, 1, 1);
+		Tensor half = new Tensor(buffer.getSelfPtr(), 0, Format.Rf16, 2, 1, 1, 1);
+		TensorGraph graph = new TensorGraph();
+		Assert.False(graph.dispatch(compute, TensorGraph.Operation.Add, ref two, two, two));
+		Assert.True(graph.create(device, TensorGraph.Flags.All, TensorGraph.Masks.MaskAdd));
+		Assert.False(graph.dispatch(compute, TensorGraph.Operation.MatMul, ref two, two, two));
+		Assert.False(graph.dispatch(compute, TensorGraph.Operation.Add, ref two, two, four));
+		Assert.False(graph.dispatch(compute, TensorGraph.Operation.Add, ref past, two, two));
+		Assert.False(graph.dispatch(compute, TensorGraph.Operation.Add, ref half, half, half));
+		Assert.True(graph.dispatch(compute, TensorGraph.Operation.Add, ref four, four, four, TensorGraph.Flags.ReLU));
+		float[] values = new float[4];
+		device.getBuffer(buffer, ref values);
+		Assert.Equal(new float[] { 0, 4, 6, 0 }, values);
+	}
+	
+	[Fact]
+	public void CubeFilterKeepsAConstantCube() {
+		Device device = FilterTests.device();
+		Compute compute = device.createCompute();
+		Image image = new Image();
+		Assert.True(image.createCube(Format.RGBAu8n, 4));
+		for(uint face = 0; face < 6; face++) {
+			ImageSampler sampler = new ImageSampler(image, new Slice(face, 0, 0));
+			for(uint i = 0; i < 16; i++) sampler.set2D(i % 4, i / 4, new ImageColor(200u, 100u, 0u, 255u));
+		}
+		Texture cube = device.createTexture(image);
+		CubeFilter filter = new CubeFilter();
+		Assert.True(filter.create(device, CubeFilter.Mode.Cube, 2, 16));
+		Assert.Equal(4u, filter.getHarmonics());
+		Buffer harmonics = device.createBuffer(Buffer.Flags.Storage, new float[16]);
+		Assert.True(filter.dispatch(compute, harmonics, 0, cube));
+		float[] sh = new float[16];
+		device.getBuffer(harmonics, ref sh);
+		Assert.Equal(200.0f / 255.0f * 3.5449f, sh[0], 3);
+		for(int i = 4; i < 16; i++) Assert.Equal(0.0f, sh[i], 4);
+		Texture filtered = device.createTexture(image);
+		Assert.True(filter.dispatch(compute, filtered, harmonics, 0));
+		ImageColor color = texel(device, filtered, 3, 1, 2);
+		Assert.Equal(new uint[] { 200, 100, 0, 255 }, new uint[] { color.r, color.g, color.b, color.a });
+	}
+	
+	[Fact]
+	public void CubeFilterTakesCubesItsBufferHoldsTheHarmonicsOf() {
+		Device device = FilterTests.device();
+		Compute compute = device.createCompute();
+		CubeFilter filter = new CubeFilter();
+		Assert.False(filter.create(device, CubeFilter.Mode.Cube, 4, 16));
+		Assert.True(filter.create(device, CubeFilter.Mode.Cube, 3, 16));
+		Image image = new Image();
+		Assert.True(image.createCube(Format.RGBAf32, 4));
+		Texture cube = device.createTexture(image);
+		Assert.False(filter.dispatch(compute, device.createBuffer(Buffer.Flags.Storage, new float[35]), 0, cube));
+		Buffer buffer = device.createBuffer(Buffer.Flags.Storage, new float[36]);
+		Assert.False(filter.dispatch(compute, buffer, 0, device.createTexture2D(Format.RGBAf32, 4, 4)));
+		Assert.True(filter.dispatch(compute, buffer, 0, cube));
+	}
+	
+	[Fact]
+	public void DecoderLoadsJPEGsOnly() {
+		string name = jpeg();
+		Image image = new Image();
+		Size size = new Size();
+		Assert.True(DecoderJPEG.load(name, image, DecoderJPEG.Mode.R, ref size));
+		Assert.Equal(Format.Ru8n, image.getFormat());
+		// the luma of red and of blue
+		ImageSampler sampler = new ImageSampler(image, new Slice());
+		Assert.InRange(sampler.get2D(0, 0).r, 75u, 77u);
+		Assert.InRange(sampler.get2D(15, 0).r, 28u, 30u);
+		Assert.False(DecoderJPEG.load(name, image, DecoderJPEG.Mode.RG, ref size));
+		File.WriteAllBytes(name, new byte[] { 0xff, 0xd8, 0x00, 0x01, 0x02 });
+		Assert.False(DecoderJPEG.load(name, image, DecoderJPEG.Mode.RGBA, ref size));
+		File.Delete(name);
+		Assert.False(DecoderJPEG.load(name, image, DecoderJPEG.Mode.RGBA, ref size));
+	}
+}
