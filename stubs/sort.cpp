@@ -1,0 +1,157 @@
+// Stand-in for the Ixtevio engine library (IxtevioC): PrefixScan, RadixSort and BitonicSort (J12).
+// No GPU: each works on the bytes of the device buffer it is given, as u32 elements counted from the
+// offsets. A scan is an inclusive prefix sum in place; a radix sort is a stable LSD sort in 8-bit digits
+// (histogram, exclusive scan, scatter) on the keys' low bits; a bitonic sort runs the bitonic network
+// over the keys padded to a power of two. Both sorts move each value (data_offset) with its key.
+#include "ixtevio.h"
+#include "sort.h"
+
+#include <algorithm>
+#include <utility>
+
+// a Mode (Single, Multiple) is created as its flag
+static uint32_t ts_mode_flags(uint32_t mode) { return (mode == 0) ? SortFlagSingle : SortFlagMultiple; }
+
+// the Async given to a create runs its task at once
+static void ts_async_task(Async **async) { if(async != nullptr && *async != nullptr) (*async)->num_tasks++; }
+
+// size u32 elements at offset lie inside the buffer
+static uint32_t *ts_elements(Buffer *buffer, uint32_t offset, uint32_t size) {
+	if(buffer == nullptr || !buffer->created || ((uint64_t)offset + size) * 4 > buffer->data.size()) return nullptr;
+	return (uint32_t*)buffer->data.data() + offset;
+}
+
+// a dispatch runs on a compute of the object's device
+static bool ts_compute(const DeviceObject *self, const Compute *compute) {
+	return compute != nullptr && compute->device == self->device;
+}
+
+bool ts_radix_sort(uint32_t *keys, uint32_t *values, uint32_t size, uint32_t bits) {
+	if(bits == 0 || bits > 32) return false;
+	std::vector<uint32_t> src_keys(keys, keys + size), src_values(values, values + size);
+	std::vector<uint32_t> dest_keys(size), dest_values(size);
+	for(uint32_t shift = 0; shift < bits; shift += 8) {
+		uint32_t digit_bits = std::min(8u, bits - shift);
+		uint32_t mask = (1u << digit_bits) - 1;
+		std::vector<uint32_t> offsets(mask + 2, 0);
+		for(uint32_t i = 0; i < size; i++) offsets[((src_keys[i] >> shift) & mask) + 1]++;
+		for(uint32_t i = 1; i < offsets.size(); i++) offsets[i] += offsets[i - 1];
+		for(uint32_t i = 0; i < size; i++) {
+			uint32_t j = offsets[(src_keys[i] >> shift) & mask]++;
+			dest_keys[j] = src_keys[i];
+			dest_values[j] = src_values[i];
+		}
+		src_keys.swap(dest_keys);
+		src_values.swap(dest_values);
+	}
+	std::copy(src_keys.begin(), src_keys.end(), keys);
+	std::copy(src_values.begin(), src_values.end(), values);
+	return true;
+}
+
+/*
+ * PrefixScan
+ */
+TS_API PrefixScan *tsPrefixScan_new() { return new PrefixScan(); }
+TS_DELETE(PrefixScan)
+TS_API tsBool tsPrefixScan_isValidPtr(const PrefixScan *self) { return self != nullptr; }
+TS_API tsBool tsPrefixScan_isOwnerPtr(const PrefixScan *self) { return self != nullptr; }
+
+TS_API tsBool tsPrefixScan_create_cDPSMuuA(PrefixScan *self, Device *device, uint32_t mode, uint32_t groups, uint32_t regions, Async **async) {
+	if(device == nullptr || !device->created || groups == 0 || regions == 0) return false;
+	ts_device_object(device, self);
+	self->flags = ts_mode_flags(mode);
+	self->groups = groups;
+	self->regions = regions;
+	self->created = true;
+	ts_async_task(async);
+	return true;
+}
+
+TS_API tsBool tsPrefixScan_dispatch_CBuuPSF(PrefixScan *self, Compute *compute, Buffer *data, uint32_t offset, uint32_t size, uint32_t flags) {
+	uint32_t *elements = ts_elements(data, offset, size);
+	if(!self->created || !ts_compute(self, compute) || elements == nullptr) return false;
+	for(uint32_t i = 1; i < size; i++) elements[i] += elements[i - 1];
+	return true;
+}
+
+/*
+ * RadixSort
+ */
+TS_API RadixSort *tsRadixSort_new() { return new RadixSort(); }
+TS_DELETE(RadixSort)
+TS_API tsBool tsRadixSort_isValidPtr(const RadixSort *self) { return self != nullptr; }
+TS_API tsBool tsRadixSort_isOwnerPtr(const RadixSort *self) { return self != nullptr; }
+
+// the sort needs a created prefix scan of the same device for its digit offsets
+TS_API tsBool tsRadixSort_create_cDRSMPSuuuA(RadixSort *self, Device *device, uint32_t mode, PrefixScan *scan, uint32_t size, uint32_t groups, uint32_t regions, Async **async) {
+	if(device == nullptr || !device->created || scan == nullptr || !scan->created || scan->device != device) return false;
+	if(size == 0 || groups == 0 || regions == 0) return false;
+	ts_device_object(device, self);
+	self->flags = ts_mode_flags(mode);
+	self->scan = scan;
+	self->size = size;
+	self->groups = groups;
+	self->regions = regions;
+	self->created = true;
+	ts_async_task(async);
+	return true;
+}
+
+TS_API tsBool tsRadixSort_dispatch_CBuuuRSFu(RadixSort *self, Compute *compute, Buffer *data, uint32_t keys_offset, uint32_t data_offset, uint32_t size, uint32_t flags, uint32_t bits) {
+	uint32_t *keys = ts_elements(data, keys_offset, size), *values = ts_elements(data, data_offset, size);
+	if(!self->created || size > self->size || !ts_compute(self, compute) || keys == nullptr || values == nullptr) return false;
+	return ts_radix_sort(keys, values, size, bits);
+}
+
+/*
+ * BitonicSort
+ */
+struct BitonicSort : DeviceObject {
+	uint32_t flags = 0, size = 0, groups = 0, regions = 0;
+	bool created = false;
+};
+
+TS_API BitonicSort *tsBitonicSort_new() { return new BitonicSort(); }
+TS_DELETE(BitonicSort)
+TS_API tsBool tsBitonicSort_isValidPtr(const BitonicSort *self) { return self != nullptr; }
+TS_API tsBool tsBitonicSort_isOwnerPtr(const BitonicSort *self) { return self != nullptr; }
+
+TS_API tsBool tsBitonicSort_create_cDBSMuuuA(BitonicSort *self, Device *device, uint32_t mode, uint32_t size, uint32_t groups, uint32_t regions, Async **async) {
+	if(device == nullptr || !device->created || size == 0 || groups == 0 || regions == 0) return false;
+	ts_device_object(device, self);
+	self->flags = ts_mode_flags(mode);
+	self->size = size;
+	self->groups = groups;
+	self->regions = regions;
+	self->created = true;
+	ts_async_task(async);
+	return true;
+}
+
+TS_API tsBool tsBitonicSort_dispatch_CBuuuBSF(BitonicSort *self, Compute *compute, Buffer *data, uint32_t keys_offset, uint32_t data_offset, uint32_t size, uint32_t flags) {
+	uint32_t *keys = ts_elements(data, keys_offset, size), *values = ts_elements(data, data_offset, size);
+	if(!self->created || size > self->size || !ts_compute(self, compute) || keys == nullptr || values == nullptr) return false;
+	// (padding, key, value): the padding elements sort after every key
+	struct Element { bool padding; uint32_t key, value; };
+	uint32_t num = 1;
+	while(num < size) num <<= 1;
+	std::vector<Element> elements(num, Element { true, ~0u, 0 });
+	for(uint32_t i = 0; i < size; i++) elements[i] = Element { false, keys[i], values[i] };
+	auto greater = [](const Element &a, const Element &b) { return (a.key != b.key) ? (a.key > b.key) : (a.padding && !b.padding); };
+	for(uint32_t k = 2; k <= num; k <<= 1) {
+		for(uint32_t j = k >> 1; j > 0; j >>= 1) {
+			for(uint32_t i = 0; i < num; i++) {
+				uint32_t l = i ^ j;
+				if(l <= i) continue;
+				bool ascending = ((i & k) == 0);
+				if(ascending ? greater(elements[i], elements[l]) : greater(elements[l], elements[i])) std::swap(elements[i], elements[l]);
+			}
+		}
+	}
+	for(uint32_t i = 0; i < size; i++) {
+		keys[i] = elements[i].key;
+		values[i] = elements[i].value;
+	}
+	return true;
+}

@@ -1,0 +1,156 @@
+// Stand-in for the Ixtevio engine library (IxtevioC): SpatialGrid and SpatialTree (J12).
+// No GPU, and plain: both work on the bytes of the device buffer they are given and use the radix sort
+// of sort.cpp. A grid's data holds size cell keys at offset and, after them, size element indices; the
+// grid sorts the pairs by cell so each cell's elements lie together. A tree's nodes buffer holds size
+// leaf nodes at offset (bounds and data written by the caller); the tree hashes each leaf's center into
+// a Morton code of the Hash's bits within the leaves' bound, sorts the leaves by it and writes size - 1
+// inner nodes after the leaves, the first of them the root, each split at the highest bit in which its
+// leaves' codes differ (at the middle where they are equal). Node links are indices in the buffer.
+#include "ixtevio.h"
+#include "sort.h"
+
+#include <algorithm>
+
+/*
+ * SpatialGrid
+ */
+struct SpatialGrid : DeviceObject {
+	RadixSort *sort = nullptr;
+	uint32_t groups = 0;
+	bool created = false;
+};
+
+TS_API SpatialGrid *tsSpatialGrid_new() { return new SpatialGrid(); }
+TS_DELETE(SpatialGrid)
+TS_API tsBool tsSpatialGrid_isValidPtr(const SpatialGrid *self) { return self != nullptr; }
+TS_API tsBool tsSpatialGrid_isOwnerPtr(const SpatialGrid *self) { return self != nullptr; }
+
+// a grid and a tree need a created radix sort of the same device
+static bool ts_sort_of(const Device *device, const RadixSort *sort) {
+	return device != nullptr && device->created && sort != nullptr && sort->created && sort->device == device;
+}
+
+// size u32 (or Node) elements at offset lie inside the buffer
+template <class Type> static Type *ts_elements(Buffer *buffer, uint32_t offset, uint64_t size) {
+	if(buffer == nullptr || !buffer->created || (offset + size) * sizeof(Type) > buffer->data.size()) return nullptr;
+	return (Type*)buffer->data.data() + offset;
+}
+
+TS_API tsBool tsSpatialGrid_create(SpatialGrid *self, Device *device, RadixSort *sort, uint32_t groups) {
+	if(!ts_sort_of(device, sort) || groups == 0) return false;
+	ts_device_object(device, self);
+	self->sort = sort;
+	self->groups = groups;
+	self->created = true;
+	return true;
+}
+
+TS_API tsBool tsSpatialGrid_dispatch(SpatialGrid *self, Compute *compute, Buffer *data, uint32_t offset, uint32_t size, uint32_t bits) {
+	uint32_t *keys = ts_elements<uint32_t>(data, offset, 2 * (uint64_t)size);
+	if(!self->created || size > self->sort->size || compute == nullptr || compute->device != self->device || keys == nullptr) return false;
+	return ts_radix_sort(keys, keys + size, size, bits);
+}
+
+/*
+ * SpatialTree
+ */
+struct SpatialTree : DeviceObject {
+	RadixSort *sort = nullptr;
+	uint32_t flags = 0, size = 0, groups = 0, regions = 0;
+	bool created = false;
+};
+
+// a node laid out as SpatialTree.Node
+struct SpatialNode {
+	float bound_min[3];
+	float is_enabled;
+	float bound_max[3];
+	uint32_t data, left, right, parent, spatial;
+};
+
+// the Hash values: XYZ10, XYZ9, XYZ8, XY15, XY14, XY12, XY10 (dimensions and bits an axis)
+static const uint32_t ts_hash_dimensions[] = { 3, 3, 3, 2, 2, 2, 2 };
+static const uint32_t ts_hash_bits[] = { 10, 9, 8, 15, 14, 12, 10 };
+
+TS_API SpatialTree *tsSpatialTree_new() { return new SpatialTree(); }
+TS_DELETE(SpatialTree)
+TS_API tsBool tsSpatialTree_isValidPtr(const SpatialTree *self) { return self != nullptr; }
+TS_API tsBool tsSpatialTree_isOwnerPtr(const SpatialTree *self) { return self != nullptr; }
+
+TS_API tsBool tsSpatialTree_create_cDSTMRSuuuA(SpatialTree *self, Device *device, uint32_t mode, RadixSort *sort, uint32_t size, uint32_t groups, uint32_t regions, Async **async) {
+	if(!ts_sort_of(device, sort) || size == 0 || size > sort->size || groups == 0 || regions == 0) return false;
+	ts_device_object(device, self);
+	self->flags = (mode == 0) ? SortFlagSingle : SortFlagMultiple;
+	self->sort = sort;
+	self->size = size;
+	self->groups = groups;
+	self->regions = regions;
+	self->created = true;
+	if(async != nullptr && *async != nullptr) (*async)->num_tasks++;
+	return true;
+}
+
+// writes the inner node over the sorted leaves [first, last] at next (and its children after it); returns its index
+static uint32_t ts_tree_build(SpatialNode *nodes, const uint32_t *codes, const uint32_t *leaves, uint32_t first, uint32_t last, uint32_t &next) {
+	if(first == last) return leaves[first];
+	uint32_t split = first + (last - first + 1) / 2;
+	if(codes[first] != codes[last]) {
+		uint32_t bit = 31 - __builtin_clz(codes[first] ^ codes[last]);
+		split = first;
+		while(((codes[split] >> bit) & 1) == 0) split++;
+	}
+	uint32_t index = next++;
+	uint32_t left = ts_tree_build(nodes, codes, leaves, first, split - 1, next);
+	uint32_t right = ts_tree_build(nodes, codes, leaves, split, last, next);
+	SpatialNode &node = nodes[index];
+	for(int i = 0; i < 3; i++) {
+		node.bound_min[i] = std::min(nodes[left].bound_min[i], nodes[right].bound_min[i]);
+		node.bound_max[i] = std::max(nodes[left].bound_max[i], nodes[right].bound_max[i]);
+	}
+	node.is_enabled = std::max(nodes[left].is_enabled, nodes[right].is_enabled);
+	node.data = ~0u;
+	node.left = left;
+	node.right = right;
+	node.spatial = codes[first];
+	nodes[left].parent = nodes[right].parent = index;
+	return index;
+}
+
+TS_API tsBool tsSpatialTree_dispatch_CSTHBuuSTF(SpatialTree *self, Compute *compute, uint32_t hash, Buffer *buffer, uint32_t offset, uint32_t size, uint32_t flags) {
+	SpatialNode *nodes = ts_elements<SpatialNode>(buffer, 0, (uint64_t)offset + 2 * (uint64_t)size - 1);
+	if(!self->created || size == 0 || size > self->size || hash > 6 || compute == nullptr || compute->device != self->device || nodes == nullptr) return false;
+	// the leaves' bound and each leaf's center hashed within it
+	SpatialNode *leaves = nodes + offset;
+	float bound_min[3], bound_max[3];
+	for(int i = 0; i < 3; i++) {
+		bound_min[i] = leaves[0].bound_min[i];
+		bound_max[i] = leaves[0].bound_max[i];
+		for(uint32_t j = 1; j < size; j++) {
+			bound_min[i] = std::min(bound_min[i], leaves[j].bound_min[i]);
+			bound_max[i] = std::max(bound_max[i], leaves[j].bound_max[i]);
+		}
+	}
+	uint32_t dimensions = ts_hash_dimensions[hash], bits = ts_hash_bits[hash], max = (1u << bits) - 1;
+	std::vector<uint32_t> codes(size), order(size);
+	for(uint32_t j = 0; j < size; j++) {
+		uint32_t cell[3] = { 0, 0, 0 };
+		for(uint32_t i = 0; i < dimensions; i++) {
+			float extent = bound_max[i] - bound_min[i];
+			float center = (leaves[j].bound_min[i] + leaves[j].bound_max[i]) * 0.5f;
+			if(extent > 0.0f) cell[i] = (uint32_t)std::min((float)max, std::max(0.0f, (center - bound_min[i]) / extent * max));
+		}
+		codes[j] = 0;
+		for(uint32_t b = 0; b < bits; b++) {
+			for(uint32_t i = 0; i < dimensions; i++) codes[j] |= ((cell[i] >> b) & 1u) << (b * dimensions + i);
+		}
+		leaves[j].spatial = codes[j];
+		leaves[j].left = leaves[j].right = ~0u;
+		leaves[j].parent = ~0u;
+		order[j] = offset + j;
+	}
+	if(!ts_radix_sort(codes.data(), order.data(), size, dimensions * bits)) return false;
+	uint32_t next = offset + size;
+	uint32_t root = ts_tree_build(nodes, codes.data(), order.data(), 0, size - 1, next);
+	nodes[root].parent = ~0u;
+	return true;
+}
