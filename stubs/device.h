@@ -13,10 +13,6 @@
 
 // the binding's value types, laid out as the C# structs
 struct Color { float r, g, b, a; };
-struct Size { uint32_t width, height, depth; };
-struct Origin { uint32_t x, y, z; };
-struct Region { uint32_t x, y, z, width, height, depth; };
-struct Slice { uint32_t face, layer, mipmap; };
 
 // Platform values of the binding's Platform enum (002_Evaluator/src/IxtevioCS.cs)
 enum : uint32_t {

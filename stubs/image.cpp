@@ -12,10 +12,6 @@
 
 // the binding's value types, laid out as the C# structs
 union ImageColor { uint32_t u[4]; float f[4]; };
-struct Size { uint32_t width, height, depth; };
-struct Origin { uint32_t x, y, z; };
-struct Region { uint32_t x, y, z, width, height, depth; };
-struct Slice { uint32_t face, layer, mipmap; };
 
 enum Filter : uint32_t { FilterUnknown, FilterPoint, FilterLinear };
 

@@ -18,6 +18,12 @@ enum {
 	FormatRGBAf32 = 52,
 };
 
+// the binding's image value types, laid out as the C# structs
+struct Size { uint32_t width, height, depth; };
+struct Origin { uint32_t x, y, z; };
+struct Region { uint32_t x, y, z, width, height, depth; };
+struct Slice { uint32_t face, layer, mipmap; };
+
 // what a pixel of a plain Format is: components of one size and kind; components == 0 for other formats
 struct ImageFormatInfo {
 	uint32_t components = 0;
