@@ -232,7 +232,6 @@ TS_API Rect tsCanvas_getRect(Canvas *self) {
  */
 TS_API CanvasElement *tsCanvasElement_new() { return new CanvasElement(); }
 TS_DELETE(CanvasElement)
-TS_API tsBool tsCanvasElement_isValidPtr(CanvasElement *self) { return self != nullptr; }
 TS_API tsBool tsCanvasElement_isOwnerPtr(CanvasElement *self) { (void)self; return false; }
 
 TS_API uint32_t tsCanvasElement_getType(CanvasElement *self) { return self->type; }
@@ -272,7 +271,6 @@ TS_DELETE(CanvasShape)
 TS_API void tsCanvasShape_setPositions(CanvasShape *self, const Vector3f *positions, uint32_t num_positions) {
 	self->positions.assign(positions, positions + num_positions);
 }
-TS_API uint32_t tsCanvasShape_getNumPositions(CanvasShape *self) { return (uint32_t)self->positions.size(); }
 TS_API void tsCanvasShape_setStrokeStyle(CanvasShape *self, const StrokeStyle *style) { self->stroke = *style; }
 TS_API StrokeStyle tsCanvasShape_getStrokeStyle_c(CanvasShape *self) { return self->stroke; }
 
@@ -338,14 +336,12 @@ TS_API CanvasRect *tsCanvasRect_new_Cf(Canvas *canvas, float radius) {
 }
 TS_DELETE(CanvasRect)
 TS_API void tsCanvasRect_setSize_ff(CanvasRect *self, float width, float height) { self->size = { width, height }; }
-TS_API Vector2f tsCanvasRect_getSize(CanvasRect *self) { return self->size; }
 TS_API void tsCanvasRect_setPosition_fff(CanvasRect *self, float x, float y, float z) { self->position = { x, y, z }; }
 
 /*
  */
 TS_API Font *tsFont_new() { return new Font(); }
 TS_DELETE(Font)
-TS_API tsBool tsFont_isValidPtr(Font *self) { return self != nullptr; }
 TS_API tsBool tsFont_isLoaded(Font *self) { return self->face != nullptr; }
 TS_API tsBool tsFont_load_s(Font *self, const char *name) {
 	self->clear();

@@ -43,12 +43,7 @@ TS_API Context *tsContext_new_Pu(uint32_t platform, uint32_t index) {
 	return self;
 }
 TS_DELETE(Context)
-TS_API tsBool tsContext_isValidPtr(const Context *self) { return self != nullptr; }
-TS_API tsBool tsContext_isOwnerPtr(const Context *self) { return self != nullptr; }
-TS_API uint32_t tsContext_getPlatform(const Context *self) { return self->platform; }
 TS_API const char *tsContext_getPlatformName(const Context *self) { return ts_platform_name(self->platform); }
-TS_API uint32_t tsContext_getIndex(const Context *self) { return self->index; }
-TS_API tsBool tsContext_isCreated(const Context *self) { return self->created; }
 
 // a context is made for one named platform: Unknown and Any name none
 TS_API tsBool tsContext_create(Context *self) {
@@ -246,13 +241,9 @@ TS_API Buffer *tsBuffer_new() { return new Buffer(); }
 TS_DELETE(Buffer)
 TS_API tsBool tsBuffer_isValidPtr(const Buffer *self) { return self != nullptr && self->device != nullptr; }
 TS_API tsBool tsBuffer_isOwnerPtr(const Buffer *self) { return self != nullptr; }
-TS_API uint32_t tsBuffer_getPlatform(const Buffer *self) { return self->platform; }
-TS_API tsBool tsBuffer_isCreated(const Buffer *self) { return self->created; }
-TS_API uint32_t tsBuffer_getFlags(const Buffer *self) { return self->flags; }
 TS_API uint64_t tsBuffer_getSize(const Buffer *self) { return self->data.size(); }
 
 TS_DELETE(BufferTable)
-TS_API tsBool tsBufferTable_isValidPtr(const BufferTable *self) { return self != nullptr; }
 TS_API tsBool tsBufferTable_isOwnerPtr(const BufferTable *self) { return self != nullptr; }
 TS_API uint32_t tsBufferTable_getSize(const BufferTable *self) { return (uint32_t)self->buffers.size(); }
 TS_API Buffer *tsBufferTable_get(BufferTable *self, uint32_t index) { return (index < self->buffers.size()) ? self->buffers[index] : nullptr; }
@@ -265,24 +256,19 @@ TS_DELETE(Texture)
 TS_API tsBool tsTexture_isValidPtr(const Texture *self) { return self != nullptr && self->device != nullptr; }
 TS_API tsBool tsTexture_isOwnerPtr(const Texture *self) { return self != nullptr; }
 TS_API uint32_t tsTexture_getPlatform(const Texture *self) { return self->platform; }
-TS_API tsBool tsTexture_isCreated(const Texture *self) { return self->created; }
 TS_API uint32_t tsTexture_getType(const Texture *self) { return self->type; }
 TS_API uint32_t tsTexture_getFormat(const Texture *self) { return self->image.format; }
 TS_API uint32_t tsTexture_getWidth(const Texture *self) { return self->image.width; }
 TS_API uint32_t tsTexture_getHeight(const Texture *self) { return self->image.height; }
 
 TS_DELETE(TextureTable)
-TS_API tsBool tsTextureTable_isValidPtr(const TextureTable *self) { return self != nullptr; }
 TS_API tsBool tsTextureTable_isOwnerPtr(const TextureTable *self) { return self != nullptr; }
-TS_API uint32_t tsTextureTable_getType(const TextureTable *self) { return self->type; }
-TS_API uint32_t tsTextureTable_getSize(const TextureTable *self) { return (uint32_t)self->textures.size(); }
 TS_API Texture *tsTextureTable_get(TextureTable *self, uint32_t index) { return (index < self->textures.size()) ? self->textures[index] : nullptr; }
 
 /*
  * Sampler
  */
 TS_DELETE(Sampler)
-TS_API tsBool tsSampler_isValidPtr(const Sampler *self) { return self != nullptr; }
 TS_API tsBool tsSampler_isOwnerPtr(const Sampler *self) { return self != nullptr; }
 TS_API void tsSampler_setWrapMode_SWMSWMSWM(Sampler *self, uint32_t mode_s, uint32_t mode_t, uint32_t mode_r) {
 	self->wrap_s = mode_s; self->wrap_t = mode_t; self->wrap_r = mode_r;
@@ -297,14 +283,12 @@ TS_API uint32_t tsSampler_getWrapModeR(const Sampler *self) { return self->wrap_
  * Fence and Query
  */
 TS_DELETE(Fence)
-TS_API tsBool tsFence_isValidPtr(const Fence *self) { return self != nullptr; }
 TS_API tsBool tsFence_isOwnerPtr(const Fence *self) { return self != nullptr; }
 TS_API tsBool tsFence_hasFlag(const Fence *self, uint32_t flags) { return (self->flags & flags) != 0; }
 
 TS_DELETE(Query)
 TS_API tsBool tsQuery_isValidPtr(const Query *self) { return self != nullptr; }
 TS_API tsBool tsQuery_isOwnerPtr(const Query *self) { return self != nullptr; }
-TS_API uint32_t tsQuery_getType(const Query *self) { return self->type; }
 TS_API tsBool tsQuery_isBegan(const Query *self) { return self->began; }
 TS_API tsBool tsQuery_isEnded(const Query *self) { return self->ended; }
 

@@ -152,8 +152,6 @@ namespace ixmesh {
 
 TS_API Mesh *tsMesh_new() { return new Mesh(); }
 TS_DELETE(Mesh)
-TS_API tsBool tsMesh_isValidPtr(const Mesh *self) { return self != nullptr; }
-TS_API tsBool tsMesh_isOwnerPtr(const Mesh *self) { (void)self; return 0; }
 TS_API void tsMesh_setName(Mesh *self, const char *name) { self->name = ts_str(name); }
 TS_API const char *tsMesh_getName(const Mesh *self) { return ts_ret(self->name); }
 
@@ -222,7 +220,6 @@ TS_API uint32_t tsMeshNode_addAttachment(MeshNode *self, MeshAttachment *attachm
 TS_API MeshGeometry *tsMeshGeometry_new_s(const char *name) { MeshGeometry *ret = new MeshGeometry(); ret->name = ts_str(name); return ret; }
 TS_API MeshGeometry *tsMeshGeometry_new_Ms(Mesh *mesh, const char *name) { MeshGeometry *ret = tsMeshGeometry_new_s(name); mesh->add_geometry(ret, 1); return ret; }
 TS_DELETE(MeshGeometry)
-TS_API tsBool tsMeshGeometry_isValidPtr(const MeshGeometry *self) { return self != nullptr; }
 TS_API tsBool tsMeshGeometry_isOwnerPtr(const MeshGeometry *self) { (void)self; return 0; }
 TS_API const char *tsMeshGeometry_getName(const MeshGeometry *self) { return ts_ret(self->name); }
 
@@ -267,7 +264,6 @@ TS_API MeshAttribute *tsMeshAttribute_new_MATFusu(uint32_t type, uint32_t format
 	return ret;
 }
 TS_DELETE(MeshAttribute)
-TS_API tsBool tsMeshAttribute_isValidPtr(const MeshAttribute *self) { return self != nullptr; }
 TS_API tsBool tsMeshAttribute_isOwnerPtr(const MeshAttribute *self) { (void)self; return 0; }
 TS_API const char *tsMeshAttribute_getName(const MeshAttribute *self) { return ts_ret(self->name); }
 TS_API uint32_t tsMeshAttribute_getSize(const MeshAttribute *self) { return self->size; }
@@ -323,7 +319,6 @@ TS_API MeshMaterial *tsMeshMaterial_new_MGs(MeshGeometry *geometry, const char *
 	return ret;
 }
 TS_DELETE(MeshMaterial)
-TS_API tsBool tsMeshMaterial_isValidPtr(const MeshMaterial *self) { return self != nullptr; }
 TS_API tsBool tsMeshMaterial_isOwnerPtr(const MeshMaterial *self) { (void)self; return 0; }
 TS_API const char *tsMeshMaterial_getName(const MeshMaterial *self) { return ts_ret(self->name); }
 TS_API tsBool tsMeshMaterial_hasParameter(const MeshMaterial *self, const char *type) { return self->parameters.find(type) != ~0u; }
@@ -365,8 +360,6 @@ TS_API MeshAttachment *tsMeshAttachment_new_MATs(uint32_t type, const char *name
 	return ret;
 }
 TS_DELETE(MeshAttachment)
-TS_API tsBool tsMeshAttachment_isValidPtr(const MeshAttachment *self) { return self != nullptr; }
-TS_API tsBool tsMeshAttachment_isOwnerPtr(const MeshAttachment *self) { (void)self; return 0; }
 TS_API const char *tsMeshAttachment_getName(const MeshAttachment *self) { return ts_ret(self->name); }
 TS_API const char *tsMeshAttachment_getTypeName_c(const MeshAttachment *self) {
 	static const char *names[] = { "Unknown", "LightGlobal", "LightPoint", "LightSpot", "LightImage", "CameraPerspective", "CameraOrthographic" };
@@ -396,8 +389,6 @@ TS_API MeshJoint *tsMeshJoint_new_MGs(MeshGeometry *geometry, const char *name) 
 	return ret;
 }
 TS_DELETE(MeshJoint)
-TS_API tsBool tsMeshJoint_isValidPtr(const MeshJoint *self) { return self != nullptr; }
-TS_API tsBool tsMeshJoint_isOwnerPtr(const MeshJoint *self) { (void)self; return 0; }
 TS_API void tsMeshJoint_setNode(MeshJoint *self, MeshNode *node) { self->node = node; }
 TS_API MeshNode *tsMeshJoint_getNode_c(const MeshJoint *self) { return self->node; }
 
@@ -415,8 +406,6 @@ TS_API MeshAnimation *tsMeshAnimation_new_Ms(Mesh *mesh, const char *name) {
 	return ret;
 }
 TS_DELETE(MeshAnimation)
-TS_API tsBool tsMeshAnimation_isValidPtr(const MeshAnimation *self) { return self != nullptr; }
-TS_API tsBool tsMeshAnimation_isOwnerPtr(const MeshAnimation *self) { (void)self; return 0; }
 TS_API void tsMeshAnimation_setNumTransforms(MeshAnimation *self, uint32_t num_transforms) {
 	if(num_transforms) self->get(num_transforms - 1);
 	self->transforms.resize(num_transforms);
@@ -431,7 +420,6 @@ TS_API void tsMeshAnimation_setRotate(MeshAnimation *self, double time, uint32_t
 
 TS_API MeshTransform *tsMeshTransform_new() { return new MeshTransform(); }
 TS_DELETE(MeshTransform)
-TS_API tsBool tsMeshTransform_isValidPtr(const MeshTransform *self) { return self != nullptr; }
 TS_API tsBool tsMeshTransform_isOwnerPtr(const MeshTransform *self) { (void)self; return 0; }
 TS_API void tsMeshTransform_setTranslate(MeshTransform *self, double time, const Vector3d *translate, float threshold) { (void)threshold; self->translate.set(time, *translate); }
 TS_API void tsMeshTransform_setRotate(MeshTransform *self, double time, const Quaternionf *rotate, float threshold) { (void)threshold; self->rotate.set(time, *rotate); }

@@ -135,15 +135,12 @@ TS_API Shader *tsShader_new() { return new Shader(); }
 TS_DELETE(Shader)
 TS_API tsBool tsShader_isValidPtr(const Shader *self) { return self != nullptr; }
 TS_API tsBool tsShader_isOwnerPtr(const Shader *self) { return self != nullptr; }
-TS_API tsBool tsShader_isCreated(const Shader *self) { return self->created; }
 TS_API uint32_t tsShader_getType(const Shader *self) { return self->type; }
 TS_API const char *tsShader_getMacros(const Shader *self) { return ts_ret(self->macros); }
 TS_API tsBool tsShader_create_STss(Shader *self, uint32_t type, const char *src, const char *format) { return ts_shader_create(self, type, src, format); }
 
 TS_API ShaderCompiler *tsShaderCompiler_new() { return new ShaderCompiler(); }
 TS_DELETE(ShaderCompiler)
-TS_API tsBool tsShaderCompiler_isValidPtr(const ShaderCompiler *self) { return self != nullptr; }
-TS_API tsBool tsShaderCompiler_isOwnerPtr(const ShaderCompiler *self) { return self != nullptr; }
 
 // the source with its macros applied, for any platform (nothing is translated)
 TS_API const char *tsShaderCompiler_getSource(const ShaderCompiler *self, uint32_t platform) {
@@ -160,10 +157,7 @@ static Shader *ts_pipeline_shader(const Pipeline *self, uint32_t type) {
 
 TS_API Pipeline *tsDevice_createPipeline_c(Device *self) { return self->created ? ts_device_object(self, new Pipeline()) : nullptr; }
 TS_DELETE(Pipeline)
-TS_API tsBool tsPipeline_isValidPtr(const Pipeline *self) { return self != nullptr; }
 TS_API tsBool tsPipeline_isOwnerPtr(const Pipeline *self) { return self != nullptr; }
-TS_API uint32_t tsPipeline_getPlatform(const Pipeline *self) { return self->platform; }
-TS_API tsBool tsPipeline_isCreated(const Pipeline *self) { return self->created; }
 
 // a shader takes the place of the pipeline's shader of its type
 TS_API void tsPipeline_setShader(Pipeline *self, Shader *shader, tsBool owner) {
@@ -173,7 +167,6 @@ TS_API void tsPipeline_setShader(Pipeline *self, Shader *shader, tsBool owner) {
 	else self->shaders.push_back(shader);
 }
 TS_API Shader *tsPipeline_getVertexShader(const Pipeline *self) { return ts_pipeline_shader(self, ShaderVertex); }
-TS_API Shader *tsPipeline_getFragmentShader(const Pipeline *self) { return ts_pipeline_shader(self, ShaderFragment); }
 
 TS_API void tsPipeline_setColorFormat(Pipeline *self, uint32_t format) { self->color_formats.assign(1, format); }
 TS_API uint32_t tsPipeline_getColorFormat(const Pipeline *self) { return self->color_formats.empty() ? FormatUnknown : self->color_formats[0]; }
@@ -198,10 +191,8 @@ TS_API tsBool tsPipeline_create(Pipeline *self) {
  */
 TS_API Kernel *tsDevice_createKernel_c(Device *self) { return self->created ? ts_device_object(self, new Kernel()) : nullptr; }
 TS_DELETE(Kernel)
-TS_API tsBool tsKernel_isValidPtr(const Kernel *self) { return self != nullptr; }
 TS_API tsBool tsKernel_isOwnerPtr(const Kernel *self) { return self != nullptr; }
 TS_API Kernel *tsKernel_setStorages(Kernel *self, uint32_t num, uint32_t flags) { self->num_storages = num; return self; }
-TS_API uint32_t tsKernel_getNumStorages(const Kernel *self) { return self->num_storages; }
 TS_API void tsKernel_setGroupSize(Kernel *self, uint32_t width, uint32_t height, uint32_t depth) {
 	self->group_size[0] = std::max(width, 1u); self->group_size[1] = std::max(height, 1u); self->group_size[2] = std::max(depth, 1u);
 }
@@ -256,10 +247,7 @@ static void ts_clear_texture(Texture *texture, const Slice &slice, const Color &
 
 TS_API Target *tsDevice_createTarget_c(Device *self) { return self->created ? ts_device_object(self, new Target()) : nullptr; }
 TS_DELETE(Target)
-TS_API tsBool tsTarget_isValidPtr(const Target *self) { return self != nullptr; }
 TS_API tsBool tsTarget_isOwnerPtr(const Target *self) { return self != nullptr; }
-TS_API tsBool tsTarget_isEnabled(const Target *self) { return self->enabled; }
-TS_API uint32_t tsTarget_getNumTargets(const Target *self) { return (uint32_t)self->colors.size(); }
 
 static Target::Attachment &ts_target_color(Target *self, uint32_t index) {
 	if(index >= self->colors.size()) self->colors.resize(index + 1);
@@ -275,8 +263,6 @@ TS_API void tsTarget_setColorTexture_TTOcS(Target *self, Texture *texture, uint3
 	color.op = op;
 	color.slice = *slice;
 }
-TS_API uint32_t tsTarget_getWidth(const Target *self) { return (!self->colors.empty() && self->colors[0].texture) ? self->colors[0].texture->image.width : 0; }
-TS_API uint32_t tsTarget_getHeight(const Target *self) { return (!self->colors.empty() && self->colors[0].texture) ? self->colors[0].texture->image.height : 0; }
 
 // a target begins once, with a created texture for each color; a BeginClear color is cleared to its clear color
 TS_API tsBool tsTarget_begin(Target *self) {
@@ -305,7 +291,6 @@ TS_DELETE(Command)
 TS_API tsBool tsCommand_isValidPtr(const Command *self) { return self != nullptr; }
 TS_API tsBool tsCommand_isOwnerPtr(const Command *self) { return self != nullptr; }
 TS_API void tsCommand_setPipeline(Command *self, Pipeline *pipeline) { self->pipeline = pipeline; }
-TS_API Pipeline *tsCommand_getPipeline(const Command *self) { return self->pipeline; }
 
 TS_API tsBool tsCommand_beginQuery(Command *self, Query *query) {
 	if(!ts_query_begin(query)) return false;
@@ -347,13 +332,8 @@ TS_API Tracing *tsDevice_createTracing_cuFzuFTF(Device *self, uint32_t num_verti
 	return tracing;
 }
 TS_DELETE(Tracing)
-TS_API tsBool tsTracing_isValidPtr(const Tracing *self) { return self != nullptr; }
 TS_API tsBool tsTracing_isOwnerPtr(const Tracing *self) { return self != nullptr; }
-TS_API uint32_t tsTracing_getType(const Tracing *self) { return self->type; }
-TS_API tsBool tsTracing_isBuilt(const Tracing *self) { return self->built; }
 TS_API uint32_t tsTracing_getNumVertices(const Tracing *self, uint32_t index) { return (index < self->vertices.size()) ? self->vertices[index].num : 0; }
-TS_API uint32_t tsTracing_getNumIndices(const Tracing *self, uint32_t index) { return (index < self->indices.size()) ? self->indices[index].num : 0; }
-TS_API Buffer *tsTracing_getVertexBuffer(const Tracing *self, uint32_t index) { return (index < self->vertices.size()) ? self->vertices[index].buffer : nullptr; }
 TS_API void tsTracing_setVertexBuffer_uBz(Tracing *self, uint32_t index, Buffer *buffer, uint64_t offset) {
 	if(index < self->vertices.size()) { self->vertices[index].buffer = buffer; self->vertices[index].offset = offset; self->built = false; }
 }
@@ -387,9 +367,7 @@ TS_API tsBool tsDevice_buildTracing_cTBTF(Device *self, Tracing *tracing, Buffer
  */
 TS_API Traversal *tsDevice_createTraversal_c(Device *self) { return self->created ? ts_device_object(self, new Traversal()) : nullptr; }
 TS_DELETE(Traversal)
-TS_API tsBool tsTraversal_isValidPtr(const Traversal *self) { return self != nullptr; }
 TS_API tsBool tsTraversal_isOwnerPtr(const Traversal *self) { return self != nullptr; }
-TS_API uint32_t tsTraversal_getPlatform(const Traversal *self) { return self->platform; }
 TS_API void tsTraversal_setShader(Traversal *self, Shader *shader, tsBool owner) { if(shader != nullptr) self->shaders.push_back(shader); }
 TS_API uint32_t tsTraversal_addStorage(Traversal *self) { return self->num_storages++; }
 TS_API uint32_t tsTraversal_getNumStorages(const Traversal *self) { return self->num_storages; }
@@ -409,9 +387,7 @@ TS_API tsBool tsTraversal_create(Traversal *self) {
  */
 TS_API Compute *tsDevice_createCompute(Device *self) { return self->created ? ts_device_object(self, new Compute()) : nullptr; }
 TS_DELETE(Compute)
-TS_API tsBool tsCompute_isValidPtr(const Compute *self) { return self != nullptr; }
 TS_API tsBool tsCompute_isOwnerPtr(const Compute *self) { return self != nullptr; }
-TS_API uint32_t tsCompute_getPlatform(const Compute *self) { return self->platform; }
 TS_API void tsCompute_setKernel(Compute *self, Kernel *kernel) { self->kernel = kernel; self->traversal = nullptr; }
 TS_API void tsCompute_setTraversal(Compute *self, Traversal *traversal) { self->traversal = traversal; self->kernel = nullptr; }
 TS_API void tsCompute_setStorageBuffer(Compute *self, uint32_t index, Buffer *buffer) {
@@ -466,15 +442,12 @@ TS_API void tsCompute_dispatch(Compute *self, uint32_t width, uint32_t height, u
  */
 TS_API Async *tsAsync_new() { return new Async(); }
 TS_DELETE(Async)
-TS_API tsBool tsAsync_isValidPtr(const Async *self) { return self != nullptr; }
-TS_API tsBool tsAsync_isOwnerPtr(const Async *self) { return self != nullptr; }
 TS_API tsBool tsAsync_init(Async *self, uint32_t num_threads) {
 	if(self->running) return false;
 	self->num_threads = (num_threads == 0) ? 1 : num_threads;
 	self->running = true;
 	return true;
 }
-TS_API tsBool tsAsync_isRunning(const Async *self) { return self->running; }
 TS_API uint32_t tsAsync_getNumTasks(const Async *self) { return self->num_tasks; }
 
 // a texture of the image's type, format and size holding its texels; with an Async the stand-in runs

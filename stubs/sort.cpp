@@ -54,8 +54,6 @@ bool ts_radix_sort(uint32_t *keys, uint32_t *values, uint32_t size, uint32_t bit
  */
 TS_API PrefixScan *tsPrefixScan_new() { return new PrefixScan(); }
 TS_DELETE(PrefixScan)
-TS_API tsBool tsPrefixScan_isValidPtr(const PrefixScan *self) { return self != nullptr; }
-TS_API tsBool tsPrefixScan_isOwnerPtr(const PrefixScan *self) { return self != nullptr; }
 
 TS_API tsBool tsPrefixScan_create_cDPSMuuA(PrefixScan *self, Device *device, uint32_t mode, uint32_t groups, uint32_t regions, Async **async) {
 	if(device == nullptr || !device->created || groups == 0 || regions == 0) return false;
@@ -80,8 +78,6 @@ TS_API tsBool tsPrefixScan_dispatch_CBuuPSF(PrefixScan *self, Compute *compute, 
  */
 TS_API RadixSort *tsRadixSort_new() { return new RadixSort(); }
 TS_DELETE(RadixSort)
-TS_API tsBool tsRadixSort_isValidPtr(const RadixSort *self) { return self != nullptr; }
-TS_API tsBool tsRadixSort_isOwnerPtr(const RadixSort *self) { return self != nullptr; }
 
 // the sort needs a created prefix scan of the same device for its digit offsets
 TS_API tsBool tsRadixSort_create_cDRSMPSuuuA(RadixSort *self, Device *device, uint32_t mode, PrefixScan *scan, uint32_t size, uint32_t groups, uint32_t regions, Async **async) {
@@ -114,8 +110,6 @@ struct BitonicSort : DeviceObject {
 
 TS_API BitonicSort *tsBitonicSort_new() { return new BitonicSort(); }
 TS_DELETE(BitonicSort)
-TS_API tsBool tsBitonicSort_isValidPtr(const BitonicSort *self) { return self != nullptr; }
-TS_API tsBool tsBitonicSort_isOwnerPtr(const BitonicSort *self) { return self != nullptr; }
 
 TS_API tsBool tsBitonicSort_create_cDBSMuuuA(BitonicSort *self, Device *device, uint32_t mode, uint32_t size, uint32_t groups, uint32_t regions, Async **async) {
 	if(device == nullptr || !device->created || size == 0 || groups == 0 || regions == 0) return false;

@@ -22,8 +22,6 @@ struct SpatialGrid : DeviceObject {
 
 TS_API SpatialGrid *tsSpatialGrid_new() { return new SpatialGrid(); }
 TS_DELETE(SpatialGrid)
-TS_API tsBool tsSpatialGrid_isValidPtr(const SpatialGrid *self) { return self != nullptr; }
-TS_API tsBool tsSpatialGrid_isOwnerPtr(const SpatialGrid *self) { return self != nullptr; }
 
 // a grid and a tree need a created radix sort of the same device
 static bool ts_sort_of(const Device *device, const RadixSort *sort) {
@@ -74,8 +72,6 @@ static const uint32_t ts_hash_bits[] = { 10, 9, 8, 15, 14, 12, 10 };
 
 TS_API SpatialTree *tsSpatialTree_new() { return new SpatialTree(); }
 TS_DELETE(SpatialTree)
-TS_API tsBool tsSpatialTree_isValidPtr(const SpatialTree *self) { return self != nullptr; }
-TS_API tsBool tsSpatialTree_isOwnerPtr(const SpatialTree *self) { return self != nullptr; }
 
 TS_API tsBool tsSpatialTree_create_cDSTMRSuuuA(SpatialTree *self, Device *device, uint32_t mode, RadixSort *sort, uint32_t size, uint32_t groups, uint32_t regions, Async **async) {
 	if(!ts_sort_of(device, sort) || size == 0 || size > sort->size || groups == 0 || regions == 0) return false;

@@ -19,25 +19,15 @@ TS_API String *tsString_new() { return new String(); }
 TS_API String *tsString_new_su(const char *str, uint32_t length) { return new String(ts_str(str, length)); }
 TS_DELETE(String)
 
-TS_API void tsString_clear(String *self) { self->clear(); }
-TS_API void tsString_copy_su(String *self, const char *str, uint32_t length) { *self = ts_str(str, length); }
-TS_API void tsString_append_c(String *self, char c) { self->push_back(c); }
-TS_API void tsString_append_su(String *self, const char *str, uint32_t length) { self->append(ts_str(str, length)); }
 TS_API void tsString_append_cSu(String *self, const String *str, uint32_t length) { self->append(*str, 0, length); }
 TS_API void tsString_insert_usu(String *self, uint32_t pos, const char *str, uint32_t length) {
 	self->insert(std::min<size_t>(pos, self->size()), ts_str(str, length));
 }
-TS_API void tsString_remove(String *self, uint32_t pos, uint32_t length) {
-	if(pos < self->size()) self->erase(pos, length);
-}
-TS_API uint32_t tsString_size(const String *self) { return (uint32_t)self->size(); }
 TS_API tsBool tsString_empty(const String *self) { return self->empty(); }
 TS_API const char *tsString_get(const String *self) { return self->c_str(); }
 
 // search
-TS_API uint32_t tsString_find_ccu(const String *self, char c, uint32_t pos) { return ts_pos(self->find(c, pos)); }
 TS_API uint32_t tsString_find_csu(const String *self, const char *str, uint32_t pos) { return ts_pos(self->find(ts_str(str), pos)); }
-TS_API uint32_t tsString_rfind_csu(const String *self, const char *str, uint32_t pos) { return ts_pos(self->rfind(ts_str(str), pos)); }
 
 // new strings
 TS_API const char *tsString_substring(const String *self, uint32_t pos, uint32_t length) {

@@ -96,7 +96,6 @@ TS_API Date *tsDate_new_ss(const char *str, const char *format) {
 	return self;
 }
 TS_DELETE(Date)
-TS_API tsBool tsDate_isValidPtr(const Date *self) { return self != nullptr; }
 
 TS_API void tsDate_setYear(Date *self, uint32_t year) { self->fields.tm_year = (int)year - 1900; }
 TS_API void tsDate_setMonth(Date *self, uint32_t month) { self->fields.tm_mon = (int)month - 1; }
@@ -114,8 +113,6 @@ TS_API uint32_t tsDate_getDay(const Date *self) {
 	gmtime_r(&time, &fields);
 	return (uint32_t)fields.tm_wday;
 }
-TS_API uint32_t tsDate_getHours(const Date *self) { return (uint32_t)self->fields.tm_hour; }
-TS_API uint32_t tsDate_getMinutes(const Date *self) { return (uint32_t)self->fields.tm_min; }
 TS_API uint32_t tsDate_getSeconds(const Date *self) { return (uint32_t)self->fields.tm_sec; }
 
 /*****************************************************************************\
@@ -131,7 +128,6 @@ struct Info {
 
 TS_API Info *tsInfo_new() { return new Info(); }
 TS_DELETE(Info)
-TS_API tsBool tsInfo_isValidPtr(const Info *self) { return self != nullptr; }
 
 TS_API const char *tsInfo_getSystemName(const Info *self) { return self->name.sysname; }
 TS_API uint64_t tsInfo_getSystemMemory(const Info *self) {
@@ -169,7 +165,6 @@ static LogCallback log_callback = nullptr;
 static void *log_data = nullptr;
 
 TS_API void tsLog_setLevel(uint32_t level) { log_level = level; }
-TS_API uint32_t tsLog_getLevel() { return log_level; }
 TS_API void tsLog_setCallback(LogCallback callback, void *data) {
 	std::lock_guard<std::mutex> lock(log_mutex);
 	log_callback = callback;
@@ -229,7 +224,6 @@ struct Desktop { };
 
 TS_API Desktop *tsDesktop_new() { return new Desktop(); }
 TS_DELETE(Desktop)
-TS_API tsBool tsDesktop_isValidPtr(const Desktop *self) { return self != nullptr; }
 
 TS_API uint32_t tsDesktop_getNumScreens(const Desktop *self) { (void)self; return desktop_num_screens; }
 TS_API const char *tsDesktop_getScreenName(const Desktop *self, uint32_t index) {

@@ -43,7 +43,6 @@ struct Window {
 
 // Surface
 TS_DELETE(Surface)
-TS_API tsBool tsSurface_isValidPtr(const Surface *self) { return self != nullptr; }
 TS_API tsBool tsSurface_isOwnerPtr(const Surface *self) { (void)self; return false; }
 TS_API uint32_t tsSurface_getWidth(const Surface *self) { return self->width; }
 TS_API uint32_t tsSurface_getHeight(const Surface *self) { return self->height; }
