@@ -34,11 +34,9 @@ namespace Ixtevio {
 		public bool isValidPtr() { return tsAsync_isValidPtr(self); }
 		
 		[DllImport(Base.LIBRARY)] private static extern bool tsAsync_init(HandleRef self, UInt32 num_threads);
-		[DllImport(Base.LIBRARY)] private static extern bool tsAsync_isRunning(HandleRef self);
 		[DllImport(Base.LIBRARY)] private static extern UInt32 tsAsync_getNumTasks(HandleRef self);
 		
 		public bool init(UInt32 num_threads = 0) { return tsAsync_init(self, num_threads); }
-		public bool isRunning() { return tsAsync_isRunning(self); }
 		public UInt32 getNumTasks() { return tsAsync_getNumTasks(self); }
 		
 		public static implicit operator bool(Async ptr) { return ptr != null && tsAsync_isValidPtr(ptr.getSelf()); }

@@ -36,9 +36,7 @@ namespace Ixtevio {
 		public new bool isValidPtr() { return tsCanvasRect_isValidPtr(self); }
 		
 		[DllImport(Base.LIBRARY)] private static extern void tsCanvasRect_setSize_ff(HandleRef self, float width, float height);
-		[DllImport(Base.LIBRARY)] private static extern Vector2f tsCanvasRect_getSize(HandleRef self);
 		public void setSize(float width, float height) { tsCanvasRect_setSize_ff(self, width, height); }
-		public Vector2f getSize() { return tsCanvasRect_getSize(self); }
 		
 		[DllImport(Base.LIBRARY)] private static extern void tsCanvasRect_setPosition_fff(HandleRef self, float x, float y, float z);
 		public void setPosition(float x, float y, float z = 0.0f) { tsCanvasRect_setPosition_fff(self, x, y, z); }

@@ -63,14 +63,10 @@ namespace Ixtevio {
 		public IntPtr getSelfPtr() { return self.Handle; }
 		public bool isValidPtr() { return tsPipeline_isValidPtr(self); }
 		
-		[DllImport(Base.LIBRARY)] private static extern Platform tsPipeline_getPlatform(HandleRef self);
-		public Platform getPlatform() { return tsPipeline_getPlatform(self); }
 		
-		[DllImport(Base.LIBRARY)] private static extern bool tsPipeline_isCreated(HandleRef self);
 		[DllImport(Base.LIBRARY)] private static extern bool tsPipeline_create(HandleRef self);
 		[DllImport(Base.LIBRARY)] private static extern void tsPipeline_setShader(HandleRef self, HandleRef shader, bool owner);
 		[DllImport(Base.LIBRARY)] private static extern IntPtr tsPipeline_getVertexShader(HandleRef self);
-		[DllImport(Base.LIBRARY)] private static extern IntPtr tsPipeline_getFragmentShader(HandleRef self);
 		[DllImport(Base.LIBRARY)] private static extern void tsPipeline_setColorFormat(HandleRef self, Format format);
 		[DllImport(Base.LIBRARY)] private static extern Format tsPipeline_getColorFormat(HandleRef self);
 		[DllImport(Base.LIBRARY)] private static extern void tsPipeline_setBlend(HandleRef self, BlendOp op, BlendFunc src, BlendFunc dest);
@@ -82,11 +78,9 @@ namespace Ixtevio {
 		[DllImport(Base.LIBRARY)] private static extern void tsPipeline_setDepthMask(HandleRef self, DepthMask mask);
 		[DllImport(Base.LIBRARY)] private static extern DepthMask tsPipeline_getDepthMask(HandleRef self);
 		
-		public bool isCreated() { return tsPipeline_isCreated(self); }
 		public bool create() { return tsPipeline_create(self); }
 		public void setShader(Shader shader, bool owner = false) { tsPipeline_setShader(self, shader.getSelf(), owner); }
 		public Shader getVertexShader() { return new Shader(tsPipeline_getVertexShader(self)); }
-		public Shader getFragmentShader() { return new Shader(tsPipeline_getFragmentShader(self)); }
 		public void setColorFormat(Format format) { tsPipeline_setColorFormat(self, format); }
 		public Format getColorFormat() { return tsPipeline_getColorFormat(self); }
 		public void setBlend(BlendOp op, BlendFunc src, BlendFunc dest) { tsPipeline_setBlend(self, op, src, dest); }

@@ -52,13 +52,11 @@ namespace Ixtevio {
 		[DllImport(Base.LIBRARY)] private static extern Platform tsTexture_getPlatform(HandleRef self);
 		public Platform getPlatform() { return tsTexture_getPlatform(self); }
 		
-		[DllImport(Base.LIBRARY)] private static extern bool tsTexture_isCreated(HandleRef self);
 		[DllImport(Base.LIBRARY)] private static extern Type tsTexture_getType(HandleRef self);
 		[DllImport(Base.LIBRARY)] private static extern Format tsTexture_getFormat(HandleRef self);
 		[DllImport(Base.LIBRARY)] private static extern UInt32 tsTexture_getWidth(HandleRef self);
 		[DllImport(Base.LIBRARY)] private static extern UInt32 tsTexture_getHeight(HandleRef self);
 		
-		public bool isCreated() { return tsTexture_isCreated(self); }
 		public Type getType() { return tsTexture_getType(self); }
 		public Format getFormat() { return tsTexture_getFormat(self); }
 		public UInt32 getWidth() { return tsTexture_getWidth(self); }
