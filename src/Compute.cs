@@ -33,7 +33,6 @@ namespace Ixtevio {
 		public IntPtr getSelfPtr() { return self.Handle; }
 		public bool isValidPtr() { return tsCompute_isValidPtr(self); }
 		
-		
 		[DllImport(Base.LIBRARY)] private static extern void tsCompute_setKernel(HandleRef self, HandleRef kernel);
 		[DllImport(Base.LIBRARY)] private static extern void tsCompute_setTraversal(HandleRef self, HandleRef traversal);
 		[DllImport(Base.LIBRARY)] private static extern void tsCompute_setStorageBuffer(HandleRef self, UInt32 index, HandleRef buffer);

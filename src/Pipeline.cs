@@ -63,7 +63,6 @@ namespace Ixtevio {
 		public IntPtr getSelfPtr() { return self.Handle; }
 		public bool isValidPtr() { return tsPipeline_isValidPtr(self); }
 		
-		
 		[DllImport(Base.LIBRARY)] private static extern bool tsPipeline_create(HandleRef self);
 		[DllImport(Base.LIBRARY)] private static extern void tsPipeline_setShader(HandleRef self, HandleRef shader, bool owner);
 		[DllImport(Base.LIBRARY)] private static extern IntPtr tsPipeline_getVertexShader(HandleRef self);

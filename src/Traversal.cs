@@ -33,7 +33,6 @@ namespace Ixtevio {
 		public IntPtr getSelfPtr() { return self.Handle; }
 		public bool isValidPtr() { return tsTraversal_isValidPtr(self); }
 		
-		
 		[DllImport(Base.LIBRARY)] private static extern bool tsTraversal_create(HandleRef self);
 		[DllImport(Base.LIBRARY)] private static extern void tsTraversal_setShader(HandleRef self, HandleRef shader, bool owner);
 		[DllImport(Base.LIBRARY)] private static extern UInt32 tsTraversal_addStorage(HandleRef self);
