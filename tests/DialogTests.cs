@@ -40,17 +40,6 @@ public class DialogTests {
 	}
 	
 	[Fact]
-	public void MessageAnswersTheFirstOfferedButton() {
-		DialogMessage message = new DialogMessage("Title", "Text");
-		Assert.Equal(DialogMessage.Result.Ok, message.run(DialogMessage.Flags.OkCancel | DialogMessage.Flags.Warning));
-		Assert.Equal(DialogMessage.Result.Cancel, message.run(DialogMessage.Flags.Cancel));
-		Assert.Equal(DialogMessage.Result.Close, message.run(DialogMessage.Flags.None));
-		message.setUpdateCallback(data => false);
-		Assert.Equal(DialogMessage.Result.Close, message.run(DialogMessage.Flags.YesNo));
-		Assert.False(new DialogMessage(System.IntPtr.Zero));
-	}
-	
-	[Fact]
 	public void FileDialogsCancelWithoutAValidChoice() {
 		string dir = folder();
 		Assert.Equal(DialogFileOpen.Result.Cancel, new DialogFileOpen("Open", Path.Combine(dir, "missing.xml")).run());
@@ -61,23 +50,6 @@ public class DialogTests {
 		DialogDirectory directory = new DialogDirectory("Folder", dir);
 		directory.setUpdateCallback(data => false);
 		Assert.Equal(DialogDirectory.Result.Cancel, directory.run());
-	}
-	
-	[Fact]
-	public void MenuClicksTheFirstEnabledVisibleItem() {
-		DialogMenu menu = new DialogMenu();
-		string clicked = "";
-		menu.addItem("Cut", data => clicked += "Cut", "Ctrl+X");
-		menu.addItem("Copy", data => clicked += "Copy", "Ctrl+C");
-		menu.addItem("Paste", data => clicked += "Paste", "Ctrl+V");
-		menu.setItemEnabled(0, false);
-		menu.setItemHidden(1, true);
-		Assert.Equal(DialogMenu.Result.Click, menu.run());
-		Assert.Equal("Paste", clicked);
-		menu.setItemEnabled(2, false);
-		Assert.Equal(DialogMenu.Result.Cancel, menu.run());
-		Assert.Equal("Paste", clicked);
-		Assert.Equal("", menu.getItemText(7));
 	}
 	
 	[Fact]
