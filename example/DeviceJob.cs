@@ -8,7 +8,7 @@ namespace Example {
 		static string rgba(ImageColor c) { return "(" + c.r + " " + c.g + " " + c.b + " " + c.a + ")"; }
 		
 		public static void run() {
-			const string job = "J10 GPU device";
+			const string job = "J10 GPU device and resources";
 			Context context = new Context(Platform.VK);
 			Program.print(job, "context created, platform", context.create() + " " + context.getPlatformName());
 			Device device = new Device(context);
