@@ -19,12 +19,10 @@ static bool filter_format(const ImageFormatInfo &info) {
 	return (info.is_float && info.component_size == 4) || (info.component_size == 1 && info.is_norm && !info.is_signed);
 }
 static double get_value(const uint8_t *pixel, const ImageFormatInfo &info, uint32_t i) {
-	if(info.is_float) { float v; memcpy(&v, pixel + 4 * i, 4); return v; }
-	return pixel[i] / 255.0;
+	return get_component(pixel, info, i) / (info.is_float ? 1.0 : 255.0);
 }
 static void set_value(uint8_t *pixel, const ImageFormatInfo &info, uint32_t i, double value) {
-	if(info.is_float) { float v = (float)value; memcpy(pixel + 4 * i, &v, 4); return; }
-	pixel[i] = (uint8_t)std::lround(std::fmin(std::fmax(value, 0.0), 1.0) * 255.0);
+	set_component(pixel, info, i, info.is_float ? value : value * 255.0);
 }
 
 /*****************************************************************************\

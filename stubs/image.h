@@ -6,6 +6,8 @@
 
 #include "ixtevio.h"
 
+#include <algorithm>
+#include <cmath>
 #include <vector>
 
 // Format values of the binding's Format enum (002_Evaluator/src/IxtevioCS.cs) that the stand-ins name
@@ -86,5 +88,38 @@ struct Image {
 		return getSlice(face, layer) + (((size_t)z * height + y) * width + x) * getPixelSize();
 	}
 };
+
+// a component as a double: integers as their value, signed ones sign-extended
+inline double get_component(const uint8_t *pixel, const ImageFormatInfo &info, uint32_t i) {
+	const uint8_t *src = pixel + info.component_size * i;
+	switch(info.component_size * 4 + info.is_float * 2 + info.is_signed) {
+		case 4: return *src;
+		case 5: return (int8_t)*src;
+		case 8: { uint16_t v; memcpy(&v, src, 2); return v; }
+		case 9: { int16_t v; memcpy(&v, src, 2); return v; }
+		case 16: { uint32_t v; memcpy(&v, src, 4); return v; }
+		case 17: { int32_t v; memcpy(&v, src, 4); return v; }
+		case 19: { float v; memcpy(&v, src, 4); return v; }
+		case 32: { uint64_t v; memcpy(&v, src, 8); return (double)v; }
+		case 33: { int64_t v; memcpy(&v, src, 8); return (double)v; }
+		case 35: { double v; memcpy(&v, src, 8); return v; }
+	}
+	return 0.0;
+}
+
+// a component from a double: integers rounded and clamped to their range
+inline void set_component(uint8_t *pixel, const ImageFormatInfo &info, uint32_t i, double value) {
+	uint8_t *dest = pixel + info.component_size * i;
+	if(info.is_float) {
+		if(info.component_size == 4) { float v = (float)value; memcpy(dest, &v, 4); }
+		if(info.component_size == 8) memcpy(dest, &value, 8);
+		return;
+	}
+	uint32_t bits = std::min(info.component_size * 8, 32u);
+	double max = info.is_signed ? std::ldexp(1.0, bits - 1) - 1.0 : std::ldexp(1.0, bits) - 1.0;
+	double min = info.is_signed ? -max - 1.0 : 0.0;
+	int64_t v = (int64_t)std::llround(std::min(std::max(value, min), max));
+	memcpy(dest, &v, info.component_size);	// little-endian: the low bytes
+}
 
 #endif
