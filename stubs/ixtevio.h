@@ -21,6 +21,10 @@ inline const char *ts_ret(const std::string &str) {
 	return ret.c_str();
 }
 
+// an Ixtevio.String handed down is a std::string (string.cpp); its text, or nullptr for none
+typedef std::string String;
+inline const char *ts_cstr(const String *str) { return (str != nullptr) ? str->c_str() : nullptr; }
+
 // a length of ~0u means up to the end of a C string
 inline std::string ts_str(const char *str, uint32_t length = ~0u) {
 	if(str == nullptr) return std::string();

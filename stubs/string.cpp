@@ -7,8 +7,6 @@
 #include <cstdlib>
 #include <cstdio>
 
-typedef std::string String;
-
 static const uint32_t npos = ~0u;
 
 static uint32_t ts_pos(size_t pos) {

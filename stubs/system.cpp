@@ -11,8 +11,6 @@
 #include <sys/utsname.h>
 #include <unistd.h>
 
-typedef std::string String;
-
 /*****************************************************************************\
  *
  * Sys
@@ -25,14 +23,14 @@ TS_API tsBool tsSystem_setEnvironment_ss(const char *name, const char *value) {
 	return setenv(name, value, 1) == 0;
 }
 TS_API tsBool tsSystem_setEnvironment_cSs(const String *name, const char *value) {
-	return tsSystem_setEnvironment_ss(name ? name->c_str() : nullptr, value);
+	return tsSystem_setEnvironment_ss(ts_cstr(name), value);
 }
 TS_API const char *tsSystem_getEnvironment_s(const char *name) {
 	const char *value = (name != nullptr) ? getenv(name) : nullptr;
 	return (value != nullptr) ? ts_ret(value) : nullptr;
 }
 TS_API const char *tsSystem_getEnvironment_cS(const String *name) {
-	return tsSystem_getEnvironment_s(name ? name->c_str() : nullptr);
+	return tsSystem_getEnvironment_s(ts_cstr(name));
 }
 
 /*****************************************************************************\

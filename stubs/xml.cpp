@@ -14,8 +14,6 @@
 #include <libxml/parser.h>
 #include <libxml/tree.h>
 
-typedef std::string String;
-
 struct Xml {
 	std::string name;
 	std::vector<std::pair<std::string, std::string>> attributes;
