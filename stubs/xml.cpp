@@ -1,7 +1,8 @@
 // Stand-in for the Ixtevio engine library (IxtevioC): Xml.
 // An Xml is a node kept in memory: a name, attributes (name and text value, in order), text data, a parent
 // and children. libxml2 parses the text that create/load get (a file, a Stream or a string) and writes the
-// text that save puts out; typed data and attributes are that text converted (strtol/strtod) and formatted.
+// text that save puts out; typed data and attributes are that text converted (strtol/strtod) and formatted,
+// and arrays of them are their values joined by a space (or the delimiter given).
 // A missing child or attribute is index ~0u, a null Xml, or the default the caller passed.
 #include "stream.h"
 
@@ -66,10 +67,42 @@ static std::string ts_fromf64(double value, uint32_t digits, tsBool compact, tsB
 	return ret;
 }
 
+static std::string ts_fromu64(uint64_t value, uint32_t radix) {
+	if(radix < 2 || radix > 36) radix = 10;
+	if(value <= INT64_MAX) return ts_fromi64((int64_t)value, radix);
+	uint32_t digit = (uint32_t)(value % radix);
+	return ts_fromi64((int64_t)(value / radix), radix) + (char)((digit < 10) ? '0' + digit : 'a' + digit - 10);
+}
+
 static int64_t ts_toi64(const std::string &str, uint32_t radix) { return strtoll(str.c_str(), nullptr, (int)radix); }
+static uint64_t ts_tou64(const std::string &str, uint32_t radix) { return strtoull(str.c_str(), nullptr, (int)radix); }
 static double ts_tof64(const std::string &str) { return strtod(str.c_str(), nullptr); }
 static bool ts_tobool(const std::string &str) {
 	return strcasecmp(str.c_str(), "true") == 0 || ts_toi64(str, 10) != 0;
+}
+
+// arrays: the values joined by the delimiter, or by a space when there is none, with a new line after each wrap values
+template <class Type, class Func> static std::string ts_join(const Type *values, uint32_t size, const char *delimiter, uint32_t wrap, Func func) {
+	std::string ret, space = (delimiter && *delimiter) ? delimiter : " ";
+	for(uint32_t i = 0; values && i < size; i++) {
+		if(i) ret += (wrap && i % wrap == 0) ? std::string("\n") : space;
+		ret += func(values[i]);
+	}
+	return ret;
+}
+// the text split at the delimiter, or at white space when there is none, into at most size values; the number read
+template <class Type, class Func> static uint32_t ts_split(const std::string &str, const char *delimiter, Type *values, uint32_t size, Func func) {
+	std::string space = ts_str(delimiter);
+	const char *blank = " \t\r\n";
+	uint32_t ret = 0;
+	size_t begin = space.empty() ? str.find_first_not_of(blank) : 0;
+	while(values && ret < size && begin < str.size()) {
+		size_t end = space.empty() ? str.find_first_of(blank, begin) : str.find(space, begin);
+		if(end == std::string::npos) end = str.size();
+		func(values[ret++], str.substr(begin, end - begin));
+		begin = space.empty() ? str.find_first_not_of(blank, end) : end + space.size();
+	}
+	return ret;
 }
 
 /*****************************************************************************\
@@ -164,7 +197,9 @@ static Xml *ts_new(Xml *parent, const std::string &name, const char *attributes)
 }
 TS_API Xml *tsXml_new() { return new Xml(); }
 TS_API Xml *tsXml_new_ss(const char *name, const char *attributes) { return ts_new(nullptr, ts_str(name), attributes); }
+TS_API Xml *tsXml_new_cSs(const String *name, const char *attributes) { return ts_new(nullptr, ts_str(ts_cstr(name)), attributes); }
 TS_API Xml *tsXml_new_Xss(Xml **parent, const char *name, const char *attributes) { return ts_new(parent ? *parent : nullptr, ts_str(name), attributes); }
+TS_API Xml *tsXml_new_XcSs(Xml **parent, const String *name, const char *attributes) { return tsXml_new_Xss(parent, ts_cstr(name), attributes); }
 TS_DELETE(Xml)
 
 TS_API tsBool tsXml_isValidPtr(const Xml *self) { return self != nullptr; }
@@ -193,6 +228,7 @@ TS_API tsBool tsXml_load_s(Xml *self, const char *name) {
 	fclose(file);
 	return ts_parse(self, src.data(), src.size());
 }
+TS_API tsBool tsXml_load_cS(Xml *self, const String *name) { return tsXml_load_s(self, ts_cstr(name)); }
 TS_API tsBool tsXml_save_csb(const Xml *self, const char *name, tsBool compact) {
 	FILE *file = name ? fopen(name, "wb") : nullptr;
 	if(file == nullptr) return false;
@@ -200,6 +236,7 @@ TS_API tsBool tsXml_save_csb(const Xml *self, const char *name, tsBool compact) 
 	bool ret = (fwrite(dest.data(), 1, dest.size(), file) == dest.size());
 	return (fclose(file) == 0) && ret;
 }
+TS_API tsBool tsXml_save_ccSb(const Xml *self, const String *name, tsBool compact) { return tsXml_save_csb(self, ts_cstr(name), compact); }
 
 // streams: load reads the stream from its position to its end
 TS_API tsBool tsXml_load_St(Xml *self, Stream *stream) {
@@ -243,19 +280,35 @@ TS_API tsBool tsXml_removeChild(Xml *self, Xml *child) {
 	child->parent = nullptr;
 	return true;
 }
+// the child leaves its parent for this one; check: a child of its name already there keeps its index instead
+TS_API uint32_t tsXml_addChild_Xb(Xml *self, Xml *child, tsBool check) {
+	if(child == nullptr) return npos;
+	uint32_t index = check ? ts_find_child(self, child->name.c_str()) : npos;
+	if(index != npos) return index;
+	if(child->parent) tsXml_removeChild(child->parent, child);
+	child->parent = self;
+	self->children.push_back(child);
+	return (uint32_t)self->children.size() - 1;
+}
 TS_API uint32_t tsXml_findChild(const Xml *self, const char *name) { return ts_find_child(self, name); }
 TS_API tsBool tsXml_isChild(const Xml *self, const char *name) { return ts_find_child(self, name) != npos; }
 TS_API Xml *tsXml_getChild_cs(const Xml *self, const char *name) { return const_cast<Xml*>(ts_child(self, name)); }
 TS_API uint32_t tsXml_getNumChildren(const Xml *self) { return (uint32_t)self->children.size(); }
 TS_API Xml *tsXml_getChild_cu(const Xml *self, uint32_t index) { return (index < self->children.size()) ? self->children[index] : nullptr; }
 
+TS_API void tsXml_setName_s(Xml *self, const char *name) { self->name = ts_str(name); }
+TS_API void tsXml_setName_cS(Xml *self, const String *name) { tsXml_setName_s(self, ts_cstr(name)); }
 TS_API const char *tsXml_getName(const Xml *self) { return ts_ret(self->name); }
 
 // data
 TS_API void tsXml_setData_b(Xml *self, tsBool value) { self->data = value ? "true" : "false"; }
 TS_API void tsXml_setData_s(Xml *self, const char *value) { self->data = ts_str(value); }
+TS_API void tsXml_setData_cS(Xml *self, const String *value) { tsXml_setData_s(self, ts_cstr(value)); }
 TS_API void tsXml_setData_iu(Xml *self, int32_t value, uint32_t radix) { self->data = ts_fromi64(value, radix); }
+TS_API void tsXml_setData_uu(Xml *self, uint32_t value, uint32_t radix) { self->data = ts_fromi64(value, radix); }
+TS_API void tsXml_setData_u64u(Xml *self, uint64_t value, uint32_t radix) { self->data = ts_fromu64(value, radix); }
 TS_API void tsXml_setData_fubb(Xml *self, float value, uint32_t digits, tsBool compact, tsBool exponent) { self->data = ts_fromf64(value, digits, compact, exponent); }
+TS_API void tsXml_setData_f64ubb(Xml *self, double value, uint32_t digits, tsBool compact, tsBool exponent) { self->data = ts_fromf64(value, digits, compact, exponent); }
 
 TS_API const char *tsXml_getData_c(const Xml *self) { return ts_ret(self->data); }
 TS_API tsBool tsXml_getDataBool(const Xml *self) { return ts_tobool(self->data); }
@@ -275,9 +328,56 @@ TS_API int32_t tsXml_getData_csiu(const Xml *self, const char *name, int32_t val
 	const Xml *child = ts_child(self, name);
 	return child ? (int32_t)ts_toi64(child->data, radix) : value;
 }
+TS_API uint32_t tsXml_getData_csuu(const Xml *self, const char *name, uint32_t value, uint32_t radix) {
+	const Xml *child = ts_child(self, name);
+	return child ? (uint32_t)ts_toi64(child->data, radix) : value;
+}
+TS_API uint64_t tsXml_getData_csu64u(const Xml *self, const char *name, uint64_t value, uint32_t radix) {
+	const Xml *child = ts_child(self, name);
+	return child ? ts_tou64(child->data, radix) : value;
+}
 TS_API float tsXml_getData_csf(const Xml *self, const char *name, float value) {
 	const Xml *child = ts_child(self, name);
 	return child ? (float)ts_tof64(child->data) : value;
+}
+TS_API double tsXml_getData_csf64(const Xml *self, const char *name, double value) {
+	const Xml *child = ts_child(self, name);
+	return child ? ts_tof64(child->data) : value;
+}
+
+// data arrays; a String array is String pointers
+TS_API void tsXml_setData_spuu(Xml *self, const char **values, uint32_t size, uint32_t wrap) {
+	self->data = ts_join(values, size, nullptr, wrap, [](const char *value) { return ts_str(value); });
+}
+TS_API void tsXml_setData_cSuu(Xml *self, const String **values, uint32_t size, uint32_t wrap) {
+	self->data = ts_join(values, size, nullptr, wrap, [](const String *value) { return ts_str(ts_cstr(value)); });
+}
+TS_API void tsXml_setData_ipuuu(Xml *self, const int32_t *values, uint32_t size, uint32_t radix, uint32_t wrap) {
+	self->data = ts_join(values, size, nullptr, wrap, [&](int32_t value) { return ts_fromi64(value, radix); });
+}
+TS_API void tsXml_setData_upuuu(Xml *self, const uint32_t *values, uint32_t size, uint32_t radix, uint32_t wrap) {
+	self->data = ts_join(values, size, nullptr, wrap, [&](uint32_t value) { return ts_fromi64(value, radix); });
+}
+TS_API void tsXml_setData_fpuubbu(Xml *self, const float *values, uint32_t size, uint32_t digits, tsBool compact, tsBool exponent, uint32_t wrap) {
+	self->data = ts_join(values, size, nullptr, wrap, [&](float value) { return ts_fromf64(value, digits, compact, exponent); });
+}
+TS_API void tsXml_setData_f64puubbu(Xml *self, const double *values, uint32_t size, uint32_t digits, tsBool compact, tsBool exponent, uint32_t wrap) {
+	self->data = ts_join(values, size, nullptr, wrap, [&](double value) { return ts_fromf64(value, digits, compact, exponent); });
+}
+TS_API uint32_t tsXml_getData_cSu(const Xml *self, String **values, uint32_t size) {
+	return ts_split(self->data, nullptr, values, size, [](String *value, const std::string &str) { if(value) *value = str; });
+}
+TS_API uint32_t tsXml_getData_ciruu(const Xml *self, int32_t *values, uint32_t size, uint32_t radix) {
+	return ts_split(self->data, nullptr, values, size, [&](int32_t &value, const std::string &str) { value = (int32_t)ts_toi64(str, radix); });
+}
+TS_API uint32_t tsXml_getData_curuu(const Xml *self, uint32_t *values, uint32_t size, uint32_t radix) {
+	return ts_split(self->data, nullptr, values, size, [&](uint32_t &value, const std::string &str) { value = (uint32_t)ts_toi64(str, radix); });
+}
+TS_API uint32_t tsXml_getData_cfru(const Xml *self, float *values, uint32_t size) {
+	return ts_split(self->data, nullptr, values, size, [](float &value, const std::string &str) { value = (float)ts_tof64(str); });
+}
+TS_API uint32_t tsXml_getData_cf64ru(const Xml *self, double *values, uint32_t size) {
+	return ts_split(self->data, nullptr, values, size, [](double &value, const std::string &str) { value = ts_tof64(str); });
 }
 
 // attributes
@@ -310,17 +410,27 @@ TS_API tsBool tsXml_removeAttribute(Xml *self, const char *name) {
 	return true;
 }
 TS_API uint32_t tsXml_findAttribute(const Xml *self, const char *name) { return ts_find_attribute(self, name); }
+TS_API tsBool tsXml_isAttribute(const Xml *self, const char *name) { return ts_find_attribute(self, name) != npos; }
 TS_API tsBool tsXml_setAttributes(Xml *self, const char *str) { return ts_set_attributes(self, str); }
 
 // an index past the attributes sets nothing
 static void ts_set_attribute(Xml *self, uint32_t index, const std::string &value) {
 	if(index < self->attributes.size()) self->attributes[index].second = value;
 }
+TS_API void tsXml_setAttribute_ub(Xml *self, uint32_t index, tsBool value) { ts_set_attribute(self, index, value ? "true" : "false"); }
 TS_API void tsXml_setAttribute_us(Xml *self, uint32_t index, const char *value) { ts_set_attribute(self, index, ts_str(value)); }
+TS_API void tsXml_setAttribute_ucS(Xml *self, uint32_t index, const String *value) { tsXml_setAttribute_us(self, index, ts_cstr(value)); }
+TS_API void tsXml_setAttribute_uiu(Xml *self, uint32_t index, int32_t value, uint32_t radix) { ts_set_attribute(self, index, ts_fromi64(value, radix)); }
+TS_API void tsXml_setAttribute_uuu(Xml *self, uint32_t index, uint32_t value, uint32_t radix) { ts_set_attribute(self, index, ts_fromi64(value, radix)); }
+TS_API void tsXml_setAttribute_uu64u(Xml *self, uint32_t index, uint64_t value, uint32_t radix) { ts_set_attribute(self, index, ts_fromu64(value, radix)); }
 TS_API void tsXml_setAttribute_ufubb(Xml *self, uint32_t index, float value, uint32_t digits, tsBool compact, tsBool exponent) {
 	ts_set_attribute(self, index, ts_fromf64(value, digits, compact, exponent));
 }
+TS_API void tsXml_setAttribute_uf64ubb(Xml *self, uint32_t index, double value, uint32_t digits, tsBool compact, tsBool exponent) {
+	ts_set_attribute(self, index, ts_fromf64(value, digits, compact, exponent));
+}
 
+TS_API const char *tsXml_getAttribute_cu(const Xml *self, uint32_t index) { return ts_ret(ts_attribute(self, index)); }
 TS_API float tsXml_getAttributef32(const Xml *self, uint32_t index) { return (float)ts_tof64(ts_attribute(self, index)); }
 
 // the attribute of that name, or the value given when there is no such attribute
@@ -336,7 +446,54 @@ TS_API int32_t tsXml_getAttribute_csiu(const Xml *self, const char *name, int32_
 	const std::string *attr = ts_attribute(self, name);
 	return attr ? (int32_t)ts_toi64(*attr, radix) : value;
 }
+TS_API uint32_t tsXml_getAttribute_csuu(const Xml *self, const char *name, uint32_t value, uint32_t radix) {
+	const std::string *attr = ts_attribute(self, name);
+	return attr ? (uint32_t)ts_toi64(*attr, radix) : value;
+}
+TS_API uint64_t tsXml_getAttribute_csu64u(const Xml *self, const char *name, uint64_t value, uint32_t radix) {
+	const std::string *attr = ts_attribute(self, name);
+	return attr ? ts_tou64(*attr, radix) : value;
+}
 TS_API float tsXml_getAttribute_csf(const Xml *self, const char *name, float value) {
 	const std::string *attr = ts_attribute(self, name);
 	return attr ? (float)ts_tof64(*attr) : value;
+}
+TS_API double tsXml_getAttribute_csf64(const Xml *self, const char *name, double value) {
+	const std::string *attr = ts_attribute(self, name);
+	return attr ? ts_tof64(*attr) : value;
+}
+
+// attribute arrays; a String array is String pointers
+TS_API void tsXml_setAttribute_uspus(Xml *self, uint32_t index, const char **values, uint32_t size, const char *delimiter) {
+	ts_set_attribute(self, index, ts_join(values, size, delimiter, 0, [](const char *value) { return ts_str(value); }));
+}
+TS_API void tsXml_setAttribute_ucSus(Xml *self, uint32_t index, const String **values, uint32_t size, const char *delimiter) {
+	ts_set_attribute(self, index, ts_join(values, size, delimiter, 0, [](const String *value) { return ts_str(ts_cstr(value)); }));
+}
+TS_API void tsXml_setAttribute_uipuu(Xml *self, uint32_t index, const int32_t *values, uint32_t size, uint32_t radix) {
+	ts_set_attribute(self, index, ts_join(values, size, nullptr, 0, [&](int32_t value) { return ts_fromi64(value, radix); }));
+}
+TS_API void tsXml_setAttribute_uupuu(Xml *self, uint32_t index, const uint32_t *values, uint32_t size, uint32_t radix) {
+	ts_set_attribute(self, index, ts_join(values, size, nullptr, 0, [&](uint32_t value) { return ts_fromi64(value, radix); }));
+}
+TS_API void tsXml_setAttribute_ufpuubb(Xml *self, uint32_t index, const float *values, uint32_t size, uint32_t digits, tsBool compact, tsBool exponent) {
+	ts_set_attribute(self, index, ts_join(values, size, nullptr, 0, [&](float value) { return ts_fromf64(value, digits, compact, exponent); }));
+}
+TS_API void tsXml_setAttribute_uf64puubb(Xml *self, uint32_t index, const double *values, uint32_t size, uint32_t digits, tsBool compact, tsBool exponent) {
+	ts_set_attribute(self, index, ts_join(values, size, nullptr, 0, [&](double value) { return ts_fromf64(value, digits, compact, exponent); }));
+}
+TS_API uint32_t tsXml_getAttribute_cuSus(const Xml *self, uint32_t index, String **values, uint32_t size, const char *delimiter) {
+	return ts_split(ts_attribute(self, index), delimiter, values, size, [](String *value, const std::string &str) { if(value) *value = str; });
+}
+TS_API uint32_t tsXml_getAttribute_cuiruu(const Xml *self, uint32_t index, int32_t *values, uint32_t size, uint32_t radix) {
+	return ts_split(ts_attribute(self, index), nullptr, values, size, [&](int32_t &value, const std::string &str) { value = (int32_t)ts_toi64(str, radix); });
+}
+TS_API uint32_t tsXml_getAttribute_cuuruu(const Xml *self, uint32_t index, uint32_t *values, uint32_t size, uint32_t radix) {
+	return ts_split(ts_attribute(self, index), nullptr, values, size, [&](uint32_t &value, const std::string &str) { value = (uint32_t)ts_toi64(str, radix); });
+}
+TS_API uint32_t tsXml_getAttribute_cufru(const Xml *self, uint32_t index, float *values, uint32_t size) {
+	return ts_split(ts_attribute(self, index), nullptr, values, size, [](float &value, const std::string &str) { value = (float)ts_tof64(str); });
+}
+TS_API uint32_t tsXml_getAttribute_cuf64ru(const Xml *self, uint32_t index, double *values, uint32_t size) {
+	return ts_split(ts_attribute(self, index), nullptr, values, size, [](double &value, const std::string &str) { value = ts_tof64(str); });
 }

@@ -42,4 +42,19 @@ public class TextTests {
 		Assert.Equal("3.14", String.fromf32(3.14159f, 2));
 		Assert.Equal(2.5f, String.tof32("2.5"));
 	}
+	
+	[Fact]
+	public void FormsWithAPositionOrALengthUseThatPart() {
+		String text = new String("id=42 ratio=2.5");
+		Assert.Equal('4', text.get(3u));
+		Assert.Equal((char)0, text.get(99u));
+		Assert.Equal(42u, text.tou32(10, 3));
+		Assert.Equal(2.5f, text.tof32(12));
+		Assert.Equal(0.0f, text.tof32(99));
+		Assert.Equal("xxx", new String(3, 'x').get());
+		Assert.Equal("h\u00e9\U0001F600", new String(new ushort[] { 'h', 0xe9, 0xd83d, 0xde00, 'x' }, 4).get());
+		Assert.Equal("\U0001F600a", new String(new uint[] { 0x1f600, 'a', 0, 'b' }).get());
+		Assert.Equal("dir.d/file.tar.png", new String("dir.d/file.tar.gz").extension("png"));
+		Assert.Equal("dir.d/file", new String("dir.d/file").extension(""));
+	}
 }

@@ -112,4 +112,39 @@ public class XmlTests {
 		Assert.Equal("kept", xml.getName());
 		Assert.Equal(1u, xml.getNumChildren());
 	}
+	
+	[Fact]
+	public void ArraysKeepTheirSizeAndAnAddedChildMoves() {
+		Xml node = new Xml("node");
+		node.setData(new int[] { 1, -2, 255, 4 }, 3, 16, 2);
+		Assert.Equal("1 -2\nff", node.getData());
+		int[] ints = new int[4];
+		Assert.Equal(3u, node.getData(ints, 4, 16));
+		Assert.Equal(new int[] { 1, -2, 255, 0 }, ints);
+		float[] floats = new float[2];
+		Assert.Equal(2u, node.getData(floats, 2));
+		Assert.Equal(new float[] { 1.0f, -2.0f }, floats);
+		
+		uint index = node.addAttribute("tags");
+		node.setAttribute(index, new string[] { "red", "green", "blue" }, 2, ", ");
+		Assert.Equal("red, green", node.getAttribute("tags"));
+		String first = new String();
+		Assert.Equal(1u, node.getAttribute(index, first, 1, ", "));
+		Assert.Equal("red", first.get());
+		node.setAttribute(index, new double[] { 0.5, 1.25 }, 2);
+		double[] doubles = new double[3];
+		Assert.Equal(2u, node.getAttribute(index, doubles, 3));
+		Assert.Equal(new double[] { 0.5, 1.25, 0.0 }, doubles);
+		Assert.Equal(0u, node.getAttribute(5u, doubles, 3));
+		
+		// an Xml added as a child leaves its parent; with check, a child of its name is there already
+		Xml root = new Xml("root");
+		Xml other = new Xml("other");
+		Assert.Equal(0u, other.addChild(node));
+		Assert.Equal(0u, root.addChild(new Xml("node")));
+		Assert.Equal(0u, root.addChild(node));
+		Assert.Equal(1u, root.addChild(node, false));
+		Assert.Equal(0u, other.getNumChildren());
+		Assert.Equal(node.getSelfPtr(), root.getChild(1u).getSelfPtr());
+	}
 }
