@@ -83,9 +83,14 @@ TS_API DialogMessage *tsDialogMessage_new_ss(const char *title, const char *mess
 	self->message = ts_str(message);
 	return self;
 }
+TS_API DialogMessage *tsDialogMessage_new_cSs(const String *title, const char *message) { return tsDialogMessage_new_ss(ts_cstr(title), message); }
+TS_API DialogMessage *tsDialogMessage_new_scS(const char *title, const String *message) { return tsDialogMessage_new_ss(title, ts_cstr(message)); }
+TS_API DialogMessage *tsDialogMessage_new_cScS(const String *title, const String *message) { return tsDialogMessage_new_ss(ts_cstr(title), ts_cstr(message)); }
 TS_DELETE(DialogMessage)
 TS_API tsBool tsDialogMessage_isValidPtr(const DialogMessage *self) { return self != nullptr; }
 TS_API tsBool tsDialogMessage_isOwnerPtr(const DialogMessage *self) { return self != nullptr; }
+TS_API void tsDialogMessage_setTitle_s(DialogMessage *self, const char *title) { self->title = ts_str(title); }
+TS_API void tsDialogMessage_setTitle_cS(DialogMessage *self, const String *title) { tsDialogMessage_setTitle_s(self, ts_cstr(title)); }
 TS_API const char *tsDialogMessage_getTitle(const DialogMessage *self) { return self->title.c_str(); }
 TS_API void tsDialogMessage_setUpdateCallback(DialogMessage *self, UpdateCallback func, void *data) {
 	self->update_func = func;
@@ -108,14 +113,30 @@ static DialogFile *ts_dialog_file(const char *title, const char *name) {
 	return self;
 }
 TS_API DialogFile *tsDialogFileOpen_new_ss(const char *title, const char *name) { return ts_dialog_file(title, name); }
+TS_API DialogFile *tsDialogFileOpen_new_cSs(const String *title, const char *name) { return ts_dialog_file(ts_cstr(title), name); }
+TS_API DialogFile *tsDialogFileOpen_new_scS(const char *title, const String *name) { return ts_dialog_file(title, ts_cstr(name)); }
+TS_API DialogFile *tsDialogFileOpen_new_cScS(const String *title, const String *name) { return ts_dialog_file(ts_cstr(title), ts_cstr(name)); }
 TS_DELETE(DialogFileOpen)
+TS_API tsBool tsDialogFileOpen_isValidPtr(const DialogFile *self) { return self != nullptr; }
+TS_API tsBool tsDialogFileOpen_isOwnerPtr(const DialogFile *self) { return self != nullptr; }
+TS_API void tsDialogFileOpen_setTitle_s(DialogFile *self, const char *title) { self->title = ts_str(title); }
+TS_API void tsDialogFileOpen_setTitle_cS(DialogFile *self, const String *title) { tsDialogFileOpen_setTitle_s(self, ts_cstr(title)); }
 TS_API const char *tsDialogFileOpen_getTitle(const DialogFile *self) { return self->title.c_str(); }
 TS_API void tsDialogFileOpen_setFilter_s(DialogFile *self, const char *filter) { self->filter = ts_str(filter); }
+TS_API void tsDialogFileOpen_setFilter_cS(DialogFile *self, const String *filter) { tsDialogFileOpen_setFilter_s(self, ts_cstr(filter)); }
 TS_API const char *tsDialogFileOpen_getFilter(const DialogFile *self) { return self->filter.c_str(); }
 TS_API void tsDialogFileOpen_setFile_s(DialogFile *self, const char *name) { self->file = ts_str(name); }
+TS_API void tsDialogFileOpen_setFile_cS(DialogFile *self, const String *name) { tsDialogFileOpen_setFile_s(self, ts_cstr(name)); }
 TS_API const char *tsDialogFileOpen_getFile(const DialogFile *self) { return self->file.c_str(); }
 TS_API DialogFile *tsDialogFileSave_new_ss(const char *title, const char *name) { return ts_dialog_file(title, name); }
+TS_API DialogFile *tsDialogFileSave_new_cSs(const String *title, const char *name) { return ts_dialog_file(ts_cstr(title), name); }
+TS_API DialogFile *tsDialogFileSave_new_scS(const char *title, const String *name) { return ts_dialog_file(title, ts_cstr(name)); }
+TS_API DialogFile *tsDialogFileSave_new_cScS(const String *title, const String *name) { return ts_dialog_file(ts_cstr(title), ts_cstr(name)); }
 TS_DELETE(DialogFileSave)
+TS_API tsBool tsDialogFileSave_isValidPtr(const DialogFile *self) { return self != nullptr; }
+TS_API tsBool tsDialogFileSave_isOwnerPtr(const DialogFile *self) { return self != nullptr; }
+TS_API void tsDialogFileSave_setFile_s(DialogFile *self, const char *name) { self->file = ts_str(name); }
+TS_API void tsDialogFileSave_setFile_cS(DialogFile *self, const String *name) { tsDialogFileSave_setFile_s(self, ts_cstr(name)); }
 TS_API const char *tsDialogFileSave_getFile(const DialogFile *self) { return self->file.c_str(); }
 
 // an open dialog chooses an existing file
@@ -139,11 +160,18 @@ TS_API DialogDirectory *tsDialogDirectory_new_ss(const char *title, const char *
 	self->directory = ts_str(name);
 	return self;
 }
+TS_API DialogDirectory *tsDialogDirectory_new_cSs(const String *title, const char *name) { return tsDialogDirectory_new_ss(ts_cstr(title), name); }
+TS_API DialogDirectory *tsDialogDirectory_new_scS(const char *title, const String *name) { return tsDialogDirectory_new_ss(title, ts_cstr(name)); }
+TS_API DialogDirectory *tsDialogDirectory_new_cScS(const String *title, const String *name) { return tsDialogDirectory_new_ss(ts_cstr(title), ts_cstr(name)); }
 TS_DELETE(DialogDirectory)
+TS_API tsBool tsDialogDirectory_isValidPtr(const DialogDirectory *self) { return self != nullptr; }
+TS_API tsBool tsDialogDirectory_isOwnerPtr(const DialogDirectory *self) { return self != nullptr; }
 TS_API void tsDialogDirectory_setUpdateCallback(DialogDirectory *self, UpdateCallback func, void *data) {
 	self->update_func = func;
 	self->update_data = data;
 }
+TS_API void tsDialogDirectory_setDirectory_s(DialogDirectory *self, const char *name) { self->directory = ts_str(name); }
+TS_API void tsDialogDirectory_setDirectory_cS(DialogDirectory *self, const String *name) { tsDialogDirectory_setDirectory_s(self, ts_cstr(name)); }
 TS_API const char *tsDialogDirectory_getDirectory(const DialogDirectory *self) { return self->directory.c_str(); }
 TS_API uint32_t tsDialogDirectory_run(DialogDirectory *self, uint32_t flags) {
 	(void)flags;
@@ -157,7 +185,10 @@ TS_API DialogColor *tsDialogColor_new_scC(const char *title, const Color *color)
 	self->color = *color;
 	return self;
 }
+TS_API DialogColor *tsDialogColor_new_cScC(const String *title, const Color *color) { return tsDialogColor_new_scC(ts_cstr(title), color); }
 TS_DELETE(DialogColor)
+TS_API tsBool tsDialogColor_isValidPtr(const DialogColor *self) { return self != nullptr; }
+TS_API tsBool tsDialogColor_isOwnerPtr(const DialogColor *self) { return self != nullptr; }
 TS_API void tsDialogColor_setColor(DialogColor *self, const Color *color, tsBool callback) {
 	self->color = *color;
 	if(callback) self->changed();
@@ -181,10 +212,19 @@ TS_API uint32_t tsDialogColor_run(DialogColor *self, uint32_t flags) {
 // DialogMenu: Result Cancel 0, Click 1
 TS_API DialogMenu *tsDialogMenu_new() { return new DialogMenu(); }
 TS_DELETE(DialogMenu)
+TS_API tsBool tsDialogMenu_isValidPtr(const DialogMenu *self) { return self != nullptr; }
+TS_API tsBool tsDialogMenu_isOwnerPtr(const DialogMenu *self) { return self != nullptr; }
 TS_API uint32_t tsDialogMenu_getNumItems(const DialogMenu *self) { return (uint32_t)self->items.size(); }
+TS_API void tsDialogMenu_setItemText_us(DialogMenu *self, uint32_t index, const char *text) {
+	if(MenuItem *item = self->get(index)) item->text = ts_str(text);
+}
+TS_API void tsDialogMenu_setItemText_ucS(DialogMenu *self, uint32_t index, const String *text) { tsDialogMenu_setItemText_us(self, index, ts_cstr(text)); }
 TS_API const char *tsDialogMenu_getItemText(DialogMenu *self, uint32_t index) {
 	MenuItem *item = self->get(index);
 	return item ? item->text.c_str() : "";
+}
+TS_API void tsDialogMenu_setItemKey(DialogMenu *self, uint32_t index, const char *key) {
+	if(MenuItem *item = self->get(index)) item->key = ts_str(key);
 }
 TS_API const char *tsDialogMenu_getItemKey(DialogMenu *self, uint32_t index) {
 	MenuItem *item = self->get(index);
@@ -200,8 +240,16 @@ TS_API tsBool tsDialogMenu_isItemChecked(DialogMenu *self, uint32_t index) {
 TS_API void tsDialogMenu_setItemEnabled(DialogMenu *self, uint32_t index, tsBool enabled) {
 	if(MenuItem *item = self->get(index)) item->enabled = (enabled != 0);
 }
+TS_API tsBool tsDialogMenu_isItemEnabled(DialogMenu *self, uint32_t index) {
+	MenuItem *item = self->get(index);
+	return item && item->enabled;
+}
 TS_API void tsDialogMenu_setItemHidden(DialogMenu *self, uint32_t index, tsBool hidden) {
 	if(MenuItem *item = self->get(index)) item->hidden = (hidden != 0);
+}
+TS_API tsBool tsDialogMenu_isItemHidden(DialogMenu *self, uint32_t index) {
+	MenuItem *item = self->get(index);
+	return item && item->hidden;
 }
 // items index .. index + size - 1 make one group
 TS_API void tsDialogMenu_setItemsGroup(DialogMenu *self, uint32_t index, uint32_t size) {
@@ -226,6 +274,15 @@ TS_API uint32_t tsDialogMenu_addItem_scDMCCs(DialogMenu *self, const char *text,
 	item.data = data;
 	return self->add(item);
 }
+TS_API uint32_t tsDialogMenu_addItem_cScDMCCs(DialogMenu *self, const String *text, ClickedCallback func, const char *key, void *data) { return tsDialogMenu_addItem_scDMCCs(self, ts_cstr(text), func, key, data); }
+// an item without a callback
+TS_API uint32_t tsDialogMenu_addItem_ss(DialogMenu *self, const char *text, const char *key) { return tsDialogMenu_addItem_scDMCCs(self, text, nullptr, key, nullptr); }
+TS_API uint32_t tsDialogMenu_addItem_cSs(DialogMenu *self, const String *text, const char *key) { return tsDialogMenu_addItem_ss(self, ts_cstr(text), key); }
+// the stand-in draws no menu: an item's image is not kept
+TS_API uint32_t tsDialogMenu_addItem_scIs(DialogMenu *self, const char *text, const void *image, const char *key) { (void)image; return tsDialogMenu_addItem_ss(self, text, key); }
+TS_API uint32_t tsDialogMenu_addItem_cScIs(DialogMenu *self, const String *text, const void *image, const char *key) { (void)image; return tsDialogMenu_addItem_ss(self, ts_cstr(text), key); }
+TS_API uint32_t tsDialogMenu_addItem_scIcDMCCs(DialogMenu *self, const char *text, const void *image, ClickedCallback func, const char *key, void *data) { (void)image; return tsDialogMenu_addItem_scDMCCs(self, text, func, key, data); }
+TS_API uint32_t tsDialogMenu_addItem_cScIcDMCCs(DialogMenu *self, const String *text, const void *image, ClickedCallback func, const char *key, void *data) { (void)image; return tsDialogMenu_addItem_scDMCCs(self, ts_cstr(text), func, key, data); }
 TS_API uint32_t tsDialogMenu_addItem_sbcDMCCs(DialogMenu *self, const char *text, tsBool checked, ChangedCallback func, const char *key, void *data) {
 	MenuItem item;
 	item.text = ts_str(text);
@@ -236,6 +293,9 @@ TS_API uint32_t tsDialogMenu_addItem_sbcDMCCs(DialogMenu *self, const char *text
 	item.data = data;
 	return self->add(item);
 }
+TS_API uint32_t tsDialogMenu_addItem_cSbcDMCCs(DialogMenu *self, const String *text, tsBool checked, ChangedCallback func, const char *key, void *data) { return tsDialogMenu_addItem_sbcDMCCs(self, ts_cstr(text), checked, func, key, data); }
+TS_API uint32_t tsDialogMenu_addItem_scIbcDMCCs(DialogMenu *self, const char *text, const void *image, tsBool checked, ChangedCallback func, const char *key, void *data) { (void)image; return tsDialogMenu_addItem_sbcDMCCs(self, text, checked, func, key, data); }
+TS_API uint32_t tsDialogMenu_addItem_cScIbcDMCCs(DialogMenu *self, const String *text, const void *image, tsBool checked, ChangedCallback func, const char *key, void *data) { (void)image; return tsDialogMenu_addItem_sbcDMCCs(self, ts_cstr(text), checked, func, key, data); }
 // the user clicks the first enabled, visible item
 TS_API uint32_t tsDialogMenu_run(DialogMenu *self, uint32_t flags) {
 	(void)flags;
@@ -257,8 +317,14 @@ TS_API DialogProgress *tsDialogProgress_new_ss(const char *title, const char *me
 	self->message = ts_str(message);
 	return self;
 }
+TS_API DialogProgress *tsDialogProgress_new_cSs(const String *title, const char *message) { return tsDialogProgress_new_ss(ts_cstr(title), message); }
+TS_API DialogProgress *tsDialogProgress_new_scS(const char *title, const String *message) { return tsDialogProgress_new_ss(title, ts_cstr(message)); }
+TS_API DialogProgress *tsDialogProgress_new_cScS(const String *title, const String *message) { return tsDialogProgress_new_ss(ts_cstr(title), ts_cstr(message)); }
 TS_DELETE(DialogProgress)
+TS_API tsBool tsDialogProgress_isValidPtr(const DialogProgress *self) { return self != nullptr; }
+TS_API tsBool tsDialogProgress_isOwnerPtr(const DialogProgress *self) { return self != nullptr; }
 TS_API void tsDialogProgress_setMessage_s(DialogProgress *self, const char *message) { self->message = ts_str(message); }
+TS_API void tsDialogProgress_setMessage_cS(DialogProgress *self, const String *message) { tsDialogProgress_setMessage_s(self, ts_cstr(message)); }
 TS_API const char *tsDialogProgress_getMessage(const DialogProgress *self) { return self->message.c_str(); }
 TS_API void tsDialogProgress_setProgress(DialogProgress *self, uint32_t progress) { self->progress = progress; }
 TS_API uint32_t tsDialogProgress_getProgress(const DialogProgress *self) { return self->progress; }

@@ -23,6 +23,7 @@ static const double Deg2Rad = M_PI / 180.0;
 TS_API Vector2d *tsVector2d_neg(Vector2d *ret, const Vector2d *v) { *ret = { -v->x, -v->y }; return ret; }
 TS_API Vector2d *tsVector2d_mul1(Vector2d *ret, const Vector2d *v0, double v1) { *ret = { v0->x * v1, v0->y * v1 }; return ret; }
 TS_API Vector2d *tsVector2d_div1(Vector2d *ret, const Vector2d *v0, double v1) { *ret = { v0->x / v1, v0->y / v1 }; return ret; }
+TS_API Vector2d *tsVector2d_add1(Vector2d *ret, const Vector2d *v0, double v1) { *ret = { v0->x + v1, v0->y + v1 }; return ret; }
 TS_API Vector2d *tsVector2d_sub1(Vector2d *ret, const Vector2d *v0, double v1) { *ret = { v0->x - v1, v0->y - v1 }; return ret; }
 TS_API Vector2d *tsVector2d_mul(Vector2d *ret, const Vector2d *v0, const Vector2d *v1) { *ret = { v0->x * v1->x, v0->y * v1->y }; return ret; }
 TS_API Vector2d *tsVector2d_div(Vector2d *ret, const Vector2d *v0, const Vector2d *v1) { *ret = { v0->x / v1->x, v0->y / v1->y }; return ret; }

@@ -88,16 +88,34 @@ TS_API const char *tsDate_getString(const Date *self, const char *format) {
 }
 
 TS_API Date *tsDate_new() { return new Date(); }
+// the fields of a time in seconds since 1970, in the local zone or in UTC
+TS_API Date *tsDate_new_i64b(int64_t time, tsBool local) {
+	Date *self = new Date();
+	time_t t = (time_t)time;
+	if(local) localtime_r(&t, &self->fields);
+	else gmtime_r(&t, &self->fields);
+	return self;
+}
 TS_API Date *tsDate_new_ss(const char *str, const char *format) {
 	Date *self = new Date();
 	tsDate_setString(self, str, format);
 	return self;
 }
 TS_DELETE(Date)
+TS_API tsBool tsDate_isValidPtr(const Date *self) { return self != nullptr; }
+TS_API tsBool tsDate_isOwnerPtr(const Date *self) { return self != nullptr; }
 
 TS_API void tsDate_setYear(Date *self, uint32_t year) { self->fields.tm_year = (int)year - 1900; }
 TS_API void tsDate_setMonth(Date *self, uint32_t month) { self->fields.tm_mon = (int)month - 1; }
 TS_API void tsDate_setDate(Date *self, uint32_t date) { self->fields.tm_mday = (int)date; }
+// the weekday (0 Sunday) moves the date within its week, Sunday to Saturday
+TS_API void tsDate_setDay(Date *self, uint32_t day) {
+	tm fields = self->fields;
+	time_t time = timegm(&fields);
+	gmtime_r(&time, &fields);
+	time += ((time_t)day - fields.tm_wday) * 86400;
+	gmtime_r(&time, &self->fields);
+}
 TS_API void tsDate_setHours(Date *self, uint32_t hours) { self->fields.tm_hour = (int)hours; }
 TS_API void tsDate_setMinutes(Date *self, uint32_t minutes) { self->fields.tm_min = (int)minutes; }
 TS_API void tsDate_setSeconds(Date *self, uint32_t seconds) { self->fields.tm_sec = (int)seconds; }
@@ -111,6 +129,8 @@ TS_API uint32_t tsDate_getDay(const Date *self) {
 	gmtime_r(&time, &fields);
 	return (uint32_t)fields.tm_wday;
 }
+TS_API uint32_t tsDate_getHours(const Date *self) { return (uint32_t)self->fields.tm_hour; }
+TS_API uint32_t tsDate_getMinutes(const Date *self) { return (uint32_t)self->fields.tm_min; }
 TS_API uint32_t tsDate_getSeconds(const Date *self) { return (uint32_t)self->fields.tm_sec; }
 
 /*****************************************************************************\
@@ -126,6 +146,8 @@ struct Info {
 
 TS_API Info *tsInfo_new() { return new Info(); }
 TS_DELETE(Info)
+TS_API tsBool tsInfo_isValidPtr(const Info *self) { return self != nullptr; }
+TS_API tsBool tsInfo_isOwnerPtr(const Info *self) { return self != nullptr; }
 
 TS_API const char *tsInfo_getSystemName(const Info *self) { return self->name.sysname; }
 TS_API uint64_t tsInfo_getSystemMemory(const Info *self) {
@@ -163,6 +185,7 @@ static LogCallback log_callback = nullptr;
 static void *log_data = nullptr;
 
 TS_API void tsLog_setLevel(uint32_t level) { log_level = level; }
+TS_API uint32_t tsLog_getLevel() { return log_level; }
 TS_API void tsLog_setCallback(LogCallback callback, void *data) {
 	std::lock_guard<std::mutex> lock(log_mutex);
 	log_callback = callback;
@@ -174,6 +197,7 @@ TS_API void tsLog_print_LLs(uint32_t level, const char *str) {
 	if(log_callback != nullptr && log_callback(level, tsTime_current(), str ? str : "", log_data)) return;
 	fprintf(stderr, "%s\n", str ? str : "");
 }
+TS_API void tsLog_print_s(const char *str) { tsLog_print_LLs(Message, str); }
 
 /*****************************************************************************\
  *
@@ -222,6 +246,8 @@ struct Desktop { };
 
 TS_API Desktop *tsDesktop_new() { return new Desktop(); }
 TS_DELETE(Desktop)
+TS_API tsBool tsDesktop_isValidPtr(const Desktop *self) { return self != nullptr; }
+TS_API tsBool tsDesktop_isOwnerPtr(const Desktop *self) { return self != nullptr; }
 
 TS_API uint32_t tsDesktop_getNumScreens(const Desktop *self) { (void)self; return desktop_num_screens; }
 TS_API const char *tsDesktop_getScreenName(const Desktop *self, uint32_t index) {

@@ -86,4 +86,22 @@ public class DialogTests {
 		Assert.Equal(1, calls);
 		Assert.Equal(1.0f, color.getColor().g);
 	}
+	
+	[Fact]
+	public void DialogsOfANullPointerAreFalse() {
+		Assert.True(new DialogMessage("Title", "Text"));
+		Assert.False(new DialogMessage(System.IntPtr.Zero));
+		Assert.True(new DialogFileOpen("Open", "a.xml"));
+		Assert.False(new DialogFileOpen(System.IntPtr.Zero));
+		Assert.True(new DialogFileSave("Save", "a.png"));
+		Assert.False(new DialogFileSave(System.IntPtr.Zero));
+		Assert.True(new DialogDirectory("Folder", "a"));
+		Assert.False(new DialogDirectory(System.IntPtr.Zero));
+		Assert.True(new DialogColor("Color", new Color(0.0f, 0.0f, 0.0f, 1.0f)));
+		Assert.False(new DialogColor(System.IntPtr.Zero));
+		Assert.True(new DialogMenu());
+		Assert.False(new DialogMenu(System.IntPtr.Zero));
+		Assert.True(new DialogProgress("Import", "Reading"));
+		Assert.False(new DialogProgress(System.IntPtr.Zero));
+	}
 }

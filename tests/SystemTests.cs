@@ -80,4 +80,14 @@ public class SystemTests {
 		}
 		Assert.Equal(new[] { "Fatal a", "Error b", "Verbose d" }, lines);
 	}
+	
+	[Fact]
+	public void ServicesOfANullPointerAreFalse() {
+		Assert.True(new Date());
+		Assert.False(new Date(IntPtr.Zero));
+		Assert.True(new Info());
+		Assert.False(new Info(IntPtr.Zero));
+		Assert.True(new Desktop());
+		Assert.False(new Desktop(IntPtr.Zero));
+	}
 }
