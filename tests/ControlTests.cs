@@ -113,4 +113,43 @@ public class ControlTests {
 		Assert.Equal(0xffffffffu, combo.findItemText("High"));
 		Assert.False(root.getChild(2));
 	}
+	
+	[Fact]
+	public void ControlsOfNoPointerOrABadIndexAreFalse() {
+		ControlRoot root = new ControlRoot();
+		ControlButton button = new ControlButton(root, new Ixtevio.String("Ok"));
+		Assert.True(button);
+		Assert.False(root.getChild(1));
+		Assert.False(root.setChild(1, button));
+		System.IntPtr none = System.IntPtr.Zero;
+		Assert.False(new ControlRoot(none));
+		Assert.False(new ControlText(none));
+		Assert.False(new ControlRect(none));
+		Assert.False(new ControlPanel(none));
+		Assert.False(new ControlDialog(none));
+		Assert.False(new ControlButton(none));
+		Assert.False(new ControlCheck(none));
+		Assert.False(new ControlCombo(none));
+		Assert.False(new ControlEdit(none));
+		Assert.False(new ControlSlider(none));
+		Assert.False(new ControlScroll(none));
+		Assert.False(new ControlSplit(none));
+		Assert.False(new ControlTree(none));
+		Assert.False(new ControlGroup(none));
+		Assert.False(new ControlArea(none));
+	}
+	
+	[Fact]
+	public void ComboItemAddedAtAnIndexGoesBeforeTheItemThere() {
+		ControlCombo combo = new ControlCombo(new ControlRoot());
+		combo.addItem("Low");
+		combo.addItem("High");
+		combo.setCurrentIndex(1);
+		combo.addItem(0, "Off");
+		combo.addItem(99, new Ixtevio.String("Max"));
+		Assert.Equal(0u, combo.findItemText("Off"));
+		Assert.Equal(1u, combo.findItemText("Low"));
+		Assert.Equal(3u, combo.findItemText("Max"));
+		Assert.Equal("High", combo.getCurrentText());
+	}
 }
