@@ -4,7 +4,8 @@
 // reduction collapses the shortest edge to its midpoint until the triangle ratio is met; a solid is one
 // tetrahedron a triangle to the center of the positions; a graph is the whole geometry with clusters of
 // at most max_primitives triangles and max_attributes vertices as its children. The threshold arguments
-// are kept but not used; only the positions and triangles are carried to the result.
+// are kept but not used; only the positions and triangles are carried to the result. The Mesh forms run
+// the geometry form on each geometry of the source mesh and add each result to the destination mesh.
 #include "mesh.h"
 
 #include <map>
@@ -67,6 +68,17 @@ namespace {
 		}
 		mesh.indices.swap(indices);
 	}
+	
+	// the Mesh forms: the geometry form on each geometry of the source, each result a geometry of the destination
+	template <class Func> tsBool each_geometry(Mesh *dest, const Mesh *src, Func func) {
+		for(MeshGeometry *geometry : src->geometries) {
+			MeshGeometry *ret = new MeshGeometry();
+			ret->name = geometry->name;
+			if(!func(ret, geometry)) return 0;
+			dest->add_geometry(ret, 0);
+		}
+		return 1;
+	}
 }
 
 /*****************************************************************************\
@@ -81,6 +93,9 @@ TS_API tsBool tsMeshRefine_subdiv_MGcMGuu(MeshGeometry *dest, const MeshGeometry
 	for(uint32_t i = 0; i < steps; i++) subdiv(mesh);
 	dest->set_primitives(mesh.name, mesh.positions, IndicesTriangle, mesh.indices);
 	return 1;
+}
+TS_API tsBool tsMeshRefine_subdiv_McMu(Mesh *dest, const Mesh *src, uint32_t steps) {
+	return each_geometry(dest, src, [&](MeshGeometry *d, const MeshGeometry *s) { return tsMeshRefine_subdiv_MGcMGuu(d, s, steps, ~0u); });
 }
 
 /*****************************************************************************\
@@ -122,6 +137,9 @@ TS_API tsBool tsMeshReduce_collapse_MGcMGffcMRPCu(MeshGeometry *dest, const Mesh
 	dest->set_primitives(mesh.name, mesh.positions, IndicesTriangle, mesh.indices);
 	return 1;
 }
+TS_API tsBool tsMeshReduce_collapse_McMffcMRPC(Mesh *dest, const Mesh *src, float ratio, float threshold, ProgressCallback func, void *data) {
+	return each_geometry(dest, src, [&](MeshGeometry *d, const MeshGeometry *s) { return tsMeshReduce_collapse_MGcMGffcMRPCu(d, s, ratio, threshold, func, ~0u, data); });
+}
 
 /*****************************************************************************\
  *
@@ -147,6 +165,9 @@ TS_API tsBool tsMeshSolid_create_MGcMGffcMSPCu(MeshGeometry *dest, const MeshGeo
 	}
 	dest->set_primitives(mesh.name, mesh.positions, IndicesTetrahedron, tetrahedra);
 	return 1;
+}
+TS_API tsBool tsMeshSolid_create_McMffcMSPC(Mesh *dest, const Mesh *src, float ratio, float threshold, ProgressCallback func, void *data) {
+	return each_geometry(dest, src, [&](MeshGeometry *d, const MeshGeometry *s) { return tsMeshSolid_create_MGcMGffcMSPCu(d, s, ratio, threshold, func, ~0u, data); });
 }
 
 /*****************************************************************************\

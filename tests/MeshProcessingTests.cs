@@ -87,4 +87,35 @@ public class MeshProcessingTests {
 		Assert.Equal(18u, triangles);
 		Assert.Equal(graph.getNumGeometries() - 1, graph.getGeometry(0).getNumChildren());
 	}
+	
+	[Fact]
+	public void AFailedResultHasNoIndicesOrPositions() {
+		MeshGeometry dest = new MeshGeometry();
+		Assert.False(MeshSolid.create(dest, new MeshGeometry("empty")));
+		Assert.False(dest.getIndices(MeshIndices.Type.Tetrahedron));
+		Assert.False(dest.getAttribute(MeshAttribute.Type.Position));
+		Mesh graph = new Mesh();
+		Assert.True(MeshGraph.create(graph, new Mesh(), 64, 2));
+		Assert.False(graph.getGeometry(0));
+		Assert.True(MeshSolid.create(dest, grid(1)));
+		Assert.True(dest.getIndices(MeshIndices.Type.Tetrahedron) && dest.getAttribute(MeshAttribute.Type.Position));
+	}
+	
+	[Fact]
+	public void MeshFormsRunOnEachGeometry() {
+		Mesh source = new Mesh(), refined = new Mesh(), reduced = new Mesh(), solid = new Mesh();
+		source.addGeometry(grid(1));
+		source.addGeometry(grid(2));
+		Assert.True(MeshRefine.subdiv(refined, source, 1));
+		Assert.True(MeshReduce.collapse(reduced, source, 1.0f));
+		Assert.True(MeshSolid.create(solid, source));
+		Assert.Equal(2u, refined.getNumGeometries());
+		Assert.Equal(8u * 3, indices(refined.getGeometry(0), MeshIndices.Type.Triangle));
+		Assert.Equal(32u * 3, indices(refined.getGeometry(1), MeshIndices.Type.Triangle));
+		Assert.Equal(8u * 3, indices(reduced.getGeometry(1), MeshIndices.Type.Triangle));
+		Assert.Equal(2u * 4, indices(solid.getGeometry(0), MeshIndices.Type.Tetrahedron));
+		Assert.Equal("grid", solid.getGeometry(1).getName());
+		source.addGeometry(new MeshGeometry("empty"));
+		Assert.False(MeshRefine.subdiv(new Mesh(), source, 1));
+	}
 }

@@ -1,4 +1,5 @@
 // J7 Meshes: Mesh, MeshNode, MeshGeometry, MeshAttribute, MeshIndices, MeshMaterial, MeshJoint, MeshAttachment, MeshAnimation, MeshTransform through the stand-in
+using System;
 using Ixtevio;
 using Xunit;
 
@@ -107,5 +108,28 @@ public class MeshTests {
 		Matrix4x3d matrix = transform.getTransform(3.0);
 		Assert.Equal(-2.0, matrix.row_0.x, 6);
 		Assert.Equal(4.0, matrix.row_0.w);
+	}
+	
+	[Fact]
+	public void MissingObjectsAreFalse() {
+		Mesh mesh = new Mesh();
+		MeshGeometry geometry = panel(mesh, new(0.0f, 0.0f, 0.0f), new(1.0f, 0.0f, 0.0f), new(0.0f, 1.0f, 0.0f));
+		MeshAnimation animation = new MeshAnimation(mesh, "idle");
+		MeshJoint joint = new MeshJoint(geometry, "hinge");
+		MeshAttachment lamp = new MeshAttachment(MeshAttachment.Type.LightPoint, "lamp");
+		Assert.True(mesh && geometry && animation && joint && lamp && new MeshMaterial(geometry, "steel") && new MeshTransform());
+		Assert.True(geometry.getAttribute(0u) && geometry.getMaterial(0) && geometry.getIndices(MeshIndices.Type.Triangle));
+		Assert.False(mesh.getGeometry(1));
+		Assert.False(mesh.getNode(0));
+		Assert.False(geometry.getAttribute(1u));
+		Assert.False(geometry.getMaterial(1));
+		Assert.False(geometry.getIndices(MeshIndices.Type.Quadrilateral));
+		Assert.False(animation.getTransform(0));
+		Assert.False(joint.getNode());
+		Assert.False(lamp.getNode());
+		Assert.False(new Mesh(IntPtr.Zero));
+		Assert.False(new MeshAnimation(IntPtr.Zero));
+		Assert.False(new MeshJoint(IntPtr.Zero));
+		Assert.False(new MeshAttachment(IntPtr.Zero));
 	}
 }
