@@ -43,13 +43,23 @@ struct Window {
 
 // Surface
 TS_DELETE(Surface)
+TS_API tsBool tsSurface_isValidPtr(const Surface *self) { return self != nullptr; }
 TS_API tsBool tsSurface_isOwnerPtr(const Surface *self) { (void)self; return false; }
 TS_API uint32_t tsSurface_getWidth(const Surface *self) { return self->width; }
 TS_API uint32_t tsSurface_getHeight(const Surface *self) { return self->height; }
+TS_API void tsSurface_setMultisample(Surface *self, uint32_t multisample) { self->multisample = multisample; }
 TS_API uint32_t tsSurface_getMultisample(const Surface *self) { return self->multisample; }
 
 // Window
 TS_API Window *tsWindow_new() { return new Window(); }
+// no display is opened: the platform and the index of the window are not kept
+TS_API Window *tsWindow_new_Pu(uint32_t platform, uint32_t index) { (void)platform; (void)index; return tsWindow_new(); }
+TS_API void tsWindow_setSurface(Window *self, Surface *surface) { self->surface = surface; }
+TS_API Window *tsWindow_new_S(Surface *surface) {
+	Window *ret = tsWindow_new();
+	tsWindow_setSurface(ret, surface);
+	return ret;
+}
 TS_DELETE(Window)
 TS_API tsBool tsWindow_isValidPtr(const Window *self) { return self != nullptr; }
 TS_API tsBool tsWindow_isOwnerPtr(const Window *self) { return self != nullptr; }
@@ -62,10 +72,19 @@ TS_API tsBool tsWindow_create_sWF(Window *self, const char *title, uint32_t flag
 	self->created = true;
 	return true;
 }
+TS_API tsBool tsWindow_create_cSWF(Window *self, const String *title, uint32_t flags) { return tsWindow_create_sWF(self, ts_cstr(title), flags); }
+// the window keeps the title it has
+TS_API tsBool tsWindow_create_WF(Window *self, uint32_t flags) { return tsWindow_create_sWF(self, self->title.c_str(), flags); }
 TS_API tsBool tsWindow_isCreated(const Window *self) { return self->created; }
 
+TS_API void tsWindow_setFlags(Window *self, uint32_t flags) { self->flags = flags; }
 TS_API uint32_t tsWindow_getFlags(const Window *self) { return self->flags; }
 TS_API tsBool tsWindow_hasFlag(const Window *self, uint32_t flags) { return (self->flags & flags) != 0; }
+TS_API tsBool tsWindow_setTitle_s(Window *self, const char *title) {
+	self->title = ts_str(title);
+	return true;
+}
+TS_API tsBool tsWindow_setTitle_cS(Window *self, const String *title) { return tsWindow_setTitle_s(self, ts_cstr(title)); }
 TS_API const char *tsWindow_getTitle(const Window *self) { return ts_ret(self->title); }
 
 // geometry: a new size goes to the surface and the size callback
@@ -93,6 +112,13 @@ TS_API void tsWindow_setKeyboardKey(Window *self, uint32_t key, tsBool value) {
 	bool pressed = value && !self->keys[key];
 	self->keys[key] = value;
 	if(pressed && self->key_func) self->key_func(key, key, self->key_data);
+}
+// a cleared key reads as released until it is pressed again
+TS_API tsBool tsWindow_getKeyboardKey(Window *self, uint32_t key, tsBool clear) {
+	auto it = self->keys.find(key);
+	if(it == self->keys.end() || !it->second) return false;
+	if(clear) it->second = false;
+	return true;
 }
 TS_API tsBool tsWindow_setMouse(Window *self, int32_t x, int32_t y, tsBool force) {
 	(void)force;

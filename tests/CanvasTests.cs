@@ -1,4 +1,5 @@
 // J15 2D canvas: Canvas, its elements and Font through the stand-in
+using System;
 using Ixtevio;
 using Xunit;
 
@@ -89,6 +90,34 @@ public class CanvasTests {
 		Assert.Equal(100.0f, curve.getPosition(fine - 1).x);
 		curve.createQuadratic(new Vector2f(0.0f, 0.0f), new Vector2f(50.0f, 100.0f), new Vector2f(100.0f, 0.0f), 10.0f);
 		Assert.True(curve.getNumPositions() < fine && curve.getNumPositions() > 2);
+	}
+	
+	[Fact]
+	public void FlattensAQuadraticStripInSpaceWithItsDepth() {
+		CanvasStrip curve = new CanvasStrip(new Canvas(), 1.0f);
+		curve.createQuadratic(new Vector3f(0.0f, 0.0f, 0.0f), new Vector3f(50.0f, 100.0f, 10.0f), new Vector3f(100.0f, 0.0f, 0.0f), 1.0f);
+		uint last = curve.getNumPositions() - 1;
+		Assert.Equal(0u, last % 2);
+		Assert.Equal((0.0f, 50.0f, 5.0f), (curve.getPosition(0).z, curve.getPosition(last / 2).x, curve.getPosition(last / 2).z));
+	}
+	
+	[Fact]
+	public void InvalidObjectsAreFalse() {
+		Canvas canvas = new Canvas();
+		new CanvasRect(canvas, 2.0f);
+		Assert.True(canvas);
+		Assert.True(canvas.getElement(0));
+		Assert.False(canvas.getElement(99));
+		Assert.False(new CanvasText(canvas.getElement(0)));
+		Assert.False(new Canvas(IntPtr.Zero));
+		Assert.False(new CanvasElement(IntPtr.Zero));
+		Assert.False(new CanvasEllipse(IntPtr.Zero));
+		Assert.False(new CanvasMesh(IntPtr.Zero));
+		Assert.False(new CanvasRect(IntPtr.Zero));
+		Assert.False(new CanvasShape(IntPtr.Zero));
+		Assert.False(new CanvasStrip(IntPtr.Zero));
+		Assert.True(new Font());
+		Assert.False(new Font(IntPtr.Zero));
 	}
 	
 	[Fact]

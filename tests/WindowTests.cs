@@ -31,7 +31,14 @@ public class WindowTests {
 		window.create("Loop", Window.Flags.None);
 		Assert.True(window.run((IntPtr data) => { frames++; return false; }));
 		Assert.Equal(1u, frames);
+	}
+	
+	[Fact]
+	public void InvalidObjectsAreFalse() {
+		Window window = new Window();
+		Assert.True(window.getSurface());
 		Assert.False(new Window(IntPtr.Zero));
+		Assert.False(new Surface(IntPtr.Zero));
 	}
 	
 	[Fact]
