@@ -2,8 +2,8 @@
 // Socket is a Stream over a real BSD socket: open(port, num) binds and listens on 127.0.0.1 (port 0
 // takes a free port, getPort tells which), open(name, port) resolves a client address, connect waits
 // with a timeout, accept takes a connection into another Socket; read and write move the bytes.
-// SocketSSL runs the same socket through OpenSSL: load reads a PEM file with the certificate and its
-// private key, accept does the server's handshake, handshake the client's (no certificate check).
+// SocketSSL runs the same socket through OpenSSL: load reads a PEM file (or stream) with the certificate
+// and its private key, accept does the server's handshake, handshake the client's (no certificate check).
 #include "stream.h"
 
 #include <cerrno>
@@ -92,6 +92,9 @@ static int ts_socket_type(uint32_t type) { return (type == 1) ? SOCK_DGRAM : SOC
 TS_API Socket *tsSocket_new(uint32_t type) { return new Socket(type); }
 TS_DELETE(Socket)
 
+TS_API tsBool tsSocket_isValidPtr(const Socket *self) { return self != nullptr; }
+TS_API tsBool tsSocket_isOwnerPtr(const Socket *self) { return self != nullptr; }
+
 // a server: bound to the loopback address and listening for num connections
 TS_API tsBool tsSocket_open_u16u16(Socket *self, uint16_t port, uint16_t num) {
 	self->close();
@@ -131,6 +134,7 @@ TS_API tsBool tsSocket_open_su16(Socket *self, const char *name, uint16_t port) 
 	freeaddrinfo(info);
 	return self->fd >= 0;
 }
+TS_API tsBool tsSocket_open_cSu16(Socket *self, const String *name, uint16_t port) { return tsSocket_open_su16(self, ts_cstr(name), port); }
 
 TS_API void tsSocket_close(Socket *self) { self->close(); }
 
@@ -173,6 +177,7 @@ TS_API tsBool tsSocket_setTimeout(Socket *self, uint32_t sec) {
 	self->apply_timeout();
 	return true;
 }
+TS_API uint32_t tsSocket_getTimeout(Socket *self) { return self->timeout; }
 
 TS_API uint16_t tsSocket_getPort(Socket *self) { return self->port; }
 
@@ -238,6 +243,9 @@ struct SocketSSL : Socket {
 TS_API SocketSSL *tsSocketSSL_new() { return new SocketSSL(); }
 TS_DELETE(SocketSSL)
 
+TS_API tsBool tsSocketSSL_isValidPtr(const SocketSSL *self) { return self != nullptr; }
+TS_API tsBool tsSocketSSL_isOwnerPtr(const SocketSSL *self) { return self != nullptr; }
+
 // a PEM file holding the certificate and its private key: the server's side
 TS_API tsBool tsSocketSSL_load_s(SocketSSL *self, const char *name) {
 	if(name == nullptr) return false;
@@ -251,12 +259,43 @@ TS_API tsBool tsSocketSSL_load_s(SocketSSL *self, const char *name) {
 	self->server_context = context;
 	return true;
 }
+TS_API tsBool tsSocketSSL_load_cS(SocketSSL *self, const String *name) { return tsSocketSSL_load_s(self, ts_cstr(name)); }
+
+// the same PEM read from a stream: the certificate, the chain after it and the private key
+TS_API tsBool tsSocketSSL_load_St(SocketSSL *self, Stream *stream) {
+	std::string pem = ts_read_stream(stream);
+	BIO *bio = BIO_new_mem_buf(pem.data(), (int)pem.size());
+	SSL_CTX *context = SSL_CTX_new(TLS_server_method());
+	X509 *cert = PEM_read_bio_X509_AUX(bio, nullptr, nullptr, nullptr);
+	bool ret = cert && SSL_CTX_use_certificate(context, cert) == 1;
+	X509_free(cert);
+	for(X509 *chain = nullptr; ret && (chain = PEM_read_bio_X509(bio, nullptr, nullptr, nullptr)) != nullptr;) ret = SSL_CTX_add0_chain_cert(context, chain) == 1;
+	BIO_reset(bio);
+	EVP_PKEY *key = PEM_read_bio_PrivateKey(bio, nullptr, nullptr, nullptr);
+	ret = ret && key && SSL_CTX_use_PrivateKey(context, key) == 1 && SSL_CTX_check_private_key(context) == 1;
+	EVP_PKEY_free(key);
+	BIO_free(bio);
+	ERR_clear_error();
+	if(!ret) {
+		SSL_CTX_free(context);
+		return false;
+	}
+	if(self->server_context) SSL_CTX_free(self->server_context);
+	self->server_context = context;
+	return true;
+}
 
 // the server: a connection accepted into the socket given and the server's handshake on it
 TS_API tsBool tsSocketSSL_accept_SS(SocketSSL *self, SocketSSL *socket) {
 	if(!ts_socket_accept(self, socket)) return false;
 	if(self->server_context == nullptr) self->server_context = SSL_CTX_new(TLS_server_method());
 	return socket->start(self->server_context, true, nullptr);
+}
+
+// a plain Socket given: the handshake where it is a SocketSSL, else the plain connection that Socket.accept takes
+TS_API tsBool tsSocketSSL_accept_S(SocketSSL *self, Socket *socket) {
+	SocketSSL *ssl = dynamic_cast<SocketSSL*>(socket);
+	return ssl ? tsSocketSSL_accept_SS(self, ssl) : ts_socket_accept(self, socket);
 }
 
 // the client: the handshake over the connected socket, name sent as the server's name

@@ -1,9 +1,9 @@
 // Stand-in for the Ixtevio engine library (IxtevioC): Stream, Blob, File, Source.
 // tsStream_* call the virtual functions of the Stream base (stream.h) on any stream: numbers are read and
-// written in the machine's byte order, a string is a u32 length and its bytes, a line ends at '\n'; a read
-// past the end clears the caller's status byte. A Blob is bytes in memory, a File is a C FILE*, a Source
-// reads bytes it was given. Zip and Lz4 blocks are a u32 packed size and the bytes zlib or liblz4 packed;
-// Base64, MD5 and SHA1 are OpenSSL's libcrypto.
+// written in the machine's byte order, a string is a u32 length and its bytes (or its bytes and a
+// terminator), a line ends at '\n'; a read past the end clears the caller's status byte. A Blob is bytes in
+// memory, a File is a C FILE*, a Source reads bytes it was given. Zip and Lz4 blocks are a u32 packed size
+// and the bytes zlib or liblz4 packed; Base64, MD5 and SHA1 are OpenSSL's libcrypto.
 #include "stream.h"
 
 #include <algorithm>
@@ -102,11 +102,15 @@ struct Source : Blob {
 TS_API Stream *tsStream_new() { return nullptr; }
 TS_DELETE(Stream)
 
+TS_API tsBool tsStream_isValidPtr(const Stream *self) { return self != nullptr; }
+TS_API tsBool tsStream_isOwnerPtr(const Stream *self) { return self != nullptr; }
+
 TS_API tsBool tsStream_isOpened(Stream *self) { return self->isOpened(); }
 TS_API tsBool tsStream_isAvailable(Stream *self) { return self->isAvailable(); }
 TS_API uint64_t tsStream_getSize(Stream *self) { return self->getSize(); }
 TS_API tsBool tsStream_seek(Stream *self, uint64_t offset) { return self->seek(offset); }
 TS_API uint64_t tsStream_read(Stream *self, void *dest, uint64_t size) { return self->read(dest, size); }
+TS_API uint64_t tsStream_write(Stream *self, const void *src, uint64_t size) { return self->write(src, size); }
 
 // numbers: a short read clears the status and gives zero
 template <class Type> static Type ts_read(Stream *self, uint8_t *status) {
@@ -138,6 +142,7 @@ TS_API tsBool tsStream_writeString_s(Stream *self, const char *str) {
 	std::string s = ts_str(str);
 	return ts_write(self, (uint32_t)s.size()) && self->write(s.data(), s.size()) == s.size();
 }
+TS_API tsBool tsStream_writeString_cS(Stream *self, const String *str) { return tsStream_writeString_s(self, ts_cstr(str)); }
 TS_API const char *tsStream_readString_br(Stream *self, uint8_t *status) {
 	uint8_t ok = 1;
 	std::string ret(ts_read<uint32_t>(self, &ok), '\0');
@@ -148,11 +153,32 @@ TS_API const char *tsStream_readString_br(Stream *self, uint8_t *status) {
 	return ts_ret(ret);
 }
 
+// strings ended by a terminator: the bytes and the terminator; a read stops after the terminator (dropped)
+// or after size bytes, and clears the status where it read nothing
+TS_API tsBool tsStream_writeString_sc(Stream *self, const char *str, char term) {
+	std::string s = ts_str(str) + term;
+	return self->write(s.data(), s.size()) == s.size();
+}
+TS_API tsBool tsStream_writeString_cSc(Stream *self, const String *str, char term) { return tsStream_writeString_sc(self, ts_cstr(str), term); }
+TS_API const char *tsStream_readString_cbru(Stream *self, char term, uint8_t *status, uint32_t size) {
+	std::string ret;
+	char c = 0;
+	size_t count = 0;
+	while(ret.size() < size && self->read(&c, 1) == 1) {
+		count++;
+		if(c == term) break;
+		ret.push_back(c);
+	}
+	if(count == 0 && status) *status = 0;
+	return ts_ret(ret);
+}
+
 // text lines
 TS_API tsBool tsStream_puts_s(Stream *self, const char *str) {
 	std::string s = ts_str(str);
 	return self->write(s.data(), s.size()) == s.size();
 }
+TS_API tsBool tsStream_puts_cS(Stream *self, const String *str) { return tsStream_puts_s(self, ts_cstr(str)); }
 TS_API const char *tsStream_readLine_br(Stream *self, uint8_t *status) {
 	std::string ret;
 	char c = 0;
@@ -164,6 +190,16 @@ TS_API const char *tsStream_readLine_br(Stream *self, uint8_t *status) {
 	}
 	if(count == 0 && status) *status = 0;
 	return ts_ret(ret);
+}
+
+// a line into a String (cleared first with clear), empty lines skipped unless empty; false where none was left
+TS_API tsBool tsStream_readLine_Sbb(Stream *self, String *dest, tsBool empty, tsBool clear) {
+	uint8_t status = 1;
+	std::string line;
+	do line = tsStream_readLine_br(self, &status); while(status && line.empty() && !empty);
+	if(clear) dest->clear();
+	if(status) dest->append(line);
+	return status;
 }
 
 // packed blocks: a u32 packed size and the packed bytes
@@ -223,7 +259,21 @@ TS_API Blob *tsBlob_new_u8pzs(const uint8_t *data, uint64_t size, const char *na
 	if(data) ret->data.assign(data, data + size);
 	return ret;
 }
+TS_API Blob *tsBlob_new_cS(const String *name) { return tsBlob_new_s(ts_cstr(name)); }
+
+// a copy of the blob's bytes and name; a move leaves the blob empty
+TS_API Blob *tsBlob_new_cBb(Blob *blob, tsBool move) {
+	Blob *ret = tsBlob_new_u8pzs(blob->data.data(), blob->data.size(), blob->name.c_str());
+	if(move) {
+		blob->data.clear();
+		blob->position = 0;
+	}
+	return ret;
+}
 TS_DELETE(Blob)
+
+TS_API tsBool tsBlob_isValidPtr(const Blob *self) { return self != nullptr; }
+TS_API tsBool tsBlob_isOwnerPtr(const Blob *self) { return self != nullptr; }
 
 // the first size bytes of the blob, all of them for zero
 static size_t ts_blob_size(const Blob *self, uint64_t size) {
@@ -264,6 +314,18 @@ static const char *ts_digest(const EVP_MD *md, const uint8_t *data, size_t size)
 TS_API const char *tsBlob_getMD5_z(Blob *self, uint64_t size) { return ts_digest(EVP_md5(), self->data.data(), ts_blob_size(self, size)); }
 TS_API const char *tsBlob_getSHA1_z(Blob *self, uint64_t size) { return ts_digest(EVP_sha1(), self->data.data(), ts_blob_size(self, size)); }
 
+// the digests of bytes in memory, of a String's text and of the next size bytes of a stream (all it has left for zero)
+TS_API const char *tsBlob_getMD5_pz(const void *src, uint64_t size) { return ts_digest(EVP_md5(), (const uint8_t*)src, size); }
+TS_API const char *tsBlob_getSHA1_pz(const void *src, uint64_t size) { return ts_digest(EVP_sha1(), (const uint8_t*)src, size); }
+TS_API const char *tsBlob_getMD5_cS(const String *str) { return tsBlob_getMD5_pz(str->data(), str->size()); }
+TS_API const char *tsBlob_getSHA1_cS(const String *str) { return tsBlob_getSHA1_pz(str->data(), str->size()); }
+TS_API const char *tsBlob_getMD5_Stz(Stream *src, uint64_t size) { std::string data = ts_read_stream(src, size); return tsBlob_getMD5_pz(data.data(), data.size()); }
+TS_API const char *tsBlob_getSHA1_Stz(Stream *src, uint64_t size) { std::string data = ts_read_stream(src, size); return tsBlob_getSHA1_pz(data.data(), data.size()); }
+
+// the digest's bytes into the caller's words (4 for MD5, 5 for SHA1), in the order the hex string lists them
+TS_API void tsBlob_getMD5_urz(Blob *self, uint32_t *hash, uint64_t size) { EVP_Digest(self->data.data(), ts_blob_size(self, size), (unsigned char*)hash, nullptr, EVP_md5(), nullptr); }
+TS_API void tsBlob_getSHA1_urz(Blob *self, uint32_t *hash, uint64_t size) { EVP_Digest(self->data.data(), ts_blob_size(self, size), (unsigned char*)hash, nullptr, EVP_sha1(), nullptr); }
+
 /*****************************************************************************\
  *
  * File
@@ -273,11 +335,24 @@ TS_API const char *tsBlob_getSHA1_z(Blob *self, uint64_t size) { return ts_diges
 TS_API File *tsFile_new() { return new File(); }
 TS_DELETE(File)
 
+TS_API tsBool tsFile_isValidPtr(const File *self) { return self != nullptr; }
+TS_API tsBool tsFile_isOwnerPtr(const File *self) { return self != nullptr; }
+
 TS_API tsBool tsFile_open_ss(File *self, const char *name, const char *mode) {
 	self->close();
 	self->name = ts_str(name);
 	if(name == nullptr || mode == nullptr) return false;
 	self->file = fopen(name, mode);
+	return self->file != nullptr;
+}
+TS_API tsBool tsFile_open_cSs(File *self, const String *name, const char *mode) { return tsFile_open_ss(self, ts_cstr(name), mode); }
+
+// a descriptor that is already open, under a name: closed with the file
+TS_API tsBool tsFile_open_iss(File *self, int32_t fd, const char *name, const char *mode) {
+	self->close();
+	self->name = ts_str(name);
+	if(fd < 0 || mode == nullptr) return false;
+	self->file = fdopen(fd, mode);
 	return self->file != nullptr;
 }
 TS_API void tsFile_close(File *self) { self->close(); }
@@ -286,6 +361,7 @@ TS_API tsBool tsFile_isFile_s(const char *name) {
 	struct stat info;
 	return name && stat(name, &info) == 0 && S_ISREG(info.st_mode);
 }
+TS_API tsBool tsFile_isFile_cS(const String *name) { return tsFile_isFile_s(ts_cstr(name)); }
 TS_API uint64_t tsFile_getSize(const char *name) {
 	struct stat info;
 	return (name && stat(name, &info) == 0) ? (uint64_t)info.st_size : 0;
@@ -298,6 +374,7 @@ TS_API tsBool tsFile_remove(const char *name) { return name && ::remove(name) ==
  *
 \*****************************************************************************/
 
+TS_API Source *tsSource_new() { return new Source(); }
 TS_API Source *tsSource_new_u8pzs(const uint8_t *data, uint64_t size, const char *name) {
 	Source *ret = new Source();
 	if(data) ret->data.assign(data, data + size);
@@ -305,3 +382,6 @@ TS_API Source *tsSource_new_u8pzs(const uint8_t *data, uint64_t size, const char
 	return ret;
 }
 TS_DELETE(Source)
+
+TS_API tsBool tsSource_isValidPtr(const Source *self) { return self != nullptr; }
+TS_API tsBool tsSource_isOwnerPtr(const Source *self) { return self != nullptr; }

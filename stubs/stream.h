@@ -26,4 +26,16 @@ struct Stream {
 	virtual std::string getName() const { return std::string(); }
 };
 
+// the next size bytes of a stream, or all that it has left for a size of zero
+inline std::string ts_read_stream(Stream *stream, uint64_t size = 0) {
+	std::string ret;
+	char buffer[4096];
+	while(size == 0 || ret.size() < size) {
+		size_t count = stream->read(buffer, (size == 0 || size - ret.size() > sizeof(buffer)) ? sizeof(buffer) : (size_t)(size - ret.size()));
+		if(count == 0) break;
+		ret.append(buffer, count);
+	}
+	return ret;
+}
+
 #endif

@@ -98,4 +98,46 @@ public class ImageTests {
 		Assert.Equal(2.25f, floats.get2D(1, 1).fg);
 		Assert.Equal(0.0f, floats.get2D(0, 1).fr);
 	}
+	
+	[Fact]
+	public void NullImagesAndImagesOfMissingPartsAreFalse() {
+		Assert.False((bool)new Image(System.IntPtr.Zero));
+		Image image = rgba(4, 2, out _);
+		Assert.False((bool)image.getRegion(new Region(0, 0, 0, 1, 1, 1), new Slice(0, 1, 0)));
+		Assert.False((bool)new Image().getResized(new Size(2, 2, 1)));
+		Assert.True((bool)image.getResized(new Size(2, 2, 1)));
+	}
+	
+	[Fact]
+	public void FormsWithARegionASliceOrAComponentUseThatPart() {
+		Image image = rgba(3, 3, out _);
+		Assert.True(image.flipY(new Region(1, 0, 0, 2, 3, 1)));
+		Assert.Equal(0u, code(image, 0, 0));
+		Assert.Equal(12u, code(image, 1, 0));
+		Assert.Equal(20u, code(image, 2, 2));
+		Assert.False(image.flipY(new Region(2, 0, 0, 2, 1, 1)));
+		
+		Image layers = new Image();
+		Assert.True(layers.create2D(Format.RGBAu8n, 3, 3, 2u));
+		Assert.True(layers.copy(image, new Slice(0, 1, 0)));
+		Assert.Equal(12u, code(layers.getRegion(new Region(1, 0, 0, 1, 1, 1), new Slice(0, 1, 0)), 0, 0));
+		Assert.Equal(0u, code(layers.getRegion(new Region(1, 0, 0, 1, 1, 1)), 0, 0));
+		Image back = new Image();
+		Assert.True(back.create2D(Format.RGBAu8n, 3, 3));
+		Assert.True(back.copy(layers, new Slice(), new Slice(0, 1, 0)));
+		Assert.Equal(20u, code(back, 2, 2));
+		Assert.False(back.copy(layers, new Slice(0, 2, 0)));
+		
+		Image red = new Image();
+		Assert.True(red.create2D(Format.Ru8n, 3, 3));
+		Assert.True(red.copy(image, 0, 2));
+		Assert.Equal(12u, new ImageSampler(red, new Slice()).get2D(1, 0).r);
+		Assert.False(red.copy(image, 1, 0));
+		
+		Image pair = rgba(2, 1, out ImageSampler sampler);
+		Assert.Equal(5u, sampler.get2D(1.0, 0.5).b);
+		Assert.Equal(10u, sampler.get2D(1.0, 0.5, false, Image.Filter.Point).b);
+		Assert.Equal(0u, sampler.get2D(2.5, 0.5, true, Image.Filter.Point).b);
+		Assert.Equal(10u, sampler.get2D(2.5, 0.5, false, Image.Filter.Point).b);
+	}
 }

@@ -127,4 +127,30 @@ public class NetworkTests {
 		Assert.False(client.isConnected() || peer.isConnected());
 		client.close(); peer.close(); server.close();
 	}
+	
+	[Fact]
+	public void NullSocketsAreFalse() {
+		Assert.False((bool)new Socket(IntPtr.Zero));
+		Assert.False((bool)new SocketSSL(IntPtr.Zero));
+		Assert.True((bool)new Socket());
+		Assert.True((bool)new SocketSSL());
+	}
+	
+	[Fact]
+	public void RawBytesWrittenToABlobAndASocketReadBack() {
+		byte[] bytes = { 1, 2, 3, 250, 0, 7 };
+		Blob blob = new Blob();
+		Assert.Equal((ulong)bytes.Length, blob.write(bytes));
+		Assert.True(blob.seek(0));
+		byte[] back = new byte[bytes.Length];
+		Assert.Equal((ulong)bytes.Length, blob.read(ref back));
+		Assert.Equal(bytes, back);
+		
+		var (server, client, peer) = connect();
+		Assert.Equal((ulong)bytes.Length, client.write(bytes));
+		back = new byte[bytes.Length];
+		Assert.Equal((ulong)bytes.Length, peer.read(ref back));
+		Assert.Equal(bytes, back);
+		client.close(); peer.close(); server.close();
+	}
 }

@@ -111,4 +111,45 @@ public class StreamTests {
 		Assert.Equal(0ul, lz4.readLz4(ref dest));
 		Assert.Equal(0ul, new Blob().readZip(ref dest));
 	}
+	
+	[Fact]
+	public void NullOrBaseOnlyStreamsAreFalse() {
+		Assert.False((bool)new Ixtevio.Stream());
+		Assert.False((bool)new Ixtevio.Stream(IntPtr.Zero));
+		Assert.False((bool)new Blob(IntPtr.Zero));
+		Assert.False((bool)new File(IntPtr.Zero));
+		Assert.False((bool)new Source(IntPtr.Zero));
+		Assert.True((bool)new Blob());
+		Assert.True((bool)new File());
+		Assert.True((bool)new Source());
+	}
+	
+	[Fact]
+	public void TerminatedStringsLinesAndHashesTakeOnlyTheirPart() {
+		Blob blob = new Blob();
+		Assert.True(blob.writeString("key", '='));
+		Assert.True(blob.writeString(new Ixtevio.String("value"), ';'));
+		blob.puts("\n\nline\n");
+		blob.seek(0);
+		Assert.Equal("key", blob.readString('='));
+		Assert.Equal("val", blob.readString(';', 3));
+		Assert.Equal("ue", blob.readString(';'));
+		Ixtevio.String line = new Ixtevio.String("old");
+		Assert.True(blob.readLine(line));
+		Assert.Equal("line", line.get());
+		Assert.False(blob.readLine(line));
+		byte status = 1;
+		Assert.Equal("", blob.readString(';', ref status));
+		Assert.Equal(0, status);
+		
+		byte[] data = Encoding.UTF8.GetBytes("Hello, Ixtevio!");
+		Blob source = new Blob(data, (ulong)data.Length);
+		Assert.Equal(Convert.ToHexString(MD5.HashData(data.AsSpan(0, 5))).ToLowerInvariant(), Blob.getMD5(source, 5));
+		Assert.Equal(Convert.ToHexString(SHA1.HashData(data.AsSpan(5))).ToLowerInvariant(), Blob.getSHA1(source));
+		uint[] words = new uint[4];
+		source.getMD5(words, 5);
+		byte[] bytes = new byte[16];
+		System.Buffer.BlockCopy(words, 0, bytes, 0, 16);
+		Assert.Equal(MD5.HashData(data.AsSpan(0, 5)), bytes);
+	}
 }
