@@ -1,7 +1,7 @@
 // Stand-in for the Ixtevio engine library (IxtevioC): the backend interop classes (J14), D3D11*, D3D12*,
 // MTL*, VK*, GL*, GLES*, WG*, CU*, HIP* and FU*. No graphics API is called. A cast of a Context, Device,
-// Buffer or Texture to a backend class gives back the same object when the object's platform is that
-// backend's, and null when not. The native handles a backend class reads are the stand-in's own ids: a
+// Buffer or Texture to a backend class gives back the same object when it is created and its platform
+// is that backend's, and null when not. The native handles a backend class reads are the stand-in's own ids: a
 // number given to an object the first time it is read (a device's native device is its context's, so a
 // context and the devices made over it read the same one); native formats are the API's value for the
 // object's Format (a few plain formats; 0 for others). A Fusion device is made over several devices
@@ -56,10 +56,10 @@ static uint32_t ts_array_format(uint32_t format) {
 TS_API Device *tsDevice_new() { return new Device(); }
 
 /*
- * Casts: the object itself when its platform is the class's, null when not
+ * Casts: the object itself when it is created and its platform is the class's, null when not
  */
 #define TS_CAST(CLASS, BASE, PLATFORM) \
-	TS_API BASE *ts##CLASS##_cast##BASE##Ptr(BASE *ptr) { return (ptr != nullptr && ptr->platform == PLATFORM) ? ptr : nullptr; } \
+	TS_API BASE *ts##CLASS##_cast##BASE##Ptr(BASE *ptr) { return (ptr != nullptr && ptr->created && ptr->platform == PLATFORM) ? ptr : nullptr; } \
 	TS_DELETE(CLASS)
 #define TS_VALID(CLASS, BASE) \
 	TS_API tsBool ts##CLASS##_isValidPtr(const BASE *self) { return self != nullptr; }

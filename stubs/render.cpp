@@ -56,11 +56,10 @@ static std::string ts_substitute(const std::string &line, const Macros &macros) 
 
 // an #if condition: a number, or two numbers compared; a name no macro defines is 0
 static bool ts_condition(const std::string &expression, const Macros &macros) {
-	std::istringstream stream(ts_substitute(expression, macros));
-	auto value = [](const std::string &token) { return (token.empty() || !isdigit((unsigned char)token[0])) ? 0L : strtol(token.c_str(), nullptr, 0); };
-	std::string a, op, b;
-	stream >> a >> op >> b;
-	long x = value(a), y = value(b);
+	std::string str = ts_substitute(expression, macros);
+	size_t pos = std::min(str.find_first_of("=!<>"), str.size()), end = std::min(str.find_first_not_of("=!<>", pos), str.size());
+	std::string op = str.substr(pos, end - pos);
+	long x = strtol(str.substr(0, pos).c_str(), nullptr, 0), y = strtol(str.c_str() + end, nullptr, 0);
 	if(op.empty()) return x != 0;
 	if(op == "==") return x == y;
 	if(op == "!=") return x != y;

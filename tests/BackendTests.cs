@@ -53,6 +53,12 @@ public class BackendTests {
 	}
 	
 	[Fact]
+	public void CastsNoContextNeverCreated() {
+		Assert.False(new VKContext(new Context(Platform.VK)));
+		Assert.Equal(IntPtr.Zero, new GLESContext(new Context(Platform.GLES)).getGLESContext());
+	}
+	
+	[Fact]
 	public void GivesEachObjectItsOwnHandleAndDevicesTheirContextsDevice() {
 		Context context = new Context(Platform.MTL);
 		Assert.True(context.create());
@@ -63,7 +69,9 @@ public class BackendTests {
 		Ixtevio.Buffer a = first.createBuffer(Ixtevio.Buffer.Flags.Storage, new uint[] { 1 });
 		Ixtevio.Buffer b = first.createBuffer(Ixtevio.Buffer.Flags.Storage, new uint[] { 1 });
 		Assert.NotEqual(new MTLBuffer(a).getMTLBuffer(), new MTLBuffer(b).getMTLBuffer());
-		Assert.Equal(3, new CUContext(new Context(Platform.CU, 3)).getDevice());
+		Context cu = new Context(Platform.CU, 3);
+		Assert.True(cu.create());
+		Assert.Equal(3, new CUContext(cu).getDevice());
 	}
 	
 	[Fact]

@@ -115,6 +115,14 @@ public class RenderTests {
 	}
 	
 	[Fact]
+	public void IfComparesWithoutSpacesAndReadsSignedNumbers() {
+		ShaderCompiler compiler = new ShaderCompiler();
+		string src = "#if TINT>=5\nhigh();\n#else\nlow();\n#endif\n#if OFFSET<0\nback();\n#endif\n#if -1\nminus();\n#endif";
+		Assert.True(compiler.create(Shader.Type.Compute, src, "TINT=3; OFFSET=-1"));
+		Assert.Equal("low();\nback();\nminus();\n", compiler.getSource());
+	}
+	
+	[Fact]
 	public void DispatchesRunWholeGroupsOverWhatIsBound() {
 		Device device = RenderTests.device();
 		Kernel kernel = device.createKernel().setStorages(1);
