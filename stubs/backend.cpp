@@ -177,6 +177,7 @@ TS_API FUDevice *tsFUDevice_new_cADb(Device **devices, uint32_t size, tsBool own
 	self->name += ")";
 	return self;
 }
+TS_API FUDevice *tsFUDevice_new() { return tsFUDevice_new_cADb(nullptr, 0, false); }	// over no device: never created
 
 // bits of devices the Fusion device does not have are dropped
 TS_API void tsFUDevice_setMask(FUDevice *self, uint32_t mask) {

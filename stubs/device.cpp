@@ -32,6 +32,9 @@ static bool ts_buffer_range(const Buffer *buffer, uint64_t offset, uint64_t size
 	return buffer != nullptr && offset <= buffer->data.size() && size <= buffer->data.size() - offset;
 }
 
+// the size of a buffer: all of it, for the forms without a size
+static uint64_t ts_buffer_size(const Buffer *buffer) { return (buffer != nullptr) ? buffer->data.size() : 0; }
+
 /*
  * Context
  */
@@ -43,6 +46,8 @@ TS_API Context *tsContext_new_Pu(uint32_t platform, uint32_t index) {
 	return self;
 }
 TS_DELETE(Context)
+TS_API tsBool tsContext_isValidPtr(const Context *self) { return self != nullptr && self->created; }
+TS_API tsBool tsContext_isOwnerPtr(const Context *self) { return self != nullptr; }
 TS_API const char *tsContext_getPlatformName(const Context *self) { return ts_platform_name(self->platform); }
 
 // a context is made for one named platform: Unknown and Any name none
@@ -65,12 +70,18 @@ TS_API Device *tsDevice_new_C(Context *context) {
 	}
 	return self;
 }
+// the stand-in's surfaces and windows have no context: a device made over one is never created
+TS_API Device *tsDevice_new_S(const void *surface) { return tsDevice_new_C(nullptr); }
+TS_API Device *tsDevice_new_W(const void *window) { return tsDevice_new_C(nullptr); }
 TS_DELETE(Device)
 TS_API tsBool tsDevice_isValidPtr(const Device *self) { return self != nullptr && self->created; }
 TS_API tsBool tsDevice_isOwnerPtr(const Device *self) { return self != nullptr; }
 TS_API uint32_t tsDevice_getPlatform(const Device *self) { return self->platform; }
 TS_API const char *tsDevice_getPlatformName(const Device *self) { return ts_platform_name(self->platform); }
 TS_API const char *tsDevice_getName(const Device *self) { return ts_ret(self->name); }
+
+// a texture can be made in a plain Format (createTexture2D)
+TS_API tsBool tsDevice_hasTexture(const Device *self, uint32_t format) { return self->created && ts_image_format(format).getPixelSize() != 0; }
 
 /*
  * Device buffers
@@ -89,18 +100,28 @@ TS_API Buffer *tsDevice_createBuffer_cBFpzF(Device *self, uint32_t flags, const 
 TS_API Buffer *tsDevice_createBuffer_cBFzF(Device *self, uint32_t flags, uint64_t size, uint32_t format) {
 	return tsDevice_createBuffer_cBFpzF(self, flags, nullptr, size, format);
 }
+TS_API Buffer *tsDevice_createBuffer_c(Device *self) { return tsDevice_createBuffer_cBFzF(self, 0, 0, FormatUnknown); }
+
+// the stand-in shares no memory between devices: a buffer made from a shared one is a copy of it
+TS_API Buffer *tsDevice_createBuffer_cB(Device *self, const Buffer *shared) {
+	return (shared != nullptr) ? tsDevice_createBuffer_cBFpzF(self, shared->flags, shared->data.data(), shared->data.size(), shared->format) : nullptr;
+}
 
 TS_API tsBool tsDevice_setBuffer_cBzpz(Device *self, Buffer *buffer, uint64_t offset, const void *src, uint64_t size) {
 	if(src == nullptr || !ts_buffer_range(buffer, offset, size)) return false;
 	memcpy(buffer->data.data() + offset, src, size);
 	return true;
 }
+TS_API tsBool tsDevice_setBuffer_cBpz(Device *self, Buffer *buffer, const void *src, uint64_t size) { return tsDevice_setBuffer_cBzpz(self, buffer, 0, src, size); }
+TS_API tsBool tsDevice_setBuffer_cBp(Device *self, Buffer *buffer, const void *src) { return tsDevice_setBuffer_cBzpz(self, buffer, 0, src, ts_buffer_size(buffer)); }
 
-TS_API tsBool tsDevice_getBuffer_cBprz(Device *self, Buffer *buffer, void *dest, uint64_t size) {
-	if(dest == nullptr || !ts_buffer_range(buffer, 0, size)) return false;
-	memcpy(dest, buffer->data.data(), size);
+TS_API tsBool tsDevice_getBuffer_cBzprz(Device *self, Buffer *buffer, uint64_t offset, void *dest, uint64_t size) {
+	if(dest == nullptr || !ts_buffer_range(buffer, offset, size)) return false;
+	memcpy(dest, buffer->data.data() + offset, size);
 	return true;
 }
+TS_API tsBool tsDevice_getBuffer_cBprz(Device *self, Buffer *buffer, void *dest, uint64_t size) { return tsDevice_getBuffer_cBzprz(self, buffer, 0, dest, size); }
+TS_API tsBool tsDevice_getBuffer_cBpr(Device *self, Buffer *buffer, void *dest) { return tsDevice_getBuffer_cBzprz(self, buffer, 0, dest, ts_buffer_size(buffer)); }
 
 // the ranges may overlap when both are in one buffer
 TS_API tsBool tsDevice_copyBuffer_cBzBzz(Device *self, Buffer *buffer, uint64_t dest_offset, Buffer *src, uint64_t src_offset, uint64_t size) {
@@ -108,6 +129,9 @@ TS_API tsBool tsDevice_copyBuffer_cBzBzz(Device *self, Buffer *buffer, uint64_t 
 	memmove(buffer->data.data() + dest_offset, src->data.data() + src_offset, size);
 	return true;
 }
+TS_API tsBool tsDevice_copyBuffer_cBzBz(Device *self, Buffer *buffer, uint64_t dest_offset, Buffer *src, uint64_t size) { return tsDevice_copyBuffer_cBzBzz(self, buffer, dest_offset, src, 0, size); }
+TS_API tsBool tsDevice_copyBuffer_cBBz(Device *self, Buffer *buffer, Buffer *src, uint64_t size) { return tsDevice_copyBuffer_cBzBzz(self, buffer, 0, src, 0, size); }
+TS_API tsBool tsDevice_copyBuffer_cBB(Device *self, Buffer *buffer, Buffer *src) { return tsDevice_copyBuffer_cBzBzz(self, buffer, 0, src, 0, ts_buffer_size(src)); }
 
 // fills the range with the first texel of src in the format (zeros without src); the range holds whole texels
 TS_API tsBool tsDevice_clearBuffer_cBFzpz(Device *self, Buffer *buffer, uint32_t format, uint64_t offset, const void *src, uint64_t size) {
@@ -122,6 +146,8 @@ TS_API tsBool tsDevice_clearBuffer_cBFzpz(Device *self, Buffer *buffer, uint32_t
 	for(uint64_t i = 0; i < size; i += texel_size) memcpy(dest + i, src, texel_size);
 	return true;
 }
+TS_API tsBool tsDevice_clearBuffer_cBFpz(Device *self, Buffer *buffer, uint32_t format, const void *src, uint64_t size) { return tsDevice_clearBuffer_cBFzpz(self, buffer, format, 0, src, size); }
+TS_API tsBool tsDevice_clearBuffer_cBFp(Device *self, Buffer *buffer, uint32_t format, const void *src) { return tsDevice_clearBuffer_cBFzpz(self, buffer, format, 0, src, ts_buffer_size(buffer)); }
 
 TS_API tsBool tsDevice_clearBuffer_cB(Device *self, Buffer *buffer) {
 	if(buffer == nullptr || !buffer->created) return false;
@@ -142,6 +168,29 @@ TS_API Texture *tsDevice_createTexture2D_cFuuTF(Device *self, uint32_t format, u
 	texture->created = true;
 	return texture;
 }
+TS_API Texture *tsDevice_createTexture2D_cFuTF(Device *self, uint32_t format, uint32_t size, uint32_t flags) { return tsDevice_createTexture2D_cFuuTF(self, format, size, size, flags); }
+
+// a 2D texture with layers: the one of the served form, its image made again with them
+TS_API Texture *tsDevice_createTexture2D_cFuuuTF(Device *self, uint32_t format, uint32_t width, uint32_t height, uint32_t layers, uint32_t flags) {
+	Texture *texture = tsDevice_createTexture2D_cFuuTF(self, format, width, height, flags);
+	if(texture != nullptr) texture->image.create(Image::Type2D, format, width, height, 1, layers);
+	return texture;
+}
+
+// the origin and slice of the texture forms without them
+static const Origin ts_origin0 = { 0, 0, 0 };
+static const Slice ts_slice0 = { 0, 0, 0 };
+
+// copies a slice of src, all its width, height and depth, into a slice of dest at an origin (one mipmap)
+static bool ts_copy_slice(Image &dest, const Origin &origin, const Slice &dest_slice, Image &src, const Slice &src_slice) {
+	if(!dest.isCreated() || !src.isCreated() || dest.format != src.format || dest_slice.mipmap != 0 || src_slice.mipmap != 0) return false;
+	if(dest_slice.face >= dest.faces || dest_slice.layer >= dest.layers || src_slice.face >= src.faces || src_slice.layer >= src.layers) return false;
+	if((uint64_t)origin.x + src.width > dest.width || (uint64_t)origin.y + src.height > dest.height || (uint64_t)origin.z + src.depth > dest.depth) return false;
+	for(uint32_t z = 0; z < src.depth; z++) {
+		for(uint32_t y = 0; y < src.height; y++) memcpy(dest.getPixel(origin.x, origin.y + y, origin.z + z, dest_slice.face, dest_slice.layer), src.getPixel(0, y, z, src_slice.face, src_slice.layer), src.getStride());
+	}
+	return true;
+}
 
 // the image is of the texture's type, format and size
 TS_API tsBool tsDevice_setTexture_cTcI(Device *self, Texture *texture, const Image *image) {
@@ -153,6 +202,13 @@ TS_API tsBool tsDevice_setTexture_cTcI(Device *self, Texture *texture, const Ima
 	return true;
 }
 
+// a slice of the image goes into a slice of the texture at an origin
+TS_API tsBool tsDevice_setTexture_cTcOcScIcS(Device *self, Texture *texture, const Origin *dest_origin, const Slice *dest_slice, Image *image, const Slice *src_slice) {
+	return texture != nullptr && texture->created && image != nullptr && ts_copy_slice(texture->image, *dest_origin, *dest_slice, *image, *src_slice);
+}
+TS_API tsBool tsDevice_setTexture_cTcOcI(Device *self, Texture *texture, const Origin *dest_origin, Image *image) { return tsDevice_setTexture_cTcOcScIcS(self, texture, dest_origin, &ts_slice0, image, &ts_slice0); }
+TS_API tsBool tsDevice_setTexture_cTcScI(Device *self, Texture *texture, const Slice *dest_slice, Image *image) { return tsDevice_setTexture_cTcOcScIcS(self, texture, &ts_origin0, dest_slice, image, &ts_slice0); }
+
 // an image that is not created becomes one of the texture's type, format and size; a created one must be one
 TS_API tsBool tsDevice_getTexture_cTI(Device *self, Texture *texture, Image *image) {
 	if(texture == nullptr || !texture->created || image == nullptr) return false;
@@ -162,6 +218,16 @@ TS_API tsBool tsDevice_getTexture_cTI(Device *self, Texture *texture, Image *ima
 	*image = src;
 	return true;
 }
+
+// a slice of the texture goes into a slice of the image; an image that is not created becomes one of the
+// texture's type, format and size first
+TS_API tsBool tsDevice_getTexture_cTcSIcS(Device *self, Texture *texture, const Slice *src_slice, Image *image, const Slice *dest_slice) {
+	if(texture == nullptr || !texture->created || image == nullptr) return false;
+	const Image &src = texture->image;
+	if(!image->isCreated()) image->create(src.type, src.format, src.width, src.height, src.depth, src.layers);
+	return ts_copy_slice(*image, ts_origin0, *dest_slice, texture->image, *src_slice);
+}
+TS_API tsBool tsDevice_getTexture_cTIcS(Device *self, Texture *texture, Image *image, const Slice *dest_slice) { return tsDevice_getTexture_cTcSIcS(self, texture, &ts_slice0, image, dest_slice); }
 
 /*
  * Device samplers, tables, fences and queries
@@ -175,6 +241,12 @@ TS_API Sampler *tsDevice_createSampler_cSFSWMu(Device *self, uint32_t filter, ui
 	sampler->created = true;
 	return sampler;
 }
+TS_API Sampler *tsDevice_createSampler_c(Device *self) { return tsDevice_createSampler_cSFSWMu(self, 0, 1, 1); }	// Point, Repeat, 1 as a Sampler starts
+TS_API Sampler *tsDevice_createSampler_ccS(Device *self, const Sampler *sampler) {
+	Sampler *ret = (sampler != nullptr) ? tsDevice_createSampler_cSFSWMu(self, sampler->filter, sampler->wrap_s, sampler->anisotropy) : nullptr;
+	if(ret != nullptr) { ret->wrap_t = sampler->wrap_t; ret->wrap_r = sampler->wrap_r; }
+	return ret;
+}
 
 TS_API BufferTable *tsDevice_createBufferTable_ccABb(Device *self, Buffer **buffers, uint32_t size, tsBool owner) {
 	if(!self->created || size == 0) return nullptr;
@@ -184,6 +256,11 @@ TS_API BufferTable *tsDevice_createBufferTable_ccABb(Device *self, Buffer **buff
 	table->created = true;
 	return table;
 }
+TS_API BufferTable *tsDevice_createBufferTable_cu(Device *self, uint32_t size) {
+	std::vector<Buffer*> buffers(size, nullptr);
+	return tsDevice_createBufferTable_ccABb(self, buffers.data(), size, false);
+}
+TS_API BufferTable *tsDevice_createBufferTable_c(Device *self) { return tsDevice_createBufferTable_cu(self, 0); }
 
 TS_API TextureTable *tsDevice_createTextureTable_cTTu(Device *self, uint32_t type, uint32_t size) {
 	if(!self->created || type == Texture::Unknown || type > Texture::TypeCube || size == 0) return nullptr;
@@ -194,6 +271,7 @@ TS_API TextureTable *tsDevice_createTextureTable_cTTu(Device *self, uint32_t typ
 	table->created = true;
 	return table;
 }
+TS_API TextureTable *tsDevice_createTextureTable_c(Device *self) { return tsDevice_createTextureTable_cTTu(self, Texture::Unknown, 0); }
 
 // a texture of the table's type goes into a slot the table has
 TS_API tsBool tsDevice_setTextureTable_cTTuTb(Device *self, TextureTable *table, uint32_t index, Texture *texture, tsBool owner) {
@@ -203,12 +281,31 @@ TS_API tsBool tsDevice_setTextureTable_cTTuTb(Device *self, TextureTable *table,
 	return true;
 }
 
+// the textures go into the slots from the index on
+TS_API tsBool tsDevice_setTextureTable_cTTucATb(Device *self, TextureTable *table, uint32_t index, Texture **textures, uint32_t size, tsBool owner) {
+	for(uint32_t i = 0; i < size; i++) if(!tsDevice_setTextureTable_cTTuTb(self, table, index + i, textures[i], owner)) return false;
+	return true;
+}
+
+// a table of the first texture's type holding the textures
+TS_API TextureTable *tsDevice_createTextureTable_ccATb(Device *self, Texture **textures, uint32_t size, tsBool owner) {
+	TextureTable *table = (size > 0 && textures[0] != nullptr) ? tsDevice_createTextureTable_cTTu(self, textures[0]->type, size) : nullptr;
+	return (table != nullptr && tsDevice_setTextureTable_cTTucATb(self, table, 0, textures, size, owner)) ? table : nullptr;
+}
+
 TS_API Fence *tsDevice_createFence_c(Device *self) {
 	if(!self->created) return nullptr;
 	Fence *fence = ts_device_object(self, new Fence());
 	fence->created = true;
 	return fence;
 }
+TS_API Fence *tsDevice_createFence_cFF(Device *self, uint32_t flags) {
+	Fence *fence = tsDevice_createFence_c(self);
+	if(fence != nullptr) fence->flags = flags;
+	return fence;
+}
+// the stand-in shares nothing between devices: a fence made from a shared one is a copy of its flags
+TS_API Fence *tsDevice_createFence_cF(Device *self, const Fence *shared) { return (shared != nullptr) ? tsDevice_createFence_cFF(self, shared->flags) : nullptr; }
 
 TS_API tsBool tsDevice_signalFence(Device *self, Fence *fence) {
 	if(fence == nullptr || !fence->created) return false;
@@ -230,6 +327,7 @@ TS_API Query *tsDevice_createQuery_cQT(Device *self, uint32_t type) {
 	query->created = true;
 	return query;
 }
+TS_API Query *tsDevice_createQuery_c(Device *self) { return tsDevice_createQuery_cQT(self, Query::Unknown); }
 
 TS_API tsBool tsDevice_beginQuery(Device *self, Query *query) { return ts_query_begin(query); }
 TS_API void tsDevice_endQuery(Device *self, Query *query) { ts_query_end(query); }
@@ -244,6 +342,7 @@ TS_API tsBool tsBuffer_isOwnerPtr(const Buffer *self) { return self != nullptr; 
 TS_API uint64_t tsBuffer_getSize(const Buffer *self) { return self->data.size(); }
 
 TS_DELETE(BufferTable)
+TS_API tsBool tsBufferTable_isValidPtr(const BufferTable *self) { return self != nullptr && self->created; }
 TS_API tsBool tsBufferTable_isOwnerPtr(const BufferTable *self) { return self != nullptr; }
 TS_API uint32_t tsBufferTable_getSize(const BufferTable *self) { return (uint32_t)self->buffers.size(); }
 TS_API Buffer *tsBufferTable_get(BufferTable *self, uint32_t index) { return (index < self->buffers.size()) ? self->buffers[index] : nullptr; }
@@ -262,6 +361,7 @@ TS_API uint32_t tsTexture_getWidth(const Texture *self) { return self->image.wid
 TS_API uint32_t tsTexture_getHeight(const Texture *self) { return self->image.height; }
 
 TS_DELETE(TextureTable)
+TS_API tsBool tsTextureTable_isValidPtr(const TextureTable *self) { return self != nullptr && self->created; }
 TS_API tsBool tsTextureTable_isOwnerPtr(const TextureTable *self) { return self != nullptr; }
 TS_API Texture *tsTextureTable_get(TextureTable *self, uint32_t index) { return (index < self->textures.size()) ? self->textures[index] : nullptr; }
 
@@ -269,10 +369,17 @@ TS_API Texture *tsTextureTable_get(TextureTable *self, uint32_t index) { return 
  * Sampler
  */
 TS_DELETE(Sampler)
+TS_API tsBool tsSampler_isValidPtr(const Sampler *self) { return self != nullptr && self->created; }
 TS_API tsBool tsSampler_isOwnerPtr(const Sampler *self) { return self != nullptr; }
 TS_API void tsSampler_setWrapMode_SWMSWMSWM(Sampler *self, uint32_t mode_s, uint32_t mode_t, uint32_t mode_r) {
 	self->wrap_s = mode_s; self->wrap_t = mode_t; self->wrap_r = mode_r;
 }
+TS_API void tsSampler_setWrapMode_SWM(Sampler *self, uint32_t mode) { tsSampler_setWrapMode_SWMSWMSWM(self, mode, mode, mode); }
+TS_API void tsSampler_setFilter(Sampler *self, uint32_t filter) { self->filter = filter; }
+TS_API void tsSampler_setAnisotropy(Sampler *self, uint32_t anisotropy) { self->anisotropy = std::min(std::max(anisotropy, 1u), 16u); }	// as createSampler keeps it
+TS_API void tsSampler_setWrapModeS(Sampler *self, uint32_t mode) { self->wrap_s = mode; }
+TS_API void tsSampler_setWrapModeT(Sampler *self, uint32_t mode) { self->wrap_t = mode; }
+TS_API void tsSampler_setWrapModeR(Sampler *self, uint32_t mode) { self->wrap_r = mode; }
 TS_API uint32_t tsSampler_getFilter(const Sampler *self) { return self->filter; }
 TS_API uint32_t tsSampler_getAnisotropy(const Sampler *self) { return self->anisotropy; }
 TS_API uint32_t tsSampler_getWrapModeS(const Sampler *self) { return self->wrap_s; }
@@ -283,6 +390,7 @@ TS_API uint32_t tsSampler_getWrapModeR(const Sampler *self) { return self->wrap_
  * Fence and Query
  */
 TS_DELETE(Fence)
+TS_API tsBool tsFence_isValidPtr(const Fence *self) { return self != nullptr && self->created; }
 TS_API tsBool tsFence_isOwnerPtr(const Fence *self) { return self != nullptr; }
 TS_API tsBool tsFence_hasFlag(const Fence *self, uint32_t flags) { return (self->flags & flags) != 0; }
 

@@ -1,7 +1,7 @@
 // Stand-in for the Ixtevio engine library (IxtevioC): GPU rendering and compute (J11).
-// No shader is compiled or run. A shader keeps its macros and its source with them applied by a plain
-// preprocessor (#define, #undef, #ifdef, #ifndef, #if, #else, #endif and macro names replaced by their
-// values). Pipelines, kernels, traversals and tracing structures keep their state; a target's begin
+// No shader is compiled or run. A shader keeps its macros and its source with them (and those of
+// Shader.setMacros) applied by a plain preprocessor (#define, #undef, #ifdef, #ifndef, #if, #else, #endif
+// and macro names replaced by their values). Pipelines, kernels, traversals and tracing structures keep their state; a target's begin
 // clears its color textures to its clear colors; draws and dispatches are checked and counted into the
 // Statistics queries recording them (vertices and primitives of a draw, threads of a dispatch).
 #include "device.h"
@@ -111,10 +111,15 @@ static bool ts_preprocess(const std::string &src, Macros macros, std::string &de
 	return stack.empty();
 }
 
+// the macros every shader is created with (Shader.setMacros); a shader's own macros take their place
+static Macros ts_shader_macros;
+
 static bool ts_shader_create(Shader *shader, uint32_t type, const char *src, const char *format) {
 	shader->created = false;
 	if(type == 0 || type > ShaderCallable || src == nullptr) return false;
-	if(!ts_preprocess(src, ts_parse_macros(format), shader->source)) return false;
+	Macros macros = ts_parse_macros(format);
+	macros.insert(ts_shader_macros.begin(), ts_shader_macros.end());	// the names it does not have
+	if(!ts_preprocess(src, macros, shader->source)) return false;
 	shader->type = type;
 	shader->macros = ts_str(format);
 	shader->created = true;
@@ -129,6 +134,8 @@ TS_API Shader *tsDevice_createShader_cSTss(Device *self, uint32_t type, const ch
 	Shader *shader = ts_device_object(self, new Shader());
 	return ts_shader_create(shader, type, src, format) ? shader : nullptr;
 }
+TS_API Shader *tsDevice_createShader_cSTscS(Device *self, uint32_t type, const char *src, const String *macros) { return tsDevice_createShader_cSTss(self, type, src, ts_cstr(macros)); }
+TS_API Shader *tsDevice_createShader_c(Device *self) { return tsDevice_createShader_cSTss(self, 0, nullptr, nullptr); }
 
 TS_API Shader *tsShader_new() { return new Shader(); }
 TS_DELETE(Shader)
@@ -137,13 +144,24 @@ TS_API tsBool tsShader_isOwnerPtr(const Shader *self) { return self != nullptr; 
 TS_API uint32_t tsShader_getType(const Shader *self) { return self->type; }
 TS_API const char *tsShader_getMacros(const Shader *self) { return ts_ret(self->macros); }
 TS_API tsBool tsShader_create_STss(Shader *self, uint32_t type, const char *src, const char *format) { return ts_shader_create(self, type, src, format); }
+// the stand-in's preprocessor reads no includes
+TS_API tsBool tsShader_create_STscSspu(Shader *self, uint32_t type, const char *src, const String *macros, const char **includes, uint32_t size) { return ts_shader_create(self, type, src, ts_cstr(macros)); }
+// the macros replace those set before
+TS_API tsBool tsShader_setMacros(const char *macros) { ts_shader_macros = ts_parse_macros(macros); return true; }
 
 TS_API ShaderCompiler *tsShaderCompiler_new() { return new ShaderCompiler(); }
 TS_DELETE(ShaderCompiler)
+TS_API tsBool tsShaderCompiler_isValidPtr(const ShaderCompiler *self) { return self != nullptr; }
+TS_API tsBool tsShaderCompiler_isOwnerPtr(const ShaderCompiler *self) { return self != nullptr; }
 
 // the source with its macros applied, for any platform (nothing is translated)
 TS_API const char *tsShaderCompiler_getSource(const ShaderCompiler *self, uint32_t platform) {
 	return ts_ret(self->created ? self->source : std::string());
+}
+
+// an object made from another one: a copy of its state, made by this device
+template <class Type> static Type *ts_device_copy(Device *device, const Type *object) {
+	return (device->created && object != nullptr) ? ts_device_object(device, new Type(*object)) : nullptr;
 }
 
 /*
@@ -155,7 +173,9 @@ static Shader *ts_pipeline_shader(const Pipeline *self, uint32_t type) {
 }
 
 TS_API Pipeline *tsDevice_createPipeline_c(Device *self) { return self->created ? ts_device_object(self, new Pipeline()) : nullptr; }
+TS_API Pipeline *tsDevice_createPipeline_ccP(Device *self, const Pipeline *pipeline) { return ts_device_copy(self, pipeline); }
 TS_DELETE(Pipeline)
+TS_API tsBool tsPipeline_isValidPtr(const Pipeline *self) { return self != nullptr; }
 TS_API tsBool tsPipeline_isOwnerPtr(const Pipeline *self) { return self != nullptr; }
 
 // a shader takes the place of the pipeline's shader of its type
@@ -189,7 +209,9 @@ TS_API tsBool tsPipeline_create(Pipeline *self) {
  * Kernel
  */
 TS_API Kernel *tsDevice_createKernel_c(Device *self) { return self->created ? ts_device_object(self, new Kernel()) : nullptr; }
+TS_API Kernel *tsDevice_createKernel_ccK(Device *self, const Kernel *kernel) { return ts_device_copy(self, kernel); }
 TS_DELETE(Kernel)
+TS_API tsBool tsKernel_isValidPtr(const Kernel *self) { return self != nullptr; }
 TS_API tsBool tsKernel_isOwnerPtr(const Kernel *self) { return self != nullptr; }
 TS_API Kernel *tsKernel_setStorages(Kernel *self, uint32_t num, uint32_t flags) { self->num_storages = num; return self; }
 TS_API void tsKernel_setGroupSize(Kernel *self, uint32_t width, uint32_t height, uint32_t depth) {
@@ -206,6 +228,8 @@ TS_API tsBool tsKernel_createShader_ss(Kernel *self, const char *src, const char
 	self->shader = shader;
 	return true;
 }
+// the stand-in's preprocessor reads no includes
+TS_API tsBool tsKernel_createShader_scSspu(Kernel *self, const char *src, const String *macros, const char **includes, uint32_t size) { return tsKernel_createShader_ss(self, src, ts_cstr(macros)); }
 
 // a created compute shader is needed
 TS_API tsBool tsKernel_create(Kernel *self) {
@@ -245,7 +269,11 @@ static void ts_clear_texture(Texture *texture, const Slice &slice, const Color &
 }
 
 TS_API Target *tsDevice_createTarget_c(Device *self) { return self->created ? ts_device_object(self, new Target()) : nullptr; }
+// the stand-in's surfaces and windows have no textures: their target is one of the served form
+TS_API Target *tsDevice_createTarget_cS(Device *self, const void *surface) { return (surface != nullptr) ? tsDevice_createTarget_c(self) : nullptr; }
+TS_API Target *tsDevice_createTarget_cW(Device *self, const void *window) { return (window != nullptr) ? tsDevice_createTarget_c(self) : nullptr; }
 TS_DELETE(Target)
+TS_API tsBool tsTarget_isValidPtr(const Target *self) { return self != nullptr; }
 TS_API tsBool tsTarget_isOwnerPtr(const Target *self) { return self != nullptr; }
 
 static Target::Attachment &ts_target_color(Target *self, uint32_t index) {
@@ -253,6 +281,9 @@ static Target::Attachment &ts_target_color(Target *self, uint32_t index) {
 	return self->colors[index];
 }
 TS_API void tsTarget_setClearColor_ffff(Target *self, float r, float g, float b, float a) { ts_target_color(self, 0).clear = { r, g, b, a }; }
+TS_API void tsTarget_setClearColor_uffff(Target *self, uint32_t index, float r, float g, float b, float a) { ts_target_color(self, index).clear = { r, g, b, a }; }
+TS_API void tsTarget_setClearColor_ucC(Target *self, uint32_t index, const Color *color) { ts_target_color(self, index).clear = *color; }
+TS_API void tsTarget_setClearColor_cC(Target *self, const Color *color) { ts_target_color(self, 0).clear = *color; }
 TS_API Color tsTarget_getClearColor(const Target *self, uint32_t index) {
 	return (index < self->colors.size()) ? self->colors[index].clear : Color { 0.0f, 0.0f, 0.0f, 0.0f };
 }
@@ -262,6 +293,11 @@ TS_API void tsTarget_setColorTexture_TTOcS(Target *self, Texture *texture, uint3
 	color.op = op;
 	color.slice = *slice;
 }
+TS_API void tsTarget_setColorTexture_uTTOcS(Target *self, uint32_t index, Texture *texture, uint32_t op, const Slice *slice) {
+	Target::Attachment &color = ts_target_color(self, index);
+	color = { texture, op, *slice, color.clear };
+}
+TS_API Texture *tsTarget_getColorTexture(const Target *self, uint32_t index) { return (index < self->colors.size()) ? self->colors[index].texture : nullptr; }
 
 // a target begins once, with a created texture for each color; a BeginClear color is cleared to its clear color
 TS_API tsBool tsTarget_begin(Target *self) {
@@ -276,6 +312,9 @@ TS_API tsBool tsTarget_begin(Target *self) {
 	return true;
 }
 TS_API void tsTarget_end(Target *self) { self->enabled = false; }
+// nothing else signals a fence (device.cpp), so the stand-in's targets neither wait for one nor signal it
+TS_API tsBool tsTarget_begin_F(Target *self, Fence *fence) { return tsTarget_begin(self); }
+TS_API void tsTarget_end_F(Target *self, Fence *fence) { tsTarget_end(self); }
 
 /*
  * Command
@@ -286,10 +325,12 @@ TS_API Command *tsDevice_createCommand_cT(Device *self, Target *target) {
 	command->target = target;
 	return command;
 }
+TS_API Command *tsDevice_createCommand_c(Device *self) { return tsDevice_createCommand_cT(self, nullptr); }	// the stand-in's device has no target of its own
 TS_DELETE(Command)
 TS_API tsBool tsCommand_isValidPtr(const Command *self) { return self != nullptr; }
 TS_API tsBool tsCommand_isOwnerPtr(const Command *self) { return self != nullptr; }
 TS_API void tsCommand_setPipeline(Command *self, Pipeline *pipeline) { self->pipeline = pipeline; }
+TS_API Pipeline *tsCommand_getPipeline(const Command *self) { return self->pipeline; }
 
 TS_API tsBool tsCommand_beginQuery(Command *self, Query *query) {
 	if(!ts_query_begin(query)) return false;
@@ -330,15 +371,57 @@ TS_API Tracing *tsDevice_createTracing_cuFzuFTF(Device *self, uint32_t num_verti
 	tracing->indices.push_back(indices);
 	return tracing;
 }
+TS_API Tracing *tsDevice_createTracing_c(Device *self) { return tsDevice_createTracing_cuFzuFTF(self, 0, FormatUnknown, 0, 0, FormatUnknown, 0); }
+
+// an instance structure and a bound structure keep their one geometry as the triangle one keeps its own
+TS_API Tracing *tsDevice_createTracing_cuBzTF(Device *self, uint32_t num_instances, Buffer *instance_buffer, uint64_t instance_offset, uint32_t flags) {
+	if(!self->created || num_instances == 0) return nullptr;
+	Tracing *tracing = ts_device_object(self, new Tracing());
+	tracing->type = Tracing::Instance;
+	tracing->flags = flags;
+	tracing->instances.num = num_instances; tracing->instances.buffer = instance_buffer; tracing->instances.offset = instance_offset;
+	return tracing;
+}
+TS_API Tracing *tsDevice_createTracing_cuzBzTF(Device *self, uint32_t num_bounds, uint64_t bound_stride, Buffer *bound_buffer, uint64_t bound_offset, uint32_t flags) {
+	if(!self->created || num_bounds == 0 || bound_stride == 0) return nullptr;
+	Tracing *tracing = ts_device_object(self, new Tracing());
+	tracing->type = Tracing::Bound;
+	tracing->flags = flags;
+	Tracing::Geometry bounds;
+	bounds.num = num_bounds; bounds.stride = bound_stride; bounds.buffer = bound_buffer; bounds.offset = bound_offset;
+	tracing->bounds.push_back(bounds);
+	return tracing;
+}
+
+// a copy is a new structure: it is not built
+TS_API Tracing *tsDevice_createTracing_ccT(Device *self, const Tracing *tracing) {
+	Tracing *ret = ts_device_copy(self, tracing);
+	if(ret != nullptr) ret->built = false;
+	return ret;
+}
 TS_DELETE(Tracing)
+TS_API tsBool tsTracing_isValidPtr(const Tracing *self) { return self != nullptr; }
 TS_API tsBool tsTracing_isOwnerPtr(const Tracing *self) { return self != nullptr; }
 TS_API uint32_t tsTracing_getNumVertices(const Tracing *self, uint32_t index) { return (index < self->vertices.size()) ? self->vertices[index].num : 0; }
+TS_API void tsTracing_setNumVertices(Tracing *self, uint32_t index, uint32_t num_vertices) {
+	if(index < self->vertices.size()) { self->vertices[index].num = num_vertices; self->built = false; }
+}
 TS_API void tsTracing_setVertexBuffer_uBz(Tracing *self, uint32_t index, Buffer *buffer, uint64_t offset) {
 	if(index < self->vertices.size()) { self->vertices[index].buffer = buffer; self->vertices[index].offset = offset; self->built = false; }
 }
+TS_API void tsTracing_setVertexBuffer_uuBz(Tracing *self, uint32_t index, uint32_t num_vertices, Buffer *buffer, uint64_t offset) {
+	tsTracing_setNumVertices(self, index, num_vertices);
+	tsTracing_setVertexBuffer_uBz(self, index, buffer, offset);
+}
+TS_API Buffer *tsTracing_getVertexBuffer(const Tracing *self, uint32_t index) { return (index < self->vertices.size()) ? self->vertices[index].buffer : nullptr; }
 TS_API void tsTracing_setIndexBuffer_uBz(Tracing *self, uint32_t index, Buffer *buffer, uint64_t offset) {
 	if(index < self->indices.size()) { self->indices[index].buffer = buffer; self->indices[index].offset = offset; self->built = false; }
 }
+TS_API void tsTracing_setIndexBuffer_uuBz(Tracing *self, uint32_t index, uint32_t num_indices, Buffer *buffer, uint64_t offset) {
+	if(index < self->indices.size()) self->indices[index].num = num_indices;
+	tsTracing_setIndexBuffer_uBz(self, index, buffer, offset);
+}
+TS_API Buffer *tsTracing_getIndexBuffer(const Tracing *self, uint32_t index) { return (index < self->indices.size()) ? self->indices[index].buffer : nullptr; }
 
 // the stand-in's structure is a copy of the geometry: the bytes of its vertices and indices
 TS_API uint64_t tsTracing_getBuildSize(const Tracing *self) {
@@ -361,11 +444,19 @@ TS_API tsBool tsDevice_buildTracing_cTBTF(Device *self, Tracing *tracing, Buffer
 	return true;
 }
 
+// the build buffer holds the build size from the offset
+TS_API tsBool tsDevice_buildTracing_cTBzTF(Device *self, Tracing *tracing, Buffer *buffer, uint64_t offset, uint32_t flags) {
+	if(tracing == nullptr || buffer == nullptr || offset > buffer->data.size() || buffer->data.size() - offset < tsTracing_getBuildSize(tracing)) return false;
+	return tsDevice_buildTracing_cTBTF(self, tracing, buffer, flags);
+}
+
 /*
  * Traversal
  */
 TS_API Traversal *tsDevice_createTraversal_c(Device *self) { return self->created ? ts_device_object(self, new Traversal()) : nullptr; }
+TS_API Traversal *tsDevice_createTraversal_ccT(Device *self, const Traversal *traversal) { return ts_device_copy(self, traversal); }
 TS_DELETE(Traversal)
+TS_API tsBool tsTraversal_isValidPtr(const Traversal *self) { return self != nullptr; }
 TS_API tsBool tsTraversal_isOwnerPtr(const Traversal *self) { return self != nullptr; }
 TS_API void tsTraversal_setShader(Traversal *self, Shader *shader, tsBool owner) { if(shader != nullptr) self->shaders.push_back(shader); }
 TS_API uint32_t tsTraversal_addStorage(Traversal *self) { return self->num_storages++; }
@@ -386,6 +477,7 @@ TS_API tsBool tsTraversal_create(Traversal *self) {
  */
 TS_API Compute *tsDevice_createCompute(Device *self) { return self->created ? ts_device_object(self, new Compute()) : nullptr; }
 TS_DELETE(Compute)
+TS_API tsBool tsCompute_isValidPtr(const Compute *self) { return self != nullptr; }
 TS_API tsBool tsCompute_isOwnerPtr(const Compute *self) { return self != nullptr; }
 TS_API void tsCompute_setKernel(Compute *self, Kernel *kernel) { self->kernel = kernel; self->traversal = nullptr; }
 TS_API void tsCompute_setTraversal(Compute *self, Traversal *traversal) { self->traversal = traversal; self->kernel = nullptr; }
@@ -441,6 +533,8 @@ TS_API void tsCompute_dispatch(Compute *self, uint32_t width, uint32_t height, u
  */
 TS_API Async *tsAsync_new() { return new Async(); }
 TS_DELETE(Async)
+TS_API tsBool tsAsync_isValidPtr(const Async *self) { return self != nullptr; }
+TS_API tsBool tsAsync_isOwnerPtr(const Async *self) { return self != nullptr; }
 TS_API tsBool tsAsync_init(Async *self, uint32_t num_threads) {
 	if(self->running) return false;
 	self->num_threads = (num_threads == 0) ? 1 : num_threads;
@@ -461,3 +555,15 @@ TS_API Texture *tsDevice_createTexture_ccITFA(Device *self, const Image *image, 
 	if(async != nullptr && *async != nullptr) ((Async*)*async)->num_tasks++;
 	return texture;
 }
+TS_API Texture *tsDevice_createTexture_c(Device *self) { return tsDevice_createTexture_ccITFA(self, nullptr, 0, nullptr); }
+
+// the texture of a new image of the type, format, size and layers
+TS_API Texture *tsDevice_createTexture_cTTFcSuTF(Device *self, uint32_t type, uint32_t format, const Size *size, uint32_t layers, uint32_t flags) {
+	Image image;
+	if(type <= Texture::TypeCube) image.create(type, format, size->width, size->height, size->depth, layers);
+	return tsDevice_createTexture_ccITFA(self, &image, flags, nullptr);
+}
+TS_API Texture *tsDevice_createTexture_cTTFcSTF(Device *self, uint32_t type, uint32_t format, const Size *size, uint32_t flags) { return tsDevice_createTexture_cTTFcSuTF(self, type, format, size, 1, flags); }
+
+// the stand-in shares no memory between devices: a texture made from a shared one is a copy of it
+TS_API Texture *tsDevice_createTexture_cT(Device *self, const Texture *shared) { return (shared != nullptr) ? tsDevice_createTexture_ccITFA(self, &shared->image, shared->flags, nullptr) : nullptr; }

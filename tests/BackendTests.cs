@@ -108,5 +108,6 @@ public class BackendTests {
 		Assert.False(new FUDevice(vk));
 		Assert.False(new FUDevice(device(Platform.Fusion)));
 		Assert.False(new FUDevice(new Device[] { vk, new Device(new Context(Platform.VK)) }));
+		Assert.False(new FUDevice());
 	}
 }

@@ -90,10 +90,46 @@ public class DeviceTests {
 	public void DevicesNeedACreatedContext() {
 		Context unknown = new Context();
 		Assert.False(unknown.create());
+		Assert.False(unknown);
+		Assert.False(new Context(Platform.VK));
 		Device device = new Device(unknown);
 		Assert.False(device);
+		Assert.False(device.createSampler(Sampler.Filter.Linear));
+		Assert.False(device.createFence());
+		Assert.False(device.createBufferTable(2));
+		Assert.False(device.createTextureTable(Texture.Type._2D, 2));
 		Assert.False(new Buffer());
 		Assert.False(DeviceTests.device().createBuffer(Buffer.Flags.Storage, 0));
+		Assert.False(DeviceTests.device().createTextureTable(Texture.Type.Unknown, 2));
+	}
+	
+	[Fact]
+	public void OffsetsOriginsSlicesAndIndicesPlaceTheData() {
+		Device device = DeviceTests.device();
+		Buffer buffer = device.createBuffer(Buffer.Flags.Storage, new uint[] { 1, 2, 3, 4 });
+		uint[] data = new uint[2];
+		Assert.True(device.getBuffer(buffer, 8, ref data));
+		Assert.Equal(new uint[] { 3, 4 }, data);
+		Assert.False(device.getBuffer(buffer, 12, ref data));
+		Texture texture = device.createTexture2D(Format.RGBAu8n, 3, 2);
+		Assert.True(device.setTexture(texture, new Origin(1, 1, 0), image(2, 1)));
+		Assert.False(device.setTexture(texture, new Origin(2, 1, 0), image(2, 1)));
+		Image back = new Image();
+		Assert.True(device.getTexture(texture, back));
+		Assert.Equal(10u, new ImageSampler(back, new Slice()).get2D(2, 1).b);
+		Texture cube = device.createTexture(Texture.Type.Cube, Format.RGBAu8n, new Size(2, 2, 1));
+		Assert.True(device.setTexture(cube, new Slice(3, 0, 0), image(2, 2)));
+		Assert.False(device.setTexture(cube, new Slice(6, 0, 0), image(2, 2)));
+		Image face = new Image(), other = new Image();
+		Assert.True(device.getTexture(cube, new Slice(3, 0, 0), face, new Slice()));
+		Assert.True(device.getTexture(cube, new Slice(2, 0, 0), other, new Slice()));
+		Assert.Equal(11u, new ImageSampler(face, new Slice()).get2D(1, 1).b);
+		Assert.Equal(0u, new ImageSampler(other, new Slice()).get2D(1, 1).b);
+		TextureTable table = device.createTextureTable(Texture.Type._2D, 2);
+		Assert.True(device.setTextureTable(table, 1, new Texture[] { texture }));
+		Assert.False(table.get(0));
+		Assert.True(table.get(1));
+		Assert.False(device.setTextureTable(table, 1, new Texture[] { texture, texture }));
 	}
 	
 	[Fact]

@@ -123,6 +123,30 @@ public class RenderTests {
 	}
 	
 	[Fact]
+	public void ObjectsOfADeviceNeverCreatedAreFalse() {
+		Device none = new Device(new Context(Platform.VK));
+		Assert.False(none.createPipeline());
+		Assert.False(none.createKernel());
+		Assert.False(none.createTarget());
+		Assert.False(none.createCompute());
+		Assert.False(none.createTraversal());
+		Assert.False(none.createTracing(3, Format.RGBf32, 12, 3, Format.Ru32));
+		Assert.False(new Async(System.IntPtr.Zero));
+		Assert.False(new ShaderCompiler(System.IntPtr.Zero));
+	}
+	
+	[Fact]
+	public void BuildsATracingFromAnOffsetOfItsBuffer() {
+		Device device = RenderTests.device();
+		Tracing tracing = device.createTracing(3, Format.RGBf32, 12, 3, Format.Ru32);
+		tracing.setVertexBuffer(0, device.createBuffer(Buffer.Flags.Tracing, 36));
+		tracing.setIndexBuffer(0, device.createBuffer(Buffer.Flags.Tracing, 12));
+		Buffer buffer = device.createBuffer(Buffer.Flags.Scratch, tracing.getBuildSize() + 16);
+		Assert.False(device.buildTracing(tracing, buffer, 20));
+		Assert.True(device.buildTracing(tracing, buffer, 16));
+	}
+	
+	[Fact]
 	public void DispatchesRunWholeGroupsOverWhatIsBound() {
 		Device device = RenderTests.device();
 		Kernel kernel = device.createKernel().setStorages(1);
