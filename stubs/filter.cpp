@@ -45,7 +45,7 @@ TS_DELETE(FourierTransform)
 TS_API tsBool tsFourierTransform_create_cDFTMuuA(FourierTransform *self, Device *device, uint32_t mode, uint32_t width, uint32_t height, void **async) {
 	if(device == nullptr || !device->created || mode >= 8 || width == 0 || height == 0) return false;
 	self->modes |= 1u << mode;
-	self->width = width; self->height = height;
+	self->width = std::max(self->width, width); self->height = std::max(self->height, height);
 	if(async != nullptr && *async != nullptr) ((Async*)*async)->num_tasks++;
 	return true;
 }

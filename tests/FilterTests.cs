@@ -111,6 +111,19 @@ public class FilterTests {
 	}
 	
 	[Fact]
+	public void TransformKeepsTheLargestSizeOfItsModes() {
+		Device device = FilterTests.device();
+		Compute compute = device.createCompute();
+		FourierTransform transform = new FourierTransform();
+		Assert.True(transform.create(device, FourierTransform.Mode.Rf32i, 3, 2));
+		Assert.True(transform.create(device, FourierTransform.Mode.RGf32i, 2, 1));
+		Texture signal = device.createTexture2D(Format.RGf32, 3, 2), spectrum = device.createTexture2D(Format.RGf32, 3, 2);
+		Assert.True(transform.dispatch(compute, FourierTransform.Mode.Rf32i, FourierTransform.Operation.ForwardCtoC, spectrum, signal));
+		Texture pair = device.createTexture2D(Format.RGBAf32, 2, 1);
+		Assert.True(transform.dispatch(compute, FourierTransform.Mode.RGf32i, FourierTransform.Operation.ForwardCtoC, pair, pair));
+	}
+	
+	[Fact]
 	public void MatMulMultipliesEachBatch() {
 		Device device = FilterTests.device();
 		// two 2x2 batches: [1 2; 3 4] x [0 1; 1 0] and [1 0; 0 1] x [5 6; 7 8]
