@@ -54,6 +54,8 @@ bool ts_radix_sort(uint32_t *keys, uint32_t *values, uint32_t size, uint32_t bit
  */
 TS_API PrefixScan *tsPrefixScan_new() { return new PrefixScan(); }
 TS_DELETE(PrefixScan)
+TS_API tsBool tsPrefixScan_isValidPtr(const PrefixScan *self) { return self != nullptr && self->created; }
+TS_API tsBool tsPrefixScan_isOwnerPtr(const PrefixScan *self) { return self != nullptr; }
 
 TS_API tsBool tsPrefixScan_create_cDPSMuuA(PrefixScan *self, Device *device, uint32_t mode, uint32_t groups, uint32_t regions, Async **async) {
 	if(device == nullptr || !device->created || groups == 0 || regions == 0) return false;
@@ -78,6 +80,8 @@ TS_API tsBool tsPrefixScan_dispatch_CBuuPSF(PrefixScan *self, Compute *compute, 
  */
 TS_API RadixSort *tsRadixSort_new() { return new RadixSort(); }
 TS_DELETE(RadixSort)
+TS_API tsBool tsRadixSort_isValidPtr(const RadixSort *self) { return self != nullptr && self->created; }
+TS_API tsBool tsRadixSort_isOwnerPtr(const RadixSort *self) { return self != nullptr; }
 
 // the sort needs a created prefix scan of the same device for its digit offsets
 TS_API tsBool tsRadixSort_create_cDRSMPSuuuA(RadixSort *self, Device *device, uint32_t mode, PrefixScan *scan, uint32_t size, uint32_t groups, uint32_t regions, Async **async) {
@@ -93,11 +97,21 @@ TS_API tsBool tsRadixSort_create_cDRSMPSuuuA(RadixSort *self, Device *device, ui
 	ts_async_task(async);
 	return true;
 }
+TS_API tsBool tsRadixSort_create_cDRSFPSuuuA(RadixSort *self, Device *device, uint32_t flags, PrefixScan *scan, uint32_t size, uint32_t groups, uint32_t regions, Async **async) {
+	if((flags & SortFlagModes) == 0 || !tsRadixSort_create_cDRSMPSuuuA(self, device, ts_flags_mode(flags), scan, size, groups, regions, async)) return false;
+	self->flags = flags;
+	return true;
+}
 
 TS_API tsBool tsRadixSort_dispatch_CBuuuRSFu(RadixSort *self, Compute *compute, Buffer *data, uint32_t keys_offset, uint32_t data_offset, uint32_t size, uint32_t flags, uint32_t bits) {
 	uint32_t *keys = ts_elements(data, keys_offset, size), *values = ts_elements(data, data_offset, size);
 	if(!self->created || size > self->size || !ts_compute(self, compute) || keys == nullptr || values == nullptr) return false;
 	return ts_radix_sort(keys, values, size, bits);
+}
+// count regions, each sorted as the form above sorts one
+TS_API tsBool tsRadixSort_dispatch_CBuupupupRSFu(RadixSort *self, Compute *compute, Buffer *data, uint32_t count, const uint32_t *keys_offsets, const uint32_t *data_offsets, const uint32_t *sizes, uint32_t flags, uint32_t bits) {
+	for(uint32_t i = 0; i < count; i++) if(!tsRadixSort_dispatch_CBuuuRSFu(self, compute, data, keys_offsets[i], data_offsets[i], sizes[i], flags, bits)) return false;
+	return true;
 }
 
 /*
@@ -110,6 +124,8 @@ struct BitonicSort : DeviceObject {
 
 TS_API BitonicSort *tsBitonicSort_new() { return new BitonicSort(); }
 TS_DELETE(BitonicSort)
+TS_API tsBool tsBitonicSort_isValidPtr(const BitonicSort *self) { return self != nullptr && self->created; }
+TS_API tsBool tsBitonicSort_isOwnerPtr(const BitonicSort *self) { return self != nullptr; }
 
 TS_API tsBool tsBitonicSort_create_cDBSMuuuA(BitonicSort *self, Device *device, uint32_t mode, uint32_t size, uint32_t groups, uint32_t regions, Async **async) {
 	if(device == nullptr || !device->created || size == 0 || groups == 0 || regions == 0) return false;
@@ -120,6 +136,11 @@ TS_API tsBool tsBitonicSort_create_cDBSMuuuA(BitonicSort *self, Device *device, 
 	self->regions = regions;
 	self->created = true;
 	ts_async_task(async);
+	return true;
+}
+TS_API tsBool tsBitonicSort_create_cDBSFuuuA(BitonicSort *self, Device *device, uint32_t flags, uint32_t size, uint32_t groups, uint32_t regions, Async **async) {
+	if((flags & SortFlagModes) == 0 || !tsBitonicSort_create_cDBSMuuuA(self, device, ts_flags_mode(flags), size, groups, regions, async)) return false;
+	self->flags = flags;
 	return true;
 }
 
@@ -147,5 +168,10 @@ TS_API tsBool tsBitonicSort_dispatch_CBuuuBSF(BitonicSort *self, Compute *comput
 		keys[i] = elements[i].key;
 		values[i] = elements[i].value;
 	}
+	return true;
+}
+// count regions, each sorted as the form above sorts one
+TS_API tsBool tsBitonicSort_dispatch_CBuupupupBSF(BitonicSort *self, Compute *compute, Buffer *data, uint32_t count, const uint32_t *keys_offsets, const uint32_t *data_offsets, const uint32_t *sizes, uint32_t flags) {
+	for(uint32_t i = 0; i < count; i++) if(!tsBitonicSort_dispatch_CBuuuBSF(self, compute, data, keys_offsets[i], data_offsets[i], sizes[i], flags)) return false;
 	return true;
 }

@@ -6,7 +6,10 @@
 #include "device.h"
 
 // Flags of PrefixScan, RadixSort and BitonicSort (the same low bits in each)
-enum : uint32_t { SortFlagNone = 0, SortFlagSingle = 1 << 0, SortFlagMultiple = 1 << 1 };
+enum : uint32_t { SortFlagNone = 0, SortFlagSingle = 1 << 0, SortFlagMultiple = 1 << 1, SortFlagModes = SortFlagSingle | SortFlagMultiple };
+
+// a create with Flags creates as with the Mode of a mode flag they hold (Single first) and keeps the flags
+inline uint32_t ts_flags_mode(uint32_t flags) { return (flags & SortFlagSingle) ? 0 : 1; }
 
 struct PrefixScan : DeviceObject {
 	uint32_t flags = 0, groups = 0, regions = 0;

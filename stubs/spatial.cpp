@@ -22,6 +22,8 @@ struct SpatialGrid : DeviceObject {
 
 TS_API SpatialGrid *tsSpatialGrid_new() { return new SpatialGrid(); }
 TS_DELETE(SpatialGrid)
+TS_API tsBool tsSpatialGrid_isValidPtr(const SpatialGrid *self) { return self != nullptr && self->created; }
+TS_API tsBool tsSpatialGrid_isOwnerPtr(const SpatialGrid *self) { return self != nullptr; }
 
 // a grid and a tree need a created radix sort of the same device
 static bool ts_sort_of(const Device *device, const RadixSort *sort) {
@@ -72,6 +74,8 @@ static const uint32_t ts_hash_bits[] = { 10, 9, 8, 15, 14, 12, 10 };
 
 TS_API SpatialTree *tsSpatialTree_new() { return new SpatialTree(); }
 TS_DELETE(SpatialTree)
+TS_API tsBool tsSpatialTree_isValidPtr(const SpatialTree *self) { return self != nullptr && self->created; }
+TS_API tsBool tsSpatialTree_isOwnerPtr(const SpatialTree *self) { return self != nullptr; }
 
 TS_API tsBool tsSpatialTree_create_cDSTMRSuuuA(SpatialTree *self, Device *device, uint32_t mode, RadixSort *sort, uint32_t size, uint32_t groups, uint32_t regions, Async **async) {
 	if(!ts_sort_of(device, sort) || size == 0 || size > sort->size || groups == 0 || regions == 0) return false;
@@ -83,6 +87,11 @@ TS_API tsBool tsSpatialTree_create_cDSTMRSuuuA(SpatialTree *self, Device *device
 	self->regions = regions;
 	self->created = true;
 	if(async != nullptr && *async != nullptr) (*async)->num_tasks++;
+	return true;
+}
+TS_API tsBool tsSpatialTree_create_cDSTFRSuuuA(SpatialTree *self, Device *device, uint32_t flags, RadixSort *sort, uint32_t size, uint32_t groups, uint32_t regions, Async **async) {
+	if((flags & SortFlagModes) == 0 || !tsSpatialTree_create_cDSTMRSuuuA(self, device, ts_flags_mode(flags), sort, size, groups, regions, async)) return false;
+	self->flags = flags;
 	return true;
 }
 
@@ -148,5 +157,10 @@ TS_API tsBool tsSpatialTree_dispatch_CSTHBuuSTF(SpatialTree *self, Compute *comp
 	uint32_t next = offset + size;
 	uint32_t root = ts_tree_build(nodes, codes.data(), order.data(), 0, size - 1, next);
 	nodes[root].parent = ~0u;
+	return true;
+}
+// count trees, each built as the form above builds one
+TS_API tsBool tsSpatialTree_dispatch_CSTHBuupupSTF(SpatialTree *self, Compute *compute, uint32_t hash, Buffer *buffer, uint32_t count, const uint32_t *offsets, const uint32_t *sizes, uint32_t flags) {
+	for(uint32_t i = 0; i < count; i++) if(!tsSpatialTree_dispatch_CSTHBuuSTF(self, compute, hash, buffer, offsets[i], sizes[i], flags)) return false;
 	return true;
 }

@@ -85,6 +85,38 @@ public class SortTests {
 	}
 	
 	[Fact]
+	public void SortsNeverCreatedAreFalse() {
+		RadixSort radix = new RadixSort();
+		Assert.False(radix.create(device, RadixSort.Mode.Single, new PrefixScan(), 4));
+		Assert.False((bool)new PrefixScan() || (bool)radix || (bool)new BitonicSort() || (bool)new SpatialGrid() || (bool)new SpatialTree());
+		Assert.False((bool)new PrefixScan(System.IntPtr.Zero) || (bool)new RadixSort(System.IntPtr.Zero) || (bool)new SpatialTree(System.IntPtr.Zero));
+		Assert.True((bool)scan && (bool)new PrefixScan(scan.getSelfPtr()));
+		Assert.True(radix.create(device, RadixSort.Mode.Single, scan, 4));
+		SpatialGrid grid = new SpatialGrid();
+		Assert.True(grid.create(device, radix));
+		Assert.True((bool)radix && (bool)grid);
+	}
+	
+	[Fact]
+	public void SortsSortEachRegion() {
+		// keys 5 3 4 at 0 with values 0 1 2 at 3; keys 9 7 at 6 with values 1 0 at 8
+		uint[] input = { 5, 3, 4, 0, 1, 2, 9, 7, 1, 0 };
+		uint[] expected = { 3, 4, 5, 1, 2, 0, 7, 9, 0, 1 };
+		uint[] keys_offsets = { 0, 6 }, data_offsets = { 3, 8 }, sizes = { 3, 2 };
+		RadixSort radix = new RadixSort();
+		Assert.True(radix.create(device, RadixSort.Flags.Multiple, scan, 3, 256, 2));
+		Buffer data = device.createBuffer(Buffer.Flags.Storage, input);
+		Assert.True(radix.dispatch(compute, data, 2, keys_offsets, data_offsets, sizes));
+		Assert.Equal(expected, read(data, 10));
+		Assert.False(radix.dispatch(compute, data, 2, keys_offsets, new uint[] { 3, 9 }, sizes));
+		BitonicSort bitonic = new BitonicSort();
+		Assert.True(bitonic.create(device, BitonicSort.Flags.Multiple, 3, 256, 2));
+		data = device.createBuffer(Buffer.Flags.Storage, input);
+		Assert.True(bitonic.dispatch(compute, data, 2, keys_offsets, data_offsets, sizes));
+		Assert.Equal(expected, read(data, 10));
+	}
+	
+	[Fact]
 	public void GridGroupsCellsAndTreeBoundsItsLeaves() {
 		RadixSort radix = new RadixSort();
 		Assert.True(radix.create(device, RadixSort.Mode.Single, scan, 5));
