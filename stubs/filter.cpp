@@ -25,6 +25,11 @@ static void set_value(uint8_t *pixel, const ImageFormatInfo &info, uint32_t i, d
 	set_component(pixel, info, i, info.is_float ? value : value * 255.0);
 }
 
+// a slice a texture has: one of its faces and layers, of the one mipmap it keeps
+static bool filter_slice(const Texture *texture, const Slice &slice) {
+	return slice.face < texture->image.faces && slice.layer < texture->image.layers && slice.mipmap == 0;
+}
+
 /*****************************************************************************\
  *
  * FourierTransform
@@ -41,6 +46,8 @@ enum : uint32_t { FourierForwardCtoC, FourierBackwardCtoC, FourierForwardRtoC, F
 
 TS_API FourierTransform *tsFourierTransform_new() { return new FourierTransform(); }
 TS_DELETE(FourierTransform)
+TS_API tsBool tsFourierTransform_isValidPtr(const FourierTransform *self) { return self != nullptr && self->modes != 0; }
+TS_API tsBool tsFourierTransform_isOwnerPtr(const FourierTransform *self) { return self != nullptr; }
 
 TS_API tsBool tsFourierTransform_create_cDFTMuuA(FourierTransform *self, Device *device, uint32_t mode, uint32_t width, uint32_t height, void **async) {
 	if(device == nullptr || !device->created || mode >= 8 || width == 0 || height == 0) return false;
@@ -49,11 +56,19 @@ TS_API tsBool tsFourierTransform_create_cDFTMuuA(FourierTransform *self, Device 
 	if(async != nullptr && *async != nullptr) ((Async*)*async)->num_tasks++;
 	return true;
 }
+// flags: a bit for each mode (1 << mode)
+TS_API tsBool tsFourierTransform_create_cDFTFuuA(FourierTransform *self, Device *device, uint32_t flags, uint32_t width, uint32_t height, void **async) {
+	if(flags == 0 || flags >= 256 || !tsFourierTransform_create_cDFTMuuA(self, device, __builtin_ctz(flags), width, height, async)) return false;
+	self->modes |= flags;
+	return true;
+}
 
 // Rf32i transforms one complex value a texel (RGf32 textures), RGf32i two (RGBAf32 textures); a real
-// side of RtoC and CtoR has one real value for each complex one (Rf32 and RGf32 textures)
-TS_API tsBool tsFourierTransform_dispatch_cCFTMFTOTT(FourierTransform *self, Compute *compute, uint32_t mode, uint32_t op, Texture *dest, Texture *src) {
+// side of RtoC and CtoR has one real value for each complex one (Rf32 and RGf32 textures); the slices
+// are the textures' face and layer it reads and writes (the first ones in the forms without them)
+TS_API tsBool tsFourierTransform_dispatch_cCFTMFTOTTcScS(FourierTransform *self, Compute *compute, uint32_t mode, uint32_t op, Texture *dest, Texture *src, const Slice *dest_slice, const Slice *src_slice) {
 	if(compute == nullptr || dest == nullptr || src == nullptr || !dest->created || !src->created || op > FourierBackwardCtoR) return false;
+	if(!filter_slice(dest, *dest_slice) || !filter_slice(src, *src_slice)) return false;
 	if(mode >= 8 || (self->modes & (1u << mode)) == 0) return false;
 	uint32_t channels = (mode == FourierRf32i) ? 1 : (mode == FourierRGf32i) ? 2 : 0;
 	Image &src_image = src->image, &dest_image = dest->image;
@@ -74,7 +89,7 @@ TS_API tsBool tsFourierTransform_dispatch_cCFTMFTOTT(FourierTransform *self, Com
 	for(uint32_t c = 0; c < channels; c++) {
 		for(uint32_t y = 0; y < height; y++) {
 			for(uint32_t x = 0; x < width; x++) {
-				const uint8_t *pixel = src_image.getPixel(x, y);
+				const uint8_t *pixel = src_image.getPixel(x, y, 0, src_slice->face, src_slice->layer);
 				if(op == FourierForwardRtoC) values[y * width + x] = std::complex<double>(get_value(pixel, src_info, c), 0.0);
 				else values[y * width + x] = std::complex<double>(get_value(pixel, src_info, c * 2), get_value(pixel, src_info, c * 2 + 1));
 			}
@@ -94,7 +109,7 @@ TS_API tsBool tsFourierTransform_dispatch_cCFTMFTOTT(FourierTransform *self, Com
 		}
 		for(uint32_t y = 0; y < height; y++) {
 			for(uint32_t x = 0; x < width; x++) {
-				uint8_t *pixel = dest_image.getPixel(x, y);
+				uint8_t *pixel = dest_image.getPixel(x, y, 0, dest_slice->face, dest_slice->layer);
 				const std::complex<double> &value = result[y * width + x];
 				if(op == FourierBackwardCtoR) set_value(pixel, dest_info, c, value.real());
 				else { set_value(pixel, dest_info, c * 2, value.real()); set_value(pixel, dest_info, c * 2 + 1, value.imag()); }
@@ -103,6 +118,14 @@ TS_API tsBool tsFourierTransform_dispatch_cCFTMFTOTT(FourierTransform *self, Com
 	}
 	compute->num_dispatches++;
 	return true;
+}
+TS_API tsBool tsFourierTransform_dispatch_cCFTMFTOTTcS(FourierTransform *self, Compute *compute, uint32_t mode, uint32_t op, Texture *dest, Texture *src, const Slice *src_slice) {
+	const Slice first = {};
+	return tsFourierTransform_dispatch_cCFTMFTOTTcScS(self, compute, mode, op, dest, src, &first, src_slice);
+}
+TS_API tsBool tsFourierTransform_dispatch_cCFTMFTOTT(FourierTransform *self, Compute *compute, uint32_t mode, uint32_t op, Texture *dest, Texture *src) {
+	const Slice first = {};
+	return tsFourierTransform_dispatch_cCFTMFTOTTcScS(self, compute, mode, op, dest, src, &first, &first);
 }
 
 /*****************************************************************************\
@@ -137,6 +160,8 @@ enum : uint32_t { TensorFlagReLU = 1u << 11 };
 
 TS_API TensorGraph *tsTensorGraph_new() { return new TensorGraph(); }
 TS_DELETE(TensorGraph)
+TS_API tsBool tsTensorGraph_isValidPtr(const TensorGraph *self) { return self != nullptr && self->created; }
+TS_API tsBool tsTensorGraph_isOwnerPtr(const TensorGraph *self) { return self != nullptr; }
 
 // masks are the operations it can dispatch (a bit for each Operation)
 TS_API tsBool tsTensorGraph_create(TensorGraph *self, Device *device, uint32_t flags, uint32_t masks, void **async) {
@@ -180,6 +205,24 @@ TS_API tsBool tsTensorGraph_dispatch_cCTGOTcTcTTGF(TensorGraph *self, Compute *c
 	compute->num_dispatches++;
 	return true;
 }
+// the forms with fewer sources pass a tensor in no buffer for each one missing, so Add and MatMul
+// answer false; no operation the stand-in does reads a third source, so one that is given answers false
+TS_API tsBool tsTensorGraph_dispatch_cCTGOcTTGF(TensorGraph *self, Compute *compute, uint32_t op, const Tensor *dest, uint32_t flags) {
+	const Tensor none = {};
+	return tsTensorGraph_dispatch_cCTGOTcTcTTGF(self, compute, op, (Tensor*)dest, &none, &none, flags);
+}
+TS_API tsBool tsTensorGraph_dispatch_cCTGOTcTTGF(TensorGraph *self, Compute *compute, uint32_t op, Tensor *dest, const Tensor *src_0, uint32_t flags) {
+	const Tensor none = {};
+	return tsTensorGraph_dispatch_cCTGOTcTcTTGF(self, compute, op, dest, src_0, &none, flags);
+}
+TS_API tsBool tsTensorGraph_dispatch_cCTGOTcTcTcTTGF(TensorGraph *self, Compute *compute, uint32_t op, Tensor *dest, const Tensor *src_0, const Tensor *src_1, const Tensor *src_2, uint32_t flags) {
+	return src_2->getData() == nullptr && tsTensorGraph_dispatch_cCTGOTcTcTTGF(self, compute, op, dest, src_0, src_1, flags);
+}
+// copies between a tensor and a texture's texels: none of the operations the stand-in does, so false
+TS_API tsBool tsTensorGraph_dispatch_cCcTTcRcS(TensorGraph *, Compute *, const Tensor *, Texture *, const Region *, const Slice *) { return false; }
+TS_API tsBool tsTensorGraph_dispatch_cCcTTcS(TensorGraph *, Compute *, const Tensor *, Texture *, const Slice *) { return false; }
+TS_API tsBool tsTensorGraph_dispatch_cCTcTcRcS(TensorGraph *, Compute *, Texture *, const Tensor *, const Region *, const Slice *) { return false; }
+TS_API tsBool tsTensorGraph_dispatch_cCTcTcS(TensorGraph *, Compute *, Texture *, const Tensor *, const Slice *) { return false; }
 
 /*****************************************************************************\
  *
@@ -196,6 +239,8 @@ enum : uint32_t { CubeFilterCube = 0, CubeFilterMaxOrder = 3 };
 
 TS_API CubeFilter *tsCubeFilter_new() { return new CubeFilter(); }
 TS_DELETE(CubeFilter)
+TS_API tsBool tsCubeFilter_isValidPtr(const CubeFilter *self) { return self != nullptr && self->modes != 0; }
+TS_API tsBool tsCubeFilter_isOwnerPtr(const CubeFilter *self) { return self != nullptr; }
 
 TS_API uint32_t tsCubeFilter_getHarmonics(const CubeFilter *self) { return self->order * self->order; }
 
@@ -203,6 +248,12 @@ TS_API tsBool tsCubeFilter_create_cDCFMuuu(CubeFilter *self, Device *device, uin
 	if(device == nullptr || !device->created || mode > 1 || order == 0 || order > CubeFilterMaxOrder || size == 0) return false;
 	self->modes |= 1u << mode;
 	self->order = order; self->size = size; self->groups = groups;
+	return true;
+}
+// flags: a bit for each mode (1 << mode)
+TS_API tsBool tsCubeFilter_create_cDCFFuuu(CubeFilter *self, Device *device, uint32_t flags, uint32_t order, uint32_t size, uint32_t groups) {
+	if(flags == 0 || flags > 3 || !tsCubeFilter_create_cDCFMuuu(self, device, __builtin_ctz(flags), order, size, groups)) return false;
+	self->modes |= flags;
 	return true;
 }
 
@@ -224,17 +275,20 @@ static void cube_harmonics(const double d[3], double sh[9]) {
 	sh[7] = 1.092548 * d[0] * d[2]; sh[8] = 0.546274 * (d[0] * d[0] - d[1] * d[1]);
 }
 
-// a created cube filter, a cube texture of a size it takes and a buffer with room for the coefficients
-static bool cube_check(const CubeFilter *self, const Compute *compute, const Buffer *buffer, uint32_t offset, const Texture *texture) {
+// a created cube filter, a cube texture (and a slice it has) of a size it takes and a buffer with room
+// for the coefficients
+static bool cube_check(const CubeFilter *self, const Compute *compute, const Buffer *buffer, uint32_t offset, const Texture *texture, const Slice &slice) {
 	if((self->modes & (1u << CubeFilterCube)) == 0 || compute == nullptr || buffer == nullptr || texture == nullptr || !texture->created) return false;
+	if(!filter_slice(texture, slice)) return false;
 	const Image &image = texture->image;
 	if(texture->type != Texture::TypeCube || image.width != image.height || image.width > self->size || !filter_format(image.getFormatInfo())) return false;
 	return (uint64_t)offset + (uint64_t)self->order * self->order * 16 <= buffer->data.size();
 }
 
-// the texture's first layer projected onto the harmonics: a float4 (RGBA) a harmonic in the buffer at the offset
-TS_API tsBool tsCubeFilter_dispatch_cCBuT(CubeFilter *self, Compute *compute, Buffer *buffer, uint32_t offset, Texture *texture) {
-	if(!cube_check(self, compute, buffer, offset, texture)) return false;
+// the texture's layer of the slice (the first without one) projected onto the harmonics: a float4 (RGBA)
+// a harmonic in the buffer at the offset
+TS_API tsBool tsCubeFilter_dispatch_cCBuTcS(CubeFilter *self, Compute *compute, Buffer *buffer, uint32_t offset, Texture *texture, const Slice *slice) {
+	if(!cube_check(self, compute, buffer, offset, texture, *slice)) return false;
 	Image &image = texture->image;
 	ImageFormatInfo info = image.getFormatInfo();
 	uint32_t harmonics = self->order * self->order;
@@ -245,7 +299,7 @@ TS_API tsBool tsCubeFilter_dispatch_cCBuT(CubeFilter *self, Compute *compute, Bu
 				double dir[3], weight, sh[9];
 				cube_direction(face, x, y, image.width, dir, weight);
 				cube_harmonics(dir, sh);
-				const uint8_t *pixel = image.getPixel(x, y, 0, face, 0);
+				const uint8_t *pixel = image.getPixel(x, y, 0, face, slice->layer);
 				for(uint32_t c = 0; c < info.components && c < 4; c++) {
 					double value = get_value(pixel, info, c) * weight;
 					for(uint32_t i = 0; i < harmonics; i++) sums[i][c] += value * sh[i];
@@ -261,10 +315,15 @@ TS_API tsBool tsCubeFilter_dispatch_cCBuT(CubeFilter *self, Compute *compute, Bu
 	compute->num_dispatches++;
 	return true;
 }
+TS_API tsBool tsCubeFilter_dispatch_cCBuT(CubeFilter *self, Compute *compute, Buffer *buffer, uint32_t offset, Texture *texture) {
+	const Slice first = {};
+	return tsCubeFilter_dispatch_cCBuTcS(self, compute, buffer, offset, texture, &first);
+}
 
-// the coefficients in the buffer at the offset summed in the direction of each texel of the texture
-TS_API tsBool tsCubeFilter_dispatch_cCTBu(CubeFilter *self, Compute *compute, Texture *texture, Buffer *buffer, uint32_t offset) {
-	if(!cube_check(self, compute, buffer, offset, texture)) return false;
+// the coefficients in the buffer at the offset summed in the direction of each texel of the texture's
+// layer of the slice (the first without one)
+TS_API tsBool tsCubeFilter_dispatch_cCTcSBu(CubeFilter *self, Compute *compute, Texture *texture, const Slice *slice, Buffer *buffer, uint32_t offset) {
+	if(!cube_check(self, compute, buffer, offset, texture, *slice)) return false;
 	Image &image = texture->image;
 	ImageFormatInfo info = image.getFormatInfo();
 	uint32_t harmonics = self->order * self->order;
@@ -276,7 +335,7 @@ TS_API tsBool tsCubeFilter_dispatch_cCTBu(CubeFilter *self, Compute *compute, Te
 				double dir[3], weight, sh[9];
 				cube_direction(face, x, y, image.width, dir, weight);
 				cube_harmonics(dir, sh);
-				uint8_t *pixel = image.getPixel(x, y, 0, face, 0);
+				uint8_t *pixel = image.getPixel(x, y, 0, face, slice->layer);
 				for(uint32_t c = 0; c < info.components && c < 4; c++) {
 					double value = 0.0;
 					for(uint32_t i = 0; i < harmonics; i++) value += coefficients[i * 4 + c] * sh[i];
@@ -287,4 +346,8 @@ TS_API tsBool tsCubeFilter_dispatch_cCTBu(CubeFilter *self, Compute *compute, Te
 	}
 	compute->num_dispatches++;
 	return true;
+}
+TS_API tsBool tsCubeFilter_dispatch_cCTBu(CubeFilter *self, Compute *compute, Texture *texture, Buffer *buffer, uint32_t offset) {
+	const Slice first = {};
+	return tsCubeFilter_dispatch_cCTcSBu(self, compute, texture, &first, buffer, offset);
 }

@@ -1,14 +1,21 @@
 // Stand-in for the Ixtevio engine library (IxtevioC): DecoderJPEG (J13).
-// There is no GPU decoder: DecoderJPEG.load reads a JPEG file with libjpeg (Debian's libjpeg-dev) into an
-// Image, Ru8n for the R mode (grayscale) and RGBAu8n for the RGBA mode; the other modes (RG and the YUV
-// planes) are not decoded. A file that is missing or not a JPEG is not loaded.
+// There is no GPU decoder: DecoderJPEG.load reads a JPEG file, or a Stream from its position to its end,
+// with libjpeg (Debian's libjpeg-dev) into an Image, Ru8n for the R mode (grayscale) and RGBAu8n for the
+// RGBA mode; the other modes (RG and the YUV planes) are not decoded. A file that is missing or not a JPEG
+// is not loaded.
 #include "device.h"
+#include "stream.h"
 
 #include <csetjmp>
 #include <cstdio>
 #include <jpeglib.h>
 
 enum : uint32_t { DecoderJPEGR = 0, DecoderJPEGRGBA = 2 };
+
+// the stand-in makes no DecoderJPEG (only the static loads are served): a pointer to one is all it checks
+struct DecoderJPEG;
+TS_API tsBool tsDecoderJPEG_isValidPtr(const DecoderJPEG *self) { return self != nullptr; }
+TS_API tsBool tsDecoderJPEG_isOwnerPtr(const DecoderJPEG *self) { return self != nullptr; }
 
 // libjpeg's errors jump back to the decoder instead of ending the process
 struct DecoderJPEGError {
@@ -17,10 +24,8 @@ struct DecoderJPEGError {
 };
 static void decoder_jpeg_error(j_common_ptr info) { longjmp(((DecoderJPEGError*)info->err)->jump, 1); }
 
-// size is the size of the JPEG
-TS_API tsBool tsDecoderJPEG_load_sIDJMS(const char *name, Image *image, uint32_t mode, Size *size) {
-	if(name == nullptr || image == nullptr || (mode != DecoderJPEGR && mode != DecoderJPEGRGBA)) return false;
-	FILE *file = fopen(name, "rb");
+// the JPEG in the file (closed here) decoded into the image; size is the size of the JPEG
+static bool decoder_jpeg_load(FILE *file, Image *image, uint32_t mode, Size *size) {
 	if(file == nullptr) return false;
 	jpeg_decompress_struct decoder;
 	DecoderJPEGError error;
@@ -48,4 +53,16 @@ TS_API tsBool tsDecoderJPEG_load_sIDJMS(const char *name, Image *image, uint32_t
 	*image = std::move(result);
 	size->width = image->width; size->height = image->height; size->depth = 1;
 	return true;
+}
+
+TS_API tsBool tsDecoderJPEG_load_sIDJMS(const char *name, Image *image, uint32_t mode, Size *size) {
+	if(name == nullptr || image == nullptr || (mode != DecoderJPEGR && mode != DecoderJPEGRGBA)) return false;
+	return decoder_jpeg_load(fopen(name, "rb"), image, mode, size);
+}
+TS_API tsBool tsDecoderJPEG_load_StIDJMS(Stream *stream, Image *image, uint32_t mode, Size *size) {
+	if(stream == nullptr || !stream->isOpened() || image == nullptr || (mode != DecoderJPEGR && mode != DecoderJPEGRGBA)) return false;
+	std::string src;
+	char buffer[4096];
+	for(size_t read; (read = stream->read(buffer, sizeof(buffer))) > 0;) src.append(buffer, read);
+	return !src.empty() && decoder_jpeg_load(fmemopen(&src[0], src.size(), "rb"), image, mode, size);
 }

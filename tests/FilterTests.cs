@@ -204,6 +204,54 @@ public class FilterTests {
 	}
 	
 	[Fact]
+	public void FiltersNeverCreatedAreFalse() {
+		Device device = FilterTests.device();
+		FourierTransform transform = new FourierTransform();
+		TensorGraph graph = new TensorGraph();
+		CubeFilter filter = new CubeFilter();
+		Assert.False(transform.create(device, FourierTransform.Mode.Rf32i, 0, 1));
+		Assert.False(filter.create(device, CubeFilter.Mode.Cube, 4));
+		Assert.False((bool)transform || (bool)graph || (bool)filter);
+		Assert.False((bool)new FourierTransform(System.IntPtr.Zero) || (bool)new TensorGraph(System.IntPtr.Zero) || (bool)new CubeFilter(System.IntPtr.Zero) || (bool)new DecoderJPEG(System.IntPtr.Zero));
+		Assert.True(transform.create(device, FourierTransform.Mode.Rf32i, 2, 1) && graph.create(device) && filter.create(device, CubeFilter.Mode.Cube));
+		Assert.True((bool)transform && (bool)graph && (bool)filter);
+	}
+	
+	[Fact]
+	public void FormsTakeTheirSlicesAndStreams() {
+		Device device = FilterTests.device();
+		Compute compute = device.createCompute();
+		Texture signal = texture(device, Format.RGf32, 2, 2, new float[] { 1, 0, 3, 0 });
+		Texture spectrum = device.createTexture2D(Format.RGf32, 2, 1);
+		FourierTransform transform = new FourierTransform();
+		Assert.True(transform.create(device, FourierTransform.Flags.Rf32i, 2, 1));
+		Assert.False(transform.dispatch(compute, FourierTransform.Mode.Rf32i, FourierTransform.Operation.ForwardCtoC, spectrum, signal, new Slice(0, 1, 0)));
+		Assert.False(transform.dispatch(compute, FourierTransform.Mode.Rf32i, FourierTransform.Operation.ForwardCtoC, spectrum, signal, new Slice(1, 0, 0), new Slice()));
+		Assert.True(transform.dispatch(compute, FourierTransform.Mode.Rf32i, FourierTransform.Operation.ForwardCtoC, spectrum, signal, new Slice(), new Slice()));
+		Assert.Equal(-2.0f, texel(device, spectrum, 0, 1, 0).fr, 4);
+		
+		Image image = new Image();
+		Assert.True(image.createCube(Format.RGBAf32, 2));
+		Texture cube = device.createTexture(image);
+		CubeFilter filter = new CubeFilter();
+		Assert.True(filter.create(device, CubeFilter.Flags.Cube, 1, 16));
+		Buffer harmonics = device.createBuffer(Buffer.Flags.Storage, new float[4]);
+		Assert.False(filter.dispatch(compute, harmonics, 0, cube, new Slice(0, 1, 0)));
+		Assert.False(filter.dispatch(compute, cube, new Slice(0, 0, 1), harmonics, 0));
+		Assert.True(filter.dispatch(compute, harmonics, 0, cube, new Slice()));
+		Assert.True(filter.dispatch(compute, cube, new Slice(), harmonics, 0));
+		
+		// a stream is read from its position: past the first bytes it holds no JPEG
+		byte[] data = System.Convert.FromHexString(FilterTests.jpeg_data);
+		Size size = new Size();
+		Assert.True(DecoderJPEG.load(new Blob(data, (ulong)data.Length), image, DecoderJPEG.Mode.RGBA, ref size));
+		Assert.Equal((16u, 8u), (size.width, size.height));
+		Blob blob = new Blob(data, (ulong)data.Length);
+		Assert.True(blob.seek(2));
+		Assert.False(DecoderJPEG.load(blob, image, DecoderJPEG.Mode.RGBA, ref size));
+	}
+	
+	[Fact]
 	public void DecoderLoadsJPEGsOnly() {
 		string name = jpeg();
 		Image image = new Image();
