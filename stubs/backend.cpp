@@ -1,8 +1,8 @@
 // Stand-in for the Ixtevio engine library (IxtevioC): the backend interop classes (J14), D3D11*, D3D12*,
 // MTL*, VK*, GL*, GLES*, WG*, CU*, HIP* and FU*. No graphics API is called. A cast of a Context, Device,
 // Buffer or Texture to a backend class gives back the same object when it is created and its platform
-// is that backend's, and null when not. The native handles a backend class reads are the stand-in's own ids: a
-// number given to an object the first time it is read (a device's native device is its context's, so a
+// is that backend's, and null when not. The native handles a backend class reads are the stand-in's own
+// ids: a number given to an object the first time it is read (a device's native device is its context's, so a
 // context and the devices made over it read the same one); native formats are the API's value for the
 // object's Format (a few plain formats; 0 for others). A Fusion device is made over several devices
 // and keeps them and its mask of the devices in use.

@@ -1,9 +1,10 @@
 // Stand-in for the Ixtevio engine library (IxtevioC): GPU rendering and compute (J11).
 // No shader is compiled or run. A shader keeps its macros and its source with them (and those of
 // Shader.setMacros) applied by a plain preprocessor (#define, #undef, #ifdef, #ifndef, #if, #else, #endif
-// and macro names replaced by their values). Pipelines, kernels, traversals and tracing structures keep their state; a target's begin
-// clears its color textures to its clear colors; draws and dispatches are checked and counted into the
-// Statistics queries recording them (vertices and primitives of a draw, threads of a dispatch).
+// and macro names replaced by their values). Pipelines, kernels, traversals and tracing structures keep
+// their state; a target's begin clears its color textures to its clear colors; draws and dispatches are
+// checked and counted into the Statistics queries recording them (vertices and primitives of a draw,
+// threads of a dispatch).
 #include "device.h"
 
 #include <algorithm>
