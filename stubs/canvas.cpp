@@ -442,9 +442,7 @@ TS_API tsBool tsFont_load_s(Font *self, const char *name) {
 TS_API tsBool tsFont_load_St(Font *self, Stream *stream) {
 	self->clear();
 	if(ft_library() == nullptr || stream == nullptr || !stream->isOpened()) return false;
-	self->data.clear();
-	char buffer[4096];
-	for(size_t size; (size = stream->read(buffer, sizeof(buffer))) > 0;) self->data.append(buffer, size);
+	self->data = ts_read_stream(stream);
 	if(FT_New_Memory_Face(ft_library(), (const FT_Byte*)self->data.data(), (FT_Long)self->data.size(), 0, &self->face) != 0) self->face = nullptr;
 	return self->face != nullptr;
 }

@@ -183,13 +183,7 @@ static const Slice ts_slice0 = { 0, 0, 0 };
 
 // copies a slice of src, all its width, height and depth, into a slice of dest at an origin (one mipmap)
 static bool ts_copy_slice(Image &dest, const Origin &origin, const Slice &dest_slice, Image &src, const Slice &src_slice) {
-	if(!dest.isCreated() || !src.isCreated() || dest.format != src.format || dest_slice.mipmap != 0 || src_slice.mipmap != 0) return false;
-	if(dest_slice.face >= dest.faces || dest_slice.layer >= dest.layers || src_slice.face >= src.faces || src_slice.layer >= src.layers) return false;
-	if((uint64_t)origin.x + src.width > dest.width || (uint64_t)origin.y + src.height > dest.height || (uint64_t)origin.z + src.depth > dest.depth) return false;
-	for(uint32_t z = 0; z < src.depth; z++) {
-		for(uint32_t y = 0; y < src.height; y++) memcpy(dest.getPixel(origin.x, origin.y + y, origin.z + z, dest_slice.face, dest_slice.layer), src.getPixel(0, y, z, src_slice.face, src_slice.layer), src.getStride());
-	}
-	return true;
+	return copy_region(&dest, &src, origin, Region { 0, 0, 0, src.width, src.height, src.depth }, dest_slice, src_slice);
 }
 
 // the image is of the texture's type, format and size

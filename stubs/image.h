@@ -122,4 +122,29 @@ inline void set_component(uint8_t *pixel, const ImageFormatInfo &info, uint32_t 
 	memcpy(dest, &v, info.component_size);	// little-endian: the low bytes
 }
 
+// copies a region of a slice of src to a slice of dest at an origin (the first slices unless given)
+inline bool copy_region(Image *dest, Image *src, const Origin &origin, const Region &region, const Slice &dest_slice = Slice {}, const Slice &src_slice = Slice {}) {
+	if(dest == nullptr || src == nullptr || !dest->isCreated() || !src->isCreated() || dest->format != src->format) return false;
+	if(dest_slice.face >= dest->faces || dest_slice.layer >= dest->layers || dest_slice.mipmap != 0) return false;
+	if(src_slice.face >= src->faces || src_slice.layer >= src->layers || src_slice.mipmap != 0) return false;
+	uint32_t depth = std::max(region.depth, 1u);
+	if((uint64_t)region.x + region.width > src->width || (uint64_t)region.y + region.height > src->height || (uint64_t)region.z + depth > src->depth) return false;
+	if((uint64_t)origin.x + region.width > dest->width || (uint64_t)origin.y + region.height > dest->height || (uint64_t)origin.z + depth > dest->depth) return false;
+	size_t row_size = (size_t)region.width * src->getPixelSize();
+	std::vector<uint8_t> rows;
+	for(uint32_t z = 0; z < depth; z++) {
+		for(uint32_t y = 0; y < region.height; y++) {
+			const uint8_t *row = src->getPixel(region.x, region.y + y, region.z + z, src_slice.face, src_slice.layer);
+			rows.insert(rows.end(), row, row + row_size);
+		}
+	}
+	const uint8_t *row = rows.data();
+	for(uint32_t z = 0; z < depth; z++) {
+		for(uint32_t y = 0; y < region.height; y++, row += row_size) {
+			memcpy(dest->getPixel(origin.x, origin.y + y, origin.z + z, dest_slice.face, dest_slice.layer), row, row_size);
+		}
+	}
+	return true;
+}
+
 #endif

@@ -61,8 +61,6 @@ TS_API tsBool tsDecoderJPEG_load_sIDJMS(const char *name, Image *image, uint32_t
 }
 TS_API tsBool tsDecoderJPEG_load_StIDJMS(Stream *stream, Image *image, uint32_t mode, Size *size) {
 	if(stream == nullptr || !stream->isOpened() || image == nullptr || (mode != DecoderJPEGR && mode != DecoderJPEGRGBA)) return false;
-	std::string src;
-	char buffer[4096];
-	for(size_t read; (read = stream->read(buffer, sizeof(buffer))) > 0;) src.append(buffer, read);
+	std::string src = ts_read_stream(stream);
 	return !src.empty() && decoder_jpeg_load(fmemopen(&src[0], src.size(), "rb"), image, mode, size);
 }

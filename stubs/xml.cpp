@@ -241,9 +241,7 @@ TS_API tsBool tsXml_save_ccSb(const Xml *self, const String *name, tsBool compac
 // streams: load reads the stream from its position to its end
 TS_API tsBool tsXml_load_St(Xml *self, Stream *stream) {
 	if(stream == nullptr || !stream->isOpened()) return false;
-	std::string src;
-	char buffer[4096];
-	for(size_t size; (size = stream->read(buffer, sizeof(buffer))) > 0;) src.append(buffer, size);
+	std::string src = ts_read_stream(stream);
 	return ts_parse(self, src.data(), src.size());
 }
 TS_API tsBool tsXml_save_cStb(const Xml *self, Stream *stream, tsBool compact) {
