@@ -7,6 +7,7 @@
 // object's Format (a few plain formats; 0 for others). A Fusion device is made over several devices
 // and keeps them and its mask of the devices in use.
 #include "device.h"
+#include "window.h"
 
 #include <map>
 #include <mutex>
@@ -56,14 +57,28 @@ static uint32_t ts_array_format(uint32_t format) {
 TS_API Device *tsDevice_new() { return new Device(); }
 
 /*
- * Casts: the object itself when it is created and its platform is the class's, null when not
+ * The backend classes: each is the object of its base with the platform of its backend. A cast gives
+ * back the object itself when it is created and its platform is the class's, null when not; its (bool)
+ * is the base's; new makes an empty object of the platform, never created
  */
-#define TS_CAST(CLASS, BASE, PLATFORM) \
-	TS_API BASE *ts##CLASS##_cast##BASE##Ptr(BASE *ptr) { return (ptr != nullptr && ptr->created && ptr->platform == PLATFORM) ? ptr : nullptr; } \
-	TS_DELETE(CLASS)
-#define TS_VALID(CLASS, BASE) \
-	TS_API tsBool ts##CLASS##_isValidPtr(const BASE *self) { return self != nullptr; }
-#define TS_BACKEND(CLASS, BASE, PLATFORM) TS_CAST(CLASS, BASE, PLATFORM) TS_VALID(CLASS, BASE)
+// created as the family says: a Target, Command, Compute or Tracing when a device made it, a Surface
+// (which has no create step) always
+template <class Type> static bool ts_created(const Type *ptr) { return ptr->created; }
+static bool ts_created(const Target *ptr) { return ptr->device != nullptr; }
+static bool ts_created(const Command *ptr) { return ptr->device != nullptr; }
+static bool ts_created(const Compute *ptr) { return ptr->device != nullptr; }
+static bool ts_created(const Tracing *ptr) { return ptr->device != nullptr; }
+static bool ts_created(const Surface *ptr) { (void)ptr; return true; }
+
+#define TS_BACKEND(CLASS, BASE, PLATFORM) \
+	TS_API BASE *ts##CLASS##_cast##BASE##Ptr(BASE *ptr) { return (ptr != nullptr && ts_created(ptr) && ptr->platform == PLATFORM) ? ptr : nullptr; } \
+	TS_API BASE *ts##CLASS##_new() { BASE *self = new BASE(); self->platform = PLATFORM; return self; } \
+	TS_DELETE(CLASS) \
+	TS_API tsBool ts##BASE##_isValidPtr(const BASE *self); \
+	TS_API tsBool ts##CLASS##_isValidPtr(const BASE *self) { return ts##BASE##_isValidPtr(self); } \
+	TS_API tsBool ts##CLASS##_isOwnerPtr(const BASE *self) { return self != nullptr; } \
+	TS_POINTER(CLASS, BASE) \
+	TS_DERIVED(CLASS, BASE, BASE)
 
 TS_BACKEND(D3D11Context, Context, PlatformD3D11)
 TS_BACKEND(D3D12Context, Context, PlatformD3D12)
@@ -88,6 +103,7 @@ TS_BACKEND(GLBuffer, Buffer, PlatformGL)
 TS_BACKEND(GLESBuffer, Buffer, PlatformGLES)
 TS_BACKEND(CUBuffer, Buffer, PlatformCU)
 TS_BACKEND(HIPBuffer, Buffer, PlatformHIP)
+TS_BACKEND(FUBuffer, Buffer, PlatformFusion)
 
 TS_BACKEND(D3D11Texture, Texture, PlatformD3D11)
 TS_BACKEND(D3D12Texture, Texture, PlatformD3D12)
@@ -97,6 +113,66 @@ TS_BACKEND(GLTexture, Texture, PlatformGL)
 TS_BACKEND(GLESTexture, Texture, PlatformGLES)
 TS_BACKEND(CUTexture, Texture, PlatformCU)
 TS_BACKEND(HIPTexture, Texture, PlatformHIP)
+TS_BACKEND(FUTexture, Texture, PlatformFusion)
+
+TS_BACKEND(D3D11Shader, Shader, PlatformD3D11)
+TS_BACKEND(D3D12Shader, Shader, PlatformD3D12)
+TS_BACKEND(MTLShader, Shader, PlatformMTL)
+TS_BACKEND(VKShader, Shader, PlatformVK)
+TS_BACKEND(GLShader, Shader, PlatformGL)
+TS_BACKEND(GLESShader, Shader, PlatformGLES)
+TS_BACKEND(CUShader, Shader, PlatformCU)
+TS_BACKEND(HIPShader, Shader, PlatformHIP)
+TS_BACKEND(FUShader, Shader, PlatformFusion)
+
+TS_BACKEND(D3D11Surface, Surface, PlatformD3D11)
+TS_BACKEND(D3D12Surface, Surface, PlatformD3D12)
+TS_BACKEND(MTLSurface, Surface, PlatformMTL)
+TS_BACKEND(VKSurface, Surface, PlatformVK)
+TS_BACKEND(GLSurface, Surface, PlatformGL)
+TS_BACKEND(GLESSurface, Surface, PlatformGLES)
+
+TS_BACKEND(D3D11Target, Target, PlatformD3D11)
+TS_BACKEND(D3D12Target, Target, PlatformD3D12)
+TS_BACKEND(MTLTarget, Target, PlatformMTL)
+TS_BACKEND(VKTarget, Target, PlatformVK)
+TS_BACKEND(GLTarget, Target, PlatformGL)
+TS_BACKEND(GLESTarget, Target, PlatformGLES)
+TS_BACKEND(FUTarget, Target, PlatformFusion)
+
+TS_BACKEND(D3D12Command, Command, PlatformD3D12)
+TS_BACKEND(MTLCommand, Command, PlatformMTL)
+TS_BACKEND(VKCommand, Command, PlatformVK)
+TS_BACKEND(FUCommand, Command, PlatformFusion)
+
+TS_BACKEND(D3D12Compute, Compute, PlatformD3D12)
+TS_BACKEND(MTLCompute, Compute, PlatformMTL)
+TS_BACKEND(VKCompute, Compute, PlatformVK)
+TS_BACKEND(FUCompute, Compute, PlatformFusion)
+
+TS_BACKEND(D3D12Kernel, Kernel, PlatformD3D12)
+TS_BACKEND(MTLKernel, Kernel, PlatformMTL)
+TS_BACKEND(FUKernel, Kernel, PlatformFusion)
+
+TS_BACKEND(D3D12Pipeline, Pipeline, PlatformD3D12)
+TS_BACKEND(MTLPipeline, Pipeline, PlatformMTL)
+TS_BACKEND(FUPipeline, Pipeline, PlatformFusion)
+
+TS_BACKEND(D3D12Tracing, Tracing, PlatformD3D12)
+TS_BACKEND(MTLTracing, Tracing, PlatformMTL)
+TS_BACKEND(VKTracing, Tracing, PlatformVK)
+TS_BACKEND(FUTracing, Tracing, PlatformFusion)
+
+TS_BACKEND(D3D12Traversal, Traversal, PlatformD3D12)
+TS_BACKEND(FUTraversal, Traversal, PlatformFusion)
+
+TS_BACKEND(VKFence, Fence, PlatformVK)
+TS_BACKEND(FUFence, Fence, PlatformFusion)
+
+TS_BACKEND(FUQuery, Query, PlatformFusion)
+
+TS_BACKEND(MTLSampler, Sampler, PlatformMTL)
+TS_BACKEND(FUSampler, Sampler, PlatformFusion)
 
 /*
  * Native handles and formats
@@ -161,6 +237,9 @@ TS_API Device *tsFUDevice_castDevicePtr(Device *ptr) {
 }
 TS_DELETE(FUDevice)
 TS_API tsBool tsFUDevice_isValidPtr(const FUDevice *self) { return self != nullptr && self->created; }
+TS_POINTER(FUDevice, FUDevice)
+TS_DERIVED(FUDevice, FUDevice, Device)
+TS_API tsBool tsFUDevice_isOwnerPtr(const FUDevice *self) { return self != nullptr; }
 
 // created when every device is; the mask starts with all of them
 TS_API FUDevice *tsFUDevice_new_cADb(Device **devices, uint32_t size, tsBool owner) {

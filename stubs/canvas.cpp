@@ -65,6 +65,7 @@ struct Canvas;
 struct CanvasElement {
 	explicit CanvasElement(Type type = NumTypes, Mode mode = ModeSolid) : type(type), mode(mode) { }
 	virtual ~CanvasElement() { }
+	virtual CanvasElement *clone() const { return new CanvasElement(*this); }
 	virtual void bound(Bound &bound) const { (void)bound; }
 	Type type;
 	Mode mode;
@@ -92,6 +93,7 @@ template <class Element> Element *attach(Canvas *canvas, Element *element) {
 }
 
 struct CanvasText : CanvasElement {
+	TS_CLONE(CanvasText)
 	CanvasText() : CanvasElement(TypeText) { style.scale = 100; style.color = color; }
 	void bound(Bound &bound) const override { bound.add(position.x, position.y); }
 	std::string text;
@@ -100,6 +102,7 @@ struct CanvasText : CanvasElement {
 };
 
 struct CanvasShape : CanvasElement {
+	TS_CLONE(CanvasShape)
 	CanvasShape() : CanvasElement(TypeShape) { }
 	void bound(Bound &bound) const override { for(const Vector3f &p : positions) bound.add(p.x, p.y); }
 	std::vector<Vector3f> positions;
@@ -107,6 +110,7 @@ struct CanvasShape : CanvasElement {
 };
 
 struct CanvasStrip : CanvasElement {
+	TS_CLONE(CanvasStrip)
 	CanvasStrip() : CanvasElement(TypeStrip) { }
 	void bound(Bound &bound) const override { for(const Vector3f &p : positions) bound.add(p.x, p.y, width * 0.5f); }
 	std::vector<Vector3f> positions;
@@ -114,6 +118,7 @@ struct CanvasStrip : CanvasElement {
 };
 
 struct CanvasEllipse : CanvasElement {
+	TS_CLONE(CanvasEllipse)
 	CanvasEllipse() : CanvasElement(TypeEllipse) { }
 	void bound(Bound &bound) const override {
 		bound.add(position_0.x, position_0.y, radius);
@@ -127,6 +132,7 @@ struct CanvasEllipse : CanvasElement {
 struct CanvasVertex { Vector3f position; Vector2f texcoord; uint32_t color; };
 
 struct CanvasMesh : CanvasElement {
+	TS_CLONE(CanvasMesh)
 	explicit CanvasMesh(Mode mode) : CanvasElement(TypeMesh, mode) { }
 	void bound(Bound &bound) const override { for(const CanvasVertex &v : vertices) bound.add(v.position.x, v.position.y); }
 	std::string texture;
@@ -135,6 +141,7 @@ struct CanvasMesh : CanvasElement {
 };
 
 struct CanvasRect : CanvasElement {
+	TS_CLONE(CanvasRect)
 	CanvasRect() : CanvasElement(TypeRect) { }
 	void bound(Bound &bound) const override {
 		bound.add(position.x, position.y);
@@ -184,6 +191,7 @@ TS_API Canvas *tsCanvas_new() { return new Canvas(); }
 TS_API Canvas *tsCanvas_new_C(Canvas **parent) { (void)parent; return tsCanvas_new(); }
 TS_DELETE(Canvas)
 TS_API tsBool tsCanvas_isValidPtr(Canvas *self) { return self != nullptr; }
+TS_POINTER(Canvas, Canvas)
 TS_API tsBool tsCanvas_isOwnerPtr(Canvas *self) { (void)self; return false; }
 
 TS_API tsBool tsCanvas_removeElement(Canvas *self, CanvasElement *element) {
@@ -263,7 +271,10 @@ TS_API CanvasText *tsCanvasText_new_C(Canvas *canvas) { return tsCanvasText_new_
 TS_API CanvasText *tsCanvasText_new_CcS(Canvas *canvas, const String *text) { return tsCanvasText_new_Cs(canvas, ts_cstr(text)); }
 TS_DELETE(CanvasText)
 TS_API tsBool tsCanvasText_isValidPtr(CanvasText *self) { return self != nullptr; }
-TS_API CanvasText *tsCanvasText_castCanvasElementPtr(CanvasElement *element) { return dynamic_cast<CanvasText*>(element); }
+TS_POINTER(CanvasText, CanvasText)
+TS_DERIVED(CanvasText, CanvasText, CanvasElement)
+TS_API tsBool tsCanvasText_isOwnerPtr(CanvasText *self) { (void)self; return false; }
+TS_DYNAMIC_CAST(CanvasText, CanvasText, CanvasElement)
 
 TS_API void tsCanvasText_setFontColor(CanvasText *self, const Color *color) { self->style.color = *color; }
 TS_API Color tsCanvasText_getFontColor(CanvasText *self) { return self->style.color; }
@@ -292,6 +303,9 @@ TS_API CanvasShape *tsCanvasShape_new() { return tsCanvasShape_new_C(nullptr); }
 TS_API CanvasShape *tsCanvasShape_new_Cb(Canvas *canvas, tsBool cubic) { (void)cubic; return tsCanvasShape_new_C(canvas); }
 TS_DELETE(CanvasShape)
 TS_API tsBool tsCanvasShape_isValidPtr(CanvasShape *self) { return self != nullptr; }
+TS_POINTER(CanvasShape, CanvasShape)
+TS_DERIVED(CanvasShape, CanvasShape, CanvasElement)
+TS_DYNAMIC_CAST(CanvasShape, CanvasShape, CanvasElement)
 TS_API tsBool tsCanvasShape_isOwnerPtr(CanvasShape *self) { (void)self; return false; }
 TS_API void tsCanvasShape_setPositions(CanvasShape *self, const Vector3f *positions, uint32_t num_positions) {
 	self->positions.assign(positions, positions + num_positions);
@@ -310,6 +324,9 @@ TS_API CanvasStrip *tsCanvasStrip_new() { return tsCanvasStrip_new_Cf(nullptr, 1
 TS_API CanvasStrip *tsCanvasStrip_new_C(Canvas *canvas) { return tsCanvasStrip_new_Cf(canvas, 1.0f); }
 TS_DELETE(CanvasStrip)
 TS_API tsBool tsCanvasStrip_isValidPtr(CanvasStrip *self) { return self != nullptr; }
+TS_POINTER(CanvasStrip, CanvasStrip)
+TS_DERIVED(CanvasStrip, CanvasStrip, CanvasElement)
+TS_DYNAMIC_CAST(CanvasStrip, CanvasStrip, CanvasElement)
 TS_API tsBool tsCanvasStrip_isOwnerPtr(CanvasStrip *self) { (void)self; return false; }
 // a quadratic curve in as many even steps as keep the chords within threshold of the curve
 TS_API void tsCanvasStrip_createQuadratic_cV2cV2cV2f(CanvasStrip *self, const Vector2f *p0, const Vector2f *p1, const Vector2f *p2, float threshold) {
@@ -356,6 +373,9 @@ TS_API CanvasEllipse *tsCanvasEllipse_new() { return tsCanvasEllipse_new_Cf(null
 TS_API CanvasEllipse *tsCanvasEllipse_new_C(Canvas *canvas) { return tsCanvasEllipse_new_Cf(canvas, 0.0f); }
 TS_DELETE(CanvasEllipse)
 TS_API tsBool tsCanvasEllipse_isValidPtr(CanvasEllipse *self) { return self != nullptr; }
+TS_POINTER(CanvasEllipse, CanvasEllipse)
+TS_DERIVED(CanvasEllipse, CanvasEllipse, CanvasElement)
+TS_DYNAMIC_CAST(CanvasEllipse, CanvasEllipse, CanvasElement)
 TS_API tsBool tsCanvasEllipse_isOwnerPtr(CanvasEllipse *self) { (void)self; return false; }
 TS_API void tsCanvasEllipse_setPosition_fff(CanvasEllipse *self, float x, float y, float z) {
 	self->position_0 = self->position_1 = { x, y, z };
@@ -375,6 +395,9 @@ TS_API CanvasMesh *tsCanvasMesh_new() { return tsCanvasMesh_new_CCEM(nullptr, Mo
 TS_API CanvasMesh *tsCanvasMesh_new_C(Canvas *canvas) { return tsCanvasMesh_new_CCEM(canvas, ModeSolid); }
 TS_DELETE(CanvasMesh)
 TS_API tsBool tsCanvasMesh_isValidPtr(CanvasMesh *self) { return self != nullptr; }
+TS_POINTER(CanvasMesh, CanvasMesh)
+TS_DERIVED(CanvasMesh, CanvasMesh, CanvasElement)
+TS_DYNAMIC_CAST(CanvasMesh, CanvasMesh, CanvasElement)
 TS_API tsBool tsCanvasMesh_isOwnerPtr(CanvasMesh *self) { (void)self; return false; }
 TS_API void tsCanvasMesh_setTextureName_s(CanvasMesh *self, const char *name) { self->texture = ts_str(name); }
 TS_API void tsCanvasMesh_setTextureName_cS(CanvasMesh *self, const String *name) { tsCanvasMesh_setTextureName_s(self, ts_cstr(name)); }
@@ -430,6 +453,7 @@ TS_API void tsCanvasRect_setPosition_fff(CanvasRect *self, float x, float y, flo
 TS_API Font *tsFont_new() { return new Font(); }
 TS_DELETE(Font)
 TS_API tsBool tsFont_isValidPtr(Font *self) { return self != nullptr; }
+TS_POINTER(Font, Font)
 TS_API tsBool tsFont_isOwnerPtr(Font *self) { (void)self; return false; }
 TS_API tsBool tsFont_isLoaded(Font *self) { return self->face != nullptr; }
 TS_API tsBool tsFont_load_s(Font *self, const char *name) {

@@ -31,6 +31,7 @@ namespace {
 		Vector2f size = { 0.0f, 0.0f };
 		explicit Control(Type t = Unknown) : type(t) { }
 		virtual ~Control() { }
+		virtual Control *clone() const { return new Control(*this); }
 		// the root's input: a click on this control
 		virtual void clicked() { }
 		Rect rect() const {
@@ -62,6 +63,7 @@ namespace {
 	}
 	
 	struct ControlRoot : Control {
+		TS_CLONE(ControlRoot)
 		int32_t x = 0, y = 0;
 		uint32_t buttons = 0, old_buttons = 0;
 		Control *pressed = nullptr;
@@ -69,28 +71,38 @@ namespace {
 	};
 	
 	struct ControlText : Control {
+		TS_CLONE(ControlText)
 		std::string text;
 		explicit ControlText(Type t = Text, const char *str = nullptr) : Control(t), text(ts_str(str)) { }
 	};
 	
 	struct ControlRect : Control {
+		TS_CLONE(ControlRect)
 		std::string texture_name;
 		Color color = { 1.0f, 1.0f, 1.0f, 1.0f };
 		explicit ControlRect(Type t = RectType) : Control(t) { }
 	};
 	
 	struct ControlPanel : ControlRect {
+		TS_CLONE(ControlPanel)
 		uint32_t columns = 1;
 		Vector2f spacing = { 0.0f, 0.0f };
 		explicit ControlPanel(Type t = Panel, uint32_t c = 1, float x = 0.0f, float y = 0.0f) : ControlRect(t), columns(c), spacing { x, y } { }
 	};
 	
 	struct ControlDialog : ControlPanel {
-		explicit ControlDialog(uint32_t c = 1, float x = 0.0f, float y = 0.0f) : ControlPanel(Dialog, c, x, y) { }
+		TS_CLONE(ControlDialog)
+		explicit ControlDialog(uint32_t c = 1, float x = 0.0f, float y = 0.0f, Type t = Dialog) : ControlPanel(t, c, x, y) { }
+	};
+	
+	struct ControlWindow : ControlDialog {
+		TS_CLONE(ControlWindow)
+		explicit ControlWindow(uint32_t c = 1, float x = 0.0f, float y = 0.0f) : ControlDialog(c, x, y, Window) { }
 	};
 	
 	typedef void (*ClickedCallback)(void *self, void *data);
 	struct ControlButton : ControlText {
+		TS_CLONE(ControlButton)
 		ClickedCallback clicked_func = nullptr;
 		void *clicked_data = nullptr;
 		explicit ControlButton(const char *str = nullptr) : ControlText(Button, str) { }
@@ -98,11 +110,13 @@ namespace {
 	};
 	
 	struct ControlCheck : ControlText {
+		TS_CLONE(ControlCheck)
 		bool checked = false;
 		explicit ControlCheck(const char *str = nullptr, bool c = false) : ControlText(Check, str), checked(c) { }
 	};
 	
 	struct ControlCombo : ControlText {
+		TS_CLONE(ControlCombo)
 		std::vector<std::string> items;
 		uint32_t current = ~0u;
 		ControlCombo() : ControlText(Combo) { }
@@ -124,12 +138,14 @@ namespace {
 	}
 	
 	struct ControlEdit : ControlText {
+		TS_CLONE(ControlEdit)
 		uint32_t current = 0, selection = 0;
 		explicit ControlEdit(const char *str = nullptr) : ControlText(Edit, str) { current = selection = utf8_length(text); }
 	};
 	
 	typedef void (*ChangedCallback)(void *self, void *data);
 	struct ControlSlider : ControlText {
+		TS_CLONE(ControlSlider)
 		uint32_t digits = 0;
 		double value = 0.0, min = 0.0, max = 1.0;
 		ChangedCallback changed_func = nullptr;
@@ -138,6 +154,7 @@ namespace {
 	};
 	
 	struct ControlScroll : ControlText {
+		TS_CLONE(ControlScroll)
 		double value = 0.0, frame = 0.0, range = 0.0;
 		bool vertical = false;
 		ControlScroll() : ControlText(Scroll) { }
@@ -146,6 +163,7 @@ namespace {
 	};
 	
 	struct ControlSplit : Control {
+		TS_CLONE(ControlSplit)
 		float value = 0.5f;
 		bool vertical = false;
 		ControlSplit(float v = 0.5f, bool vert = false) : Control(Split), value(v), vertical(vert) { }
@@ -158,18 +176,21 @@ namespace {
 		bool expanded = true;
 	};
 	struct ControlTree : ControlText {
+		TS_CLONE(ControlTree)
 		std::vector<TreeItem> items;
 		ControlTree() : ControlText(Tree) { }
 		TreeItem *get(uint32_t item) { return (item < items.size()) ? &items[item] : nullptr; }
 	};
 	
 	struct ControlGroup : ControlText {
+		TS_CLONE(ControlGroup)
 		uint32_t columns = 1;
 		bool above = false;
 		ControlGroup(const char *str = nullptr, uint32_t c = 1, bool a = false) : ControlText(Group, str), columns(c), above(a) { }
 	};
 	
 	struct ControlArea : Control {
+		TS_CLONE(ControlArea)
 		uint32_t columns = 1;
 		float scale = 1.0f, min_scale = 1.0f, max_scale = 1.0f;
 		explicit ControlArea(uint32_t c = 1) : Control(Area), columns(c) { }
@@ -186,6 +207,7 @@ TS_API Control *tsControl_new_Cff(Control **parent, float width, float height) {
 }
 TS_DELETE(Control)
 TS_API tsBool tsControl_isValidPtr(Control *self) { return self != nullptr; }
+TS_POINTER(Control, Control)
 TS_API tsBool tsControl_isOwnerPtr(Control *self) { (void)self; return false; }
 TS_API const char *tsControl_getTypeName_CT(Type type) { return (type < NumTypes) ? type_names[type] : nullptr; }
 TS_API const char *tsControl_getTypeName_c(Control *self) { return type_names[self->type]; }
@@ -255,6 +277,10 @@ TS_API ControlRect *tsControlRect_new_C(Control **parent) { return tsControlRect
 TS_API ControlRect *tsControlRect_new_CT(Control **parent, void *texture) { (void)texture; return tsControlRect_new_Cs(parent, nullptr); }
 TS_API ControlRect *tsControlRect_new_CCEM(Control **parent, uint32_t mode) { (void)mode; return tsControlRect_new_Cs(parent, nullptr); }
 TS_API tsBool tsControlRect_isValidPtr(ControlRect *self) { return self != nullptr; }
+TS_POINTER(ControlRect, ControlRect)
+TS_DERIVED(ControlRect, ControlRect, Control)
+TS_DYNAMIC_CAST(ControlRect, ControlRect, Control)
+TS_DELETE(ControlRect)
 TS_API tsBool tsControlRect_isOwnerPtr(ControlRect *self) { (void)self; return false; }
 TS_API void tsControlRect_setColor_cC(ControlRect *self, const Color *color) { self->color = *color; }
 TS_API void tsControlRect_setColor_ffff(ControlRect *self, float r, float g, float b, float a) { self->color = { r, g, b, a }; }
@@ -269,6 +295,10 @@ TS_API ControlPanel *tsControlPanel_new_Cuff(Control **parent, uint32_t columns,
 TS_API ControlPanel *tsControlPanel_new_C(Control **parent) { return tsControlPanel_new_Cuff(parent, 1, 0.0f, 0.0f); }
 TS_API ControlPanel *tsControlPanel_new_Cu(Control **parent, uint32_t columns) { return tsControlPanel_new_Cuff(parent, columns, 0.0f, 0.0f); }
 TS_API tsBool tsControlPanel_isValidPtr(ControlPanel *self) { return self != nullptr; }
+TS_POINTER(ControlPanel, ControlPanel)
+TS_DERIVED(ControlPanel, ControlPanel, ControlRect)
+TS_DYNAMIC_CAST(ControlPanel, ControlPanel, ControlRect)
+TS_DELETE(ControlPanel)
 TS_API tsBool tsControlPanel_isOwnerPtr(ControlPanel *self) { (void)self; return false; }
 TS_API void tsControlPanel_setColumns(ControlPanel *self, uint32_t columns) { self->columns = columns; }
 TS_API uint32_t tsControlPanel_getColumns(ControlPanel *self) { return self->columns; }
@@ -282,7 +312,20 @@ TS_API ControlDialog *tsControlDialog_new_C(Control **parent) { return create(pa
 TS_API ControlDialog *tsControlDialog_new_Cu(Control **parent, uint32_t columns) { return create(parent, new ControlDialog(columns)); }
 TS_API ControlDialog *tsControlDialog_new_Cuff(Control **parent, uint32_t columns, float x, float y) { return create(parent, new ControlDialog(columns, x, y)); }
 TS_API tsBool tsControlDialog_isValidPtr(ControlDialog *self) { return self != nullptr; }
+TS_POINTER(ControlDialog, ControlDialog)
+TS_DERIVED(ControlDialog, ControlDialog, ControlPanel)
+TS_DYNAMIC_CAST(ControlDialog, ControlDialog, ControlPanel)
+TS_DELETE(ControlDialog)
 TS_API tsBool tsControlDialog_isOwnerPtr(ControlDialog *self) { (void)self; return false; }
+
+// ControlWindow
+TS_API ControlWindow *tsControlWindow_new() { return new ControlWindow(); }
+TS_API tsBool tsControlWindow_isValidPtr(ControlWindow *self) { return self != nullptr; }
+TS_POINTER(ControlWindow, ControlWindow)
+TS_DERIVED(ControlWindow, ControlWindow, ControlDialog)
+TS_DYNAMIC_CAST(ControlWindow, ControlWindow, ControlDialog)
+TS_DELETE(ControlWindow)
+TS_API tsBool tsControlWindow_isOwnerPtr(ControlWindow *self) { (void)self; return false; }
 
 // ControlButton
 TS_API ControlButton *tsControlButton_new() { return new ControlButton(); }
@@ -290,6 +333,10 @@ TS_API ControlButton *tsControlButton_new_C(Control **parent) { return create(pa
 TS_API ControlButton *tsControlButton_new_Cs(Control **parent, const char *text) { return create(parent, new ControlButton(text)); }
 TS_API ControlButton *tsControlButton_new_CcS(Control **parent, const String *text) { return tsControlButton_new_Cs(parent, ts_cstr(text)); }
 TS_API tsBool tsControlButton_isValidPtr(ControlButton *self) { return self != nullptr; }
+TS_POINTER(ControlButton, ControlButton)
+TS_DERIVED(ControlButton, ControlButton, ControlText)
+TS_DYNAMIC_CAST(ControlButton, ControlButton, ControlText)
+TS_DELETE(ControlButton)
 TS_API tsBool tsControlButton_isOwnerPtr(ControlButton *self) { (void)self; return false; }
 TS_API void tsControlButton_setClickedCallback(ControlButton *self, ClickedCallback func, void *data) {
 	self->clicked_func = func;
@@ -304,6 +351,10 @@ TS_API ControlCheck *tsControlCheck_new_CcS(Control **parent, const String *text
 TS_API ControlCheck *tsControlCheck_new_Csb(Control **parent, const char *text, tsBool checked) { return create(parent, new ControlCheck(text, checked != 0)); }
 TS_API ControlCheck *tsControlCheck_new_CcSb(Control **parent, const String *text, tsBool checked) { return tsControlCheck_new_Csb(parent, ts_cstr(text), checked); }
 TS_API tsBool tsControlCheck_isValidPtr(ControlCheck *self) { return self != nullptr; }
+TS_POINTER(ControlCheck, ControlCheck)
+TS_DERIVED(ControlCheck, ControlCheck, ControlText)
+TS_DYNAMIC_CAST(ControlCheck, ControlCheck, ControlText)
+TS_DELETE(ControlCheck)
 TS_API tsBool tsControlCheck_isOwnerPtr(ControlCheck *self) { (void)self; return false; }
 TS_API tsBool tsControlCheck_switchChecked(ControlCheck *self, tsBool callback) {
 	(void)callback;
@@ -316,6 +367,10 @@ TS_API tsBool tsControlCheck_isChecked(ControlCheck *self) { return self->checke
 TS_API ControlCombo *tsControlCombo_new() { return new ControlCombo(); }
 TS_API ControlCombo *tsControlCombo_new_C(Control **parent) { return create(parent, new ControlCombo()); }
 TS_API tsBool tsControlCombo_isValidPtr(ControlCombo *self) { return self != nullptr; }
+TS_POINTER(ControlCombo, ControlCombo)
+TS_DERIVED(ControlCombo, ControlCombo, ControlText)
+TS_DYNAMIC_CAST(ControlCombo, ControlCombo, ControlText)
+TS_DELETE(ControlCombo)
 TS_API tsBool tsControlCombo_isOwnerPtr(ControlCombo *self) { (void)self; return false; }
 TS_API uint32_t tsControlCombo_addItem_s(ControlCombo *self, const char *text) {
 	self->items.push_back(ts_str(text));
@@ -354,6 +409,10 @@ TS_API ControlEdit *tsControlEdit_new_C(Control **parent) { return create(parent
 TS_API ControlEdit *tsControlEdit_new_Cs(Control **parent, const char *text) { return create(parent, new ControlEdit(text)); }
 TS_API ControlEdit *tsControlEdit_new_CcS(Control **parent, const String *text) { return tsControlEdit_new_Cs(parent, ts_cstr(text)); }
 TS_API tsBool tsControlEdit_isValidPtr(ControlEdit *self) { return self != nullptr; }
+TS_POINTER(ControlEdit, ControlEdit)
+TS_DERIVED(ControlEdit, ControlEdit, ControlText)
+TS_DYNAMIC_CAST(ControlEdit, ControlEdit, ControlText)
+TS_DELETE(ControlEdit)
 TS_API tsBool tsControlEdit_isOwnerPtr(ControlEdit *self) { (void)self; return false; }
 // the selection runs between the current and the selection index (~0u: no selection)
 TS_API void tsControlEdit_setCurrentIndex(ControlEdit *self, uint32_t index, uint32_t selection_index) {
@@ -387,6 +446,10 @@ TS_API ControlSlider *tsControlSlider_new_Csf64f64f64(Control **parent, const ch
 TS_API ControlSlider *tsControlSlider_new_Csiii(Control **parent, const char *text, int32_t value, int32_t min, int32_t max) { return tsControlSlider_new_Csuf64f64f64(parent, text, 0, value, min, max); }
 TS_API ControlSlider *tsControlSlider_new_Csuuu(Control **parent, const char *text, uint32_t value, uint32_t min, uint32_t max) { return tsControlSlider_new_Csuf64f64f64(parent, text, 0, value, min, max); }
 TS_API tsBool tsControlSlider_isValidPtr(ControlSlider *self) { return self != nullptr; }
+TS_POINTER(ControlSlider, ControlSlider)
+TS_DERIVED(ControlSlider, ControlSlider, ControlText)
+TS_DYNAMIC_CAST(ControlSlider, ControlSlider, ControlText)
+TS_DELETE(ControlSlider)
 TS_API tsBool tsControlSlider_isOwnerPtr(ControlSlider *self) { (void)self; return false; }
 // the value stays in the range; a changed value set with its callback calls it
 TS_API void tsControlSlider_setValue(ControlSlider *self, double value, tsBool callback, tsBool exponent) {
@@ -418,6 +481,10 @@ TS_API ControlScroll *tsControlScroll_new_Cf64b(Control **parent, double value, 
 TS_API ControlScroll *tsControlScroll_new_Cuuub(Control **parent, uint32_t value, uint32_t frame, uint32_t range, tsBool vertical) { return tsControlScroll_new_Cf64f64f64b(parent, value, frame, range, vertical); }
 TS_API ControlScroll *tsControlScroll_new_Ciiib(Control **parent, int32_t value, int32_t frame, int32_t range, tsBool vertical) { return tsControlScroll_new_Cf64f64f64b(parent, value, frame, range, vertical); }
 TS_API tsBool tsControlScroll_isValidPtr(ControlScroll *self) { return self != nullptr; }
+TS_POINTER(ControlScroll, ControlScroll)
+TS_DERIVED(ControlScroll, ControlScroll, ControlText)
+TS_DYNAMIC_CAST(ControlScroll, ControlScroll, ControlText)
+TS_DELETE(ControlScroll)
 TS_API tsBool tsControlScroll_isOwnerPtr(ControlScroll *self) { (void)self; return false; }
 TS_API void tsControlScroll_setValue(ControlScroll *self, double value, tsBool callback) { (void)callback; self->value = self->clamp(value); }
 TS_API double tsControlScroll_getValue(ControlScroll *self) { return self->value; }
@@ -427,6 +494,10 @@ TS_API ControlSplit *tsControlSplit_new() { return new ControlSplit(); }
 TS_API ControlSplit *tsControlSplit_new_Cfb(Control **parent, float value, tsBool vertical) { return create(parent, new ControlSplit(value, vertical != 0)); }
 TS_API ControlSplit *tsControlSplit_new_Cb(Control **parent, tsBool vertical) { return tsControlSplit_new_Cfb(parent, 0.5f, vertical); }
 TS_API tsBool tsControlSplit_isValidPtr(ControlSplit *self) { return self != nullptr; }
+TS_POINTER(ControlSplit, ControlSplit)
+TS_DERIVED(ControlSplit, ControlSplit, Control)
+TS_DYNAMIC_CAST(ControlSplit, ControlSplit, Control)
+TS_DELETE(ControlSplit)
 TS_API tsBool tsControlSplit_isOwnerPtr(ControlSplit *self) { (void)self; return false; }
 TS_API void tsControlSplit_setValue(ControlSplit *self, float value) { self->value = value; }
 TS_API float tsControlSplit_getValue(ControlSplit *self) { return self->value; }
@@ -436,6 +507,10 @@ TS_API tsBool tsControlSplit_isVertical(ControlSplit *self) { return self->verti
 TS_API ControlTree *tsControlTree_new() { return new ControlTree(); }
 TS_API ControlTree *tsControlTree_new_C(Control **parent) { return create(parent, new ControlTree()); }
 TS_API tsBool tsControlTree_isValidPtr(ControlTree *self) { return self != nullptr; }
+TS_POINTER(ControlTree, ControlTree)
+TS_DERIVED(ControlTree, ControlTree, ControlText)
+TS_DYNAMIC_CAST(ControlTree, ControlTree, ControlText)
+TS_DELETE(ControlTree)
 TS_API tsBool tsControlTree_isOwnerPtr(ControlTree *self) { (void)self; return false; }
 // an item under a parent item that is not there is a top item
 TS_API uint32_t tsControlTree_addItem_sub(ControlTree *self, const char *text, uint32_t parent, bool expanded) {
@@ -502,6 +577,10 @@ TS_API ControlGroup *tsControlGroup_new_CcSb(Control **parent, const String *tex
 // the stand-in keeps no spacing for a group
 TS_API ControlGroup *tsControlGroup_new_Csuffb(Control **parent, const char *text, uint32_t columns, float x, float y, tsBool above) { (void)x; (void)y; return tsControlGroup_new_Csub(parent, text, columns, above); }
 TS_API tsBool tsControlGroup_isValidPtr(ControlGroup *self) { return self != nullptr; }
+TS_POINTER(ControlGroup, ControlGroup)
+TS_DERIVED(ControlGroup, ControlGroup, ControlText)
+TS_DYNAMIC_CAST(ControlGroup, ControlGroup, ControlText)
+TS_DELETE(ControlGroup)
 TS_API tsBool tsControlGroup_isOwnerPtr(ControlGroup *self) { (void)self; return false; }
 TS_API void tsControlGroup_setColumns(ControlGroup *self, uint32_t columns) { self->columns = columns; }
 TS_API uint32_t tsControlGroup_getColumns(ControlGroup *self) { return self->columns; }
@@ -514,6 +593,10 @@ TS_API ControlArea *tsControlArea_new_Cu(Control **parent, uint32_t columns) { r
 TS_API ControlArea *tsControlArea_new_Cbb(Control **parent, tsBool horizontal, tsBool vertical) { (void)horizontal; (void)vertical; return create(parent, new ControlArea()); }
 TS_API ControlArea *tsControlArea_new_Cuff(Control **parent, uint32_t columns, float x, float y) { (void)x; (void)y; return create(parent, new ControlArea(columns)); }
 TS_API tsBool tsControlArea_isValidPtr(ControlArea *self) { return self != nullptr; }
+TS_POINTER(ControlArea, ControlArea)
+TS_DERIVED(ControlArea, ControlArea, Control)
+TS_DYNAMIC_CAST(ControlArea, ControlArea, Control)
+TS_DELETE(ControlArea)
 TS_API tsBool tsControlArea_isOwnerPtr(ControlArea *self) { (void)self; return false; }
 TS_API void tsControlArea_setScaleRange(ControlArea *self, float min, float max) {
 	self->min_scale = std::min(min, max);

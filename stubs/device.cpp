@@ -47,6 +47,7 @@ TS_API Context *tsContext_new_Pu(uint32_t platform, uint32_t index) {
 }
 TS_DELETE(Context)
 TS_API tsBool tsContext_isValidPtr(const Context *self) { return self != nullptr && self->created; }
+TS_POINTER(Context, Context)
 TS_API tsBool tsContext_isOwnerPtr(const Context *self) { return self != nullptr; }
 TS_API const char *tsContext_getPlatformName(const Context *self) { return ts_platform_name(self->platform); }
 
@@ -75,6 +76,7 @@ TS_API Device *tsDevice_new_S(const void *surface) { return tsDevice_new_C(nullp
 TS_API Device *tsDevice_new_W(const void *window) { return tsDevice_new_C(nullptr); }
 TS_DELETE(Device)
 TS_API tsBool tsDevice_isValidPtr(const Device *self) { return self != nullptr && self->created; }
+TS_POINTER(Device, Device)
 TS_API tsBool tsDevice_isOwnerPtr(const Device *self) { return self != nullptr; }
 TS_API uint32_t tsDevice_getPlatform(const Device *self) { return self->platform; }
 TS_API const char *tsDevice_getPlatformName(const Device *self) { return ts_platform_name(self->platform); }
@@ -332,11 +334,14 @@ TS_API void tsDevice_endQuery(Device *self, Query *query) { ts_query_end(query);
 TS_API Buffer *tsBuffer_new() { return new Buffer(); }
 TS_DELETE(Buffer)
 TS_API tsBool tsBuffer_isValidPtr(const Buffer *self) { return self != nullptr && self->device != nullptr; }
+TS_POINTER(Buffer, Buffer)
 TS_API tsBool tsBuffer_isOwnerPtr(const Buffer *self) { return self != nullptr; }
 TS_API uint64_t tsBuffer_getSize(const Buffer *self) { return self->data.size(); }
 
+TS_API BufferTable *tsBufferTable_new() { return new BufferTable(); }
 TS_DELETE(BufferTable)
 TS_API tsBool tsBufferTable_isValidPtr(const BufferTable *self) { return self != nullptr && self->created; }
+TS_POINTER(BufferTable, BufferTable)
 TS_API tsBool tsBufferTable_isOwnerPtr(const BufferTable *self) { return self != nullptr; }
 TS_API uint32_t tsBufferTable_getSize(const BufferTable *self) { return (uint32_t)self->buffers.size(); }
 TS_API Buffer *tsBufferTable_get(BufferTable *self, uint32_t index) { return (index < self->buffers.size()) ? self->buffers[index] : nullptr; }
@@ -354,16 +359,20 @@ TS_API uint32_t tsTexture_getFormat(const Texture *self) { return self->image.fo
 TS_API uint32_t tsTexture_getWidth(const Texture *self) { return self->image.width; }
 TS_API uint32_t tsTexture_getHeight(const Texture *self) { return self->image.height; }
 
+TS_API TextureTable *tsTextureTable_new() { return new TextureTable(); }
 TS_DELETE(TextureTable)
 TS_API tsBool tsTextureTable_isValidPtr(const TextureTable *self) { return self != nullptr && self->created; }
+TS_POINTER(TextureTable, TextureTable)
 TS_API tsBool tsTextureTable_isOwnerPtr(const TextureTable *self) { return self != nullptr; }
 TS_API Texture *tsTextureTable_get(TextureTable *self, uint32_t index) { return (index < self->textures.size()) ? self->textures[index] : nullptr; }
 
 /*
  * Sampler
  */
+TS_API Sampler *tsSampler_new() { return new Sampler(); }
 TS_DELETE(Sampler)
 TS_API tsBool tsSampler_isValidPtr(const Sampler *self) { return self != nullptr && self->created; }
+TS_POINTER(Sampler, Sampler)
 TS_API tsBool tsSampler_isOwnerPtr(const Sampler *self) { return self != nullptr; }
 TS_API void tsSampler_setWrapMode_SWMSWMSWM(Sampler *self, uint32_t mode_s, uint32_t mode_t, uint32_t mode_r) {
 	self->wrap_s = mode_s; self->wrap_t = mode_t; self->wrap_r = mode_r;
@@ -383,13 +392,17 @@ TS_API uint32_t tsSampler_getWrapModeR(const Sampler *self) { return self->wrap_
 /*
  * Fence and Query
  */
+TS_API Fence *tsFence_new() { return new Fence(); }
 TS_DELETE(Fence)
 TS_API tsBool tsFence_isValidPtr(const Fence *self) { return self != nullptr && self->created; }
+TS_POINTER(Fence, Fence)
 TS_API tsBool tsFence_isOwnerPtr(const Fence *self) { return self != nullptr; }
 TS_API tsBool tsFence_hasFlag(const Fence *self, uint32_t flags) { return (self->flags & flags) != 0; }
 
+TS_API Query *tsQuery_new() { return new Query(); }
 TS_DELETE(Query)
 TS_API tsBool tsQuery_isValidPtr(const Query *self) { return self != nullptr; }
+TS_POINTER(Query, Query)
 TS_API tsBool tsQuery_isOwnerPtr(const Query *self) { return self != nullptr; }
 TS_API tsBool tsQuery_isBegan(const Query *self) { return self->began; }
 TS_API tsBool tsQuery_isEnded(const Query *self) { return self->ended; }

@@ -110,9 +110,11 @@ struct Shader : DeviceObject {
 	std::string macros;	// the macros it was created with
 	std::string source;	// its source with the macros applied
 	bool created = false;
+	bool compiler = false;	// made as a ShaderCompiler
 };
 
 struct ShaderCompiler : Shader {
+	ShaderCompiler() { compiler = true; }
 	uint32_t flags = 0;
 };
 

@@ -88,6 +88,7 @@ TS_API DialogMessage *tsDialogMessage_new_scS(const char *title, const String *m
 TS_API DialogMessage *tsDialogMessage_new_cScS(const String *title, const String *message) { return tsDialogMessage_new_ss(ts_cstr(title), ts_cstr(message)); }
 TS_DELETE(DialogMessage)
 TS_API tsBool tsDialogMessage_isValidPtr(const DialogMessage *self) { return self != nullptr; }
+TS_POINTER(DialogMessage, DialogMessage)
 TS_API tsBool tsDialogMessage_isOwnerPtr(const DialogMessage *self) { return self != nullptr; }
 TS_API void tsDialogMessage_setTitle_s(DialogMessage *self, const char *title) { self->title = ts_str(title); }
 TS_API void tsDialogMessage_setTitle_cS(DialogMessage *self, const String *title) { tsDialogMessage_setTitle_s(self, ts_cstr(title)); }
@@ -118,6 +119,7 @@ TS_API DialogFile *tsDialogFileOpen_new_scS(const char *title, const String *nam
 TS_API DialogFile *tsDialogFileOpen_new_cScS(const String *title, const String *name) { return ts_dialog_file(ts_cstr(title), ts_cstr(name)); }
 TS_DELETE(DialogFileOpen)
 TS_API tsBool tsDialogFileOpen_isValidPtr(const DialogFile *self) { return self != nullptr; }
+TS_POINTER(DialogFileOpen, DialogFile)
 TS_API tsBool tsDialogFileOpen_isOwnerPtr(const DialogFile *self) { return self != nullptr; }
 TS_API void tsDialogFileOpen_setTitle_s(DialogFile *self, const char *title) { self->title = ts_str(title); }
 TS_API void tsDialogFileOpen_setTitle_cS(DialogFile *self, const String *title) { tsDialogFileOpen_setTitle_s(self, ts_cstr(title)); }
@@ -134,6 +136,7 @@ TS_API DialogFile *tsDialogFileSave_new_scS(const char *title, const String *nam
 TS_API DialogFile *tsDialogFileSave_new_cScS(const String *title, const String *name) { return ts_dialog_file(ts_cstr(title), ts_cstr(name)); }
 TS_DELETE(DialogFileSave)
 TS_API tsBool tsDialogFileSave_isValidPtr(const DialogFile *self) { return self != nullptr; }
+TS_POINTER(DialogFileSave, DialogFile)
 TS_API tsBool tsDialogFileSave_isOwnerPtr(const DialogFile *self) { return self != nullptr; }
 TS_API void tsDialogFileSave_setFile_s(DialogFile *self, const char *name) { self->file = ts_str(name); }
 TS_API void tsDialogFileSave_setFile_cS(DialogFile *self, const String *name) { tsDialogFileSave_setFile_s(self, ts_cstr(name)); }
@@ -165,6 +168,7 @@ TS_API DialogDirectory *tsDialogDirectory_new_scS(const char *title, const Strin
 TS_API DialogDirectory *tsDialogDirectory_new_cScS(const String *title, const String *name) { return tsDialogDirectory_new_ss(ts_cstr(title), ts_cstr(name)); }
 TS_DELETE(DialogDirectory)
 TS_API tsBool tsDialogDirectory_isValidPtr(const DialogDirectory *self) { return self != nullptr; }
+TS_POINTER(DialogDirectory, DialogDirectory)
 TS_API tsBool tsDialogDirectory_isOwnerPtr(const DialogDirectory *self) { return self != nullptr; }
 TS_API void tsDialogDirectory_setUpdateCallback(DialogDirectory *self, UpdateCallback func, void *data) {
 	self->update_func = func;
@@ -188,6 +192,7 @@ TS_API DialogColor *tsDialogColor_new_scC(const char *title, const Color *color)
 TS_API DialogColor *tsDialogColor_new_cScC(const String *title, const Color *color) { return tsDialogColor_new_scC(ts_cstr(title), color); }
 TS_DELETE(DialogColor)
 TS_API tsBool tsDialogColor_isValidPtr(const DialogColor *self) { return self != nullptr; }
+TS_POINTER(DialogColor, DialogColor)
 TS_API tsBool tsDialogColor_isOwnerPtr(const DialogColor *self) { return self != nullptr; }
 TS_API void tsDialogColor_setColor(DialogColor *self, const Color *color, tsBool callback) {
 	self->color = *color;
@@ -213,6 +218,7 @@ TS_API uint32_t tsDialogColor_run(DialogColor *self, uint32_t flags) {
 TS_API DialogMenu *tsDialogMenu_new() { return new DialogMenu(); }
 TS_DELETE(DialogMenu)
 TS_API tsBool tsDialogMenu_isValidPtr(const DialogMenu *self) { return self != nullptr; }
+TS_POINTER(DialogMenu, DialogMenu)
 TS_API tsBool tsDialogMenu_isOwnerPtr(const DialogMenu *self) { return self != nullptr; }
 TS_API uint32_t tsDialogMenu_getNumItems(const DialogMenu *self) { return (uint32_t)self->items.size(); }
 TS_API void tsDialogMenu_setItemText_us(DialogMenu *self, uint32_t index, const char *text) {
@@ -322,6 +328,7 @@ TS_API DialogProgress *tsDialogProgress_new_scS(const char *title, const String 
 TS_API DialogProgress *tsDialogProgress_new_cScS(const String *title, const String *message) { return tsDialogProgress_new_ss(ts_cstr(title), ts_cstr(message)); }
 TS_DELETE(DialogProgress)
 TS_API tsBool tsDialogProgress_isValidPtr(const DialogProgress *self) { return self != nullptr; }
+TS_POINTER(DialogProgress, DialogProgress)
 TS_API tsBool tsDialogProgress_isOwnerPtr(const DialogProgress *self) { return self != nullptr; }
 TS_API void tsDialogProgress_setMessage_s(DialogProgress *self, const char *message) { self->message = ts_str(message); }
 TS_API void tsDialogProgress_setMessage_cS(DialogProgress *self, const String *message) { tsDialogProgress_setMessage_s(self, ts_cstr(message)); }

@@ -47,6 +47,7 @@ enum : uint32_t { FourierForwardCtoC, FourierBackwardCtoC, FourierForwardRtoC, F
 TS_API FourierTransform *tsFourierTransform_new() { return new FourierTransform(); }
 TS_DELETE(FourierTransform)
 TS_API tsBool tsFourierTransform_isValidPtr(const FourierTransform *self) { return self != nullptr && self->modes != 0; }
+TS_POINTER(FourierTransform, FourierTransform)
 TS_API tsBool tsFourierTransform_isOwnerPtr(const FourierTransform *self) { return self != nullptr; }
 
 TS_API tsBool tsFourierTransform_create_cDFTMuuA(FourierTransform *self, Device *device, uint32_t mode, uint32_t width, uint32_t height, void **async) {
@@ -161,6 +162,7 @@ enum : uint32_t { TensorFlagReLU = 1u << 11 };
 TS_API TensorGraph *tsTensorGraph_new() { return new TensorGraph(); }
 TS_DELETE(TensorGraph)
 TS_API tsBool tsTensorGraph_isValidPtr(const TensorGraph *self) { return self != nullptr && self->created; }
+TS_POINTER(TensorGraph, TensorGraph)
 TS_API tsBool tsTensorGraph_isOwnerPtr(const TensorGraph *self) { return self != nullptr; }
 
 // masks are the operations it can dispatch (a bit for each Operation)
@@ -240,6 +242,7 @@ enum : uint32_t { CubeFilterCube = 0, CubeFilterMaxOrder = 3 };
 TS_API CubeFilter *tsCubeFilter_new() { return new CubeFilter(); }
 TS_DELETE(CubeFilter)
 TS_API tsBool tsCubeFilter_isValidPtr(const CubeFilter *self) { return self != nullptr && self->modes != 0; }
+TS_POINTER(CubeFilter, CubeFilter)
 TS_API tsBool tsCubeFilter_isOwnerPtr(const CubeFilter *self) { return self != nullptr; }
 
 TS_API uint32_t tsCubeFilter_getHarmonics(const CubeFilter *self) { return self->order * self->order; }

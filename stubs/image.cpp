@@ -79,6 +79,7 @@ TS_API Image *tsImage_new_ITFcSIF(uint32_t type, uint32_t format, const Size *si
 TS_DELETE(Image)
 
 TS_API tsBool tsImage_isValidPtr(const Image *self) { return self != nullptr; }
+TS_POINTER(Image, Image)
 TS_API tsBool tsImage_isOwnerPtr(const Image *self) { return self != nullptr; }
 
 TS_API uint32_t tsImage_getFormat(const Image *self) { return self->format; }

@@ -6,6 +6,7 @@
 #include <cstdint>
 #include <cstring>
 #include <string>
+#include <type_traits>
 
 #define TS_API extern "C" __attribute__((visibility("default")))
 
@@ -35,5 +36,38 @@ inline std::string ts_str(const char *str, uint32_t length = ~0u) {
 // the binding's wrappers delete what they own from their finalizers; a base class and its
 // derived class may both delete the same pointer, so the stand-in keeps its objects to the end
 #define TS_DELETE(CLASS) TS_API void ts##CLASS##_delete(void *self) { (void)self; }
+
+// a new object with a copy of the state of self; a class with virtual functions copies its own type
+// (its clone, which each derived struct declares with TS_CLONE)
+template <class Type> Type *ts_clone(const Type *self) {
+	if constexpr(std::is_polymorphic<Type>::value) return static_cast<Type*>(self->clone());
+	else return new Type(*self);
+}
+
+#define TS_CLONE(TYPE) TYPE *clone() const override { return new TYPE(*this); }
+
+// the calls on the pointer, alike for every class: its objects are kept to the end (TS_DELETE), so each
+// pointer is one owned reference that nothing acquires or clears; a copy is the same object, a clone
+// another one with a copy of its state; two pointers are equal when they are the same object
+#define TS_POINTER(CLASS, TYPE) \
+	TS_API TYPE *ts##CLASS##_copyPtr(TYPE *self) { return self; } \
+	TS_API TYPE *ts##CLASS##_clonePtr(const TYPE *self) { return (self != nullptr) ? ts_clone(self) : nullptr; } \
+	TS_API tsBool ts##CLASS##_equalPtr(const TYPE *self, const TYPE *ptr) { return self == ptr; } \
+	TS_API void ts##CLASS##_clearPtr(TYPE *self) { (void)self; } \
+	TS_API void ts##CLASS##_destroyPtr(TYPE *self) { (void)self; } \
+	TS_API void ts##CLASS##_acquirePtr(TYPE *self) { (void)self; } \
+	TS_API void ts##CLASS##_unacquirePtr(TYPE *self) { (void)self; } \
+	TS_API tsBool ts##CLASS##_isConstPtr(const TYPE *self) { (void)self; return false; } \
+	TS_API uint32_t ts##CLASS##_getCountPtr(const TYPE *self) { return (self != nullptr) ? 1 : 0; } \
+	TS_API TYPE *ts##CLASS##_getInternalPtr(TYPE *self) { return self; }
+
+// a class that derives from BASE: its object as the base, and compared with an object of the base
+#define TS_DERIVED(CLASS, TYPE, BASE) \
+	TS_API BASE *ts##CLASS##_base##BASE##Ptr(TYPE *self) { return self; } \
+	TS_API tsBool ts##CLASS##_equal##BASE##Ptr(const TYPE *self, const BASE *ptr) { return self == ptr; }
+
+// a cast of an object of the base to a class with virtual functions: the object when it is of that class, else null
+#define TS_DYNAMIC_CAST(CLASS, TYPE, BASE) \
+	TS_API TYPE *ts##CLASS##_cast##BASE##Ptr(BASE *ptr) { return dynamic_cast<TYPE*>(ptr); }
 
 #endif

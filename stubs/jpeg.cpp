@@ -12,9 +12,12 @@
 
 enum : uint32_t { DecoderJPEGR = 0, DecoderJPEGRGBA = 2 };
 
-// the stand-in makes no DecoderJPEG (only the static loads are served): a pointer to one is all it checks
-struct DecoderJPEG;
+// a DecoderJPEG keeps nothing: the loads are static
+struct DecoderJPEG { };
+TS_API DecoderJPEG *tsDecoderJPEG_new() { return new DecoderJPEG(); }
+TS_DELETE(DecoderJPEG)
 TS_API tsBool tsDecoderJPEG_isValidPtr(const DecoderJPEG *self) { return self != nullptr; }
+TS_POINTER(DecoderJPEG, DecoderJPEG)
 TS_API tsBool tsDecoderJPEG_isOwnerPtr(const DecoderJPEG *self) { return self != nullptr; }
 
 // libjpeg's errors jump back to the decoder instead of ending the process

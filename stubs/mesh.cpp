@@ -174,6 +174,7 @@ namespace ixmesh {
 TS_API Mesh *tsMesh_new() { return new Mesh(); }
 TS_DELETE(Mesh)
 TS_API tsBool tsMesh_isValidPtr(const Mesh *self) { return self != nullptr; }
+TS_POINTER(Mesh, Mesh)
 TS_API tsBool tsMesh_isOwnerPtr(const Mesh *self) { (void)self; return 0; }
 TS_API void tsMesh_setName(Mesh *self, const char *name) { self->name = ts_str(name); }
 TS_API const char *tsMesh_getName(const Mesh *self) { return ts_ret(self->name); }
@@ -221,6 +222,7 @@ TS_API MeshNode *tsMeshNode_new_MNs(MeshNode **parent, const char *name) { retur
 TS_API MeshNode *tsMeshNode_new_MMNs(Mesh *mesh, MeshNode **parent, const char *name) { return new_node(mesh, parent, name); }
 TS_DELETE(MeshNode)
 TS_API tsBool tsMeshNode_isValidPtr(const MeshNode *self) { return self != nullptr; }
+TS_POINTER(MeshNode, MeshNode)
 TS_API tsBool tsMeshNode_isOwnerPtr(const MeshNode *self) { (void)self; return 0; }
 TS_API void tsMeshNode_setName(MeshNode *self, const char *name) { self->name = ts_str(name); }
 TS_API const char *tsMeshNode_getName(const MeshNode *self) { return ts_ret(self->name); }
@@ -247,6 +249,7 @@ TS_API MeshGeometry *tsMeshGeometry_new_s(const char *name) { MeshGeometry *ret 
 TS_API MeshGeometry *tsMeshGeometry_new_Ms(Mesh *mesh, const char *name) { MeshGeometry *ret = tsMeshGeometry_new_s(name); mesh->add_geometry(ret, 1); return ret; }
 TS_DELETE(MeshGeometry)
 TS_API tsBool tsMeshGeometry_isValidPtr(const MeshGeometry *self) { return self != nullptr; }
+TS_POINTER(MeshGeometry, MeshGeometry)
 TS_API tsBool tsMeshGeometry_isOwnerPtr(const MeshGeometry *self) { (void)self; return 0; }
 TS_API void tsMeshGeometry_setName(MeshGeometry *self, const char *name) { self->name = ts_str(name); }
 TS_API const char *tsMeshGeometry_getName(const MeshGeometry *self) { return ts_ret(self->name); }
@@ -310,6 +313,7 @@ TS_API MeshAttribute *tsMeshAttribute_new_MATFsu(uint32_t type, uint32_t format,
 TS_API MeshAttribute *tsMeshAttribute_new_MATFuu(uint32_t type, uint32_t format, uint32_t size, uint32_t index) { return tsMeshAttribute_new_MATFusu(type, format, size, nullptr, index); }
 TS_DELETE(MeshAttribute)
 TS_API tsBool tsMeshAttribute_isValidPtr(const MeshAttribute *self) { return self != nullptr; }
+TS_POINTER(MeshAttribute, MeshAttribute)
 TS_API tsBool tsMeshAttribute_isOwnerPtr(const MeshAttribute *self) { (void)self; return 0; }
 TS_API void tsMeshAttribute_setName(MeshAttribute *self, const char *name) { self->name = ts_str(name); }
 TS_API const char *tsMeshAttribute_getName(const MeshAttribute *self) { return ts_ret(self->name); }
@@ -342,6 +346,7 @@ TS_API MeshIndices *tsMeshIndices_new_s(const char *name) { return tsMeshIndices
 TS_API MeshIndices *tsMeshIndices_new_MITFs(uint32_t type, uint32_t format, const char *name) { return tsMeshIndices_new_MITFus(type, format, 0, name); }
 TS_DELETE(MeshIndices)
 TS_API tsBool tsMeshIndices_isValidPtr(const MeshIndices *self) { return self != nullptr; }
+TS_POINTER(MeshIndices, MeshIndices)
 TS_API tsBool tsMeshIndices_isOwnerPtr(const MeshIndices *self) { (void)self; return 0; }
 TS_API void tsMeshIndices_setSize(MeshIndices *self, uint32_t size, tsBool discard, tsBool clear) {
 	(void)discard;
@@ -399,6 +404,7 @@ TS_API MeshMaterial *tsMeshMaterial_new_MGs(MeshGeometry *geometry, const char *
 }
 TS_DELETE(MeshMaterial)
 TS_API tsBool tsMeshMaterial_isValidPtr(const MeshMaterial *self) { return self != nullptr; }
+TS_POINTER(MeshMaterial, MeshMaterial)
 TS_API tsBool tsMeshMaterial_isOwnerPtr(const MeshMaterial *self) { (void)self; return 0; }
 TS_API void tsMeshMaterial_setName(MeshMaterial *self, const char *name) { self->name = ts_str(name); }
 TS_API const char *tsMeshMaterial_getName(const MeshMaterial *self) { return ts_ret(self->name); }
@@ -474,6 +480,7 @@ TS_API MeshAttachment *tsMeshAttachment_new_MNs(MeshNode *node, const char *name
 }
 TS_DELETE(MeshAttachment)
 TS_API tsBool tsMeshAttachment_isValidPtr(const MeshAttachment *self) { return self != nullptr; }
+TS_POINTER(MeshAttachment, MeshAttachment)
 TS_API tsBool tsMeshAttachment_isOwnerPtr(const MeshAttachment *self) { (void)self; return 0; }
 TS_API void tsMeshAttachment_setName(MeshAttachment *self, const char *name) { self->name = ts_str(name); }
 TS_API const char *tsMeshAttachment_getName(const MeshAttachment *self) { return ts_ret(self->name); }
@@ -521,6 +528,7 @@ TS_API MeshJoint *tsMeshJoint_new_MGs(MeshGeometry *geometry, const char *name) 
 }
 TS_DELETE(MeshJoint)
 TS_API tsBool tsMeshJoint_isValidPtr(const MeshJoint *self) { return self != nullptr; }
+TS_POINTER(MeshJoint, MeshJoint)
 TS_API tsBool tsMeshJoint_isOwnerPtr(const MeshJoint *self) { (void)self; return 0; }
 TS_API void tsMeshJoint_setNode(MeshJoint *self, MeshNode *node) { self->node = node; }
 TS_API MeshNode *tsMeshJoint_getNode_c(const MeshJoint *self) { return self->node; }
@@ -541,6 +549,7 @@ TS_API MeshAnimation *tsMeshAnimation_new_Ms(Mesh *mesh, const char *name) {
 }
 TS_DELETE(MeshAnimation)
 TS_API tsBool tsMeshAnimation_isValidPtr(const MeshAnimation *self) { return self != nullptr; }
+TS_POINTER(MeshAnimation, MeshAnimation)
 TS_API tsBool tsMeshAnimation_isOwnerPtr(const MeshAnimation *self) { (void)self; return 0; }
 TS_API void tsMeshAnimation_setNumTransforms(MeshAnimation *self, uint32_t num_transforms) {
 	if(num_transforms) self->get(num_transforms - 1);
@@ -566,6 +575,7 @@ TS_API void tsMeshAnimation_setTransform_cM43(MeshAnimation *self, const Matrix4
 TS_API MeshTransform *tsMeshTransform_new() { return new MeshTransform(); }
 TS_DELETE(MeshTransform)
 TS_API tsBool tsMeshTransform_isValidPtr(const MeshTransform *self) { return self != nullptr; }
+TS_POINTER(MeshTransform, MeshTransform)
 TS_API tsBool tsMeshTransform_isOwnerPtr(const MeshTransform *self) { (void)self; return 0; }
 TS_API void tsMeshTransform_setTransform_f64cM43f(MeshTransform *self, double time, const Matrix4x3d *transform, float threshold) { (void)threshold; self->set_transform(time, *transform); }
 TS_API void tsMeshTransform_setTranslate(MeshTransform *self, double time, const Vector3d *translate, float threshold) { (void)threshold; self->translate.set(time, *translate); }

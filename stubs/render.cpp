@@ -141,6 +141,7 @@ TS_API Shader *tsDevice_createShader_c(Device *self) { return tsDevice_createSha
 TS_API Shader *tsShader_new() { return new Shader(); }
 TS_DELETE(Shader)
 TS_API tsBool tsShader_isValidPtr(const Shader *self) { return self != nullptr; }
+TS_POINTER(Shader, Shader)
 TS_API tsBool tsShader_isOwnerPtr(const Shader *self) { return self != nullptr; }
 TS_API uint32_t tsShader_getType(const Shader *self) { return self->type; }
 TS_API const char *tsShader_getMacros(const Shader *self) { return ts_ret(self->macros); }
@@ -153,6 +154,9 @@ TS_API tsBool tsShader_setMacros(const char *macros) { ts_shader_macros = ts_par
 TS_API ShaderCompiler *tsShaderCompiler_new() { return new ShaderCompiler(); }
 TS_DELETE(ShaderCompiler)
 TS_API tsBool tsShaderCompiler_isValidPtr(const ShaderCompiler *self) { return self != nullptr; }
+TS_POINTER(ShaderCompiler, ShaderCompiler)
+TS_DERIVED(ShaderCompiler, ShaderCompiler, Shader)
+TS_API ShaderCompiler *tsShaderCompiler_castShaderPtr(Shader *ptr) { return (ptr != nullptr && ptr->compiler) ? static_cast<ShaderCompiler*>(ptr) : nullptr; }
 TS_API tsBool tsShaderCompiler_isOwnerPtr(const ShaderCompiler *self) { return self != nullptr; }
 
 // the source with its macros applied, for any platform (nothing is translated)
@@ -175,6 +179,7 @@ static Shader *ts_pipeline_shader(const Pipeline *self, uint32_t type) {
 
 TS_API Pipeline *tsDevice_createPipeline_c(Device *self) { return self->created ? ts_device_object(self, new Pipeline()) : nullptr; }
 TS_API Pipeline *tsDevice_createPipeline_ccP(Device *self, const Pipeline *pipeline) { return ts_device_copy(self, pipeline); }
+TS_API Pipeline *tsPipeline_new() { return new Pipeline(); }
 TS_DELETE(Pipeline)
 TS_API tsBool tsPipeline_isValidPtr(const Pipeline *self) { return self != nullptr; }
 TS_API tsBool tsPipeline_isOwnerPtr(const Pipeline *self) { return self != nullptr; }
@@ -211,8 +216,10 @@ TS_API tsBool tsPipeline_create(Pipeline *self) {
  */
 TS_API Kernel *tsDevice_createKernel_c(Device *self) { return self->created ? ts_device_object(self, new Kernel()) : nullptr; }
 TS_API Kernel *tsDevice_createKernel_ccK(Device *self, const Kernel *kernel) { return ts_device_copy(self, kernel); }
+TS_API Kernel *tsKernel_new() { return new Kernel(); }
 TS_DELETE(Kernel)
 TS_API tsBool tsKernel_isValidPtr(const Kernel *self) { return self != nullptr; }
+TS_POINTER(Kernel, Kernel)
 TS_API tsBool tsKernel_isOwnerPtr(const Kernel *self) { return self != nullptr; }
 TS_API Kernel *tsKernel_setStorages(Kernel *self, uint32_t num, uint32_t flags) { self->num_storages = num; return self; }
 TS_API void tsKernel_setGroupSize(Kernel *self, uint32_t width, uint32_t height, uint32_t depth) {
@@ -273,8 +280,10 @@ TS_API Target *tsDevice_createTarget_c(Device *self) { return self->created ? ts
 // the stand-in's surfaces and windows have no textures: their target is one of the served form
 TS_API Target *tsDevice_createTarget_cS(Device *self, const void *surface) { return (surface != nullptr) ? tsDevice_createTarget_c(self) : nullptr; }
 TS_API Target *tsDevice_createTarget_cW(Device *self, const void *window) { return (window != nullptr) ? tsDevice_createTarget_c(self) : nullptr; }
+TS_API Target *tsTarget_new() { return new Target(); }
 TS_DELETE(Target)
 TS_API tsBool tsTarget_isValidPtr(const Target *self) { return self != nullptr; }
+TS_POINTER(Target, Target)
 TS_API tsBool tsTarget_isOwnerPtr(const Target *self) { return self != nullptr; }
 
 static Target::Attachment &ts_target_color(Target *self, uint32_t index) {
@@ -327,8 +336,10 @@ TS_API Command *tsDevice_createCommand_cT(Device *self, Target *target) {
 	return command;
 }
 TS_API Command *tsDevice_createCommand_c(Device *self) { return tsDevice_createCommand_cT(self, nullptr); }	// the stand-in's device has no target of its own
+TS_API Command *tsCommand_new() { return new Command(); }
 TS_DELETE(Command)
 TS_API tsBool tsCommand_isValidPtr(const Command *self) { return self != nullptr; }
+TS_POINTER(Command, Command)
 TS_API tsBool tsCommand_isOwnerPtr(const Command *self) { return self != nullptr; }
 TS_API void tsCommand_setPipeline(Command *self, Pipeline *pipeline) { self->pipeline = pipeline; }
 TS_API Pipeline *tsCommand_getPipeline(const Command *self) { return self->pipeline; }
@@ -400,8 +411,10 @@ TS_API Tracing *tsDevice_createTracing_ccT(Device *self, const Tracing *tracing)
 	if(ret != nullptr) ret->built = false;
 	return ret;
 }
+TS_API Tracing *tsTracing_new() { return new Tracing(); }
 TS_DELETE(Tracing)
 TS_API tsBool tsTracing_isValidPtr(const Tracing *self) { return self != nullptr; }
+TS_POINTER(Tracing, Tracing)
 TS_API tsBool tsTracing_isOwnerPtr(const Tracing *self) { return self != nullptr; }
 TS_API uint32_t tsTracing_getNumVertices(const Tracing *self, uint32_t index) { return (index < self->vertices.size()) ? self->vertices[index].num : 0; }
 TS_API void tsTracing_setNumVertices(Tracing *self, uint32_t index, uint32_t num_vertices) {
@@ -456,6 +469,7 @@ TS_API tsBool tsDevice_buildTracing_cTBzTF(Device *self, Tracing *tracing, Buffe
  */
 TS_API Traversal *tsDevice_createTraversal_c(Device *self) { return self->created ? ts_device_object(self, new Traversal()) : nullptr; }
 TS_API Traversal *tsDevice_createTraversal_ccT(Device *self, const Traversal *traversal) { return ts_device_copy(self, traversal); }
+TS_API Traversal *tsTraversal_new() { return new Traversal(); }
 TS_DELETE(Traversal)
 TS_API tsBool tsTraversal_isValidPtr(const Traversal *self) { return self != nullptr; }
 TS_API tsBool tsTraversal_isOwnerPtr(const Traversal *self) { return self != nullptr; }
@@ -477,6 +491,7 @@ TS_API tsBool tsTraversal_create(Traversal *self) {
  * Compute
  */
 TS_API Compute *tsDevice_createCompute(Device *self) { return self->created ? ts_device_object(self, new Compute()) : nullptr; }
+TS_API Compute *tsCompute_new() { return new Compute(); }
 TS_DELETE(Compute)
 TS_API tsBool tsCompute_isValidPtr(const Compute *self) { return self != nullptr; }
 TS_API tsBool tsCompute_isOwnerPtr(const Compute *self) { return self != nullptr; }

@@ -27,6 +27,7 @@
 
 struct Socket : Stream {
 	explicit Socket(uint32_t type) : type(type) { }
+	TS_CLONE(Socket)
 	~Socket() override { close(); }
 	
 	virtual void close() {
@@ -93,6 +94,7 @@ TS_API Socket *tsSocket_new(uint32_t type) { return new Socket(type); }
 TS_DELETE(Socket)
 
 TS_API tsBool tsSocket_isValidPtr(const Socket *self) { return self != nullptr; }
+TS_POINTER(Socket, Socket)
 TS_API tsBool tsSocket_isOwnerPtr(const Socket *self) { return self != nullptr; }
 
 // a server: bound to the loopback address and listening for num connections
@@ -189,6 +191,7 @@ TS_API uint16_t tsSocket_getPort(Socket *self) { return self->port; }
 
 struct SocketSSL : Socket {
 	SocketSSL() : Socket(0) { }
+	TS_CLONE(SocketSSL)
 	
 	void close() override {
 		if(ssl) {
@@ -244,6 +247,9 @@ TS_API SocketSSL *tsSocketSSL_new() { return new SocketSSL(); }
 TS_DELETE(SocketSSL)
 
 TS_API tsBool tsSocketSSL_isValidPtr(const SocketSSL *self) { return self != nullptr; }
+TS_POINTER(SocketSSL, SocketSSL)
+TS_DERIVED(SocketSSL, SocketSSL, Socket)
+TS_DYNAMIC_CAST(SocketSSL, SocketSSL, Socket)
 TS_API tsBool tsSocketSSL_isOwnerPtr(const SocketSSL *self) { return self != nullptr; }
 
 // a PEM file holding the certificate and its private key: the server's side

@@ -81,6 +81,7 @@ TS_API tsBool tsPrefixScan_dispatch_CBuuPSF(PrefixScan *self, Compute *compute, 
 TS_API RadixSort *tsRadixSort_new() { return new RadixSort(); }
 TS_DELETE(RadixSort)
 TS_API tsBool tsRadixSort_isValidPtr(const RadixSort *self) { return self != nullptr && self->created; }
+TS_POINTER(RadixSort, RadixSort)
 TS_API tsBool tsRadixSort_isOwnerPtr(const RadixSort *self) { return self != nullptr; }
 
 // the sort needs a created prefix scan of the same device for its digit offsets
@@ -125,6 +126,7 @@ struct BitonicSort : DeviceObject {
 TS_API BitonicSort *tsBitonicSort_new() { return new BitonicSort(); }
 TS_DELETE(BitonicSort)
 TS_API tsBool tsBitonicSort_isValidPtr(const BitonicSort *self) { return self != nullptr && self->created; }
+TS_POINTER(BitonicSort, BitonicSort)
 TS_API tsBool tsBitonicSort_isOwnerPtr(const BitonicSort *self) { return self != nullptr; }
 
 TS_API tsBool tsBitonicSort_create_cDBSMuuuA(BitonicSort *self, Device *device, uint32_t mode, uint32_t size, uint32_t groups, uint32_t regions, Async **async) {

@@ -23,6 +23,7 @@ struct SpatialGrid : DeviceObject {
 TS_API SpatialGrid *tsSpatialGrid_new() { return new SpatialGrid(); }
 TS_DELETE(SpatialGrid)
 TS_API tsBool tsSpatialGrid_isValidPtr(const SpatialGrid *self) { return self != nullptr && self->created; }
+TS_POINTER(SpatialGrid, SpatialGrid)
 TS_API tsBool tsSpatialGrid_isOwnerPtr(const SpatialGrid *self) { return self != nullptr; }
 
 // a grid and a tree need a created radix sort of the same device
@@ -75,6 +76,7 @@ static const uint32_t ts_hash_bits[] = { 10, 9, 8, 15, 14, 12, 10 };
 TS_API SpatialTree *tsSpatialTree_new() { return new SpatialTree(); }
 TS_DELETE(SpatialTree)
 TS_API tsBool tsSpatialTree_isValidPtr(const SpatialTree *self) { return self != nullptr && self->created; }
+TS_POINTER(SpatialTree, SpatialTree)
 TS_API tsBool tsSpatialTree_isOwnerPtr(const SpatialTree *self) { return self != nullptr; }
 
 TS_API tsBool tsSpatialTree_create_cDSTMRSuuuA(SpatialTree *self, Device *device, uint32_t mode, RadixSort *sort, uint32_t size, uint32_t groups, uint32_t regions, Async **async) {

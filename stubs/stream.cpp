@@ -24,6 +24,7 @@
 
 // bytes in memory, read and written at a position
 struct Blob : Stream {
+	TS_CLONE(Blob)
 	std::vector<uint8_t> data;
 	size_t position = 0;
 	std::string name;
@@ -53,6 +54,7 @@ struct Blob : Stream {
 
 // a file on disk
 struct File : Stream {
+	TS_CLONE(File)
 	FILE *file = nullptr;
 	std::string name;
 	
@@ -88,6 +90,7 @@ struct File : Stream {
 
 // bytes it was given, read only
 struct Source : Blob {
+	TS_CLONE(Source)
 	size_t write(const void *src, size_t size) override { (void)src; (void)size; return 0; }
 };
 
@@ -103,6 +106,7 @@ TS_API Stream *tsStream_new() { return nullptr; }
 TS_DELETE(Stream)
 
 TS_API tsBool tsStream_isValidPtr(const Stream *self) { return self != nullptr; }
+TS_POINTER(Stream, Stream)
 TS_API tsBool tsStream_isOwnerPtr(const Stream *self) { return self != nullptr; }
 
 TS_API tsBool tsStream_isOpened(Stream *self) { return self->isOpened(); }
@@ -273,6 +277,7 @@ TS_API Blob *tsBlob_new_cBb(Blob *blob, tsBool move) {
 TS_DELETE(Blob)
 
 TS_API tsBool tsBlob_isValidPtr(const Blob *self) { return self != nullptr; }
+TS_POINTER(Blob, Blob)
 TS_API tsBool tsBlob_isOwnerPtr(const Blob *self) { return self != nullptr; }
 
 // the first size bytes of the blob, all of them for zero
@@ -336,6 +341,7 @@ TS_API File *tsFile_new() { return new File(); }
 TS_DELETE(File)
 
 TS_API tsBool tsFile_isValidPtr(const File *self) { return self != nullptr; }
+TS_POINTER(File, File)
 TS_API tsBool tsFile_isOwnerPtr(const File *self) { return self != nullptr; }
 
 TS_API tsBool tsFile_open_ss(File *self, const char *name, const char *mode) {
@@ -384,4 +390,5 @@ TS_API Source *tsSource_new_u8pzs(const uint8_t *data, uint64_t size, const char
 TS_DELETE(Source)
 
 TS_API tsBool tsSource_isValidPtr(const Source *self) { return self != nullptr; }
+TS_POINTER(Source, Source)
 TS_API tsBool tsSource_isOwnerPtr(const Source *self) { return self != nullptr; }

@@ -7,6 +7,7 @@
 
 struct Stream {
 	virtual ~Stream() { }
+	virtual Stream *clone() const = 0;
 	
 	// opened for reading or writing
 	virtual bool isOpened() const { return true; }

@@ -103,6 +103,7 @@ TS_API Date *tsDate_new_ss(const char *str, const char *format) {
 }
 TS_DELETE(Date)
 TS_API tsBool tsDate_isValidPtr(const Date *self) { return self != nullptr; }
+TS_POINTER(Date, Date)
 TS_API tsBool tsDate_isOwnerPtr(const Date *self) { return self != nullptr; }
 
 TS_API void tsDate_setYear(Date *self, uint32_t year) { self->fields.tm_year = (int)year - 1900; }
@@ -147,6 +148,7 @@ struct Info {
 TS_API Info *tsInfo_new() { return new Info(); }
 TS_DELETE(Info)
 TS_API tsBool tsInfo_isValidPtr(const Info *self) { return self != nullptr; }
+TS_POINTER(Info, Info)
 TS_API tsBool tsInfo_isOwnerPtr(const Info *self) { return self != nullptr; }
 
 TS_API const char *tsInfo_getSystemName(const Info *self) { return self->name.sysname; }
@@ -247,6 +249,7 @@ struct Desktop { };
 TS_API Desktop *tsDesktop_new() { return new Desktop(); }
 TS_DELETE(Desktop)
 TS_API tsBool tsDesktop_isValidPtr(const Desktop *self) { return self != nullptr; }
+TS_POINTER(Desktop, Desktop)
 TS_API tsBool tsDesktop_isOwnerPtr(const Desktop *self) { return self != nullptr; }
 
 TS_API uint32_t tsDesktop_getNumScreens(const Desktop *self) { (void)self; return desktop_num_screens; }

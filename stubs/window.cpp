@@ -4,15 +4,9 @@
 // input fed to the window (setKeyboardKey, setMouse) calls the keyboard and mouse callbacks, and the
 // main loop (run) calls, each frame, the update callback and then the main-loop callback, until that
 // returns false.
-#include "ixtevio.h"
+#include "window.h"
 
 #include <map>
-
-struct Surface {
-	uint32_t width = 0;
-	uint32_t height = 0;
-	uint32_t multisample = 1;
-};
 
 // Window::Flags
 enum : uint32_t {
@@ -42,8 +36,10 @@ struct Window {
 };
 
 // Surface
+TS_API Surface *tsSurface_new() { return new Surface(); }
 TS_DELETE(Surface)
 TS_API tsBool tsSurface_isValidPtr(const Surface *self) { return self != nullptr; }
+TS_POINTER(Surface, Surface)
 TS_API tsBool tsSurface_isOwnerPtr(const Surface *self) { (void)self; return false; }
 TS_API uint32_t tsSurface_getWidth(const Surface *self) { return self->width; }
 TS_API uint32_t tsSurface_getHeight(const Surface *self) { return self->height; }
@@ -62,6 +58,7 @@ TS_API Window *tsWindow_new_S(Surface *surface) {
 }
 TS_DELETE(Window)
 TS_API tsBool tsWindow_isValidPtr(const Window *self) { return self != nullptr; }
+TS_POINTER(Window, Window)
 TS_API tsBool tsWindow_isOwnerPtr(const Window *self) { return self != nullptr; }
 TS_API Surface *tsWindow_getSurface(Window *self) { return self->surface; }
 

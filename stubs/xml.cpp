@@ -203,6 +203,7 @@ TS_API Xml *tsXml_new_XcSs(Xml **parent, const String *name, const char *attribu
 TS_DELETE(Xml)
 
 TS_API tsBool tsXml_isValidPtr(const Xml *self) { return self != nullptr; }
+TS_POINTER(Xml, Xml)
 TS_API tsBool tsXml_isOwnerPtr(const Xml *self) { return self != nullptr; }
 
 
