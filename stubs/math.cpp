@@ -38,6 +38,7 @@ TS_API Vector2d *tsVector2d_clamp(Vector2d *ret, const Vector2d *v, const Vector
 	return ret;
 }
 TS_API Vector2d *tsVector2d_saturate(Vector2d *ret, const Vector2d *v) { *ret = { clamp(v->x, 0.0, 1.0), clamp(v->y, 0.0, 1.0) }; return ret; }
+TS_API Vector2d *tsVector2d_abs(Vector2d *ret, const Vector2d *v) { *ret = { std::fabs(v->x), std::fabs(v->y) }; return ret; }
 
 TS_API double tsVector2d_dot(const Vector2d *v0, const Vector2d *v1) { return v0->x * v1->x + v0->y * v1->y; }
 TS_API double tsVector2d_cross(const Vector2d *v0, const Vector2d *v1) { return v0->x * v1->y - v0->y * v1->x; }
@@ -135,6 +136,35 @@ TS_API Vector3d *tsQuaterniond_mul3(Vector3d *ret, const Quaterniond *q, const V
 	*ret = { r.x, r.y, r.z };
 	return ret;
 }
+// v * q rotates v by the inverse rotation: conjugate(q) * (v, 0) * q
+static Vector3d mul3t(const Vector3d &v, const Quaterniond &q) {
+	Quaterniond r = mul(mul(Quaterniond { -q.x, -q.y, -q.z, q.w }, Quaterniond { v.x, v.y, v.z, 0.0 }), q);
+	return { r.x, r.y, r.z };
+}
+TS_API Vector3d *tsQuaterniond_mul3t(Vector3d *ret, const Vector3d *v, const Quaterniond *q) { *ret = mul3t(*v, *q); return ret; }
+// a Vector2d is rotated as (x, y, 0), a Vector4d as its (x, y, z), keeping its w
+TS_API Vector2d *tsQuaterniond_mul2(Vector2d *ret, const Quaterniond *q, const Vector2d *v) {
+	Vector3d r, v3 = { v->x, v->y, 0.0 };
+	tsQuaterniond_mul3(&r, q, &v3);
+	*ret = { r.x, r.y };
+	return ret;
+}
+TS_API Vector4d *tsQuaterniond_mul4(Vector4d *ret, const Quaterniond *q, const Vector4d *v) {
+	Vector3d r, v3 = { v->x, v->y, v->z };
+	tsQuaterniond_mul3(&r, q, &v3);
+	*ret = { r.x, r.y, r.z, v->w };
+	return ret;
+}
+TS_API Vector2d *tsQuaterniond_mul2t(Vector2d *ret, const Vector2d *v, const Quaterniond *q) {
+	Vector3d r = mul3t(Vector3d { v->x, v->y, 0.0 }, *q);
+	*ret = { r.x, r.y };
+	return ret;
+}
+TS_API Vector4d *tsQuaterniond_mul4t(Vector4d *ret, const Vector4d *v, const Quaterniond *q) {
+	Vector3d r = mul3t(Vector3d { v->x, v->y, v->z }, *q);
+	*ret = { r.x, r.y, r.z, v->w };
+	return ret;
+}
 TS_API Quaterniond *tsQuaterniond_mul1(Quaterniond *ret, const Quaterniond *q, double v) { *ret = scale(*q, v); return ret; }
 TS_API Quaterniond *tsQuaterniond_mul(Quaterniond *ret, const Quaterniond *q0, const Quaterniond *q1) { *ret = mul(*q0, *q1); return ret; }
 
@@ -145,6 +175,13 @@ TS_API Quaterniond *tsQuaterniond_inverse(Quaterniond *ret, const Quaterniond *q
 	double length2 = dot(*q, *q);
 	double k = (length2 > 0.0) ? 1.0 / length2 : 0.0;
 	*ret = { -q->x * k, -q->y * k, -q->z * k, q->w * k };
+	return ret;
+}
+
+// the components lerped along the shorter arc and normalized
+TS_API Quaterniond *tsQuaterniond_lerp(Quaterniond *ret, const Quaterniond *q0, const Quaterniond *q1, double k) {
+	Quaterniond q = (dot(*q0, *q1) < 0.0) ? scale(*q1, -1.0) : *q1;
+	*ret = normalize(Quaterniond { q0->x + (q.x - q0->x) * k, q0->y + (q.y - q0->y) * k, q0->z + (q.z - q0->z) * k, q0->w + (q.w - q0->w) * k });
 	return ret;
 }
 

@@ -2,8 +2,10 @@
 // tsStream_* call the virtual functions of the Stream base (stream.h) on any stream: numbers are read and
 // written in the machine's byte order, a string is a u32 length and its bytes (or its bytes and a
 // terminator), a line ends at '\n'; a read past the end clears the caller's status byte. A Blob is bytes in
-// memory, a File is a C FILE*, a Source reads bytes it was given. Zip and Lz4 blocks are a u32 packed size
-// and the bytes zlib or liblz4 packed; Base64, MD5 and SHA1 are OpenSSL's libcrypto.
+// memory, a File is a C FILE* (or a popen pipe), a Source reads a copy of the bytes it was given or of a file
+// (or of the stream its open callback gives). Zip and Lz4 blocks are a u32 packed size and the bytes zlib or
+// liblz4 packed; an encoded stream is one zlib stream or one LZ4 frame; encoded numbers (the e forms) take 7
+// bits a byte. Base64, MD5 and SHA1 are OpenSSL's libcrypto.
 #include "stream.h"
 
 #include <algorithm>
@@ -14,6 +16,7 @@
 #include <zlib.h>
 #include <lz4.h>
 #include <lz4hc.h>
+#include <lz4frame.h>
 #include <openssl/evp.h>
 
 /*****************************************************************************\
@@ -56,12 +59,14 @@ struct Blob : Stream {
 struct File : Stream {
 	TS_CLONE(File)
 	FILE *file = nullptr;
+	bool pipe = false;
 	std::string name;
 	
 	~File() { close(); }
 	void close() {
-		if(file) fclose(file);
+		if(file) pipe ? pclose(file) : fclose(file);
 		file = nullptr;
+		pipe = false;
 	}
 	
 	bool isOpened() const override { return file != nullptr; }
@@ -109,12 +114,50 @@ TS_API tsBool tsStream_isValidPtr(const Stream *self) { return self != nullptr; 
 TS_POINTER(Stream, Stream)
 TS_API tsBool tsStream_isOwnerPtr(const Stream *self) { return self != nullptr; }
 
+// a new stream with the state of this one, which is left empty: a Blob's (or Source's) bytes, a File's file;
+// other streams (a Socket) are not moved
+TS_API Stream *tsStream_move(Stream *self) {
+	Blob *blob = dynamic_cast<Blob*>(self);
+	File *file = dynamic_cast<File*>(self);
+	if(blob == nullptr && file == nullptr) return nullptr;
+	Stream *ret = self->clone();
+	if(blob) { blob->data.clear(); blob->position = 0; }
+	if(file) { file->file = nullptr; file->pipe = false; }
+	return ret;
+}
+
 TS_API tsBool tsStream_isOpened(Stream *self) { return self->isOpened(); }
+// a Blob and a Source hold their bytes in memory: getData gives them (a byte[] return, which .NET cannot marshal)
+TS_API tsBool tsStream_isMapped(Stream *self) { return dynamic_cast<Blob*>(self) != nullptr; }
+TS_API uint8_t *tsStream_getData(Stream *self) { Blob *blob = dynamic_cast<Blob*>(self); return blob ? blob->data.data() : nullptr; }
 TS_API tsBool tsStream_isAvailable(Stream *self) { return self->isAvailable(); }
 TS_API uint64_t tsStream_getSize(Stream *self) { return self->getSize(); }
+TS_API const char *tsStream_getName(Stream *self) { return ts_ret(self->getName()); }
+
+// seekBack is from the end, seekCur from the position
+TS_API uint64_t tsStream_tell(Stream *self) { return self->tell(); }
 TS_API tsBool tsStream_seek(Stream *self, uint64_t offset) { return self->seek(offset); }
+TS_API tsBool tsStream_seekBack(Stream *self, uint64_t offset) { return offset <= self->getSize() && self->seek(self->getSize() - offset); }
+TS_API tsBool tsStream_seekCur(Stream *self, int64_t offset) { return (offset >= 0 || (uint64_t)-offset <= self->tell()) && self->seek(self->tell() + offset); }
 TS_API uint64_t tsStream_read(Stream *self, void *dest, uint64_t size) { return self->read(dest, size); }
 TS_API uint64_t tsStream_write(Stream *self, const void *src, uint64_t size) { return self->write(src, size); }
+TS_API tsBool tsStream_flush(Stream *self) { return self->flush(); }
+
+// size bytes from this stream to dest, or from src to this one: the bytes copied; a short copy clears the status
+static uint64_t ts_copy(Stream *dest, Stream *src, uint64_t size, uint8_t *status) {
+	uint64_t ret = 0;
+	char buffer[4096];
+	while(ret < size) {
+		size_t count = src->read(buffer, (size_t)std::min<uint64_t>(sizeof(buffer), size - ret));
+		count = dest->write(buffer, count);
+		ret += count;
+		if(count == 0) break;
+	}
+	if(ret != size && status) *status = 0;
+	return ret;
+}
+TS_API uint64_t tsStream_readStream(Stream *self, Stream *dest, uint64_t size, uint8_t *status) { return ts_copy(dest, self, size, status); }
+TS_API uint64_t tsStream_writeStream(Stream *self, Stream *src, uint64_t size, uint8_t *status) { return ts_copy(self, src, size, status); }
 
 // numbers: a short read clears the status and gives zero
 template <class Type> static Type ts_read(Stream *self, uint8_t *status) {
@@ -140,6 +183,49 @@ TS_API tsBool tsStream_writeu32(Stream *self, uint32_t value) { return ts_write(
 TS_API tsBool tsStream_writeu64(Stream *self, uint64_t value) { return ts_write(self, value); }
 TS_API tsBool tsStream_writef32(Stream *self, float value) { return ts_write(self, value); }
 TS_API tsBool tsStream_writef64(Stream *self, double value) { return ts_write(self, value); }
+TS_API int8_t tsStream_readi8(Stream *self, uint8_t *status) { return ts_read<int8_t>(self, status); }
+TS_API int16_t tsStream_readi16(Stream *self, uint8_t *status) { return ts_read<int16_t>(self, status); }
+TS_API int32_t tsStream_readi32(Stream *self, uint8_t *status) { return ts_read<int32_t>(self, status); }
+TS_API int64_t tsStream_readi64(Stream *self, uint8_t *status) { return ts_read<int64_t>(self, status); }
+TS_API tsBool tsStream_writei8(Stream *self, int8_t value) { return ts_write(self, value); }
+TS_API tsBool tsStream_writei16(Stream *self, int16_t value) { return ts_write(self, value); }
+TS_API tsBool tsStream_writei32(Stream *self, int32_t value) { return ts_write(self, value); }
+TS_API tsBool tsStream_writei64(Stream *self, int64_t value) { return ts_write(self, value); }
+
+// encoded numbers: 7 bits a byte from the low ones, the high bit set on each byte but the last; a signed number is
+// zigzagged first (0, -1, 1, -2... as 0, 1, 2, 3...) so that small ones of either sign take few bytes
+static uint64_t ts_read_encoded(Stream *self, uint8_t *status) {
+	uint64_t ret = 0;
+	for(uint32_t shift = 0; shift < 64; shift += 7) {
+		uint8_t ok = 1, byte = ts_read<uint8_t>(self, &ok);
+		if(!ok) break;
+		ret |= (uint64_t)(byte & 0x7f) << shift;
+		if((byte & 0x80) == 0) return ret;
+	}
+	if(status) *status = 0;
+	return 0;
+}
+static tsBool ts_write_encoded(Stream *self, uint64_t value) {
+	uint8_t bytes[10];
+	size_t size = 0;
+	do {
+		bytes[size] = (uint8_t)(value & 0x7f);
+		value >>= 7;
+		if(value) bytes[size] |= 0x80;
+		size++;
+	} while(value);
+	return self->write(bytes, size) == size;
+}
+static uint64_t ts_zigzag(int64_t value) { return ((uint64_t)value << 1) ^ (uint64_t)(value >> 63); }
+static int64_t ts_unzigzag(uint64_t value) { return (int64_t)(value >> 1) ^ -(int64_t)(value & 1); }
+TS_API uint32_t tsStream_readu32e(Stream *self, uint8_t *status) { return (uint32_t)ts_read_encoded(self, status); }
+TS_API uint64_t tsStream_readu64e(Stream *self, uint8_t *status) { return ts_read_encoded(self, status); }
+TS_API int32_t tsStream_readi32e(Stream *self, uint8_t *status) { return (int32_t)ts_unzigzag(ts_read_encoded(self, status)); }
+TS_API int64_t tsStream_readi64e(Stream *self, uint8_t *status) { return ts_unzigzag(ts_read_encoded(self, status)); }
+TS_API tsBool tsStream_writeu32e(Stream *self, uint32_t value) { return ts_write_encoded(self, value); }
+TS_API tsBool tsStream_writeu64e(Stream *self, uint64_t value) { return ts_write_encoded(self, value); }
+TS_API tsBool tsStream_writei32e(Stream *self, int32_t value) { return ts_write_encoded(self, ts_zigzag(value)); }
+TS_API tsBool tsStream_writei64e(Stream *self, int64_t value) { return ts_write_encoded(self, ts_zigzag(value)); }
 
 // strings: a u32 length and the bytes
 TS_API tsBool tsStream_writeString_s(Stream *self, const char *str) {
@@ -183,6 +269,19 @@ TS_API tsBool tsStream_puts_s(Stream *self, const char *str) {
 	return self->write(s.data(), s.size()) == s.size();
 }
 TS_API tsBool tsStream_puts_cS(Stream *self, const String *str) { return tsStream_puts_s(self, ts_cstr(str)); }
+// the binding formats the text: printf writes it as puts does
+TS_API tsBool tsStream_printf(Stream *self, const char *format) { return tsStream_puts_s(self, format); }
+// a line with its '\n', as fgets reads it
+TS_API const char *tsStream_gets(Stream *self, uint8_t *status) {
+	std::string ret;
+	char c = 0;
+	while(self->read(&c, 1) == 1) {
+		ret.push_back(c);
+		if(c == '\n') break;
+	}
+	if(ret.empty() && status) *status = 0;
+	return ts_ret(ret);
+}
 TS_API const char *tsStream_readLine_br(Stream *self, uint8_t *status) {
 	std::string ret;
 	char c = 0;
@@ -203,6 +302,25 @@ TS_API tsBool tsStream_readLine_Sbb(Stream *self, String *dest, tsBool empty, ts
 	do line = tsStream_readLine_br(self, &status); while(status && line.empty() && !empty);
 	if(clear) dest->clear();
 	if(status) dest->append(line);
+	return status;
+}
+
+// tokens: white space skipped, then the bytes up to the next white space (which is read and dropped)
+TS_API const char *tsStream_readToken_br(Stream *self, uint8_t *status) {
+	std::string ret;
+	char c = 0;
+	while(self->read(&c, 1) == 1) {
+		if(!isspace((unsigned char)c)) ret.push_back(c);
+		else if(!ret.empty()) break;
+	}
+	if(ret.empty() && status) *status = 0;
+	return ts_ret(ret);
+}
+TS_API tsBool tsStream_readToken_Sb(Stream *self, String *dest, tsBool clear) {
+	uint8_t status = 1;
+	std::string token = tsStream_readToken_br(self, &status);
+	if(clear) dest->clear();
+	dest->append(token);
 	return status;
 }
 
@@ -240,11 +358,108 @@ TS_API uint64_t tsStream_writeLz4(Stream *self, const void *src, uint64_t size, 
 	block.resize(length);
 	return ts_write_block(self, block);
 }
+TS_API uint64_t tsStream_writeZipFast(Stream *self, const void *src, uint64_t size) { return tsStream_writeZip(self, src, size, Z_BEST_SPEED); }
+TS_API uint64_t tsStream_writeZipBest(Stream *self, const void *src, uint64_t size) { return tsStream_writeZip(self, src, size, Z_BEST_COMPRESSION); }
 TS_API uint64_t tsStream_readLz4(Stream *self, void *dest, uint64_t size) {
 	std::vector<uint8_t> block;
 	if(!ts_read_block(self, block)) return 0;
 	int length = LZ4_decompress_safe((const char*)block.data(), (char*)dest, (int)block.size(), (int)size);
 	return (length < 0) ? 0 : (uint64_t)length;
+}
+
+TS_API uint64_t tsStream_writeLz4Fast(Stream *self, const void *src, uint64_t size) { return tsStream_writeLz4(self, src, size, 0); }
+TS_API uint64_t tsStream_writeLz4Best(Stream *self, const void *src, uint64_t size) { return tsStream_writeLz4(self, src, size, LZ4HC_CLEVEL_MAX); }
+
+// encoded streams: encode packs the next size bytes of this stream into dest as one zlib stream (deflate, window 15)
+// or one LZ4 frame; decode unpacks such a stream from src into this one, up to size bytes. Each gives the bytes it
+// wrote; a short read, a broken stream or a failed write clears the status. Input that decode reads past the end
+// of the packed stream is given back to src where src can seek.
+static uint64_t ts_encoded(Stream *dest, const std::vector<uint8_t> &data, bool ok, uint8_t *status) {
+	if(ok && dest->write(data.data(), data.size()) == data.size()) return data.size();
+	if(status) *status = 0;
+	return 0;
+}
+TS_API uint64_t tsStream_encodeZip(Stream *self, Stream *dest, uint64_t size, uint8_t *status, int32_t level) {
+	std::string src = ts_read_stream(self, size);
+	std::vector<uint8_t> data(compressBound(src.size()));
+	uLongf length = data.size();
+	bool ok = src.size() == size && compress2(data.data(), &length, (const Bytef*)src.data(), src.size(), (level < 0) ? Z_DEFAULT_COMPRESSION : std::min(level, 9)) == Z_OK;
+	data.resize(length);
+	return ts_encoded(dest, data, ok, status);
+}
+TS_API uint64_t tsStream_encodeZipFast(Stream *self, Stream *dest, uint64_t size, uint8_t *status) { return tsStream_encodeZip(self, dest, size, status, Z_BEST_SPEED); }
+TS_API uint64_t tsStream_encodeZipBest(Stream *self, Stream *dest, uint64_t size, uint8_t *status) { return tsStream_encodeZip(self, dest, size, status, Z_BEST_COMPRESSION); }
+
+TS_API uint64_t tsStream_encodeLz4(Stream *self, Stream *dest, uint64_t size, uint8_t *status, int32_t level) {
+	std::string src = ts_read_stream(self, size);
+	LZ4F_preferences_t prefs = {};
+	prefs.compressionLevel = std::max(level, 0);
+	std::vector<uint8_t> data(LZ4F_compressFrameBound(src.size(), &prefs));
+	size_t length = LZ4F_compressFrame(data.data(), data.size(), src.data(), src.size(), &prefs);
+	bool ok = src.size() == size && !LZ4F_isError(length);
+	data.resize(ok ? length : 0);
+	return ts_encoded(dest, data, ok, status);
+}
+TS_API uint64_t tsStream_encodeLz4Fast(Stream *self, Stream *dest, uint64_t size, uint8_t *status) { return tsStream_encodeLz4(self, dest, size, status, 0); }
+TS_API uint64_t tsStream_encodeLz4Best(Stream *self, Stream *dest, uint64_t size, uint8_t *status) { return tsStream_encodeLz4(self, dest, size, status, LZ4HC_CLEVEL_MAX); }
+
+// decode reads src a buffer at a time; step unpacks from in into out, taking and giving the sizes it used, and is
+// done at the end of the packed stream
+template <class Step> static uint64_t ts_decode(Stream *self, Stream *src, uint64_t size, uint8_t *status, Step step) {
+	uint8_t in[4096], out[4096];
+	size_t in_size = 0, in_pos = 0;
+	uint64_t ret = 0;
+	bool done = false, ok = true;
+	while(ok && !done && ret < size) {
+		if(in_pos == in_size) {
+			in_size = src->read(in, sizeof(in));
+			in_pos = 0;
+		}
+		size_t in_used = in_size - in_pos, out_used = (size_t)std::min<uint64_t>(sizeof(out), size - ret);
+		ok = step(in + in_pos, in_used, out, out_used, done);
+		in_pos += in_used;
+		if(ok && out_used) ok = self->write(out, out_used) == out_used;
+		ret += out_used;
+		// no step forward: src ended inside the packed stream
+		if(!done && in_used == 0 && out_used == 0) ok = false;
+	}
+	if(in_pos < in_size) src->seek(src->tell() - (in_size - in_pos));
+	if(!ok && status) *status = 0;
+	return ret;
+}
+TS_API uint64_t tsStream_decodeZip(Stream *self, Stream *src, uint64_t size, uint8_t *status, int32_t window) {
+	z_stream stream = {};
+	if(inflateInit2(&stream, window) != Z_OK) {
+		if(status) *status = 0;
+		return 0;
+	}
+	uint64_t ret = ts_decode(self, src, size, status, [&](const uint8_t *in, size_t &in_size, uint8_t *out, size_t &out_size, bool &done) {
+		stream.next_in = (Bytef*)in;
+		stream.avail_in = (uInt)in_size;
+		stream.next_out = out;
+		stream.avail_out = (uInt)out_size;
+		int code = inflate(&stream, Z_NO_FLUSH);
+		in_size -= stream.avail_in;
+		out_size -= stream.avail_out;
+		done = (code == Z_STREAM_END);
+		return code == Z_OK || code == Z_STREAM_END || code == Z_BUF_ERROR;
+	});
+	inflateEnd(&stream);
+	return ret;
+}
+TS_API uint64_t tsStream_decodeLz4(Stream *self, Stream *src, uint64_t size, uint8_t *status) {
+	LZ4F_dctx *context = nullptr;
+	if(LZ4F_isError(LZ4F_createDecompressionContext(&context, LZ4F_VERSION))) {
+		if(status) *status = 0;
+		return 0;
+	}
+	uint64_t ret = ts_decode(self, src, size, status, [&](const uint8_t *in, size_t &in_size, uint8_t *out, size_t &out_size, bool &done) {
+		size_t code = LZ4F_decompress(context, out, &out_size, in, &in_size, nullptr);
+		done = (code == 0);
+		return !LZ4F_isError(code);
+	});
+	LZ4F_freeDecompressionContext(context);
+	return ret;
 }
 
 /*****************************************************************************\
@@ -279,6 +494,27 @@ TS_DELETE(Blob)
 TS_API tsBool tsBlob_isValidPtr(const Blob *self) { return self != nullptr; }
 TS_POINTER(Blob, Blob)
 TS_API tsBool tsBlob_isOwnerPtr(const Blob *self) { return self != nullptr; }
+
+TS_API void tsBlob_clear(Blob *self) { self->data.clear(); self->position = 0; }
+TS_API void tsBlob_release(Blob *self) { tsBlob_clear(self); self->data.shrink_to_fit(); }
+TS_API void tsBlob_setCapacity(Blob *self, uint64_t size) { self->data.reserve(size); }
+TS_API uint64_t tsBlob_getCapacity(Blob *self) { return self->data.capacity(); }
+// a new size keeps the position within the bytes
+TS_API void tsBlob_setSize(Blob *self, uint64_t size) { self->data.resize(size); self->position = std::min<size_t>(self->position, size); }
+TS_API void tsBlob_setName_s(Blob *self, const char *name) { self->name = ts_str(name); }
+TS_API void tsBlob_setName_cS(Blob *self, const String *name) { tsBlob_setName_s(self, ts_cstr(name)); }
+// a byte[] return, which .NET cannot marshal
+TS_API uint8_t *tsBlob_getData_c(Blob *self) { return self->data.data(); }
+
+// a copy of the bytes, read from the start; a byte[] without its length cannot be copied (false)
+TS_API tsBool tsBlob_setData_u8pz(Blob *self, const uint8_t *data, uint64_t size) {
+	if(data == nullptr && size) return false;
+	self->data.assign(data, data + size);
+	self->position = 0;
+	return true;
+}
+TS_API tsBool tsBlob_setData_cB(Blob *self, const Blob *blob) { return blob && tsBlob_setData_u8pz(self, std::vector<uint8_t>(blob->data).data(), blob->data.size()); }
+TS_API tsBool tsBlob_setData_bl(Blob *self, const uint8_t *blob) { (void)self; (void)blob; return false; }
 
 // the first size bytes of the blob, all of them for zero
 static size_t ts_blob_size(const Blob *self, uint64_t size) {
@@ -363,6 +599,17 @@ TS_API tsBool tsFile_open_iss(File *self, int32_t fd, const char *name, const ch
 }
 TS_API void tsFile_close(File *self) { self->close(); }
 
+// a command's output (mode "r") or input (mode "w") through popen
+TS_API tsBool tsFile_popen_ss(File *self, const char *command, const char *mode) {
+	self->close();
+	self->name = ts_str(command);
+	if(command == nullptr || mode == nullptr) return false;
+	self->file = ::popen(command, mode);
+	self->pipe = (self->file != nullptr);
+	return self->file != nullptr;
+}
+TS_API tsBool tsFile_popen_cSs(File *self, const String *command, const char *mode) { return tsFile_popen_ss(self, ts_cstr(command), mode); }
+
 TS_API tsBool tsFile_isFile_s(const char *name) {
 	struct stat info;
 	return name && stat(name, &info) == 0 && S_ISREG(info.st_mode);
@@ -371,6 +618,11 @@ TS_API tsBool tsFile_isFile_cS(const String *name) { return tsFile_isFile_s(ts_c
 TS_API uint64_t tsFile_getSize(const char *name) {
 	struct stat info;
 	return (name && stat(name, &info) == 0) ? (uint64_t)info.st_size : 0;
+}
+// the time of the last change in seconds since 1970, 0 for no such file
+TS_API uint64_t tsFile_getMTime(const char *name) {
+	struct stat info;
+	return (name && stat(name, &info) == 0) ? (uint64_t)info.st_mtime : 0;
 }
 TS_API tsBool tsFile_remove(const char *name) { return name && ::remove(name) == 0; }
 
@@ -392,3 +644,70 @@ TS_DELETE(Source)
 TS_API tsBool tsSource_isValidPtr(const Source *self) { return self != nullptr; }
 TS_POINTER(Source, Source)
 TS_API tsBool tsSource_isOwnerPtr(const Source *self) { return self != nullptr; }
+
+// the bytes of a file, read whole (size bytes from offset, all for ~0); false where it cannot be read
+static bool ts_read_file(const char *name, std::vector<uint8_t> &data, uint64_t offset = 0, uint64_t size = ~0ull) {
+	FILE *file = name ? fopen(name, "rb") : nullptr;
+	if(file == nullptr) return false;
+	data.clear();
+	uint8_t buffer[4096];
+	bool ok = fseek(file, (long)offset, SEEK_SET) == 0;
+	for(size_t count; ok && data.size() < size && (count = fread(buffer, 1, (size_t)std::min<uint64_t>(sizeof(buffer), size - data.size()), file)) > 0;) data.insert(data.end(), buffer, buffer + count);
+	fclose(file);
+	return ok;
+}
+
+// the callbacks that open a name (a Stream, whose bytes the Source copies) and tell whether one is there
+typedef Stream *(*SourceOpenCallback)(const char *name, void *data);
+typedef tsBool (*SourceIsCallback)(const char *name, void *data);
+static SourceOpenCallback source_open_func = nullptr;
+static SourceIsCallback source_is_func = nullptr;
+static void *source_data = nullptr;
+
+TS_API void tsSource_setCallback_SOCSICpr(SourceOpenCallback open_func, SourceIsCallback is_func, void *data) {
+	source_open_func = open_func;
+	source_is_func = is_func;
+	source_data = data;
+}
+TS_API void tsSource_setCallback_SOCpr(SourceOpenCallback open_func, void *data) { tsSource_setCallback_SOCSICpr(open_func, nullptr, data); }
+TS_API void *tsSource_getCallbackData() { return source_data; }
+
+// the bytes of the file (or of the stream that the open callback gives, with callback) read from the start;
+// a Source is not written (write: false)
+TS_API tsBool tsSource_open_sbb(Source *self, const char *name, tsBool callback, tsBool write) {
+	if(write || name == nullptr) return false;
+	self->position = 0;
+	self->name = name;
+	Stream *stream = (callback && source_open_func) ? source_open_func(name, source_data) : nullptr;
+	if(stream == nullptr) return ts_read_file(name, self->data);
+	std::string data = ts_read_stream(stream);
+	self->data.assign(data.begin(), data.end());
+	return true;
+}
+TS_API tsBool tsSource_open_cSbb(Source *self, const String *name, tsBool callback, tsBool write) { return tsSource_open_sbb(self, ts_cstr(name), callback, write); }
+TS_API void tsSource_close(Source *self) {
+	self->data.clear();
+	self->position = 0;
+	self->name.clear();
+}
+// the part of a file, size bytes from offset
+TS_API void tsSource_setName_szz(Source *self, const char *name, uint64_t offset, uint64_t size) {
+	self->name = ts_str(name);
+	self->position = 0;
+	if(!ts_read_file(name, self->data, offset, size)) self->data.clear();
+}
+TS_API void tsSource_setName_cSzz(Source *self, const String *name, uint64_t offset, uint64_t size) { tsSource_setName_szz(self, ts_cstr(name), offset, size); }
+TS_API void tsSource_setData(Source *self, const uint8_t *data, uint64_t size, const char *name) {
+	self->data.assign(data, data ? data + size : data);
+	self->position = 0;
+	self->name = ts_str(name);
+}
+
+// a name is there when the is callback says so, or else when it is a file
+TS_API tsBool tsSource_isSource_s(const char *name) {
+	if(name && source_is_func) return source_is_func(name, source_data);
+	return tsFile_isFile_s(name);
+}
+TS_API tsBool tsSource_isSource_cS(const String *name) { return tsSource_isSource_s(ts_cstr(name)); }
+TS_API uint64_t tsSource_getMTime(const char *name) { return tsFile_getMTime(name); }
+TS_API uint64_t tsSource_getSize(const char *name) { return tsFile_getSize(name); }

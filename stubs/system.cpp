@@ -1,13 +1,18 @@
 // Stand-in for the Ixtevio engine library (IxtevioC): the system services Sys, Time, Date, Info, Log,
 // Allocator and Desktop. libc does the work: setenv/getenv, clock_gettime/nanosleep, timegm/strftime/
-// strptime, uname, sysconf and /proc/meminfo; the log hands its text to the callback it was given.
+// strptime, uname, sysconf, /proc/meminfo, /proc/cpuinfo, /proc/stat and /proc/uptime, dlopen/dlsym and system;
+// the log hands its text to the callback it was given. No sensor and no GPU is read.
 // Desktop is the OS desktop: no display is queried, the stand-in reports one plain 1920x1080 screen.
 #include "ixtevio.h"
 
+#include <algorithm>
+#include <climits>
 #include <cstdio>
 #include <cstdlib>
 #include <ctime>
 #include <mutex>
+#include <dlfcn.h>
+#include <sys/syscall.h>
 #include <sys/utsname.h>
 #include <unistd.h>
 
@@ -32,6 +37,31 @@ TS_API const char *tsSystem_getEnvironment_s(const char *name) {
 TS_API const char *tsSystem_getEnvironment_cS(const String *name) {
 	return tsSystem_getEnvironment_s(ts_cstr(name));
 }
+
+TS_API uint32_t tsSystem_getThreadID() { return (uint32_t)syscall(SYS_gettid); }
+
+// a shared library through dlopen, its functions through dlsym
+TS_API void *tsSystem_loadLibrary_s(const char *name) { return name ? dlopen(name, RTLD_NOW | RTLD_LOCAL) : nullptr; }
+TS_API void *tsSystem_loadLibrary_cS(const String *name) { return tsSystem_loadLibrary_s(ts_cstr(name)); }
+TS_API void *tsSystem_getFunction_prs(void *handle, const char *name) { return (handle && name) ? dlsym(handle, name) : nullptr; }
+TS_API void *tsSystem_getFunction_prcS(void *handle, const String *name) { return tsSystem_getFunction_prs(handle, ts_cstr(name)); }
+TS_API void tsSystem_closeLibrary(void *handle) { if(handle) dlclose(handle); }
+
+// a shell command: waited for (true when it exits with 0), or left running in the background (true when the shell started it)
+TS_API tsBool tsSystem_exec_sb(const char *command, tsBool wait) {
+	if(command == nullptr) return false;
+	std::string line = wait ? std::string(command) : "(" + std::string(command) + ") >/dev/null 2>&1 &";
+	return system(line.c_str()) == 0;
+}
+TS_API tsBool tsSystem_exec_cSb(const String *command, tsBool wait) { return tsSystem_exec_sb(ts_cstr(command), wait); }
+// a file or an address in the desktop's application for it: xdg-open, waited for
+TS_API tsBool tsSystem_open_s(const char *command) {
+	if(command == nullptr) return false;
+	std::string name = command, line = "xdg-open '";
+	for(char c : name) line += (c == '\'') ? std::string("'\\''") : std::string(1, c);
+	return tsSystem_exec_sb((line + "' >/dev/null 2>&1").c_str(), true);
+}
+TS_API tsBool tsSystem_open_cS(const String *command) { return tsSystem_open_s(ts_cstr(command)); }
 
 /*****************************************************************************\
  *
@@ -87,13 +117,30 @@ TS_API const char *tsDate_getString(const Date *self, const char *format) {
 	return ts_ret(std::string(buffer, size));
 }
 
-TS_API Date *tsDate_new() { return new Date(); }
-// the fields of a time in seconds since 1970, in the local zone or in UTC
-TS_API Date *tsDate_new_i64b(int64_t time, tsBool local) {
-	Date *self = new Date();
+// the fields of a time in seconds since 1970, in the local zone or in UTC, and back
+TS_API void tsDate_setTime(Date *self, int64_t time, tsBool local) {
 	time_t t = (time_t)time;
 	if(local) localtime_r(&t, &self->fields);
 	else gmtime_r(&t, &self->fields);
+}
+TS_API int64_t tsDate_getTime(const Date *self, tsBool local) {
+	tm fields = self->fields;
+	fields.tm_isdst = -1;
+	return local ? (int64_t)mktime(&fields) : (int64_t)timegm(&fields);
+}
+// the local zone's offset east of UTC in seconds, now
+TS_API int32_t tsDate_getTimeZone() {
+	time_t t = time(nullptr);
+	tm fields;
+	localtime_r(&t, &fields);
+	return (int32_t)fields.tm_gmtoff;
+}
+TS_API void tsDate_clear(Date *self) { self->fields = tm(); }
+
+TS_API Date *tsDate_new() { return new Date(); }
+TS_API Date *tsDate_new_i64b(int64_t time, tsBool local) {
+	Date *self = new Date();
+	tsDate_setTime(self, time, local);
 	return self;
 }
 TS_API Date *tsDate_new_ss(const char *str, const char *format) {
@@ -170,6 +217,104 @@ TS_API uint32_t tsInfo_getCPUCount(const Info *self) {
 	long count = sysconf(_SC_NPROCESSORS_ONLN);
 	return (count > 0) ? (uint32_t)count : 0;
 }
+TS_API const char *tsInfo_getSystemVersion(const Info *self) { return self->name.version; }
+TS_API const char *tsInfo_getKernelVersion(const Info *self) { return self->name.release; }
+// seconds since the boot, from /proc/uptime
+TS_API uint64_t tsInfo_getSystemUptime(const Info *self) {
+	(void)self;
+	double seconds = 0.0;
+	FILE *file = fopen("/proc/uptime", "r");
+	if(file == nullptr) return 0;
+	if(fscanf(file, "%lf", &seconds) != 1) seconds = 0.0;
+	fclose(file);
+	return (uint64_t)seconds;
+}
+
+// the processor of that index (its "processor" entry in /proc/cpuinfo): the value of a key, empty where it has none
+static std::string ts_cpuinfo(uint32_t index, const char *key) {
+	FILE *file = fopen("/proc/cpuinfo", "r");
+	if(file == nullptr) return std::string();
+	std::string ret;
+	char line[1024];
+	int processor = -1;
+	while(fgets(line, sizeof(line), file)) {
+		char *colon = strchr(line, ':');
+		if(colon == nullptr) continue;
+		std::string name(line, colon - line), value(colon + 1);
+		name.erase(name.find_last_not_of(" \t") + 1);
+		value.erase(0, value.find_first_not_of(" \t"));
+		value.erase(value.find_last_not_of(" \t\r\n") + 1);
+		if(name == "processor") processor++;
+		else if(processor == (int)index && name == key) { ret = value; break; }
+	}
+	fclose(file);
+	return ret;
+}
+// the processor's name and vendor (where /proc/cpuinfo has none, as on ARM: the machine from uname and the implementer code)
+TS_API const char *tsInfo_getCPUName(const Info *self, uint32_t index) {
+	if(index >= tsInfo_getCPUCount(self)) return ts_ret(std::string());
+	std::string ret = ts_cpuinfo(index, "model name");
+	return ts_ret(ret.empty() ? std::string(self->name.machine) : ret);
+}
+TS_API const char *tsInfo_getCPUVendor(const Info *self, uint32_t index) {
+	std::string ret = ts_cpuinfo(index, "vendor_id");
+	return ts_ret(ret.empty() ? ts_cpuinfo(index, "CPU implementer") : ret);
+}
+// the cores and threads of the processor's package ("cpu cores", "siblings"); all online processors where it has none
+TS_API uint32_t tsInfo_getCPUCores(const Info *self, uint32_t index) {
+	if(index >= tsInfo_getCPUCount(self)) return 0;
+	std::string ret = ts_cpuinfo(index, "cpu cores");
+	return ret.empty() ? tsInfo_getCPUCount(self) : (uint32_t)strtoul(ret.c_str(), nullptr, 10);
+}
+TS_API uint32_t tsInfo_getCPUThreads(const Info *self, uint32_t index) {
+	if(index >= tsInfo_getCPUCount(self)) return 0;
+	std::string ret = ts_cpuinfo(index, "siblings");
+	return ret.empty() ? tsInfo_getCPUCount(self) : (uint32_t)strtoul(ret.c_str(), nullptr, 10);
+}
+// Hz, from "cpu MHz"; 0 where /proc/cpuinfo has none
+TS_API uint64_t tsInfo_getCPUFrequency(const Info *self, uint32_t index) {
+	(void)self;
+	return (uint64_t)(strtod(ts_cpuinfo(index, "cpu MHz").c_str(), nullptr) * 1e6);
+}
+// the percent of its time since the boot that the processor was busy, from its line in /proc/stat
+TS_API uint32_t tsInfo_getCPUUtilization(const Info *self, uint32_t index) {
+	(void)self;
+	FILE *file = fopen("/proc/stat", "r");
+	if(file == nullptr) return 0;
+	char line[512];
+	std::string name = "cpu" + std::to_string(index) + " ";
+	uint32_t ret = 0;
+	while(fgets(line, sizeof(line), file)) {
+		if(strncmp(line, name.c_str(), name.size()) != 0) continue;
+		unsigned long long v[8] = {};
+		sscanf(line + name.size(), "%llu %llu %llu %llu %llu %llu %llu %llu", &v[0], &v[1], &v[2], &v[3], &v[4], &v[5], &v[6], &v[7]);
+		unsigned long long total = v[0] + v[1] + v[2] + v[3] + v[4] + v[5] + v[6] + v[7], idle = v[3] + v[4];
+		ret = total ? (uint32_t)((total - idle) * 100 / total) : 0;
+		break;
+	}
+	fclose(file);
+	return ret;
+}
+// no sensor is read: temperature, fan speed and power answer 0
+TS_API uint32_t tsInfo_getCPUTemperature(const Info *self, uint32_t index) { (void)self; (void)index; return 0; }
+TS_API uint32_t tsInfo_getCPUFanSpeed(const Info *self, uint32_t index) { (void)self; (void)index; return 0; }
+TS_API uint32_t tsInfo_getCPUPower(const Info *self, uint32_t index) { (void)self; (void)index; return 0; }
+
+// no GPU is queried: there are none, and each GPU of an index answers 0, false or null
+TS_API uint32_t tsInfo_getGPUCount(const Info *self) { (void)self; return 0; }
+TS_API const char *tsInfo_getGPUName(const Info *self, uint32_t index) { (void)self; (void)index; return nullptr; }
+TS_API const char *tsInfo_getGPUVendor(const Info *self, uint32_t index) { (void)self; (void)index; return nullptr; }
+TS_API const char *tsInfo_getGPUVersion(const Info *self, uint32_t index) { (void)self; (void)index; return nullptr; }
+TS_API const char *tsInfo_getGPUDevice(const Info *self, uint32_t index) { (void)self; (void)index; return nullptr; }
+TS_API const char *tsInfo_getGPUSerial(const Info *self, uint32_t index) { (void)self; (void)index; return nullptr; }
+TS_API uint64_t tsInfo_getGPUMemory(const Info *self, uint32_t index) { (void)self; (void)index; return 0; }
+TS_API uint64_t tsInfo_getGPUFrequency(const Info *self, uint32_t index) { (void)self; (void)index; return 0; }
+TS_API uint32_t tsInfo_getGPUScreens(const Info *self, uint32_t index) { (void)self; (void)index; return 0; }
+TS_API uint32_t tsInfo_getGPUUtilization(const Info *self, uint32_t index) { (void)self; (void)index; return 0; }
+TS_API uint32_t tsInfo_getGPUTemperature(const Info *self, uint32_t index) { (void)self; (void)index; return 0; }
+TS_API uint32_t tsInfo_getGPUFanSpeed(const Info *self, uint32_t index) { (void)self; (void)index; return 0; }
+TS_API uint32_t tsInfo_getGPUPower(const Info *self, uint32_t index) { (void)self; (void)index; return 0; }
+TS_API tsBool tsInfo_isGPUThrottling(const Info *self, uint32_t index) { (void)self; (void)index; return false; }
 
 /*****************************************************************************\
  *
@@ -181,7 +326,7 @@ enum LogLevel : uint32_t { Fatal = 0, Error, Warning, Message, Verbose };
 
 typedef tsBool (*LogCallback)(uint32_t level, uint64_t time, const char *str, void *data);
 
-static std::mutex log_mutex;
+static std::recursive_mutex log_mutex;
 static uint32_t log_level = Message;
 static LogCallback log_callback = nullptr;
 static void *log_data = nullptr;
@@ -189,17 +334,22 @@ static void *log_data = nullptr;
 TS_API void tsLog_setLevel(uint32_t level) { log_level = level; }
 TS_API uint32_t tsLog_getLevel() { return log_level; }
 TS_API void tsLog_setCallback(LogCallback callback, void *data) {
-	std::lock_guard<std::mutex> lock(log_mutex);
+	std::lock_guard<std::recursive_mutex> lock(log_mutex);
 	log_callback = callback;
 	log_data = data;
 }
 TS_API void tsLog_print_LLs(uint32_t level, const char *str) {
 	if(level > log_level) return;
-	std::lock_guard<std::mutex> lock(log_mutex);
+	std::lock_guard<std::recursive_mutex> lock(log_mutex);
 	if(log_callback != nullptr && log_callback(level, tsTime_current(), str ? str : "", log_data)) return;
 	fprintf(stderr, "%s\n", str ? str : "");
 }
 TS_API void tsLog_print_s(const char *str) { tsLog_print_LLs(Message, str); }
+TS_API void tsLog_printe(uint32_t level, const char *str) { tsLog_print_LLs(level, str); }
+TS_API void *tsLog_getCallbackData() { return log_data; }
+// while locked, no other thread prints or changes the callback
+TS_API void tsLog_lockCallback() { log_mutex.lock(); }
+TS_API void tsLog_unlockCallback() { log_mutex.unlock(); }
 
 /*****************************************************************************\
  *
@@ -226,6 +376,15 @@ TS_API void tsAllocator_free(void *ptr, uint64_t size) {
 	allocator_memory -= size;
 	allocator_allocations--;
 }
+// realloc: the block keeps its bytes up to the smaller size; a null block is a new one
+TS_API void *tsAllocator_reallocate(void *ptr, uint64_t old_size, uint64_t new_size) {
+	if(ptr == nullptr) return tsAllocator_allocate_z(new_size);
+	void *ret = realloc(ptr, new_size ? new_size : 1);
+	if(ret == nullptr) return nullptr;
+	std::lock_guard<std::mutex> lock(allocator_mutex);
+	allocator_memory += new_size - old_size;
+	return ret;
+}
 TS_API uint64_t tsAllocator_getMemory() { return allocator_memory; }
 TS_API uint64_t tsAllocator_getAllocations() { return allocator_allocations; }
 
@@ -236,15 +395,22 @@ TS_API uint64_t tsAllocator_getAllocations() { return allocator_allocations; }
 \*****************************************************************************/
 
 struct Screen {
-	const char *name;
+	const char *name, *device;
 	int32_t x, y;
-	uint32_t width, height;
+	uint32_t width, height, frequency;
 };
 
-static const Screen desktop_screens[] = { { "Stand-in screen", 0, 0, 1920, 1080 } };
+// its one mode is its own size
+static const Screen desktop_screens[] = { { "Stand-in screen", "stand-in:0", 0, 0, 1920, 1080, 60 } };
 static const uint32_t desktop_num_screens = sizeof(desktop_screens) / sizeof(desktop_screens[0]);
 
-struct Desktop { };
+// the mouse is the desktop's, one for all Desktop objects: where setMouse put it
+static int32_t desktop_mouse_x = 0, desktop_mouse_y = 0;
+
+// the mode each screen is set to (its index in the screen's modes)
+struct Desktop {
+	uint32_t modes[desktop_num_screens] = {};
+};
 
 TS_API Desktop *tsDesktop_new() { return new Desktop(); }
 TS_DELETE(Desktop)
@@ -252,10 +418,18 @@ TS_API tsBool tsDesktop_isValidPtr(const Desktop *self) { return self != nullptr
 TS_POINTER(Desktop, Desktop)
 TS_API tsBool tsDesktop_isOwnerPtr(const Desktop *self) { return self != nullptr; }
 
+// the screens are fixed: an update finds them as they were
+TS_API tsBool tsDesktop_update(Desktop *self) { (void)self; return true; }
+TS_API float tsDesktop_getScale(const Desktop *self) { (void)self; return 1.0f; }
+
 TS_API uint32_t tsDesktop_getNumScreens(const Desktop *self) { (void)self; return desktop_num_screens; }
 TS_API const char *tsDesktop_getScreenName(const Desktop *self, uint32_t index) {
 	(void)self;
 	return (index < desktop_num_screens) ? desktop_screens[index].name : nullptr;
+}
+TS_API const char *tsDesktop_getScreenDevice(const Desktop *self, uint32_t index) {
+	(void)self;
+	return (index < desktop_num_screens) ? desktop_screens[index].device : nullptr;
 }
 TS_API uint32_t tsDesktop_getScreenWidth(const Desktop *self, uint32_t index) {
 	(void)self;
@@ -265,6 +439,9 @@ TS_API uint32_t tsDesktop_getScreenHeight(const Desktop *self, uint32_t index) {
 	(void)self;
 	return (index < desktop_num_screens) ? desktop_screens[index].height : 0;
 }
+TS_API uint32_t tsDesktop_getScreenFrequency(const Desktop *self, uint32_t index) { (void)self; return (index < desktop_num_screens) ? desktop_screens[index].frequency : 0; }
+TS_API int32_t tsDesktop_getScreenPositionX(const Desktop *self, uint32_t index) { (void)self; return (index < desktop_num_screens) ? desktop_screens[index].x : 0; }
+TS_API int32_t tsDesktop_getScreenPositionY(const Desktop *self, uint32_t index) { (void)self; return (index < desktop_num_screens) ? desktop_screens[index].y : 0; }
 TS_API uint32_t tsDesktop_getScreenIndex(const Desktop *self, int32_t x, int32_t y) {
 	(void)self;
 	for(uint32_t i = 0; i < desktop_num_screens; i++) {
@@ -272,4 +449,65 @@ TS_API uint32_t tsDesktop_getScreenIndex(const Desktop *self, int32_t x, int32_t
 		if(x >= s.x && y >= s.y && x < s.x + (int32_t)s.width && y < s.y + (int32_t)s.height) return i;
 	}
 	return ~0u;
+}
+
+// the modes of a screen; setMode takes one of them, restoreMode goes back to the first
+TS_API uint32_t tsDesktop_getNumModes(const Desktop *self, uint32_t index) { (void)self; return (index < desktop_num_screens) ? 1 : 0; }
+TS_API uint32_t tsDesktop_getModeWidth(const Desktop *self, uint32_t index, uint32_t mode) { return (mode < tsDesktop_getNumModes(self, index)) ? desktop_screens[index].width : 0; }
+TS_API uint32_t tsDesktop_getModeHeight(const Desktop *self, uint32_t index, uint32_t mode) { return (mode < tsDesktop_getNumModes(self, index)) ? desktop_screens[index].height : 0; }
+TS_API uint32_t tsDesktop_getModeIndex(const Desktop *self, uint32_t index, uint32_t width, uint32_t height) {
+	for(uint32_t i = 0; i < tsDesktop_getNumModes(self, index); i++) {
+		if(tsDesktop_getModeWidth(self, index, i) == width && tsDesktop_getModeHeight(self, index, i) == height) return i;
+	}
+	return ~0u;
+}
+TS_API tsBool tsDesktop_setMode(Desktop *self, uint32_t index, uint32_t width, uint32_t height) {
+	uint32_t mode = tsDesktop_getModeIndex(self, index, width, height);
+	if(mode == ~0u) return false;
+	self->modes[index] = mode;
+	return true;
+}
+TS_API tsBool tsDesktop_restoreMode(Desktop *self, uint32_t index) {
+	if(index >= desktop_num_screens) return false;
+	self->modes[index] = 0;
+	return true;
+}
+
+// a screen is at its position in the size of its mode; the desktop is the box around its screens
+TS_API int32_t tsDesktop_getPositionX_cu(const Desktop *self, uint32_t index) { return tsDesktop_getScreenPositionX(self, index); }
+TS_API int32_t tsDesktop_getPositionY_cu(const Desktop *self, uint32_t index) { return tsDesktop_getScreenPositionY(self, index); }
+TS_API uint32_t tsDesktop_getWidth_cu(const Desktop *self, uint32_t index) { return (index < desktop_num_screens) ? tsDesktop_getModeWidth(self, index, self->modes[index]) : 0; }
+TS_API uint32_t tsDesktop_getHeight_cu(const Desktop *self, uint32_t index) { return (index < desktop_num_screens) ? tsDesktop_getModeHeight(self, index, self->modes[index]) : 0; }
+TS_API int32_t tsDesktop_getPositionX_c(const Desktop *self) {
+	int32_t ret = INT32_MAX;
+	for(uint32_t i = 0; i < desktop_num_screens; i++) ret = std::min(ret, tsDesktop_getPositionX_cu(self, i));
+	return ret;
+}
+TS_API int32_t tsDesktop_getPositionY_c(const Desktop *self) {
+	int32_t ret = INT32_MAX;
+	for(uint32_t i = 0; i < desktop_num_screens; i++) ret = std::min(ret, tsDesktop_getPositionY_cu(self, i));
+	return ret;
+}
+TS_API uint32_t tsDesktop_getWidth_c(const Desktop *self) {
+	int32_t right = INT32_MIN;
+	for(uint32_t i = 0; i < desktop_num_screens; i++) right = std::max(right, tsDesktop_getPositionX_cu(self, i) + (int32_t)tsDesktop_getWidth_cu(self, i));
+	return (uint32_t)(right - tsDesktop_getPositionX_c(self));
+}
+TS_API uint32_t tsDesktop_getHeight_c(const Desktop *self) {
+	int32_t bottom = INT32_MIN;
+	for(uint32_t i = 0; i < desktop_num_screens; i++) bottom = std::max(bottom, tsDesktop_getPositionY_cu(self, i) + (int32_t)tsDesktop_getHeight_cu(self, i));
+	return (uint32_t)(bottom - tsDesktop_getPositionY_c(self));
+}
+
+TS_API tsBool tsDesktop_setMouse(Desktop *self, int32_t x, int32_t y) {
+	(void)self;
+	desktop_mouse_x = x;
+	desktop_mouse_y = y;
+	return true;
+}
+TS_API tsBool tsDesktop_getMouse(const Desktop *self, int32_t *x, int32_t *y) {
+	(void)self;
+	*x = desktop_mouse_x;
+	*y = desktop_mouse_y;
+	return true;
 }

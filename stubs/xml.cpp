@@ -205,6 +205,7 @@ TS_DELETE(Xml)
 TS_API tsBool tsXml_isValidPtr(const Xml *self) { return self != nullptr; }
 TS_POINTER(Xml, Xml)
 TS_API tsBool tsXml_isOwnerPtr(const Xml *self) { return self != nullptr; }
+TS_API void tsXml_clear(Xml *self) { self->clear(); }
 
 
 // text
@@ -289,6 +290,29 @@ TS_API uint32_t tsXml_addChild_Xb(Xml *self, Xml *child, tsBool check) {
 	self->children.push_back(child);
 	return (uint32_t)self->children.size() - 1;
 }
+// the node under another parent (as that parent's addChild does), or under none for null: its index there
+TS_API uint32_t tsXml_setParent(Xml *self, Xml *parent, tsBool check) {
+	if(parent) return tsXml_addChild_Xb(parent, self, check);
+	if(self->parent) tsXml_removeChild(self->parent, self);
+	return npos;
+}
+TS_API Xml *tsXml_getParent_c(const Xml *self) { return self->parent; }
+TS_API Xml *tsXml_getRoot_c(const Xml *self) {
+	const Xml *root = self;
+	while(root->parent) root = root->parent;
+	return const_cast<Xml*>(root);
+}
+// the children leave the node, each the root of its own tree
+TS_API void tsXml_releaseChildren(Xml *self) {
+	for(Xml *child : self->children) child->parent = nullptr;
+	self->children.clear();
+}
+// the names from the root down to the node, joined by '/'
+TS_API const char *tsXml_getPathName(const Xml *self) {
+	std::string ret = self->name;
+	for(const Xml *parent = self->parent; parent; parent = parent->parent) ret = parent->name + "/" + ret;
+	return ts_ret(ret);
+}
 TS_API uint32_t tsXml_findChild(const Xml *self, const char *name) { return ts_find_child(self, name); }
 TS_API tsBool tsXml_isChild(const Xml *self, const char *name) { return ts_find_child(self, name) != npos; }
 TS_API Xml *tsXml_getChild_cs(const Xml *self, const char *name) { return const_cast<Xml*>(ts_child(self, name)); }
@@ -313,6 +337,9 @@ TS_API const char *tsXml_getData_c(const Xml *self) { return ts_ret(self->data);
 TS_API tsBool tsXml_getDataBool(const Xml *self) { return ts_tobool(self->data); }
 TS_API int32_t tsXml_getDatai32(const Xml *self, uint32_t radix) { return (int32_t)ts_toi64(self->data, radix); }
 TS_API float tsXml_getDataf32(const Xml *self) { return (float)ts_tof64(self->data); }
+TS_API uint32_t tsXml_getDatau32(const Xml *self, uint32_t radix) { return (uint32_t)ts_tou64(self->data, radix); }
+TS_API uint64_t tsXml_getDatau64(const Xml *self, uint32_t radix) { return ts_tou64(self->data, radix); }
+TS_API double tsXml_getDataf64(const Xml *self) { return ts_tof64(self->data); }
 
 // the data of the child of that name, or the value given when there is no such child
 TS_API const char *tsXml_getData_cscS(const Xml *self, const char *name, const String *value) {
@@ -408,6 +435,9 @@ TS_API tsBool tsXml_removeAttribute(Xml *self, const char *name) {
 	self->attributes.erase(self->attributes.begin() + index);
 	return true;
 }
+TS_API void tsXml_removeAttributes(Xml *self) { self->attributes.clear(); }
+TS_API uint32_t tsXml_getNumAttributes(const Xml *self) { return (uint32_t)self->attributes.size(); }
+TS_API const char *tsXml_getAttributeName(const Xml *self, uint32_t index) { return ts_ret((index < self->attributes.size()) ? self->attributes[index].first : std::string()); }
 TS_API uint32_t tsXml_findAttribute(const Xml *self, const char *name) { return ts_find_attribute(self, name); }
 TS_API tsBool tsXml_isAttribute(const Xml *self, const char *name) { return ts_find_attribute(self, name) != npos; }
 TS_API tsBool tsXml_setAttributes(Xml *self, const char *str) { return ts_set_attributes(self, str); }
@@ -431,6 +461,10 @@ TS_API void tsXml_setAttribute_uf64ubb(Xml *self, uint32_t index, double value, 
 
 TS_API const char *tsXml_getAttribute_cu(const Xml *self, uint32_t index) { return ts_ret(ts_attribute(self, index)); }
 TS_API float tsXml_getAttributef32(const Xml *self, uint32_t index) { return (float)ts_tof64(ts_attribute(self, index)); }
+TS_API double tsXml_getAttributef64(const Xml *self, uint32_t index) { return ts_tof64(ts_attribute(self, index)); }
+TS_API int32_t tsXml_getAttributei32(const Xml *self, uint32_t index, uint32_t radix) { return (int32_t)ts_toi64(ts_attribute(self, index), radix); }
+TS_API uint32_t tsXml_getAttributeu32(const Xml *self, uint32_t index, uint32_t radix) { return (uint32_t)ts_tou64(ts_attribute(self, index), radix); }
+TS_API uint64_t tsXml_getAttributeu64(const Xml *self, uint32_t index, uint32_t radix) { return ts_tou64(ts_attribute(self, index), radix); }
 
 // the attribute of that name, or the value given when there is no such attribute
 TS_API const char *tsXml_getAttribute_cscS(const Xml *self, const char *name, const String *value) {

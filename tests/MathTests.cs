@@ -102,4 +102,16 @@ public class MathTests {
 			Near(q, new Quaterniond(m));
 		}
 	}
+	
+	[Fact]
+	public void RotatesEachWidthBothWaysAndLerps() {
+		Quaterniond rz = Quaterniond.rotateZ(90.0);
+		Near(3.0, 4.0, new Vector2d(-3.0, 4.0).abs());
+		Near(0.0, 1.0, rz * new Vector2d(1.0, 0.0));
+		Near(0.0, -1.0, new Vector2d(1.0, 0.0) * rz);
+		Near(0.0, -1.0, 0.0, new Vector3d(1.0, 0.0, 0.0) * rz);
+		Near(0.0, 1.0, 0.0, 7.0, rz * new Vector4d(1.0, 0.0, 0.0, 7.0));
+		Near(0.0, -1.0, 0.0, 7.0, new Vector4d(1.0, 0.0, 0.0, 7.0) * rz);
+		Near(Quaterniond.rotateZ(50.0), Quaterniond.lerp(Quaterniond.rotateZ(20.0), Quaterniond.rotateZ(80.0) * -1.0, 0.5));
+	}
 }

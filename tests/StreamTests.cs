@@ -152,4 +152,52 @@ public class StreamTests {
 		System.Buffer.BlockCopy(words, 0, bytes, 0, 16);
 		Assert.Equal(MD5.HashData(data.AsSpan(0, 5)), bytes);
 	}
+	
+	[Fact]
+	public void ReadsSignedAndEncodedNumbersTokensAndPackedStreams() {
+		Blob blob = new Blob();
+		blob.writei8(-8); blob.writei16(-16000); blob.writei32(-7); blob.writei64(long.MinValue);
+		blob.writeu32e(300); blob.writei32e(-3); blob.writeu64e(ulong.MaxValue); blob.writei64e(-1L << 40);
+		Assert.Equal(15ul + 2 + 1 + 10 + 6, blob.tell());
+		Assert.True(blob.seekBack(17));
+		Assert.Equal(-3, blob.readi32e());
+		Assert.True(blob.seekCur(-3));
+		Assert.Equal(300u, blob.readu32e());
+		Assert.True(blob.seek(0));
+		Assert.Equal(-8, blob.readi8());
+		Assert.Equal(-16000, blob.readi16());
+		Assert.Equal(-7, blob.readi32());
+		Assert.Equal(long.MinValue, blob.readi64());
+		blob.seekCur(3);
+		Assert.Equal(ulong.MaxValue, blob.readu64e());
+		Assert.Equal(-1L << 40, blob.readi64e());
+		
+		byte[] words = Encoding.UTF8.GetBytes("  move 12\tleft\n");
+		Source text = new Source(words, (ulong)words.Length);
+		Assert.Equal("move", text.readToken());
+		Assert.Equal("12", text.readToken());
+		Assert.Equal("left", text.readToken());
+		byte status = 1;
+		Assert.Equal("", text.readToken(ref status));
+		Assert.Equal(0, status);
+		
+		byte[] bytes = Encoding.UTF8.GetBytes(new string('z', 1000) + "end");
+		Blob src = new Blob(bytes, (ulong)bytes.Length), zip = new Blob(), lz4 = new Blob(), back = new Blob();
+		ulong packed = src.encodeZip(zip, (ulong)bytes.Length);
+		Assert.True(packed > 0 && packed < 100);
+		Assert.Equal(packed, zip.getSize());
+		zip.writeu8(77);
+		zip.seek(0);
+		Assert.Equal((ulong)bytes.Length, back.decodeZip(zip, 2000));
+		Assert.Equal(77, zip.readu8());
+		src.seek(0);
+		src.encodeLz4Best(lz4, (ulong)bytes.Length);
+		lz4.seek(0);
+		Assert.Equal((ulong)bytes.Length, back.decodeLz4(lz4, (ulong)bytes.Length));
+		back.seek(0);
+		Blob copy = new Blob();
+		Assert.Equal(2ul * (ulong)bytes.Length, back.readStream(copy, 2ul * (ulong)bytes.Length));
+		copy.seek(1000);
+		Assert.Equal("endzz", copy.readString('\0', 5));
+	}
 }

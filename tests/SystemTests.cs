@@ -90,4 +90,37 @@ public class SystemTests {
 		Assert.True(new Desktop());
 		Assert.False(new Desktop(IntPtr.Zero));
 	}
+	
+	[Fact]
+	public void ReadsTheMachineAndRunsCommandsLibrariesAndTimes() {
+		Info info = new Info();
+		Assert.NotEqual("", info.getCPUName(0));
+		Assert.Equal("", info.getCPUName(info.getCPUCount()));
+		Assert.True(info.getCPUThreads(0) >= 1 && info.getCPUUtilization(0) <= 100);
+		Version kernel = Environment.OSVersion.Version;
+		Assert.StartsWith(kernel.Major + "." + kernel.Minor, info.getKernelVersion());
+		Assert.InRange((long)info.getSystemUptime(), Environment.TickCount64 / 1000 - 2, Environment.TickCount64 / 1000 + 2);
+		
+		Assert.True(Sys.exec("test 2 -gt 1", true));
+		Assert.False(Sys.exec("test 1 -gt 2", true));
+		IntPtr libc = Sys.loadLibrary("libc.so.6");
+		Assert.NotEqual(IntPtr.Zero, Sys.getFunction(libc, "strlen"));
+		Assert.Equal(IntPtr.Zero, Sys.getFunction(libc, "no_such_function"));
+		Sys.closeLibrary(libc);
+		
+		Date date = new Date();
+		date.setTime(1709214330, false);
+		Assert.Equal("2024-02-29 13:45:30", date.getString());
+		Assert.Equal(1709214330L, date.getTime(false));
+		date.setTime(1709214330, true);
+		Assert.Equal(1709214330L, date.getTime(true));
+		
+		ulong memory = Allocator.getMemory();
+		IntPtr ptr = Allocator.allocate(4);
+		System.Runtime.InteropServices.Marshal.WriteInt32(ptr, 0x12345678);
+		ptr = Allocator.reallocate(ptr, 4, 64);
+		Assert.Equal(0x12345678, System.Runtime.InteropServices.Marshal.ReadInt32(ptr));
+		Assert.Equal(memory + 64, Allocator.getMemory());
+		Allocator.free(ptr, 64);
+	}
 }

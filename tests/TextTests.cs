@@ -57,4 +57,35 @@ public class TextTests {
 		Assert.Equal("dir.d/file.tar.png", new String("dir.d/file.tar.gz").extension("png"));
 		Assert.Equal("dir.d/file", new String("dir.d/file").extension(""));
 	}
+	
+	[Fact]
+	public void SearchesComparesAndConvertsText() {
+		String text = new String("one two one three");
+		Assert.Equal(17u, text.size());
+		Assert.True(text.contains("two"));
+		Assert.False(text.contains("four"));
+		Assert.Equal(2u, text.count("one"));
+		Assert.Equal(8u, text.rfind("one"));
+		Assert.True(text.begins("two", uint.MaxValue, 4));
+		Assert.True(text.match("one*three"));
+		Assert.Equal(0, text.compare("three", 12));
+		Assert.Equal(-1, text.compare("two"));
+		Assert.Equal(3u, new String("kitten").distance("sitting"));
+		Assert.Equal(1u, text.distance("twa", true));
+		text.reverse(0, 3);
+		text.remove(3, 4);
+		Assert.Equal("eno one three", text.get());
+		Assert.Equal(-42, String.toi32("-42"));
+		Assert.Equal(-1234567890123L, new String("x=-1234567890123").toi64(10, 2));
+		Assert.Equal("-ff", String.fromi64(-255, 16));
+		Assert.Equal("1.50 KB", String.fromBytes(1536));
+		Assert.Equal(1536ul, String.toBytes("1.5 kb"));
+		Assert.Equal(0x80ff4020u, new String("#2040ff80").toRGBAu8());
+		Assert.Equal("a/c/d.png", new String("a/./b/../c/d.png").pathname());
+		Assert.Equal("../tex/d.png", String.relname("a/b/mesh.gltf", "a/tex/d.png"));
+		Assert.Equal("a b", String.fromUrl("a%20b"));
+		ushort[] utf16 = new ushort[4];
+		Assert.Equal(3u, new String("h\U0001F600").toUtf16(utf16, 4));
+		Assert.Equal(new ushort[] { 'h', 0xd83d, 0xde00, 0 }, utf16);
+	}
 }

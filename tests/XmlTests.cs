@@ -147,4 +147,24 @@ public class XmlTests {
 		Assert.Equal(0u, other.getNumChildren());
 		Assert.Equal(node.getSelfPtr(), root.getChild(1u).getSelfPtr());
 	}
+	
+	[Fact]
+	public void ReadsTypedValuesByIndexAndMovesNodes() {
+		Xml xml = new Xml();
+		Assert.True(xml.create("<a><b big=\"18446744073709551615\" mask=\"ffffffff\" neg=\"-12\" pi=\"3.25\"><c>4000000000</c><d>2.5e-3</d></b><e/></a>"));
+		Xml b = xml.getChild(0u);
+		Assert.Equal("mask", b.getAttributeName(1));
+		Assert.Equal(ulong.MaxValue, b.getAttributeu64(0));
+		Assert.Equal(0xffffffffu, b.getAttributeu32(1, 16));
+		Assert.Equal(-12, b.getAttributei32(2));
+		Assert.Equal(3.25, b.getAttributef64(3));
+		Assert.Equal(4000000000u, b.getChild("c").getDatau32());
+		Assert.Equal(4000000000ul, b.getChild("c").getDatau64());
+		Assert.Equal(0.0025, b.getChild("d").getDataf64());
+		Xml d = b.getChild("d");
+		Assert.Equal("a/b/d", d.getPathName());
+		Assert.Equal(0u, d.setParent(xml.getChild("e")));
+		Assert.Equal("a/e/d", d.getPathName());
+		Assert.Equal(1u, b.getNumChildren());
+	}
 }
