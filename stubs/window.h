@@ -6,10 +6,14 @@
 #include "ixtevio.h"
 
 struct Surface {
-	uint32_t platform = 0;	// the Platform of a backend surface; a window's surface has none
+	uint32_t platform = 0;	// the Platform of a backend surface, or of the window made for one
 	uint32_t width = 0;
 	uint32_t height = 0;
 	uint32_t multisample = 1;
+	uint32_t index = 0;	// the device index of its context or window
+	uint32_t color_format = 0, depth_format = 0;	// Format
+	uint32_t color_layer = 0, color_layers = 1;
+	uint32_t depth_layer = 0, depth_layers = 1;
 };
 
 #endif

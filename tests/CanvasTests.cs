@@ -148,4 +148,46 @@ public class CanvasTests {
 		Rect rect = font.getRect(new Vector3f(3.0f, 4.0f, 0.0f), new FontStyle { size = 16 }, "text");
 		Assert.Equal(rect.left, rect.right);
 	}
+
+	[Fact]
+	public void ElementChangesReachWhatTheCanvasWouldDraw() {
+		// a text is measured with the canvas's font of its name: its glyph advances
+		Canvas canvas = new Canvas();
+		File file = new File();
+		Assert.True(file.open(FontFile, "rb"));
+		Assert.True(canvas.addFont("sans", file));
+		CanvasText text = new CanvasText(canvas, "Hi");
+		text.setFontSize(20);
+		Assert.Equal(0.0f, canvas.getRect().right);
+		text.setFontName("sans");
+		float narrow = canvas.getRect().right;
+		text.setText("Hello, World");
+		float advances = 0.0f;
+		foreach(char c in "Hello, World") advances += canvas.getFont("sans").getAdvance(text.getFontStyle(), c);
+		Assert.Equal(advances, canvas.getRect().right, 3);
+		Assert.True(narrow > 0.0f && advances > 2.0f * narrow);
+		
+		// a cubic strip through its end points, as wide as its width; an ellipse's second center and radius;
+		// an SVG path's lines and curve, scaled
+		CanvasStrip strip = new CanvasStrip(canvas);
+		strip.createCubic(new Vector2f(0.0f, -100.0f), new Vector2f(0.0f, -200.0f), new Vector2f(100.0f, -200.0f), new Vector2f(100.0f, -100.0f));
+		strip.setWidth(10.0f);
+		uint last = strip.getNumPositions() - 1;
+		Assert.True(last > 2);
+		Assert.Equal((100.0f, -100.0f), (strip.getPosition(last).x, strip.getPosition(last).y));
+		CanvasEllipse ellipse = new CanvasEllipse(canvas, 5.0f);
+		ellipse.setPosition1(300.0f, 0.0f);
+		ellipse.setRadius(20.0f);
+		CanvasShape shape = new CanvasShape(canvas);
+		Assert.True(shape.createSVG("M -50 0 h 10 q 0 10 -10 10 z", 2.0f));
+		Assert.Equal((-80.0f, 0.0f, -100.0f, 20.0f), (shape.getPosition(1).x, shape.getPosition(1).y, shape.getPosition(shape.getNumPositions() - 1).x, shape.getPosition(shape.getNumPositions() - 1).y));
+		Rect rect = canvas.getRect();
+		Assert.Equal((-100.0f, 320.0f), (rect.left, rect.right));
+		Assert.InRange(rect.bottom, -180.01f, -179.0f);
+		
+		// a disabled canvas draws nothing
+		Assert.Equal(4u, canvas.getNumDrawElements());
+		canvas.setEnabled(false);
+		Assert.Equal(0u, canvas.getNumDrawElements());
+	}
 }

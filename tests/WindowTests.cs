@@ -63,4 +63,50 @@ public class WindowTests {
 		window.setMouse(-1, 7);
 		Assert.Equal("3,4 -1,7 ", moves);
 	}
+
+	[Fact]
+	public void FedInputKeepsItsStateAndCallsItsCallbacks() {
+		Window window = new Window();
+		string events = "";
+		window.setMousePressedCallback((Window.Button button, IntPtr data) => { events += "press " + button + "; "; });
+		window.setMouseReleasedCallback((Window.Button button, IntPtr data) => { events += "release " + button + "; "; });
+		window.setMouseRotatedCallback((Window.Axis axis, float delta, IntPtr data) => { events += "rotate " + axis + " " + delta + "; "; });
+		window.setKeyboardReleasedCallback((uint key, IntPtr data) => { events += "up " + (char)key + "; "; });
+		window.setTouchChangedCallback((IntPtr data) => { events += "touches " + window.getNumTouches() + "; "; });
+		window.setFocusChangedCallback((bool focused, IntPtr data) => { events += "focus " + focused + "; "; });
+		window.setPresentCallback((IntPtr data) => { events += "present; "; });
+		window.setMouseButtons(Window.Button.Left | Window.Button.Right);
+		window.setMouseButton(Window.Button.Left, false);
+		Assert.True(window.getMouseButton(Window.Button.Right, true));
+		Assert.False(window.getMouseButton(Window.Button.Right));
+		window.setMouseAxis(Window.Axis.Y, 2.0f);
+		window.setMouseAxis(Window.Axis.Y, 5.0f);
+		Assert.Equal(5.0f, window.clearMouseAxis(Window.Axis.Y));
+		window.setKeyboardKey('q', true);
+		window.setKeyboardKey('q', false);
+		window.addTouch(10, 10);
+		window.addTouch(100, 50);
+		Assert.Equal(1u, window.findTouch(90, 40));
+		window.setFocused(true);
+		window.setFocused(true);
+		Assert.False(window.present());
+		Assert.True(window.create("Input", Window.Flags.None));
+		Assert.True(window.present());
+		Assert.Equal("press Left; press Right; release Left; rotate Y 2; rotate Y 3; up q; touches 1; touches 2; focus True; present; ", events);
+		
+		// the mouse is inside the window's size; the loop runs until stopped; grab reads back the cleared color
+		window.setSize(4, 2);
+		window.setMouse(3, 1);
+		Assert.True(window.isMouseInside());
+		window.setMouse(4, 1);
+		Assert.False(window.isMouseInside());
+		uint frames = 0;
+		Assert.True(window.run((IntPtr data) => { if(++frames == 2) window.stop(); return window.isRunning(); }));
+		Assert.Equal((2u, false), (frames, window.isRunning()));
+		Assert.True(window.clear(new Color(1.0f, 0.0f, 0.5f, 1.0f)));
+		Image image = new Image();
+		Assert.True(window.grab(image));
+		ImageColor pixel = new ImageSampler(image, new Slice()).get2D(3, 1);
+		Assert.Equal((4u, 2u, 255u, 0u, 128u), (image.getWidth(), image.getHeight(), pixel.r, pixel.g, pixel.b));
+	}
 }
