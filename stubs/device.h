@@ -111,6 +111,9 @@ struct Shader : DeviceObject {
 	std::string source;	// its source with the macros applied
 	bool created = false;
 	bool compiler = false;	// made as a ShaderCompiler
+	std::vector<uint32_t> spirv;	// the SPIR-V words it was created with, as given
+	int32_t offsets[8] = {};	// of its sampler, texture, surface, uniform, storage, tracing, texel and table bindings
+	uint32_t patch_size = 0, input_size = 0, output_size = 0;
 };
 
 struct ShaderCompiler : Shader {
@@ -132,6 +135,13 @@ struct Kernel : DeviceObject {
 	uint32_t num_uniforms = 0, num_storages = 0;
 	uint32_t group_size[3] = { 1, 1, 1 };
 	bool created = false;
+	// the array size of each sampler, texture and surface binding, the BindFlags of each uniform and storage
+	std::vector<uint32_t> sampler_arrays, texture_arrays, surface_arrays;
+	std::vector<uint32_t> uniform_flags, storage_flags;
+	uint32_t num_tracings = 0, num_texels = 0;
+	struct Table { uint32_t type = 0, size = 0, flags = 0; };	// TableType, its size and BindFlags
+	std::vector<Table> tables;
+	uint32_t offsets[8] = {};	// of the bindings of each kind, in the order of Shader's offsets
 };
 
 struct Traversal : DeviceObject {
@@ -155,6 +165,8 @@ struct Tracing : DeviceObject {
 	std::vector<Geometry> vertices, indices, bounds;
 	Geometry instances;
 	bool built = false;
+	Buffer *indirect = nullptr;	// where a build reads its counts
+	uint64_t indirect_offset = 0;
 };
 
 struct Target : DeviceObject {
@@ -163,9 +175,15 @@ struct Target : DeviceObject {
 		uint32_t op = 0;	// Target.Operation
 		Slice slice = {};
 		Color clear = { 0.0f, 0.0f, 0.0f, 0.0f };
+		Texture *resolve = nullptr;	// where an EndResolve attachment is copied at end
+		Slice resolve_slice = {};
 	};
 	std::vector<Attachment> colors;
 	bool enabled = false;	// between begin and end
+	Attachment depth;
+	float clear_depth = 1.0f;
+	uint32_t clear_stencil = 0;
+	const struct Surface *surface = nullptr;	// the surface it was made for or swapped to
 };
 
 // a draw or dispatch adds its counts to every query it is recording
@@ -174,6 +192,24 @@ struct Command : DeviceObject {
 	Pipeline *pipeline = nullptr;
 	std::vector<Query*> queries;
 	uint32_t num_draws = 0;
+	// a slot keeps its object (or the bytes set in its place), its offset and size, its slice and format
+	struct Binding {
+		void *object = nullptr;
+		uint64_t offset = 0, size = 0;
+		Slice slice = {};
+		uint32_t format = 0;
+		std::vector<uint8_t> data;
+	};
+	enum : uint32_t { Samplers, Textures, Surfaces, Uniforms, Storages, Tracings, Texels, TextureTables, StorageTables, Vertices, NumBindings };
+	std::vector<Binding> bindings[NumBindings];
+	Binding indices, indirect;
+	struct Viewport { float x, y, width, height, znear, zfar; };
+	struct Scissor { int32_t x, y, width, height; };
+	std::vector<Viewport> viewports;
+	std::vector<Scissor> scissors;
+	Color blend_color = { 0.0f, 0.0f, 0.0f, 0.0f };
+	uint32_t stencil_ref = 0;
+	bool condition = true;	// false between a beginConditional that read zero and its end
 };
 
 struct Compute : DeviceObject {

@@ -178,4 +178,42 @@ public class RenderTests {
 		compute.endQuery(query);
 		Assert.Equal(16ul * 8ul + 16ul, query.getStatistics(true).compute_invocations);
 	}
+	
+	[Fact]
+	public void ShadersPreprocessFilesAndDrawsReadWhatIsBound() {
+		string dir = System.IO.Directory.CreateTempSubdirectory("ixtevio-render-").FullName;
+		System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "common.h"), "#define SCALE 2\n");
+		System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "main.comp"), "#include \"common.h\"\n#include <tint.h>\nmain(SCALE, TINT, J11_LEVEL);\n");
+		Assert.True(Shader.setInclude("tint.h", new String("#define TINT 0.5")));
+		Assert.True(Shader.setMacro("J11_LEVEL", 3));
+		ShaderCompiler shader = new ShaderCompiler();
+		Assert.True(shader.load(Shader.Type.Compute, System.IO.Path.Combine(dir, "main.comp"), ""));
+		Assert.Equal("main(2, 0.5, 3);\n", shader.getSource());
+		Shader.removeMacro("J11_LEVEL");
+		Shader.removeInclude("tint.h");
+		System.IO.Directory.Delete(dir, true);
+		
+		Device device = RenderTests.device();
+		Texture texture = device.createTexture2D(Format.RGBAu8n, 2, 2);
+		Texture resolve = device.createTexture2D(Format.RGBAu8n, 2, 2);
+		Target target = create(device, texture, Target.Operation.BeginClear | Target.Operation.EndResolve, 0.0f, 1.0f, 0.0f, 1.0f);
+		target.setColorResolve(resolve, new Slice());
+		Query query = device.createQuery(Query.Type.Statistics);
+		Assert.True(target.begin());
+		Command command = device.createCommand(target);
+		Assert.True(command.beginQuery(query));
+		command.setPipeline(pipeline(device, Format.RGBAu8n));
+		command.setIndexData(Format.Ru16, new ushort[] { 0, 1, 2, 2, 1, 3 });
+		command.drawElements(6);
+		command.setIndirectBuffer(device.createBuffer(Buffer.Flags.Storage, new uint[] { 9, 9, 9, 9, 3, 2, 0, 0 }), 16);
+		command.drawArraysIndirect(1);
+		command.beginConditional(device.createBuffer(Buffer.Flags.Storage, new uint[] { 0 }), 0);
+		command.drawArrays(3);
+		command.endConditional();
+		command.endQuery(query);
+		target.end();
+		Query.Statistics statistics = query.getStatistics(true);
+		Assert.Equal((12ul, 10ul, 4ul), (statistics.num_vertices, statistics.vertex_invocations, statistics.num_primitives));
+		Assert.Equal(255u, texel(device, resolve, 1, 1).g);
+	}
 }
