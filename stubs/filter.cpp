@@ -14,15 +14,10 @@
 
 static const uint32_t FilterFormatRf32 = 43;
 
-// the components of a texel as floats: f32 components as they are, 8-bit unsigned ones normalized
+// the components of a texel as floats (image.h's get_normalized and set_normalized): f32 components as they
+// are, 8-bit unsigned ones normalized
 static bool filter_format(const ImageFormatInfo &info) {
 	return (info.is_float && info.component_size == 4) || (info.component_size == 1 && info.is_norm && !info.is_signed);
-}
-static double get_value(const uint8_t *pixel, const ImageFormatInfo &info, uint32_t i) {
-	return get_component(pixel, info, i) / (info.is_float ? 1.0 : 255.0);
-}
-static void set_value(uint8_t *pixel, const ImageFormatInfo &info, uint32_t i, double value) {
-	set_component(pixel, info, i, info.is_float ? value : value * 255.0);
 }
 
 // a slice a texture has: one of its faces and layers, of the one mipmap it keeps
@@ -49,6 +44,13 @@ TS_DELETE(FourierTransform)
 TS_API tsBool tsFourierTransform_isValidPtr(const FourierTransform *self) { return self != nullptr && self->modes != 0; }
 TS_POINTER(FourierTransform, FourierTransform)
 TS_API tsBool tsFourierTransform_isOwnerPtr(const FourierTransform *self) { return self != nullptr; }
+
+TS_API void tsFourierTransform_clear(FourierTransform *self) { *self = FourierTransform(); }
+TS_API tsBool tsFourierTransform_isCreated_cFTM(const FourierTransform *self, uint32_t mode) { return mode < 8 && (self->modes & (1u << mode)) != 0; }
+// created for each mode of the flags
+TS_API tsBool tsFourierTransform_isCreated_cFTF(const FourierTransform *self, uint32_t flags) { return flags != 0 && (self->modes & flags) == flags; }
+TS_API uint32_t tsFourierTransform_getMaxWidth(const FourierTransform *self) { return self->width; }
+TS_API uint32_t tsFourierTransform_getMaxHeight(const FourierTransform *self) { return self->height; }
 
 TS_API tsBool tsFourierTransform_create_cDFTMuuA(FourierTransform *self, Device *device, uint32_t mode, uint32_t width, uint32_t height, void **async) {
 	if(device == nullptr || !device->created || mode >= 8 || width == 0 || height == 0) return false;
@@ -91,8 +93,8 @@ TS_API tsBool tsFourierTransform_dispatch_cCFTMFTOTTcScS(FourierTransform *self,
 		for(uint32_t y = 0; y < height; y++) {
 			for(uint32_t x = 0; x < width; x++) {
 				const uint8_t *pixel = src_image.getPixel(x, y, 0, src_slice->face, src_slice->layer);
-				if(op == FourierForwardRtoC) values[y * width + x] = std::complex<double>(get_value(pixel, src_info, c), 0.0);
-				else values[y * width + x] = std::complex<double>(get_value(pixel, src_info, c * 2), get_value(pixel, src_info, c * 2 + 1));
+				if(op == FourierForwardRtoC) values[y * width + x] = std::complex<double>(get_normalized(pixel, src_info, c), 0.0);
+				else values[y * width + x] = std::complex<double>(get_normalized(pixel, src_info, c * 2), get_normalized(pixel, src_info, c * 2 + 1));
 			}
 		}
 		// X[k, l] = sum of x[m, n] * e^(sign * 2 * pi * i * (k * m / width + l * n / height))
@@ -112,8 +114,8 @@ TS_API tsBool tsFourierTransform_dispatch_cCFTMFTOTTcScS(FourierTransform *self,
 			for(uint32_t x = 0; x < width; x++) {
 				uint8_t *pixel = dest_image.getPixel(x, y, 0, dest_slice->face, dest_slice->layer);
 				const std::complex<double> &value = result[y * width + x];
-				if(op == FourierBackwardCtoR) set_value(pixel, dest_info, c, value.real());
-				else { set_value(pixel, dest_info, c * 2, value.real()); set_value(pixel, dest_info, c * 2 + 1, value.imag()); }
+				if(op == FourierBackwardCtoR) set_normalized(pixel, dest_info, c, value.real());
+				else { set_normalized(pixel, dest_info, c * 2, value.real()); set_normalized(pixel, dest_info, c * 2 + 1, value.imag()); }
 			}
 		}
 	}
@@ -164,6 +166,9 @@ TS_DELETE(TensorGraph)
 TS_API tsBool tsTensorGraph_isValidPtr(const TensorGraph *self) { return self != nullptr && self->created; }
 TS_POINTER(TensorGraph, TensorGraph)
 TS_API tsBool tsTensorGraph_isOwnerPtr(const TensorGraph *self) { return self != nullptr; }
+
+TS_API void tsTensorGraph_clear(TensorGraph *self) { *self = TensorGraph(); }
+TS_API tsBool tsTensorGraph_isCreated(const TensorGraph *self) { return self->created; }
 
 // masks are the operations it can dispatch (a bit for each Operation)
 TS_API tsBool tsTensorGraph_create(TensorGraph *self, Device *device, uint32_t flags, uint32_t masks, void **async) {
@@ -245,6 +250,11 @@ TS_API tsBool tsCubeFilter_isValidPtr(const CubeFilter *self) { return self != n
 TS_POINTER(CubeFilter, CubeFilter)
 TS_API tsBool tsCubeFilter_isOwnerPtr(const CubeFilter *self) { return self != nullptr; }
 
+TS_API void tsCubeFilter_clear(CubeFilter *self) { *self = CubeFilter(); }
+TS_API tsBool tsCubeFilter_isCreated(const CubeFilter *self, uint32_t mode) { return mode < 2 && (self->modes & (1u << mode)) != 0; }
+TS_API uint32_t tsCubeFilter_getGroupSize(const CubeFilter *self) { return self->groups; }
+TS_API uint32_t tsCubeFilter_getMaxOrder(const CubeFilter *self) { return self->order; }
+TS_API uint32_t tsCubeFilter_getMaxSize(const CubeFilter *self) { return self->size; }
 TS_API uint32_t tsCubeFilter_getHarmonics(const CubeFilter *self) { return self->order * self->order; }
 
 TS_API tsBool tsCubeFilter_create_cDCFMuuu(CubeFilter *self, Device *device, uint32_t mode, uint32_t order, uint32_t size, uint32_t groups) {
@@ -304,7 +314,7 @@ TS_API tsBool tsCubeFilter_dispatch_cCBuTcS(CubeFilter *self, Compute *compute, 
 				cube_harmonics(dir, sh);
 				const uint8_t *pixel = image.getPixel(x, y, 0, face, slice->layer);
 				for(uint32_t c = 0; c < info.components && c < 4; c++) {
-					double value = get_value(pixel, info, c) * weight;
+					double value = get_normalized(pixel, info, c) * weight;
 					for(uint32_t i = 0; i < harmonics; i++) sums[i][c] += value * sh[i];
 				}
 				total += weight;
@@ -342,7 +352,7 @@ TS_API tsBool tsCubeFilter_dispatch_cCTcSBu(CubeFilter *self, Compute *compute, 
 				for(uint32_t c = 0; c < info.components && c < 4; c++) {
 					double value = 0.0;
 					for(uint32_t i = 0; i < harmonics; i++) value += coefficients[i * 4 + c] * sh[i];
-					set_value(pixel, info, c, value);
+					set_normalized(pixel, info, c, value);
 				}
 			}
 		}

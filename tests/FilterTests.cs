@@ -268,4 +268,28 @@ public class FilterTests {
 		File.Delete(name);
 		Assert.False(DecoderJPEG.load(name, image, DecoderJPEG.Mode.RGBA, ref size));
 	}
+	
+	// a decoder made for RGBA loads a JPEG file into a texture, and decodes the JPEG whose bytes a texture holds
+	[Fact]
+	public void DecoderLoadsAndDecodesIntoTextures() {
+		Device device = FilterTests.device();
+		DecoderJPEG decoder = new DecoderJPEG();
+		Assert.True(decoder.create(device, DecoderJPEG.Mode.RGBA));
+		string name = jpeg();
+		Texture loaded = decoder.loadTexture(device, name);
+		File.Delete(name);
+		Assert.Equal((Format.RGBAu8n, 16u, 8u), (loaded.getFormat(), loaded.getWidth(), loaded.getHeight()));
+		ImageColor right = texel(device, loaded, 0, 15, 7);
+		Assert.True(right.r < 3 && right.b > 252);
+		
+		byte[] data = System.Convert.FromHexString(FilterTests.jpeg_data);
+		Image bytes = new Image();
+		Assert.True(bytes.create2D(Format.Ru8, (uint)data.Length, 1));
+		ImageSampler sampler = new ImageSampler(bytes, new Slice());
+		for(uint i = 0; i < data.Length; i++) sampler.set2D(i, 0, new ImageColor(data[i], 0, 0, 0));
+		Texture dest = device.createTexture2D(Format.RGBAu8n, 16, 8);
+		Assert.True(decoder.dispatch(device.createCompute(), DecoderJPEG.Mode.RGBA, dest, device.createTexture(bytes)));
+		ImageColor left = texel(device, dest, 0, 0, 0);
+		Assert.True(left.r > 252 && left.b < 3 && left.a == 255);
+	}
 }

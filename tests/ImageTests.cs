@@ -140,4 +140,39 @@ public class ImageTests {
 		Assert.Equal(0u, sampler.get2D(2.5, 0.5, true, Image.Filter.Point).b);
 		Assert.Equal(10u, sampler.get2D(2.5, 0.5, false, Image.Filter.Point).b);
 	}
+	
+	// the operations that compute new pixels: columns flipped, quarter turns, 2x2 mipmaps, format conversions
+	// (through f16 too), components swapped and taken apart, and the sampler's multiply-add and cube reads
+	[Fact]
+	public void FlipsTurnsMipmapsAndConverts() {
+		Image image = rgba(4, 2, out ImageSampler sampler);
+		Image turned = image.getRotated(90);
+		Assert.Equal((2u, 4u), (turned.getWidth(), turned.getHeight()));
+		Assert.Equal(new uint[] { 30, 31, 0 }, new uint[] { code(turned, 0, 0), code(turned, 1, 0), code(turned, 0, 3) });
+		Assert.Equal(31u, code(image.getRotated(-90), 0, 3));
+		Image mipmapped = image.getMipmapped();
+		Assert.Equal(3u, mipmapped.getMipmaps());
+		Assert.Equal(26u, new ImageSampler(mipmapped, new Slice(0, 0, 1)).get2D(1, 0).b);
+		Assert.Equal(16u, new ImageSampler(mipmapped, new Slice(0, 0, 2)).get2D(0, 0).b);
+		ImageColor f = new ImageSampler(image.toFormat(Format.RGBAf32), new Slice()).get2D(3, 1);
+		Assert.Equal(31.0f / 255.0f, f.fb, 6);
+		Assert.Equal(1.0f, f.fa);
+		Assert.Equal(21u, code(image.toFormat(Format.RGBAf16).toFormat(Format.RGBAu8n), 2, 1));
+		Assert.True(image.flipX());
+		Assert.Equal(new uint[] { 30, 1 }, new uint[] { code(image, 0, 0), code(image, 3, 1) });
+		Assert.True(image.swap(0, 2));
+		Assert.Equal(31u, new ImageSampler(image, new Slice()).get2D(0, 1).r);
+		Assert.Equal(21u, new ImageSampler(image.getComponent(0), new Slice()).get2D(1, 1).r);
+		Assert.True(sampler.mad(new Color(2, 1, 1, 1), new Color(0, 0, 0.25f, 0)));
+		Assert.Equal((22u, 65u), (sampler.get2D(2, 1).r, sampler.get2D(2, 1).b));
+		
+		Image cube = new Image();
+		Assert.True(cube.createCube(Format.Ru8n, 2));
+		for(uint face = 0; face < 6; face++) new ImageSampler(cube, new Slice(face, 0, 0)).clear(new ImageColor(face * 10, 0, 0, 0));
+		ImageSampler faces = new ImageSampler(cube, new Slice());
+		Assert.Equal(new uint[] { 0, 30, 50 }, new uint[] { faces.getCube(1, 0.2f, 0, Image.Filter.Point).r, faces.getCube(0, -1, 0).r, faces.getCube(0.1f, 0, -1).r });
+		float tx = 0, ty = 0;
+		Assert.Equal(4u, faces.getCubeFace(0.5f, -0.5f, 1, ref tx, ref ty));
+		Assert.Equal((0.75f, 0.75f), (tx, ty));
+	}
 }
