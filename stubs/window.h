@@ -10,6 +10,7 @@ struct Surface {
 	uint32_t width = 0;
 	uint32_t height = 0;
 	uint32_t multisample = 1;
+	uint32_t color_format = 0, depth_format = 0;	// the Formats of its color and depth (a backend surface names them in its API)
 };
 
 #endif

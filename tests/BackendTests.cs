@@ -1,4 +1,4 @@
-// J14 Backend interop: backend casts of contexts, devices, buffers and textures, their handles, and the Fusion device
+// J14 Backend interop: backend casts of contexts, devices, buffers and textures, their handles, the Fusion device and objects, and what backend objects keep
 using System;
 using Ixtevio;
 using Xunit;
@@ -109,5 +109,53 @@ public class BackendTests {
 		Assert.False(new FUDevice(device(Platform.Fusion)));
 		Assert.False(new FUDevice(new Device[] { vk, new Device(new Context(Platform.VK)) }));
 		Assert.False(new FUDevice());
+	}
+	
+	[Fact]
+	public void AnswersForEachFusedObjectAndKeepsWhatIsSetOnBackendObjects() {
+		// a Fusion buffer answers for each of its buffers; its mask is limited to them
+		Device vk = device(Platform.VK), d3d11 = device(Platform.D3D11), d3d12 = device(Platform.D3D12);
+		Ixtevio.Buffer source = d3d11.createBuffer(Ixtevio.Buffer.Flags.Storage, new uint[] { 7, 8, 9 });
+		FUBuffer fusion = new FUBuffer(new Ixtevio.Buffer[] { vk.createBuffer(Ixtevio.Buffer.Flags.Storage, new uint[] { 1 }), source });
+		Assert.True(fusion);
+		Assert.Equal(2u, fusion.getNumBuffers());
+		IntPtr handle = new D3D11Buffer(source).getD3D11Buffer();
+		Assert.Equal(handle, new D3D11Buffer(fusion.getBuffer(1)).getD3D11Buffer());
+		Assert.False(fusion.getBuffer(2));
+		fusion.setMask(0b110);
+		Assert.Equal(0b10u, fusion.getMask());
+		// a backend buffer created over a native buffer of its API holds its bytes and reads its handle
+		D3D11Buffer copy = new D3D11Buffer();
+		Assert.True(copy.create(Ixtevio.Buffer.Flags.Storage, handle));
+		Assert.Equal(handle, copy.getD3D11Buffer());
+		uint[] data = new uint[3];
+		Assert.True(d3d11.getBuffer(copy, ref data));
+		Assert.Equal(new uint[] { 7, 8, 9 }, data);
+		Assert.False(new D3D11Buffer().create(Ixtevio.Buffer.Flags.Storage, new VKBuffer(fusion.getBuffer(0)).getVKBuffer()));
+		// a resource state set on a buffer by its device is the one it reads
+		D3D12Buffer buffer = new D3D12Buffer(d3d12.createBuffer(Ixtevio.Buffer.Flags.Storage, new uint[] { 1 }));
+		buffer.setBufferState(0x4);
+		new D3D12Device(d3d12).setBufferState(buffer, 0x800);
+		Assert.Equal(0x800u, buffer.getBufferState());
+		// a Vulkan fence signaled through the Vulkan device is signaled for its device
+		Fence fence = vk.createFence();
+		Assert.True(new VKDevice(vk).signalVKFence(new VKFence(fence).getVKFence()));
+		Assert.True(vk.waitFence(fence));
+		Assert.False(new VKDevice(vk).signalVKFence(new IntPtr(-1)));
+		// a Metal compute encoder goes on until a render encoder begins; ending it leaves none
+		Context context = new Context(Platform.MTL);
+		Assert.True(context.create());
+		MTLContext mtl = new MTLContext(context);
+		IntPtr compute = mtl.getComputeEncoder();
+		Assert.Equal(compute, mtl.getComputeEncoder());
+		IntPtr render = mtl.getRenderEncoder(IntPtr.Zero);
+		Assert.NotEqual(compute, render);
+		Assert.Equal(render, new MTLDevice(new Device(context)).getEncoder());
+		mtl.endEncoder();
+		Assert.Equal(IntPtr.Zero, mtl.getEncoder());
+		// a failed HRESULT and a Vulkan result other than success are errors
+		Assert.True(D3D12Context.error(0x80004005u));
+		Assert.False(D3D12Context.error(1));
+		Assert.True(VKContext.error(unchecked((uint)-4)));
 	}
 }
