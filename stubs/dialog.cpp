@@ -6,6 +6,7 @@
 // dialog the set name if its folder exists, the color dialog the set color, the menu clicks its first
 // enabled, visible item (a check item toggles, one of a group is checked alone); otherwise they cancel.
 // The update callback is called once while a dialog is up: returning false closes it unanswered.
+// Titles, messages, filters, positions and menu item images are kept as they are set.
 #include "ixtevio.h"
 
 #include <sys/stat.h>
@@ -17,6 +18,7 @@ namespace {
 	
 	struct Dialog {
 		std::string title;
+		int32_t x = 0, y = 0;
 		UpdateCallback update_func = nullptr;
 		void *update_data = nullptr;
 		// the update callback while the dialog is up: false closes it
@@ -47,6 +49,7 @@ namespace {
 	typedef void (*ChangedCallback)(tsBool checked, void *data);
 	struct MenuItem {
 		std::string text, key;
+		const void *image = nullptr;
 		bool check = false, checked = false, enabled = true, hidden = false;
 		uint32_t group_index = ~0u, group_size = 0;
 		ClickedCallback clicked_func = nullptr;
@@ -69,12 +72,25 @@ namespace {
 			item->checked = checked;
 			if(callback && item->changed_func) item->changed_func(checked, item->data);
 		}
-		uint32_t add(MenuItem item) {
+		uint32_t add(MenuItem item, const void *image = nullptr) {
+			item.image = image;
 			items.push_back(item);
 			return (uint32_t)items.size() - 1;
 		}
 	};
 }
+
+// the position a dialog opens at, its title and its update callback, alike for the dialogs that have them
+#define TS_DIALOG_POSITION(CLASS, TYPE) \
+	TS_API void ts##CLASS##_setPosition(TYPE *self, int32_t x, int32_t y) { self->x = x; self->y = y; } \
+	TS_API int32_t ts##CLASS##_getPositionX(const TYPE *self) { return self->x; } \
+	TS_API int32_t ts##CLASS##_getPositionY(const TYPE *self) { return self->y; }
+#define TS_DIALOG_TITLE(CLASS, TYPE) \
+	TS_API void ts##CLASS##_setTitle_s(TYPE *self, const char *title) { self->title = ts_str(title); } \
+	TS_API void ts##CLASS##_setTitle_cS(TYPE *self, const String *title) { self->title = ts_str(ts_cstr(title)); } \
+	TS_API const char *ts##CLASS##_getTitle(const TYPE *self) { return self->title.c_str(); }
+#define TS_DIALOG_UPDATE(CLASS, TYPE) \
+	TS_API void ts##CLASS##_setUpdateCallback(TYPE *self, UpdateCallback func, void *data) { self->update_func = func; self->update_data = data; }
 
 // DialogMessage: Flags Yes 1, No 2, Ok 4, Cancel 8; Result Close 0, Cancel 1, Ok 2, No 3, Yes 4
 TS_API DialogMessage *tsDialogMessage_new_ss(const char *title, const char *message) {
@@ -90,13 +106,12 @@ TS_DELETE(DialogMessage)
 TS_API tsBool tsDialogMessage_isValidPtr(const DialogMessage *self) { return self != nullptr; }
 TS_POINTER(DialogMessage, DialogMessage)
 TS_API tsBool tsDialogMessage_isOwnerPtr(const DialogMessage *self) { return self != nullptr; }
-TS_API void tsDialogMessage_setTitle_s(DialogMessage *self, const char *title) { self->title = ts_str(title); }
-TS_API void tsDialogMessage_setTitle_cS(DialogMessage *self, const String *title) { tsDialogMessage_setTitle_s(self, ts_cstr(title)); }
-TS_API const char *tsDialogMessage_getTitle(const DialogMessage *self) { return self->title.c_str(); }
-TS_API void tsDialogMessage_setUpdateCallback(DialogMessage *self, UpdateCallback func, void *data) {
-	self->update_func = func;
-	self->update_data = data;
-}
+TS_DIALOG_POSITION(DialogMessage, DialogMessage)
+TS_DIALOG_TITLE(DialogMessage, DialogMessage)
+TS_DIALOG_UPDATE(DialogMessage, DialogMessage)
+TS_API void tsDialogMessage_setMessage_s(DialogMessage *self, const char *message) { self->message = ts_str(message); }
+TS_API void tsDialogMessage_setMessage_cS(DialogMessage *self, const String *message) { tsDialogMessage_setMessage_s(self, ts_cstr(message)); }
+TS_API const char *tsDialogMessage_getMessage(const DialogMessage *self) { return self->message.c_str(); }
 TS_API uint32_t tsDialogMessage_run(DialogMessage *self, uint32_t flags) {
 	if(!self->update()) return 0;
 	if(flags & 1) return 4;
@@ -121,9 +136,9 @@ TS_DELETE(DialogFileOpen)
 TS_API tsBool tsDialogFileOpen_isValidPtr(const DialogFile *self) { return self != nullptr; }
 TS_POINTER(DialogFileOpen, DialogFile)
 TS_API tsBool tsDialogFileOpen_isOwnerPtr(const DialogFile *self) { return self != nullptr; }
-TS_API void tsDialogFileOpen_setTitle_s(DialogFile *self, const char *title) { self->title = ts_str(title); }
-TS_API void tsDialogFileOpen_setTitle_cS(DialogFile *self, const String *title) { tsDialogFileOpen_setTitle_s(self, ts_cstr(title)); }
-TS_API const char *tsDialogFileOpen_getTitle(const DialogFile *self) { return self->title.c_str(); }
+TS_DIALOG_POSITION(DialogFileOpen, DialogFile)
+TS_DIALOG_TITLE(DialogFileOpen, DialogFile)
+TS_DIALOG_UPDATE(DialogFileOpen, DialogFile)
 TS_API void tsDialogFileOpen_setFilter_s(DialogFile *self, const char *filter) { self->filter = ts_str(filter); }
 TS_API void tsDialogFileOpen_setFilter_cS(DialogFile *self, const String *filter) { tsDialogFileOpen_setFilter_s(self, ts_cstr(filter)); }
 TS_API const char *tsDialogFileOpen_getFilter(const DialogFile *self) { return self->filter.c_str(); }
@@ -138,6 +153,12 @@ TS_DELETE(DialogFileSave)
 TS_API tsBool tsDialogFileSave_isValidPtr(const DialogFile *self) { return self != nullptr; }
 TS_POINTER(DialogFileSave, DialogFile)
 TS_API tsBool tsDialogFileSave_isOwnerPtr(const DialogFile *self) { return self != nullptr; }
+TS_DIALOG_POSITION(DialogFileSave, DialogFile)
+TS_DIALOG_TITLE(DialogFileSave, DialogFile)
+TS_DIALOG_UPDATE(DialogFileSave, DialogFile)
+TS_API void tsDialogFileSave_setFilter_s(DialogFile *self, const char *filter) { tsDialogFileOpen_setFilter_s(self, filter); }
+TS_API void tsDialogFileSave_setFilter_cS(DialogFile *self, const String *filter) { tsDialogFileOpen_setFilter_s(self, ts_cstr(filter)); }
+TS_API const char *tsDialogFileSave_getFilter(const DialogFile *self) { return tsDialogFileOpen_getFilter(self); }
 TS_API void tsDialogFileSave_setFile_s(DialogFile *self, const char *name) { self->file = ts_str(name); }
 TS_API void tsDialogFileSave_setFile_cS(DialogFile *self, const String *name) { tsDialogFileSave_setFile_s(self, ts_cstr(name)); }
 TS_API const char *tsDialogFileSave_getFile(const DialogFile *self) { return self->file.c_str(); }
@@ -170,10 +191,9 @@ TS_DELETE(DialogDirectory)
 TS_API tsBool tsDialogDirectory_isValidPtr(const DialogDirectory *self) { return self != nullptr; }
 TS_POINTER(DialogDirectory, DialogDirectory)
 TS_API tsBool tsDialogDirectory_isOwnerPtr(const DialogDirectory *self) { return self != nullptr; }
-TS_API void tsDialogDirectory_setUpdateCallback(DialogDirectory *self, UpdateCallback func, void *data) {
-	self->update_func = func;
-	self->update_data = data;
-}
+TS_DIALOG_POSITION(DialogDirectory, DialogDirectory)
+TS_DIALOG_TITLE(DialogDirectory, DialogDirectory)
+TS_DIALOG_UPDATE(DialogDirectory, DialogDirectory)
 TS_API void tsDialogDirectory_setDirectory_s(DialogDirectory *self, const char *name) { self->directory = ts_str(name); }
 TS_API void tsDialogDirectory_setDirectory_cS(DialogDirectory *self, const String *name) { tsDialogDirectory_setDirectory_s(self, ts_cstr(name)); }
 TS_API const char *tsDialogDirectory_getDirectory(const DialogDirectory *self) { return self->directory.c_str(); }
@@ -194,6 +214,9 @@ TS_DELETE(DialogColor)
 TS_API tsBool tsDialogColor_isValidPtr(const DialogColor *self) { return self != nullptr; }
 TS_POINTER(DialogColor, DialogColor)
 TS_API tsBool tsDialogColor_isOwnerPtr(const DialogColor *self) { return self != nullptr; }
+TS_DIALOG_POSITION(DialogColor, DialogColor)
+TS_DIALOG_TITLE(DialogColor, DialogColor)
+TS_DIALOG_UPDATE(DialogColor, DialogColor)
 TS_API void tsDialogColor_setColor(DialogColor *self, const Color *color, tsBool callback) {
 	self->color = *color;
 	if(callback) self->changed();
@@ -202,10 +225,6 @@ TS_API Color tsDialogColor_getColor(const DialogColor *self) { return self->colo
 TS_API void tsDialogColor_setChangedCallback(DialogColor *self, ColorChangedCallback func, void *data) {
 	self->changed_func = func;
 	self->changed_data = data;
-}
-TS_API void tsDialogColor_setUpdateCallback(DialogColor *self, UpdateCallback func, void *data) {
-	self->update_func = func;
-	self->update_data = data;
 }
 TS_API uint32_t tsDialogColor_run(DialogColor *self, uint32_t flags) {
 	(void)flags;
@@ -220,6 +239,8 @@ TS_DELETE(DialogMenu)
 TS_API tsBool tsDialogMenu_isValidPtr(const DialogMenu *self) { return self != nullptr; }
 TS_POINTER(DialogMenu, DialogMenu)
 TS_API tsBool tsDialogMenu_isOwnerPtr(const DialogMenu *self) { return self != nullptr; }
+TS_DIALOG_POSITION(DialogMenu, DialogMenu)
+TS_DIALOG_UPDATE(DialogMenu, DialogMenu)
 TS_API uint32_t tsDialogMenu_getNumItems(const DialogMenu *self) { return (uint32_t)self->items.size(); }
 TS_API void tsDialogMenu_setItemText_us(DialogMenu *self, uint32_t index, const char *text) {
 	if(MenuItem *item = self->get(index)) item->text = ts_str(text);
@@ -228,6 +249,14 @@ TS_API void tsDialogMenu_setItemText_ucS(DialogMenu *self, uint32_t index, const
 TS_API const char *tsDialogMenu_getItemText(DialogMenu *self, uint32_t index) {
 	MenuItem *item = self->get(index);
 	return item ? item->text.c_str() : "";
+}
+// an item's image is the Image handed down, kept as it is
+TS_API void tsDialogMenu_setItemImage(DialogMenu *self, uint32_t index, const void *image) {
+	if(MenuItem *item = self->get(index)) item->image = image;
+}
+TS_API const void *tsDialogMenu_getItemImage(DialogMenu *self, uint32_t index) {
+	MenuItem *item = self->get(index);
+	return item ? item->image : nullptr;
 }
 TS_API void tsDialogMenu_setItemKey(DialogMenu *self, uint32_t index, const char *key) {
 	if(MenuItem *item = self->get(index)) item->key = ts_str(key);
@@ -272,24 +301,23 @@ TS_API uint32_t tsDialogMenu_getItemGroupSize(DialogMenu *self, uint32_t index) 
 	MenuItem *item = self->get(index);
 	return item ? item->group_size : 0;
 }
-TS_API uint32_t tsDialogMenu_addItem_scDMCCs(DialogMenu *self, const char *text, ClickedCallback func, const char *key, void *data) {
+TS_API uint32_t tsDialogMenu_addItem_scIcDMCCs(DialogMenu *self, const char *text, const void *image, ClickedCallback func, const char *key, void *data) {
 	MenuItem item;
 	item.text = ts_str(text);
 	item.key = ts_str(key);
 	item.clicked_func = func;
 	item.data = data;
-	return self->add(item);
+	return self->add(item, image);
 }
+TS_API uint32_t tsDialogMenu_addItem_scDMCCs(DialogMenu *self, const char *text, ClickedCallback func, const char *key, void *data) { return tsDialogMenu_addItem_scIcDMCCs(self, text, nullptr, func, key, data); }
 TS_API uint32_t tsDialogMenu_addItem_cScDMCCs(DialogMenu *self, const String *text, ClickedCallback func, const char *key, void *data) { return tsDialogMenu_addItem_scDMCCs(self, ts_cstr(text), func, key, data); }
 // an item without a callback
 TS_API uint32_t tsDialogMenu_addItem_ss(DialogMenu *self, const char *text, const char *key) { return tsDialogMenu_addItem_scDMCCs(self, text, nullptr, key, nullptr); }
 TS_API uint32_t tsDialogMenu_addItem_cSs(DialogMenu *self, const String *text, const char *key) { return tsDialogMenu_addItem_ss(self, ts_cstr(text), key); }
-// the stand-in draws no menu: an item's image is not kept
-TS_API uint32_t tsDialogMenu_addItem_scIs(DialogMenu *self, const char *text, const void *image, const char *key) { (void)image; return tsDialogMenu_addItem_ss(self, text, key); }
-TS_API uint32_t tsDialogMenu_addItem_cScIs(DialogMenu *self, const String *text, const void *image, const char *key) { (void)image; return tsDialogMenu_addItem_ss(self, ts_cstr(text), key); }
-TS_API uint32_t tsDialogMenu_addItem_scIcDMCCs(DialogMenu *self, const char *text, const void *image, ClickedCallback func, const char *key, void *data) { (void)image; return tsDialogMenu_addItem_scDMCCs(self, text, func, key, data); }
-TS_API uint32_t tsDialogMenu_addItem_cScIcDMCCs(DialogMenu *self, const String *text, const void *image, ClickedCallback func, const char *key, void *data) { (void)image; return tsDialogMenu_addItem_scDMCCs(self, ts_cstr(text), func, key, data); }
-TS_API uint32_t tsDialogMenu_addItem_sbcDMCCs(DialogMenu *self, const char *text, tsBool checked, ChangedCallback func, const char *key, void *data) {
+TS_API uint32_t tsDialogMenu_addItem_scIs(DialogMenu *self, const char *text, const void *image, const char *key) { return tsDialogMenu_addItem_scIcDMCCs(self, text, image, nullptr, key, nullptr); }
+TS_API uint32_t tsDialogMenu_addItem_cScIs(DialogMenu *self, const String *text, const void *image, const char *key) { return tsDialogMenu_addItem_scIcDMCCs(self, ts_cstr(text), image, nullptr, key, nullptr); }
+TS_API uint32_t tsDialogMenu_addItem_cScIcDMCCs(DialogMenu *self, const String *text, const void *image, ClickedCallback func, const char *key, void *data) { return tsDialogMenu_addItem_scIcDMCCs(self, ts_cstr(text), image, func, key, data); }
+TS_API uint32_t tsDialogMenu_addItem_scIbcDMCCs(DialogMenu *self, const char *text, const void *image, tsBool checked, ChangedCallback func, const char *key, void *data) {
 	MenuItem item;
 	item.text = ts_str(text);
 	item.key = ts_str(key);
@@ -297,11 +325,11 @@ TS_API uint32_t tsDialogMenu_addItem_sbcDMCCs(DialogMenu *self, const char *text
 	item.checked = (checked != 0);
 	item.changed_func = func;
 	item.data = data;
-	return self->add(item);
+	return self->add(item, image);
 }
-TS_API uint32_t tsDialogMenu_addItem_cSbcDMCCs(DialogMenu *self, const String *text, tsBool checked, ChangedCallback func, const char *key, void *data) { return tsDialogMenu_addItem_sbcDMCCs(self, ts_cstr(text), checked, func, key, data); }
-TS_API uint32_t tsDialogMenu_addItem_scIbcDMCCs(DialogMenu *self, const char *text, const void *image, tsBool checked, ChangedCallback func, const char *key, void *data) { (void)image; return tsDialogMenu_addItem_sbcDMCCs(self, text, checked, func, key, data); }
-TS_API uint32_t tsDialogMenu_addItem_cScIbcDMCCs(DialogMenu *self, const String *text, const void *image, tsBool checked, ChangedCallback func, const char *key, void *data) { (void)image; return tsDialogMenu_addItem_sbcDMCCs(self, ts_cstr(text), checked, func, key, data); }
+TS_API uint32_t tsDialogMenu_addItem_sbcDMCCs(DialogMenu *self, const char *text, tsBool checked, ChangedCallback func, const char *key, void *data) { return tsDialogMenu_addItem_scIbcDMCCs(self, text, nullptr, checked, func, key, data); }
+TS_API uint32_t tsDialogMenu_addItem_cSbcDMCCs(DialogMenu *self, const String *text, tsBool checked, ChangedCallback func, const char *key, void *data) { return tsDialogMenu_addItem_scIbcDMCCs(self, ts_cstr(text), nullptr, checked, func, key, data); }
+TS_API uint32_t tsDialogMenu_addItem_cScIbcDMCCs(DialogMenu *self, const String *text, const void *image, tsBool checked, ChangedCallback func, const char *key, void *data) { return tsDialogMenu_addItem_scIbcDMCCs(self, ts_cstr(text), image, checked, func, key, data); }
 // the user clicks the first enabled, visible item
 TS_API uint32_t tsDialogMenu_run(DialogMenu *self, uint32_t flags) {
 	(void)flags;
@@ -330,6 +358,8 @@ TS_DELETE(DialogProgress)
 TS_API tsBool tsDialogProgress_isValidPtr(const DialogProgress *self) { return self != nullptr; }
 TS_POINTER(DialogProgress, DialogProgress)
 TS_API tsBool tsDialogProgress_isOwnerPtr(const DialogProgress *self) { return self != nullptr; }
+TS_DIALOG_POSITION(DialogProgress, DialogProgress)
+TS_DIALOG_TITLE(DialogProgress, DialogProgress)
 TS_API void tsDialogProgress_setMessage_s(DialogProgress *self, const char *message) { self->message = ts_str(message); }
 TS_API void tsDialogProgress_setMessage_cS(DialogProgress *self, const String *message) { tsDialogProgress_setMessage_s(self, ts_cstr(message)); }
 TS_API const char *tsDialogProgress_getMessage(const DialogProgress *self) { return self->message.c_str(); }

@@ -1,13 +1,18 @@
 // Stand-in for the Ixtevio engine library (IxtevioC): Socket and SocketSSL.
 // Socket is a Stream over a real BSD socket: open(port, num) binds and listens on 127.0.0.1 (port 0
 // takes a free port, getPort tells which), open(name, port) resolves a client address, connect waits
-// with a timeout, accept takes a connection into another Socket; read and write move the bytes.
+// with a timeout, accept takes a connection into another Socket; read and write move the bytes. The block
+// and delay options are the descriptor's own (O_NONBLOCK, TCP_NODELAY); getAddress lists the machine's
+// IPv4 addresses (getifaddrs).
 // SocketSSL runs the same socket through OpenSSL: load reads a PEM file (or stream) with the certificate
 // and its private key, accept does the server's handshake, handshake the client's (no certificate check).
 #include "stream.h"
 
 #include <cerrno>
+#include <arpa/inet.h>
 #include <fcntl.h>
+#include <ifaddrs.h>
+#include <net/if.h>
 #include <netdb.h>
 #include <netinet/in.h>
 #include <netinet/tcp.h>
@@ -182,6 +187,50 @@ TS_API tsBool tsSocket_setTimeout(Socket *self, uint32_t sec) {
 TS_API uint32_t tsSocket_getTimeout(Socket *self) { return self->timeout; }
 
 TS_API uint16_t tsSocket_getPort(Socket *self) { return self->port; }
+TS_API int32_t tsSocket_getFD(Socket *self) { return self->fd; }
+TS_API uint32_t tsSocket_getType(Socket *self) { return self->type; }
+
+TS_API void tsSocket_setName_s(Socket *self, const char *name) { self->name = ts_str(name); }
+TS_API void tsSocket_setName_cS(Socket *self, const String *name) { tsSocket_setName_s(self, ts_cstr(name)); }
+
+// blocking is the descriptor's O_NONBLOCK flag cleared (false without a descriptor)
+TS_API tsBool tsSocket_setBlock(Socket *self, tsBool block) {
+	int flags = (self->fd >= 0) ? fcntl(self->fd, F_GETFL, 0) : -1;
+	return flags >= 0 && fcntl(self->fd, F_SETFL, (block) ? (flags & ~O_NONBLOCK) : (flags | O_NONBLOCK)) == 0;
+}
+TS_API tsBool tsSocket_getBlock(Socket *self) {
+	int flags = (self->fd >= 0) ? fcntl(self->fd, F_GETFL, 0) : -1;
+	return flags >= 0 && (flags & O_NONBLOCK) == 0;
+}
+
+// a delay is Nagle's algorithm on: TCP_NODELAY cleared (false without a descriptor or for a datagram socket)
+TS_API tsBool tsSocket_setDelay(Socket *self, tsBool delay) {
+	int no_delay = (delay == 0);
+	return self->fd >= 0 && setsockopt(self->fd, IPPROTO_TCP, TCP_NODELAY, &no_delay, sizeof(no_delay)) == 0;
+}
+TS_API tsBool tsSocket_getDelay(Socket *self) {
+	int no_delay = 0;
+	socklen_t size = sizeof(no_delay);
+	return self->fd >= 0 && getsockopt(self->fd, IPPROTO_TCP, TCP_NODELAY, &no_delay, &size) == 0 && no_delay == 0;
+}
+
+// the machine's IPv4 addresses (the loopback one only when there is no other), joined by the delimiter;
+// the first one alone for an empty delimiter
+TS_API const char *tsSocket_getAddress(const char *delimiter) {
+	std::string ret, loopback;
+	struct ifaddrs *list = nullptr;
+	if(getifaddrs(&list) != 0) return ts_ret(ret);
+	for(struct ifaddrs *it = list; it != nullptr; it = it->ifa_next) {
+		if(it->ifa_addr == nullptr || it->ifa_addr->sa_family != AF_INET || (it->ifa_flags & IFF_UP) == 0) continue;
+		char address[INET_ADDRSTRLEN] = { };
+		inet_ntop(AF_INET, &((struct sockaddr_in*)it->ifa_addr)->sin_addr, address, sizeof(address));
+		if(it->ifa_flags & IFF_LOOPBACK) loopback = address;
+		else if(ret.empty()) ret = address;
+		else if(delimiter != nullptr && delimiter[0] != '\0') ret += std::string(delimiter) + address;
+	}
+	freeifaddrs(list);
+	return ts_ret(ret.empty() ? loopback : ret);
+}
 
 /*****************************************************************************\
  *

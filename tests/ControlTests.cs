@@ -140,6 +140,100 @@ public class ControlTests {
 	}
 	
 	[Fact]
+	public void ItemsChildrenKeysAndTheMouseChangeTheControls() {
+		ControlRoot root = new ControlRoot();
+		// tree items removed with their children or leaving them to their parent, found, viewed and selected
+		ControlTree tree = new ControlTree(root);
+		uint scene = tree.addItem("Scene");
+		uint group = tree.addItem("Group", scene, false);
+		uint light = tree.addItem("Light", group);
+		tree.addItem("Mesh", group);
+		Assert.True(tree.isItemParent(light, scene, true));
+		Assert.False(tree.isItemParent(light, scene));
+		tree.viewItem(light);
+		Assert.True(tree.isItemExpanded(group));
+		tree.removeItem(group);
+		Assert.Equal(scene, tree.getItemParent(light));
+		Assert.Equal(0xffffffffu, tree.findItemText("Group"));
+		Assert.Equal(3u, tree.getNumItems());
+		tree.setItemSelected(light, true);
+		tree.inverseSelection();
+		Assert.Equal(2u, tree.getNumSelectedItems());
+		Assert.Equal("Mesh", tree.getItemText(tree.getSelectedItem(1)));
+		tree.removeItem(scene, true);
+		Assert.Equal(0u, tree.getNumItems());
+		Assert.Equal(0xffffffffu, tree.findItemText("Mesh"));
+		// combo items removed around the current one
+		ControlCombo combo = new ControlCombo(root);
+		foreach(string item in new[] { "Low", "Mid", "High" }) combo.addItem(item);
+		combo.setCurrentIndex(2);
+		combo.removeItem(0);
+		Assert.Equal(1u, combo.findItemText("High"));
+		Assert.Equal("High", combo.getCurrentText());
+		combo.removeItem(1);
+		Assert.Equal(0xffffffffu, combo.getCurrentIndex());
+		combo.clearItems();
+		Assert.Equal(0u, combo.getNumItems());
+		// keys typed into an edit as its mode allows
+		ControlEdit edit = new ControlEdit(root, "12");
+		edit.setEditMode(ControlEdit.EditMode.Unsigned);
+		int changes = 0, returns = 0;
+		edit.setChangedCallback((control, data) => changes++);
+		edit.setReturnedCallback((control, data) => returns++);
+		Assert.True(edit.updateKeyboard(root, '3', '3'));
+		Assert.False(edit.updateKeyboard(root, 'x', 'x'));
+		edit.updateKeyboard(root, (uint)Control.Key.Left, 0);
+		edit.updateKeyboard(root, (uint)Control.Key.Backspace, 0);
+		edit.updateKeyboard(root, (uint)Control.Key.Return, 0);
+		Assert.Equal("13", edit.getText());
+		Assert.Equal(2, changes);
+		Assert.Equal(1, returns);
+		// the mouse clicks the last enabled child, not a disabled one; a slider and a dialog follow a drag
+		ControlPanel panel = new ControlPanel(root, 1, 0.0f, 0.0f);
+		panel.setSize(200.0f, 100.0f);
+		ControlButton a = new ControlButton(panel, "A"), b = new ControlButton(panel, "B");
+		string clicked = "";
+		foreach(ControlButton button in new[] { a, b }) {
+			button.setSize(50.0f, 20.0f);
+			button.setClickedCallback((control, data) => clicked += control.getText());
+		}
+		click(root, 10, 10);
+		Assert.True(panel.raiseChild(a));
+		click(root, 10, 10);
+		a.setEnabled(false);
+		click(root, 10, 10);
+		a.setEnabled(true);
+		a.setDisabled(true);
+		click(root, 10, 10);
+		Assert.Equal(Control.State.Disabled, a.getState());
+		Assert.True(panel.removeChild(a));
+		Assert.Equal(0xffffffffu, panel.findChild(a));
+		click(root, 10, 10);
+		Assert.Equal("BABB", clicked);
+		ControlSlider slider = new ControlSlider(panel, "Count", 0, 0.0, 0.0, 10.0);
+		slider.setPosition(0.0f, 50.0f);
+		slider.setSize(100.0f, 20.0f);
+		double changed = -1.0;
+		slider.setChangedCallback((control, data) => changed = control.getValue());
+		ControlDialog dialog = new ControlDialog(root, 1);
+		dialog.setPosition(300.0f, 0.0f);
+		dialog.setSize(100.0f, 100.0f);
+		int updates = 0;
+		dialog.setUpdatedCallback((control, data) => updates++);
+		foreach(int x in new[] { 30, 70 }) {
+			root.setMouse(x, 60, Control.Button.Left);
+			root.update();
+		}
+		root.setMouse(70, 60, Control.Button.None);
+		root.update();
+		Assert.Equal(7, slider.getValuei32());
+		Assert.Equal(7.0, changed, 6);
+		click(root, 350, 360, 50);
+		Assert.Equal(310.0f, dialog.getPositionX());
+		Assert.Equal(1, updates);
+	}
+	
+	[Fact]
 	public void ComboItemAddedAtAnIndexGoesBeforeTheItemThere() {
 		ControlCombo combo = new ControlCombo(new ControlRoot());
 		combo.addItem("Low");

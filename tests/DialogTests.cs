@@ -73,6 +73,33 @@ public class DialogTests {
 	}
 	
 	[Fact]
+	public void UpdateCallbacksCloseFileAndMenuDialogsUnanswered() {
+		string dir = folder();
+		string scene = Path.Combine(dir, "scene.xml");
+		System.IO.File.WriteAllText(scene, "<scene/>");
+		bool up = false;
+		int calls = 0;
+		DialogFileOpen open = new DialogFileOpen("Open", scene);
+		open.setUpdateCallback(data => { calls++; return up; });
+		DialogFileSave save = new DialogFileSave("Save", Path.Combine(dir, "new.png"));
+		save.setUpdateCallback(data => { calls++; return up; });
+		DialogMenu menu = new DialogMenu();
+		string clicked = "";
+		menu.addItem("Open", data => clicked += "Open", "Ctrl+O");
+		menu.setUpdateCallback(data => { calls++; return up; });
+		Assert.Equal(DialogFileOpen.Result.Cancel, open.run());
+		Assert.Equal(DialogFileSave.Result.Cancel, save.run());
+		Assert.Equal(DialogMenu.Result.Cancel, menu.run());
+		Assert.Equal("", clicked);
+		up = true;
+		Assert.Equal(DialogFileOpen.Result.Ok, open.run());
+		Assert.Equal(DialogFileSave.Result.Ok, save.run());
+		Assert.Equal(DialogMenu.Result.Click, menu.run());
+		Assert.Equal("Open", clicked);
+		Assert.Equal(6, calls);
+	}
+	
+	[Fact]
 	public void ColorChangesOnlyWhenAnswered() {
 		int calls = 0;
 		DialogColor color = new DialogColor("Color", new Color(0.0f, 0.0f, 0.0f, 1.0f));

@@ -129,6 +129,32 @@ public class NetworkTests {
 	}
 	
 	[Fact]
+	public void SocketOptionsActOnItsDescriptor() {
+		var (server, client, peer) = connect();
+		// not blocking: a read with nothing to read ends at once, not at the 5 s timeout
+		Assert.True(peer.setBlock(false));
+		Assert.False(peer.getBlock());
+		Stopwatch watch = Stopwatch.StartNew();
+		byte[] nothing = new byte[4];
+		Assert.Equal(0ul, peer.read(ref nothing));
+		Assert.True(watch.ElapsedMilliseconds < 2000);
+		Assert.True(peer.setBlock(true) && peer.getBlock());
+		// the delay is Nagle's algorithm, which a datagram socket has not
+		Assert.True(client.setDelay(false));
+		Assert.False(client.getDelay());
+		Socket datagram = new Socket(Socket.Type.Datagram);
+		Assert.True(datagram.open(0, 1));
+		Assert.False(datagram.setDelay(false));
+		Assert.Equal(Socket.Type.Datagram, datagram.getType());
+		// the machine's addresses
+		foreach(string address in Socket.getAddress(";").Split(';')) {
+			Assert.True(System.Net.IPAddress.TryParse(address, out System.Net.IPAddress ip));
+			Assert.Equal(System.Net.Sockets.AddressFamily.InterNetwork, ip.AddressFamily);
+		}
+		datagram.close(); client.close(); peer.close(); server.close();
+	}
+	
+	[Fact]
 	public void NullSocketsAreFalse() {
 		Assert.False((bool)new Socket(IntPtr.Zero));
 		Assert.False((bool)new SocketSSL(IntPtr.Zero));
