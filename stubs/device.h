@@ -50,6 +50,7 @@ struct Buffer : DeviceObject {
 	uint32_t format = FormatUnknown;
 	std::vector<uint8_t> data;	// the buffer's bytes; its size is the buffer's size
 	bool created = false;
+	bool mapped = false;	// between mapBuffer and unmapBuffer
 };
 
 struct Texture : DeviceObject {
@@ -58,12 +59,16 @@ struct Texture : DeviceObject {
 	uint32_t flags = 0;
 	Image image;	// the texels: format, size, faces, layers and bytes (one mipmap)
 	bool created = false;
+	std::vector<Image> mipmaps;	// the mipmaps after the first, each an Image of half the size (createMipmaps)
 };
 
 struct Sampler : DeviceObject {
 	uint32_t filter = 0, anisotropy = 1;
 	uint32_t wrap_s = 1, wrap_t = 1, wrap_r = 1;	// Repeat
 	bool created = false;
+	float lod_min = -1000.0f, lod_max = 1000.0f, lod_bias = 0.0f;	// no clamp, as OpenGL starts
+	Color border = { 0.0f, 0.0f, 0.0f, 0.0f };
+	uint32_t compare_func = 0, reduction_mode = 0;	// Sampler.CompareFunc None, ReductionMode Average
 };
 
 struct BufferTable : DeviceObject {

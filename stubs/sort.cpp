@@ -1,8 +1,10 @@
 // Stand-in for the Ixtevio engine library (IxtevioC): PrefixScan, RadixSort and BitonicSort (J12).
 // No GPU: each works on the bytes of the device buffer it is given, as u32 elements counted from the
 // offsets. A scan is an inclusive prefix sum in place; a radix sort is a stable LSD sort in 8-bit digits
-// (histogram, exclusive scan, scatter) on the keys' low bits; a bitonic sort runs the bitonic network
-// over the keys padded to a power of two. Both sorts move each value (data_offset) with its key.
+// (histogram, exclusive scan, scatter) on the keys' low bits, each pass through the sort's data buffer; a
+// bitonic sort runs the bitonic network over the keys padded to a power of two. Both sorts move each value
+// (data_offset) with its key. An indirect dispatch reads its regions' DispatchParameters (keys_offset,
+// data_offset, size) from a byte offset of a buffer, and their count from a u32 at a byte offset of another.
 #include "ixtevio.h"
 #include "sort.h"
 
@@ -26,28 +28,31 @@ static bool ts_compute(const DeviceObject *self, const Compute *compute) {
 	return compute != nullptr && compute->device == self->device;
 }
 
-bool ts_radix_sort(uint32_t *keys, uint32_t *values, uint32_t size, uint32_t bits) {
-	if(bits == 0 || bits > 32) return false;
-	std::vector<uint32_t> src_keys(keys, keys + size), src_values(values, values + size);
-	std::vector<uint32_t> dest_keys(size), dest_values(size);
+bool ts_radix_sort(uint32_t *keys, uint32_t *values, uint32_t size, uint32_t bits, RadixSort *sort) {
+	if(bits == 0 || bits > 32 || !sort->created || size > sort->size) return false;
+	uint32_t *dest_keys = (uint32_t*)sort->data->data.data(), *dest_values = dest_keys + sort->size;
 	for(uint32_t shift = 0; shift < bits; shift += 8) {
 		uint32_t digit_bits = std::min(8u, bits - shift);
 		uint32_t mask = (1u << digit_bits) - 1;
 		std::vector<uint32_t> offsets(mask + 2, 0);
-		for(uint32_t i = 0; i < size; i++) offsets[((src_keys[i] >> shift) & mask) + 1]++;
+		for(uint32_t i = 0; i < size; i++) offsets[((keys[i] >> shift) & mask) + 1]++;
 		for(uint32_t i = 1; i < offsets.size(); i++) offsets[i] += offsets[i - 1];
 		for(uint32_t i = 0; i < size; i++) {
-			uint32_t j = offsets[(src_keys[i] >> shift) & mask]++;
-			dest_keys[j] = src_keys[i];
-			dest_values[j] = src_values[i];
+			uint32_t j = offsets[(keys[i] >> shift) & mask]++;
+			dest_keys[j] = keys[i];
+			dest_values[j] = values[i];
 		}
-		src_keys.swap(dest_keys);
-		src_values.swap(dest_values);
+		std::copy(dest_keys, dest_keys + size, keys);
+		std::copy(dest_values, dest_values + size, values);
 	}
-	std::copy(src_keys.begin(), src_keys.end(), keys);
-	std::copy(src_values.begin(), src_values.end(), values);
 	return true;
 }
+
+// the regions of an indirect dispatch, laid out as RadixSort.DispatchParameters and BitonicSort.DispatchParameters
+struct SortDispatch { uint32_t keys_offset, data_offset, size, padding; };
+
+// a sort created with every one of the flags
+template <class Type> static bool ts_created(const Type *self, uint32_t flags) { return self->created && (self->flags & flags) == flags; }
 
 /*
  * PrefixScan
@@ -94,6 +99,7 @@ TS_API tsBool tsRadixSort_create_cDRSMPSuuuA(RadixSort *self, Device *device, ui
 	self->size = size;
 	self->groups = groups;
 	self->regions = regions;
+	self->data = ts_sort_buffer(device, 2 * (uint64_t)size);
 	self->created = true;
 	ts_async_task(async);
 	return true;
@@ -107,13 +113,41 @@ TS_API tsBool tsRadixSort_create_cDRSFPSuuuA(RadixSort *self, Device *device, ui
 TS_API tsBool tsRadixSort_dispatch_CBuuuRSFu(RadixSort *self, Compute *compute, Buffer *data, uint32_t keys_offset, uint32_t data_offset, uint32_t size, uint32_t flags, uint32_t bits) {
 	uint32_t *keys = ts_elements(data, keys_offset, size), *values = ts_elements(data, data_offset, size);
 	if(!self->created || size > self->size || !ts_compute(self, compute) || keys == nullptr || values == nullptr) return false;
-	return ts_radix_sort(keys, values, size, bits);
+	return ts_radix_sort(keys, values, size, bits, self);
 }
 // count regions, each sorted as the form above sorts one
 TS_API tsBool tsRadixSort_dispatch_CBuupupupRSFu(RadixSort *self, Compute *compute, Buffer *data, uint32_t count, const uint32_t *keys_offsets, const uint32_t *data_offsets, const uint32_t *sizes, uint32_t flags, uint32_t bits) {
 	for(uint32_t i = 0; i < count; i++) if(!tsRadixSort_dispatch_CBuuuRSFu(self, compute, data, keys_offsets[i], data_offsets[i], sizes[i], flags, bits)) return false;
 	return true;
 }
+
+// count regions read from the dispatch buffer, each sorted as the first form sorts one, up to max_size elements
+TS_API tsBool tsRadixSort_dispatchIndirect_CBuBuRSFuu(RadixSort *self, Compute *compute, Buffer *data, uint32_t count, Buffer *dispatch, uint32_t offset, uint32_t flags, uint32_t bits, uint32_t max_size) {
+	std::vector<SortDispatch> regions;
+	if(!ts_dispatch_parameters(dispatch, offset, count, regions)) return false;
+	for(const SortDispatch &r : regions) if(!tsRadixSort_dispatch_CBuuuRSFu(self, compute, data, r.keys_offset, r.data_offset, std::min(r.size, max_size), flags, bits)) return false;
+	return true;
+}
+TS_API tsBool tsRadixSort_dispatchIndirect_CBBuRSFuu(RadixSort *self, Compute *compute, Buffer *data, Buffer *dispatch, uint32_t offset, uint32_t flags, uint32_t bits, uint32_t max_size) {
+	return tsRadixSort_dispatchIndirect_CBuBuRSFuu(self, compute, data, 1, dispatch, offset, flags, bits, max_size);
+}
+TS_API tsBool tsRadixSort_dispatchIndirect_CBBBuuRSFuu(RadixSort *self, Compute *compute, Buffer *data, Buffer *count, Buffer *dispatch, uint32_t count_offset, uint32_t dispatch_offset, uint32_t flags, uint32_t bits, uint32_t max_size) {
+	std::vector<uint32_t> num;
+	return ts_dispatch_parameters(count, count_offset, 1, num) && tsRadixSort_dispatchIndirect_CBuBuRSFuu(self, compute, data, num[0], dispatch, dispatch_offset, flags, bits, max_size);
+}
+
+TS_API void tsRadixSort_clear(RadixSort *self) { *self = RadixSort(); }
+TS_API tsBool tsRadixSort_isCreated(const RadixSort *self, uint32_t flags) { return ts_created(self, flags); }
+TS_API uint32_t tsRadixSort_getGroupSize(const RadixSort *self) { return self->groups; }
+TS_API uint32_t tsRadixSort_getMaxElements(const RadixSort *self) { return self->size; }
+TS_API uint32_t tsRadixSort_getMaxRegions(const RadixSort *self) { return self->regions; }
+// a pass counts the digits of (sort) and moves (update) all of a region's elements at once
+TS_API uint32_t tsRadixSort_getSortElements(const RadixSort *self) { return self->size; }
+TS_API uint32_t tsRadixSort_getUpdateElements(const RadixSort *self) { return self->size; }
+TS_API PrefixScan *tsRadixSort_getPrefixScan(RadixSort *self) { return self->scan; }
+TS_API Buffer *tsRadixSort_getDataBuffer(RadixSort *self) { return self->data; }
+// the u32 elements of the data buffer
+TS_API uint32_t tsRadixSort_getDataSize(const RadixSort *self) { return (self->data != nullptr) ? (uint32_t)(self->data->data.size() / sizeof(uint32_t)) : 0; }
 
 /*
  * BitonicSort
@@ -177,3 +211,30 @@ TS_API tsBool tsBitonicSort_dispatch_CBuupupupBSF(BitonicSort *self, Compute *co
 	for(uint32_t i = 0; i < count; i++) if(!tsBitonicSort_dispatch_CBuuuBSF(self, compute, data, keys_offsets[i], data_offsets[i], sizes[i], flags)) return false;
 	return true;
 }
+
+// count regions read from the dispatch buffer, each sorted as the first form sorts one
+TS_API tsBool tsBitonicSort_dispatchIndirect_CBuBuBSF(BitonicSort *self, Compute *compute, Buffer *data, uint32_t count, Buffer *dispatch, uint32_t offset, uint32_t flags) {
+	std::vector<SortDispatch> regions;
+	if(!ts_dispatch_parameters(dispatch, offset, count, regions)) return false;
+	for(const SortDispatch &r : regions) if(!tsBitonicSort_dispatch_CBuuuBSF(self, compute, data, r.keys_offset, r.data_offset, r.size, flags)) return false;
+	return true;
+}
+TS_API tsBool tsBitonicSort_dispatchIndirect_CBBuBSF(BitonicSort *self, Compute *compute, Buffer *data, Buffer *dispatch, uint32_t offset, uint32_t flags) {
+	return tsBitonicSort_dispatchIndirect_CBuBuBSF(self, compute, data, 1, dispatch, offset, flags);
+}
+TS_API tsBool tsBitonicSort_dispatchIndirect_CBBBuuBSF(BitonicSort *self, Compute *compute, Buffer *data, Buffer *count, Buffer *dispatch, uint32_t count_offset, uint32_t dispatch_offset, uint32_t flags) {
+	std::vector<uint32_t> num;
+	return ts_dispatch_parameters(count, count_offset, 1, num) && tsBitonicSort_dispatchIndirect_CBuBuBSF(self, compute, data, num[0], dispatch, dispatch_offset, flags);
+}
+
+TS_API void tsBitonicSort_clear(BitonicSort *self) { *self = BitonicSort(); }
+TS_API tsBool tsBitonicSort_isCreated(const BitonicSort *self, uint32_t flags) { return ts_created(self, flags); }
+TS_API uint32_t tsBitonicSort_getGroupSize(const BitonicSort *self) { return self->groups; }
+TS_API uint32_t tsBitonicSort_getMaxRegions(const BitonicSort *self) { return self->regions; }
+// the network sorts the largest region padded to a power of two, as (key, value) pairs
+TS_API uint32_t tsBitonicSort_getSortElements(const BitonicSort *self) {
+	uint32_t num = (self->size > 0) ? 1 : 0;
+	while(num < self->size) num <<= 1;
+	return num;
+}
+TS_API uint32_t tsBitonicSort_getDataSize(const BitonicSort *self) { return 2 * tsBitonicSort_getSortElements(self); }

@@ -5,6 +5,8 @@
 
 #include "device.h"
 
+#include <vector>
+
 // Flags of PrefixScan, RadixSort and BitonicSort (the same low bits in each)
 enum : uint32_t { SortFlagNone = 0, SortFlagSingle = 1 << 0, SortFlagMultiple = 1 << 1, SortFlagModes = SortFlagSingle | SortFlagMultiple };
 
@@ -20,9 +22,27 @@ struct RadixSort : DeviceObject {
 	uint32_t flags = 0, size = 0, groups = 0, regions = 0;
 	PrefixScan *scan = nullptr;
 	bool created = false;
+	Buffer *data = nullptr;	// 2 x size u32: the keys and (from size on) the values each pass writes
 };
 
-// sorts size keys by their low bits (1 to 32), stably, moving each value with its key
-bool ts_radix_sort(uint32_t *keys, uint32_t *values, uint32_t size, uint32_t bits);
+// sorts size keys by their low bits (1 to 32), stably, moving each value with its key; each pass writes
+// the keys and values into the sort's data buffer and they are copied back from there
+bool ts_radix_sort(uint32_t *keys, uint32_t *values, uint32_t size, uint32_t bits, RadixSort *sort);
+
+// a buffer of the device that a sort keeps for its own use: size u32 elements, cleared
+inline Buffer *ts_sort_buffer(Device *device, uint64_t size) {
+	Buffer *buffer = ts_device_object(device, new Buffer());
+	buffer->data.assign(size * sizeof(uint32_t), 0);
+	buffer->created = true;
+	return buffer;
+}
+
+// count DispatchParameters (or one u32 count) that a buffer holds from a byte offset
+template <class Type> inline bool ts_dispatch_parameters(const Buffer *buffer, uint32_t offset, uint32_t count, std::vector<Type> &parameters) {
+	if(buffer == nullptr || !buffer->created || (uint64_t)offset + sizeof(Type) * (uint64_t)count > buffer->data.size()) return false;
+	parameters.resize(count);
+	if(count > 0) memcpy(parameters.data(), buffer->data.data() + offset, sizeof(Type) * count);
+	return true;
+}
 
 #endif

@@ -1,4 +1,5 @@
 // J10 GPU device and resources: Context, Device, Buffer, Texture, Sampler, tables, Fence, Query through the stand-in
+using System.Runtime.InteropServices;
 using Ixtevio;
 using Xunit;
 
@@ -154,5 +155,39 @@ public class DeviceTests {
 		device.endQuery(query);
 		Assert.True(query.isEnded());
 		Assert.False(device.createQuery(Query.Type.Unknown));
+	}
+	
+	[Fact]
+	public void MapsClearsCopiesMipmapsAndCopiesQueriesOnTheDevice() {
+		Device device = DeviceTests.device();
+		// a mapped range is the buffer's own bytes
+		Buffer buffer = device.createBuffer(Buffer.Flags.Storage, new uint[] { 1, 2, 3, 4 });
+		System.IntPtr mapped = device.mapBuffer(buffer, 4, 8);
+		Marshal.WriteInt32(mapped, 4, 30);
+		Assert.True(device.unmapBuffer(buffer));
+		Assert.Equal(new uint[] { 1, 2, 30, 4 }, read(device, buffer, 4));
+		// texels (x, y, 10x + y): column 0 cleared to red 100, texel (3, 0) copied from (0, 1) of another texture
+		Texture texture = device.createTexture2D(Format.RGBAu8n, 4, 2), other = device.createTexture2D(Format.RGBAu8n, 4, 2);
+		Assert.True(device.setTexture(texture, image(4, 2)) && device.setTexture(other, image(4, 2)));
+		System.IntPtr red = Marshal.AllocHGlobal(4);
+		Marshal.WriteInt32(red, unchecked((int)0xff000064));
+		Assert.True(device.clearTexture(texture, new Region(0, 0, 0, 1, 2, 1), red));
+		Marshal.FreeHGlobal(red);
+		Assert.True(device.copyTexture(texture, new Origin(3, 0, 0), other, new Region(0, 1, 0, 1, 1, 1)));
+		// the second mipmap averages each 2x2 block: red (100 + 1 + 100 + 1) / 4, blue (2 + 1 + 21 + 31) / 4
+		Assert.True(device.createMipmaps(texture));
+		Image mipmap = new Image();
+		Assert.True(device.getTexture(texture, new Slice(0, 0, 1), mipmap, new Slice()));
+		ImageSampler sampler = new ImageSampler(mipmap, new Slice());
+		Assert.Equal(new uint[] { 51, 5, 2, 18 }, new[] { sampler.get2D(0, 0).r, sampler.get2D(0, 0).b, sampler.get2D(1, 0).r, sampler.get2D(1, 0).b });
+		// a query's result goes into a buffer at an offset
+		Query query = device.createQuery(Query.Type.Time);
+		Assert.True(device.beginQuery(query));
+		device.endQuery(query);
+		Buffer times = device.createBuffer(Buffer.Flags.Storage, new ulong[] { 7, 7 });
+		Assert.True(device.copyQuery(query, times, 8));
+		ulong[] time = new ulong[2];
+		Assert.True(device.getBuffer(times, ref time));
+		Assert.Equal(new ulong[] { 7, query.getTime(false) }, time);
 	}
 }

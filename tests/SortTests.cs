@@ -151,4 +151,39 @@ public class SortTests {
 		Assert.Equal(new float[] { 0, 0, 10, 5 }, new[] { nodes[5].bound_min.x, nodes[5].bound_min.y, nodes[5].bound_max.x, nodes[5].bound_max.y });
 		Assert.False(tree.dispatch(compute, SpatialTree.Hash.XYZ10, buffer, 1, 5));
 	}
+	
+	[Fact]
+	public void IndirectDispatchesReadTheirRegionsFromBuffers() {
+		// after 16 bytes, the DispatchParameters of keys 5 3 4 at 0 (values at 3) and keys 9 7 at 6 (values at 8); their count
+		Buffer dispatch = device.createBuffer(Buffer.Flags.Storage, new uint[] { 0, 0, 0, 0, 0, 3, 3, 0, 6, 8, 2, 0 });
+		Buffer count = device.createBuffer(Buffer.Flags.Storage, new uint[] { 2 });
+		uint[] input = { 5, 3, 4, 0, 1, 2, 9, 7, 1, 0 }, expected = { 3, 4, 5, 1, 2, 0, 7, 9, 0, 1 };
+		RadixSort radix = new RadixSort();
+		Assert.True(radix.create(device, RadixSort.Flags.Multiple, scan, 3, 256, 2));
+		Buffer data = device.createBuffer(Buffer.Flags.Storage, input);
+		Assert.True(radix.dispatchIndirect(compute, data, count, dispatch, 0, 16));
+		Assert.Equal(expected, read(data, 10));
+		// each pass goes through the sort's data buffer: the last left the second region's keys and values there
+		Assert.Equal(new uint[] { 7, 9, 5, 0, 1, 0 }, read(radix.getDataBuffer(), 6));
+		BitonicSort bitonic = new BitonicSort();
+		Assert.True(bitonic.create(device, BitonicSort.Flags.Multiple, 3, 256, 2));
+		data = device.createBuffer(Buffer.Flags.Storage, input);
+		Assert.True(bitonic.dispatchIndirect(compute, data, 2, dispatch, 16));
+		Assert.Equal(expected, read(data, 10));
+		SpatialGrid grid = new SpatialGrid();
+		Assert.True(grid.create(device, radix));
+		Buffer cells = device.createBuffer(Buffer.Flags.Storage, new uint[] { 3, 1, 3, 0, 0, 1, 2 });
+		Assert.True(grid.dispatchIndirect(compute, cells, device.createBuffer(Buffer.Flags.Storage, new uint[] { 1, 3, 0, 0 }), 0));
+		Assert.Equal(new uint[] { 3, 0, 1, 3, 2, 0, 1 }, read(cells, 7));
+		// three leaves along x: the hash buffer keeps their node indices in code order, the counter the inner nodes
+		SpatialTree.Node[] nodes = new SpatialTree.Node[5];
+		float[] x = { 4, 0, 9 };
+		for(int i = 0; i < 3; i++) nodes[i] = new SpatialTree.Node { bound_min = new Vector3f(x[i], 0, 0), bound_max = new Vector3f(x[i] + 1, 1, 1), is_enabled = 1, data = (uint)i };
+		SpatialTree tree = new SpatialTree();
+		Assert.True(tree.create(device, SpatialTree.Mode.Single, radix, 3));
+		Buffer leaves = device.createBuffer(Buffer.Flags.Storage, nodes);
+		Assert.True(tree.dispatchIndirect(compute, SpatialTree.Hash.XYZ10, leaves, device.createBuffer(Buffer.Flags.Storage, new uint[] { 0, 3, 0, 0 }), 0));
+		Assert.Equal(new uint[] { 1, 0, 2 }, read(tree.getHashBuffer(), 6).Skip(3));
+		Assert.Equal(new uint[] { 2 }, read(tree.getCounterBuffer(), 1));
+	}
 }
