@@ -368,34 +368,33 @@ TS_API Texture *tsDevice_createTexture2D_cFuuuTF(Device *self, uint32_t format, 
 static const Origin ts_origin0 = { 0, 0, 0 };
 static const Slice ts_slice0 = { 0, 0, 0 };
 
-// copies a slice of src, all its width, height and depth, into a slice of dest at an origin (one mipmap)
+// the whole of a slice's mipmap
+static Region ts_slice_region(const Image *image, const Slice &slice) {
+	uint32_t m = slice.mipmap;
+	return Region { 0, 0, 0, image->getWidth(m), image->getHeight(m), image->getDepth(m) };
+}
+
+// copies a slice of src, all of its mipmap, into a slice of dest at an origin
 static bool ts_copy_slice(Image *dest, const Origin &origin, const Slice &dest_slice, Image *src, const Slice &src_slice) {
-	return src != nullptr && copy_region(dest, src, origin, Region { 0, 0, 0, src->width, src->height, src->depth }, dest_slice, src_slice);
+	return src != nullptr && copy_region(dest, src, origin, ts_slice_region(src, src_slice), dest_slice, src_slice);
 }
 
-// the image of a mipmap of a created texture: its image, then its mipmaps (null for one it does not have)
-static Image *ts_mipmap(Texture *texture, uint32_t mipmap) {
-	if(texture == nullptr || !texture->created) return nullptr;
-	if(mipmap == 0) return &texture->image;
-	return (mipmap <= texture->mipmaps.size()) ? &texture->mipmaps[mipmap - 1] : nullptr;
-}
-
-// the face and layer of a slice, in the image of its mipmap (an Image keeps one mipmap)
-static Slice ts_face_layer(const Slice &slice) { return Slice { slice.face, slice.layer, 0 }; }
+// the texels of a created texture, with its mipmaps (null for a texture not created)
+static Image *ts_texels(Texture *texture) { return (texture != nullptr && texture->created) ? &texture->image : nullptr; }
 
 // the image is of the texture's type, format and size
 TS_API tsBool tsDevice_setTexture_cTcI(Device *self, Texture *texture, const Image *image) {
 	if(texture == nullptr || !texture->created || image == nullptr) return false;
 	const Image &dest = texture->image;
 	if(image->type != dest.type || image->format != dest.format || image->width != dest.width || image->height != dest.height ||
-		image->depth != dest.depth || image->layers != dest.layers) return false;
+		image->depth != dest.depth || image->layers != dest.layers || image->mipmaps != dest.mipmaps) return false;
 	texture->image.data = image->data;
 	return true;
 }
 
 // a slice of the image goes into a slice of the texture at an origin
 TS_API tsBool tsDevice_setTexture_cTcOcScIcS(Device *self, Texture *texture, const Origin *dest_origin, const Slice *dest_slice, Image *image, const Slice *src_slice) {
-	return ts_copy_slice(ts_mipmap(texture, dest_slice->mipmap), *dest_origin, ts_face_layer(*dest_slice), image, *src_slice);
+	return ts_copy_slice(ts_texels(texture), *dest_origin, *dest_slice, image, *src_slice);
 }
 TS_API tsBool tsDevice_setTexture_cTcOcI(Device *self, Texture *texture, const Origin *dest_origin, Image *image) { return tsDevice_setTexture_cTcOcScIcS(self, texture, dest_origin, &ts_slice0, image, &ts_slice0); }
 TS_API tsBool tsDevice_setTexture_cTcScI(Device *self, Texture *texture, const Slice *dest_slice, Image *image) { return tsDevice_setTexture_cTcOcScIcS(self, texture, &ts_origin0, dest_slice, image, &ts_slice0); }
@@ -413,46 +412,38 @@ TS_API tsBool tsDevice_getTexture_cTI(Device *self, Texture *texture, Image *ima
 // a slice of the texture goes into a slice of the image; an image that is not created becomes one of the
 // texture's type, format and size first
 TS_API tsBool tsDevice_getTexture_cTcSIcS(Device *self, Texture *texture, const Slice *src_slice, Image *image, const Slice *dest_slice) {
-	Image *src = ts_mipmap(texture, src_slice->mipmap);
-	if(src == nullptr || image == nullptr) return false;
-	if(!image->isCreated()) image->create(src->type, src->format, src->width, src->height, src->depth, src->layers);
-	return ts_copy_slice(image, ts_origin0, *dest_slice, src, ts_face_layer(*src_slice));
+	Image *src = ts_texels(texture);
+	if(src == nullptr || image == nullptr || !src->hasSlice(*src_slice)) return false;
+	const Region size = ts_slice_region(src, *src_slice);
+	if(!image->isCreated()) image->create(src->type, src->format, size.width, size.height, size.depth, src->layers);
+	return ts_copy_slice(image, ts_origin0, *dest_slice, src, *src_slice);
 }
 TS_API tsBool tsDevice_getTexture_cTIcS(Device *self, Texture *texture, Image *image, const Slice *dest_slice) { return tsDevice_getTexture_cTcSIcS(self, texture, &ts_slice0, image, dest_slice); }
 
 // a region of a slice of src goes into a slice of the texture at an origin; both are of one format
 TS_API tsBool tsDevice_copyTexture_cTcOcSTcRcS(Device *self, Texture *texture, const Origin *dest_origin, const Slice *dest_slice, Texture *src, const Region *src_region, const Slice *src_slice) {
-	return copy_region(ts_mipmap(texture, dest_slice->mipmap), ts_mipmap(src, src_slice->mipmap), *dest_origin, *src_region, ts_face_layer(*dest_slice), ts_face_layer(*src_slice));
+	return copy_region(ts_texels(texture), ts_texels(src), *dest_origin, *src_region, *dest_slice, *src_slice);
 }
 TS_API tsBool tsDevice_copyTexture_cTcOTcR(Device *self, Texture *texture, const Origin *dest_origin, Texture *src, const Region *src_region) { return tsDevice_copyTexture_cTcOcSTcRcS(self, texture, dest_origin, &ts_slice0, src, src_region, &ts_slice0); }
 // all of a slice of src
 TS_API tsBool tsDevice_copyTexture_cTcSTcS(Device *self, Texture *texture, const Slice *dest_slice, Texture *src, const Slice *src_slice) {
-	const Image *image = ts_mipmap(src, src_slice->mipmap);
-	if(image == nullptr) return false;
-	const Region region = { 0, 0, 0, image->width, image->height, image->depth };
+	const Image *image = ts_texels(src);
+	if(image == nullptr || !image->hasSlice(*src_slice)) return false;
+	const Region region = ts_slice_region(image, *src_slice);
 	return tsDevice_copyTexture_cTcOcSTcRcS(self, texture, &ts_origin0, dest_slice, src, &region, src_slice);
 }
 
 // the mipmaps of a texture down to one texel, made (cleared) the first time they are asked for
 static void ts_create_mipmaps(Texture *texture) {
-	if(!texture->mipmaps.empty()) return;
-	const Image &image = texture->image;
-	uint32_t width = image.width, height = image.height, depth = image.depth;
-	while(width > 1 || height > 1 || depth > 1) {
-		width = std::max(width / 2, 1u);
-		height = std::max(height / 2, 1u);
-		depth = std::max(depth / 2, 1u);
-		Image mipmap;
-		mipmap.create(image.type, image.format, width, height, depth, image.layers);
-		texture->mipmaps.push_back(std::move(mipmap));
-	}
+	Image image;
+	if(texture->image.mipmaps == 1 && ts_add_mipmaps(image, texture->image)) texture->image = std::move(image);
 }
 
 // every face, layer and mipmap of src, into a texture of its format and size
 TS_API tsBool tsDevice_copyTexture_cTT(Device *self, Texture *texture, Texture *src) {
 	if(texture == nullptr || !texture->created || src == nullptr || !src->created) return false;
-	if(!src->mipmaps.empty()) ts_create_mipmaps(texture);
-	for(uint32_t mipmap = 0; mipmap <= src->mipmaps.size(); mipmap++) {
+	if(src->image.mipmaps > 1) ts_create_mipmaps(texture);
+	for(uint32_t mipmap = 0; mipmap < src->image.mipmaps; mipmap++) {
 		for(uint32_t layer = 0; layer < src->image.layers; layer++) {
 			for(uint32_t face = 0; face < src->image.faces; face++) {
 				const Slice slice = { face, layer, mipmap };
@@ -465,15 +456,15 @@ TS_API tsBool tsDevice_copyTexture_cTT(Device *self, Texture *texture, Texture *
 
 // fills a region of a slice with the first texel of src in the texture's format (zeros without src)
 TS_API tsBool tsDevice_clearTexture_cTcRcSp(Device *self, Texture *texture, const Region *region, const Slice *slice, const void *src) {
-	Image *image = ts_mipmap(texture, slice->mipmap);
-	if(image == nullptr || slice->face >= image->faces || slice->layer >= image->layers) return false;
-	uint32_t depth = std::max(region->depth, 1u);
-	if((uint64_t)region->x + region->width > image->width || (uint64_t)region->y + region->height > image->height || (uint64_t)region->z + depth > image->depth) return false;
+	Image *image = ts_texels(texture);
+	if(image == nullptr || !image->hasSlice(*slice)) return false;
+	uint32_t depth = std::max(region->depth, 1u), m = slice->mipmap;
+	if((uint64_t)region->x + region->width > image->getWidth(m) || (uint64_t)region->y + region->height > image->getHeight(m) || (uint64_t)region->z + depth > image->getDepth(m)) return false;
 	std::vector<uint8_t> texel(image->getPixelSize(), 0);
 	if(src != nullptr) memcpy(texel.data(), src, texel.size());
 	for(uint32_t z = 0; z < depth; z++) {
 		for(uint32_t y = 0; y < region->height; y++) {
-			for(uint32_t x = 0; x < region->width; x++) memcpy(image->getPixel(region->x + x, region->y + y, region->z + z, slice->face, slice->layer), texel.data(), texel.size());
+			for(uint32_t x = 0; x < region->width; x++) memcpy(image->getPixel(region->x + x, region->y + y, region->z + z, slice->face, slice->layer, m), texel.data(), texel.size());
 		}
 	}
 	return true;
@@ -481,15 +472,15 @@ TS_API tsBool tsDevice_clearTexture_cTcRcSp(Device *self, Texture *texture, cons
 TS_API tsBool tsDevice_clearTexture_cTcRp(Device *self, Texture *texture, const Region *region, const void *src) { return tsDevice_clearTexture_cTcRcSp(self, texture, region, &ts_slice0, src); }
 // all of a slice
 TS_API tsBool tsDevice_clearTexture_cTcSp(Device *self, Texture *texture, const Slice *slice, const void *src) {
-	const Image *image = ts_mipmap(texture, slice->mipmap);
-	if(image == nullptr) return false;
-	const Region region = { 0, 0, 0, image->width, image->height, image->depth };
+	const Image *image = ts_texels(texture);
+	if(image == nullptr || !image->hasSlice(*slice)) return false;
+	const Region region = ts_slice_region(image, *slice);
 	return tsDevice_clearTexture_cTcRcSp(self, texture, &region, slice, src);
 }
 // every face, layer and mipmap
 TS_API tsBool tsDevice_clearTexture_cTp(Device *self, Texture *texture, const void *src) {
 	if(texture == nullptr || !texture->created) return false;
-	for(uint32_t mipmap = 0; mipmap <= texture->mipmaps.size(); mipmap++) {
+	for(uint32_t mipmap = 0; mipmap < texture->image.mipmaps; mipmap++) {
 		for(uint32_t layer = 0; layer < texture->image.layers; layer++) {
 			for(uint32_t face = 0; face < texture->image.faces; face++) {
 				const Slice slice = { face, layer, mipmap };
@@ -500,36 +491,12 @@ TS_API tsBool tsDevice_clearTexture_cTp(Device *self, Texture *texture, const vo
 	return true;
 }
 
-// each texel of a face of a layer of dest is the average of the 2x2 (2x2x2 in 3D) texels of src it halves
-static void ts_halve(Image &dest, Image &src, uint32_t face, uint32_t layer) {
-	ImageFormatInfo info = src.getFormatInfo();
-	for(uint32_t z = 0; z < dest.depth; z++) {
-		for(uint32_t y = 0; y < dest.height; y++) {
-			for(uint32_t x = 0; x < dest.width; x++) {
-				double sum[4] = { 0.0, 0.0, 0.0, 0.0 };
-				uint32_t num = 0;
-				for(uint32_t i = 0; i < 8; i++) {
-					uint32_t sx = x * 2 + (i & 1), sy = y * 2 + ((i >> 1) & 1), sz = z * 2 + (i >> 2);
-					if(sx >= src.width || sy >= src.height || sz >= src.depth) continue;
-					const uint8_t *texel = src.getPixel(sx, sy, sz, face, layer);
-					for(uint32_t j = 0; j < info.components; j++) sum[j] += get_component(texel, info, j);
-					num++;
-				}
-				uint8_t *texel = dest.getPixel(x, y, z, face, layer);
-				for(uint32_t j = 0; j < info.components; j++) set_component(texel, info, j, sum[j] / num);
-			}
-		}
-	}
-}
-
 // the mipmaps after the slice's one, of its face and layer, each halving the one before
 TS_API tsBool tsDevice_createMipmaps_cTcS(Device *self, Texture *texture, const Slice *slice) {
 	if(texture == nullptr || !texture->created || slice->face >= texture->image.faces || slice->layer >= texture->image.layers) return false;
 	ts_create_mipmaps(texture);
-	if(slice->mipmap > texture->mipmaps.size()) return false;
-	for(uint32_t mipmap = slice->mipmap + 1; mipmap <= texture->mipmaps.size(); mipmap++) {
-		ts_halve(*ts_mipmap(texture, mipmap), *ts_mipmap(texture, mipmap - 1), slice->face, slice->layer);
-	}
+	if(slice->mipmap >= texture->image.mipmaps) return false;
+	for(uint32_t mipmap = slice->mipmap + 1; mipmap < texture->image.mipmaps; mipmap++) ts_halve_mipmap(texture->image, mipmap, slice->face, slice->layer);
 	return true;
 }
 // of every face and layer
@@ -556,8 +523,8 @@ TS_API tsBool tsDevice_bindTexture_cTcRucSubF(Device *self, Texture *texture, co
 
 // the texels are the device's as soon as they are written: a flush has nothing to move
 TS_API tsBool tsDevice_flushTexture_cTcSTF(Device *self, Texture *texture, const Slice *slice, uint32_t flags) {
-	const Image *image = ts_mipmap(texture, slice->mipmap);
-	return image != nullptr && slice->face < image->faces && slice->layer < image->layers;
+	const Image *image = ts_texels(texture);
+	return image != nullptr && image->hasSlice(*slice);
 }
 TS_API tsBool tsDevice_flushTexture_cTTF(Device *self, Texture *texture, uint32_t flags) { return tsDevice_flushTexture_cTcSTF(self, texture, &ts_slice0, flags); }
 TS_API tsBool tsDevice_flushTextures_ccATTF(Device *self, Texture **textures, uint32_t size, uint32_t flags) {

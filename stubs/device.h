@@ -57,9 +57,8 @@ struct Texture : DeviceObject {
 	enum Type : uint32_t { Unknown, Type2D, Type3D, TypeCube };	// the same values as Image::Type
 	uint32_t type = Unknown;
 	uint32_t flags = 0;
-	Image image;	// the texels: format, size, faces, layers and bytes (one mipmap)
+	Image image;	// the texels: format, size, faces, layers, mipmaps and bytes
 	bool created = false;
-	std::vector<Image> mipmaps;	// the mipmaps after the first, each an Image of half the size (createMipmaps)
 };
 
 struct Sampler : DeviceObject {

@@ -424,30 +424,10 @@ TS_API Image *tsImage_getResized_ccSA(Image *self, const Size *size, void **asyn
 TS_API Image *tsImage_getMipmapped_cIFIFA(Image *self, uint32_t filter, uint32_t flags, void **async) {
 	(void)filter; (void)flags; (void)async;
 	Image *image = new Image();
-	if(!self->isCreated() || !image->create(self->type, self->format, self->width, self->height, self->depth, self->layers, ~0u)) return nullptr;
-	memcpy(image->data.data(), self->data.data(), self->getSliceSize() * self->faces * self->layers);
-	ImageFormatInfo info = self->getFormatInfo();
+	if(!ts_add_mipmaps(*image, *self)) return nullptr;
 	for(uint32_t m = 1; m < image->mipmaps; m++) {
-		uint32_t width = image->getWidth(m - 1), height = image->getHeight(m - 1), depth = image->getDepth(m - 1);
-		uint32_t count = (width > 1 ? 2 : 1) * (height > 1 ? 2 : 1) * (depth > 1 ? 2 : 1);
 		for(uint32_t layer = 0; layer < image->layers; layer++) {
-			for(uint32_t face = 0; face < image->faces; face++) {
-				for(uint32_t z = 0; z < image->getDepth(m); z++) {
-					for(uint32_t y = 0; y < image->getHeight(m); y++) {
-						for(uint32_t x = 0; x < image->getWidth(m); x++) {
-							for(uint32_t i = 0; i < info.components; i++) {
-								double sum = 0.0;
-								for(uint32_t j = 0; j < 8; j++) {
-									if(((j & 1) && width == 1) || ((j & 2) && height == 1) || ((j & 4) && depth == 1)) continue;
-									uint32_t sx = std::min(x * 2 + (j & 1), width - 1), sy = std::min(y * 2 + ((j >> 1) & 1), height - 1), sz = std::min(z * 2 + (j >> 2), depth - 1);
-									sum += get_component(image->getPixel(sx, sy, sz, face, layer, m - 1), info, i);
-								}
-								set_component(image->getPixel(x, y, z, face, layer, m), info, i, sum / count);
-							}
-						}
-					}
-				}
-			}
+			for(uint32_t face = 0; face < image->faces; face++) ts_halve_mipmap(*image, m, face, layer);
 		}
 	}
 	return image;

@@ -221,6 +221,36 @@ inline void set_normalized(uint8_t *pixel, const ImageFormatInfo &info, uint32_t
 	set_component(pixel, info, i, value * ts_norm_max(info));
 }
 
+// each texel of a mipmap of a face of a layer is the average of the 2x2 texels (2x2x2 in a 3D image) of the
+// mipmap above it, the last row or column taken twice where a size is odd
+inline void ts_halve_mipmap(Image &image, uint32_t m, uint32_t face, uint32_t layer) {
+	ImageFormatInfo info = image.getFormatInfo();
+	uint32_t width = image.getWidth(m - 1), height = image.getHeight(m - 1), depth = image.getDepth(m - 1);
+	uint32_t count = (width > 1 ? 2 : 1) * (height > 1 ? 2 : 1) * (depth > 1 ? 2 : 1);
+	for(uint32_t z = 0; z < image.getDepth(m); z++) {
+		for(uint32_t y = 0; y < image.getHeight(m); y++) {
+			for(uint32_t x = 0; x < image.getWidth(m); x++) {
+				for(uint32_t i = 0; i < info.components; i++) {
+					double sum = 0.0;
+					for(uint32_t j = 0; j < 8; j++) {
+						if(((j & 1) && width == 1) || ((j & 2) && height == 1) || ((j & 4) && depth == 1)) continue;
+						uint32_t sx = std::min(x * 2 + (j & 1), width - 1), sy = std::min(y * 2 + ((j >> 1) & 1), height - 1), sz = std::min(z * 2 + (j >> 2), depth - 1);
+						sum += get_component(image.getPixel(sx, sy, sz, face, layer, m - 1), info, i);
+					}
+					set_component(image.getPixel(x, y, z, face, layer, m), info, i, sum / count);
+				}
+			}
+		}
+	}
+}
+
+// the image with every mipmap down to 1x1, its first one kept and the others cleared
+inline bool ts_add_mipmaps(Image &dest, const Image &src) {
+	if(!src.isCreated() || !dest.create(src.type, src.format, src.width, src.height, src.depth, src.layers, ~0u)) return false;
+	memcpy(dest.data.data(), src.data.data(), src.getSliceSize() * src.faces * src.layers);
+	return true;
+}
+
 // copies a region of a slice of src to a slice of dest at an origin (the first slices unless given)
 inline bool copy_region(Image *dest, Image *src, const Origin &origin, const Region &region, const Slice &dest_slice = Slice {}, const Slice &src_slice = Slice {}) {
 	if(dest == nullptr || src == nullptr || !dest->isCreated() || !src->isCreated() || dest->format != src->format) return false;
