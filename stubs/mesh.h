@@ -6,6 +6,7 @@
 #include "ixtevio.h"
 
 #include <cmath>
+#include <limits>
 #include <vector>
 #include <algorithm>
 
@@ -19,13 +20,14 @@ namespace ixmesh {
 	struct Quaternionf { float x, y, z, w; };
 	struct Color { float r, g, b, a; };
 	struct Matrix3x2f { Vector3f row_0, row_1; };
+	struct Matrix4x3f { Vector4f row_0, row_1, row_2; };
 	struct Matrix4x3d { Vector4d row_0, row_1, row_2; };
 	struct BoundBoxf { Vector3f min, max; };
 	struct BoundBoxd { Vector3d min, max; };
 	struct BoundSpheref { Vector3f center; float radius; };
 	
 	// the binding's enums
-	enum { FormatRu32 = 42, FormatRGBf32 = 49 };
+	enum { FormatRu8 = 2, FormatRu16 = 22, FormatRu32 = 42, FormatRGBf32 = 49, FormatRGBAf32 = 52 };
 	enum { AttributePosition = 1 };
 	enum { IndicesTriangle = 3, IndicesTetrahedron = 5 };
 	
@@ -62,6 +64,34 @@ namespace ixmesh {
 		if(check && index != ~0u) return index;
 		list.push_back(ptr);
 		return (uint32_t)list.size() - 1;
+	}
+	// removes a pointer from a list, and puts a pointer in the place of another: false when it is not there
+	template <class Type> bool remove_ptr(std::vector<Type*> &list, const Type *ptr) {
+		uint32_t index = find_ptr(list, ptr);
+		if(index != ~0u) list.erase(list.begin() + index);
+		return index != ~0u;
+	}
+	template <class Type> bool replace_ptr(std::vector<Type*> &list, const Type *old_ptr, Type *ptr) {
+		uint32_t index = find_ptr(list, old_ptr);
+		if(index != ~0u) list[index] = ptr;
+		return index != ~0u;
+	}
+	
+	// the bound box and sphere of positions (the sphere around the box center)
+	inline bool get_bounds(const std::vector<Vector3f> &positions, BoundBoxf &box, BoundSpheref &sphere) {
+		if(positions.empty()) return false;
+		box.min = box.max = positions[0];
+		for(const Vector3f &p : positions) {
+			box.min.x = std::min(box.min.x, p.x); box.min.y = std::min(box.min.y, p.y); box.min.z = std::min(box.min.z, p.z);
+			box.max.x = std::max(box.max.x, p.x); box.max.y = std::max(box.max.y, p.y); box.max.z = std::max(box.max.z, p.z);
+		}
+		sphere.center = { (box.min.x + box.max.x) * 0.5f, (box.min.y + box.max.y) * 0.5f, (box.min.z + box.max.z) * 0.5f };
+		sphere.radius = 0.0f;
+		for(const Vector3f &p : positions) {
+			float dx = p.x - sphere.center.x, dy = p.y - sphere.center.y, dz = p.z - sphere.center.z;
+			sphere.radius = std::max(sphere.radius, std::sqrt(dx * dx + dy * dy + dz * dz));
+		}
+		return true;
 	}
 	
 	struct MeshIndices {
@@ -104,8 +134,12 @@ namespace ixmesh {
 		std::vector<MeshMaterial*> materials;
 		std::vector<MeshGeometry*> children;
 		MeshGeometry *parent_0 = nullptr;
+		MeshGeometry *parent_1 = nullptr;
 		BoundBoxf box = {};
 		BoundSpheref sphere = {};
+		Matrix4x3f transform = { { 1.0f, 0.0f, 0.0f, 0.0f }, { 0.0f, 1.0f, 0.0f, 0.0f }, { 0.0f, 0.0f, 1.0f, 0.0f } };
+		Matrix4x3f joint_itransform = transform;
+		float min_visibility = 0.0f, max_visibility = std::numeric_limits<float>::max(), visibility_error = 0.0f;
 		
 		uint32_t add_indices(MeshIndices *ptr) { ptr->geometry = this; return add_ptr(indices, ptr, 1); }
 		uint32_t add_attribute(MeshAttribute *ptr, MeshIndices *ptr_indices) {
@@ -128,21 +162,7 @@ namespace ixmesh {
 		// computes the bound box and sphere from the positions
 		bool create_bounds(uint32_t position) {
 			MeshAttribute *attribute = get_position(position);
-			if(attribute == nullptr) return false;
-			std::vector<Vector3f> positions = attribute->get_vectors();
-			if(positions.empty()) return false;
-			box.min = box.max = positions[0];
-			for(const Vector3f &p : positions) {
-				box.min.x = std::min(box.min.x, p.x); box.min.y = std::min(box.min.y, p.y); box.min.z = std::min(box.min.z, p.z);
-				box.max.x = std::max(box.max.x, p.x); box.max.y = std::max(box.max.y, p.y); box.max.z = std::max(box.max.z, p.z);
-			}
-			sphere.center = { (box.min.x + box.max.x) * 0.5f, (box.min.y + box.max.y) * 0.5f, (box.min.z + box.max.z) * 0.5f };
-			sphere.radius = 0.0f;
-			for(const Vector3f &p : positions) {
-				float dx = p.x - sphere.center.x, dy = p.y - sphere.center.y, dz = p.z - sphere.center.z;
-				sphere.radius = std::max(sphere.radius, std::sqrt(dx * dx + dy * dy + dz * dz));
-			}
-			return true;
+			return attribute && get_bounds(attribute->get_vectors(), box, sphere);
 		}
 		// replaces the content with positions and primitives of a type
 		void set_primitives(const std::string &position_name, const std::vector<Vector3f> &positions, uint32_t type, const std::vector<uint32_t> &primitives) {
@@ -164,6 +184,8 @@ namespace ixmesh {
 		std::vector<MeshNode*> nodes;
 		std::vector<MeshGeometry*> geometries;
 		std::vector<struct MeshAnimation*> animations;
+		uint32_t front = 0, right = 0, up = 0;
+		bool loaded = false;
 		uint32_t add_geometry(MeshGeometry *ptr, tsBool check) { ptr->mesh = this; return add_ptr(geometries, ptr, check); }
 	};
 	

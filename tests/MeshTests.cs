@@ -132,4 +132,68 @@ public class MeshTests {
 		Assert.False(new MeshJoint(IntPtr.Zero));
 		Assert.False(new MeshAttachment(IntPtr.Zero));
 	}
+	
+	// the triangles of indices, each turned to begin at its smallest vertex, in order
+	static string triangles(MeshIndices indices) {
+		var list = new System.Collections.Generic.List<string>();
+		for(uint i = 0; i + 2 < indices.getSize(); i += 3) {
+			uint a = indices.get(i), b = indices.get(i + 1), c = indices.get(i + 2);
+			while(a > b || a > c) (a, b, c) = (b, c, a);
+			list.Add(a + " " + b + " " + c);
+		}
+		list.Sort();
+		return string.Join(", ", list);
+	}
+	
+	[Fact]
+	public void WorksOnTheAttributesAndIndices() {
+		// a fold: the triangle (1, 2, 0) in z = 0 and (2, 1, 3) up to (1, 1, 1); the texture coordinates are x and y
+		Mesh mesh = new Mesh();
+		MeshGeometry geometry = new MeshGeometry(mesh, "fold");
+		MeshIndices indices = new MeshIndices(MeshIndices.Type.Triangle, Format.Ru32, 6);
+		indices.set(0, 2, 1, 3);
+		indices.set(3, 1, 2, 0);
+		MeshAttribute positions = new MeshAttribute(MeshAttribute.Type.Position, Format.RGBf32, 4, "position");
+		MeshAttribute texcoords = new MeshAttribute(MeshAttribute.Type.TexCoord, Format.RGf32, 4, "texcoord");
+		Vector3f[] vertices = { new(0.0f, 0.0f, 0.0f), new(1.0f, 0.0f, 0.0f), new(0.0f, 1.0f, 0.0f), new(1.0f, 1.0f, 1.0f) };
+		for(uint i = 0; i < vertices.Length; i++) { positions.set(i, vertices[i]); texcoords.set(i, new Vector2f(vertices[i].x, vertices[i].y)); }
+		geometry.addAttribute(positions, indices);
+		geometry.addAttribute(texcoords, indices);
+		Assert.True(geometry.validate());
+		// normals: the normalized sum of the face normals (0, 0, 1) and (-1, -1, 1) / sqrt(3) at the shared vertices 1 and 2
+		Vector3f normal = new Vector3f();
+		Vector4f tangent = new Vector4f();
+		float k = 1.0f / MathF.Sqrt(3.0f), length = MathF.Sqrt(2.0f * k * k + (1.0f + k) * (1.0f + k));
+		MeshAttribute normals = geometry.getAttribute(geometry.createNormals());
+		Assert.Equal(new Vector3f(0.0f, 0.0f, 1.0f), normals.get(0, ref normal));
+		Assert.Equal(-k / length, normals.get(1, ref normal).x, 5);
+		Assert.Equal((1.0f + k) / length, normals.get(2, ref normal).z, 5);
+		// tangents follow the texture coordinates
+		Assert.Equal(new Vector4f(1.0f, 0.0f, 0.0f, 1.0f), geometry.getAttribute(geometry.createTangents()).get(0, ref tangent));
+		// optimizing keeps the triangles
+		string before = triangles(indices);
+		Assert.True(geometry.optimizeIndices());
+		Assert.Equal(before, triangles(indices));
+		// packing takes the normals and tangents into a basis, unpacking gives them back
+		Assert.True(geometry.packAttributes());
+		Assert.False(geometry.hasAttribute(MeshAttribute.Type.Normal));
+		Assert.True(geometry.unpackAttributes());
+		Assert.Equal((1.0f + k) / length, geometry.getAttribute(MeshAttribute.Type.Normal).get(2, ref normal).z, 5);
+		// a mesh saved and loaded again
+		string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ixtevio-mesh-test.obj");
+		Assert.True(mesh.save(path));
+		Mesh loaded = new Mesh();
+		Assert.True(loaded.load(path));
+		MeshAttribute loaded_positions = loaded.getGeometry(0).getAttribute(MeshAttribute.Type.Position);
+		MeshIndices loaded_indices = loaded.getGeometry(0).getIndices(MeshIndices.Type.Triangle);
+		Vector3f position = new Vector3f();
+		Assert.Equal(6u, loaded_indices.getSize());
+		for(uint i = 0; i < 6; i++) Assert.Equal(positions.get(indices.get(i), ref normal), loaded_positions.get(loaded_indices.get(i), ref position));
+		// removal, and validation of an index past the positions
+		Assert.True(geometry.removeAttribute(texcoords));
+		Assert.Equal(uint.MaxValue, geometry.findAttribute(MeshAttribute.Type.TexCoord));
+		Assert.False(geometry.removeAttribute(texcoords));
+		indices.set(4, 7);
+		Assert.False(geometry.validate());
+	}
 }
