@@ -826,11 +826,11 @@ static const uint64_t *ts_render_target_views(const Target *self) {
 	kept = ret;
 	return kept.empty() ? nullptr : kept.data();
 }
-// the stand-in's Target keeps no depth texture: it has no depth stencil view
+// the depth stencil view is its depth texture's (none without one)
 TS_API void *const *tsD3D11Target_getRenderTargetViews(const Target *self) { return (void *const*)ts_render_target_views(self); }
-TS_API void *tsD3D11Target_getDepthStencilView(const Target *self) { return nullptr; }
+TS_API void *tsD3D11Target_getDepthStencilView(const Target *self) { return (void*)ts_handle(self->depth.texture, HandleDepthStencilView); }
 TS_API const uint64_t *tsD3D12Target_getRenderTargetViews(const Target *self) { return ts_render_target_views(self); }
-TS_API uint64_t tsD3D12Target_getDepthStencilView(const Target *self) { return 0; }
+TS_API uint64_t tsD3D12Target_getDepthStencilView(const Target *self) { return ts_handle(self->depth.texture, HandleDepthStencilView); }
 TS_API void *tsMTLTarget_getDescriptor(const Target *self) { return (void*)ts_handle(self, HandleDescriptor); }
 TS_API void *tsVKTarget_getRenderPass(const Target *self) { return (void*)ts_handle(self, HandleRenderPass); }
 TS_API void *tsVKTarget_getFramebuffer(const Target *self) { return (void*)ts_handle(self, HandleFramebuffer); }
