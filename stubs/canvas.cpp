@@ -6,8 +6,8 @@
 // positions (a text measured with its font when the canvas has it); a disabled canvas draws nothing.
 // Curves are flattened into positions within a threshold. A Font is a FreeType face (of a file, or of the
 // bytes read from a stream); a text is measured from the glyph advances (and kerning) at the style's size.
-#include "ixtevio.h"
 #include "stream.h"
+#include "styles.h"
 
 #include <algorithm>
 #include <cctype>
@@ -37,37 +37,9 @@ TS_API Texture *tsDevice_createTexture_ccITFA(Device *self, const Image *image, 
 
 namespace {
 
-struct Vector2f { float x, y; };
-struct Vector3f { float x, y, z; };
 struct Vector4f { float x, y, z, w; };
-struct Color { float r, g, b, a; };
-struct Rect { float left, right, bottom, top; };
 struct Viewport { float x, y, width, height, znear, zfar; };
 struct Matrix4x4f { Vector4f row_0, row_1, row_2, row_3; };
-
-struct FontStyle {
-	uint32_t size;
-	uint32_t scale;
-	bool mono;
-	bool kerning;
-	Vector2f spacing;
-	Color color;
-	Vector3f offset;
-	Color shadow;
-};
-struct StrokeStyle {
-	float width;
-	float offset;
-	Color color;
-};
-struct GradientStyle {
-	float radius;
-	float length;
-	Vector2f center;
-	Vector2f axis;
-	Color color_0;
-	Color color_1;
-};
 
 enum Type : uint32_t { TypeText = 0, TypeMesh, TypeRect, TypeStrip, TypeShape, TypeEllipse, NumTypes };
 enum Mode : uint32_t { ModeSolid = 0, ModeTexture };

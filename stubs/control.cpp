@@ -11,43 +11,13 @@
 // with the mouse. An edit takes keys through updateKeyboard. A value, current item or check set with the
 // callback flag fires its callback when it changes; the isClicked, isChanged... flags tell what happened
 // since the root's last update.
-#include "ixtevio.h"
+#include "styles.h"
 
 #include <algorithm>
 #include <cmath>
 #include <vector>
 
 namespace {
-	
-	struct Vector2f { float x, y; };
-	struct Vector3f { float x, y, z; };
-	struct Color { float r, g, b, a; };
-	struct Rect { float left, right, bottom, top; };
-	
-	// the styles as the C# structs lay them out
-	struct FontStyle {
-		uint32_t size;
-		uint32_t scale;
-		bool mono;
-		bool kerning;
-		Vector2f spacing;
-		Color color;
-		Vector3f offset;
-		Color shadow;
-	};
-	struct StrokeStyle {
-		float width;
-		float offset;
-		Color color;
-	};
-	struct GradientStyle {
-		float radius;
-		float length;
-		Vector2f center;
-		Vector2f axis;
-		Color color_0;
-		Color color_1;
-	};
 	
 	enum Type : uint32_t { Unknown = 0, Root, Text, RectType, Grid, Group, Panel, Dialog, Window, Check, Combo, Button, Slider, Scroll, Split, Area, Tree, Edit, NumTypes };
 	const char *type_names[NumTypes] = { "Unknown", "Root", "Text", "Rect", "Grid", "Group", "Panel", "Dialog", "Window", "Check", "Combo", "Button", "Slider", "Scroll", "Split", "Area", "Tree", "Edit" };
