@@ -20,7 +20,7 @@ static bool filter_format(const ImageFormatInfo &info) {
 	return (info.is_float && info.component_size == 4) || (info.component_size == 1 && info.is_norm && !info.is_signed);
 }
 
-// a slice a texture has: one of its faces and layers, of the one mipmap it keeps
+// a slice of a texture that the filters take: one of its faces and layers, of its first mipmap
 static bool filter_slice(const Texture *texture, const Slice &slice) {
 	return slice.face < texture->image.faces && slice.layer < texture->image.layers && slice.mipmap == 0;
 }

@@ -420,7 +420,7 @@ TS_API Image *tsImage_getResized_ccSIFIFIFA(Image *self, const Size *size, uint3
 TS_API Image *tsImage_getResized_ccSA(Image *self, const Size *size, void **async) { return tsImage_getResized_ccSIFIFA(self, size, FilterCubic, FilterCubic, async); }
 
 // a new image with every mipmap down to 1x1, each texel of a mipmap the average of the 2x2 texels (2x2x2 in a
-// 3D image) of the one above it, the last row or column taken twice where a size is odd; every filter averages
+// 3D image) of the one above it, the last row or column left out where a size is odd; every filter averages
 TS_API Image *tsImage_getMipmapped_cIFIFA(Image *self, uint32_t filter, uint32_t flags, void **async) {
 	(void)filter; (void)flags; (void)async;
 	Image *image = new Image();
@@ -773,12 +773,14 @@ TS_API ImageColor tsImageSampler_get2D_cuub(ImageSampler *self, uint32_t x, uint
 
 // texel t counted along the rows, then the columns, then the depth layers
 TS_API void tsImageSampler_setTexel(ImageSampler *self, uint64_t t, const ImageColor *color) {
+	if(!self->update()) return;
 	uint64_t w = self->width, h = self->height;
-	if(self->update() && t < w * h * self->depth) tsImageSampler_set3D(self, (uint32_t)(t % w), (uint32_t)(t / w % h), (uint32_t)(t / (w * h)), color);
+	if(t < w * h * self->depth) tsImageSampler_set3D(self, (uint32_t)(t % w), (uint32_t)(t / w % h), (uint32_t)(t / (w * h)), color);
 }
 TS_API ImageColor tsImageSampler_getTexel(ImageSampler *self, uint64_t t) {
+	if(!self->update()) return ImageColor {};
 	uint64_t w = self->width, h = self->height;
-	if(!self->update() || t >= w * h * self->depth) return ImageColor {};
+	if(t >= w * h * self->depth) return ImageColor {};
 	return tsImageSampler_get3D_cuuub(self, (uint32_t)(t % w), (uint32_t)(t / w % h), (uint32_t)(t / (w * h)), false);
 }
 

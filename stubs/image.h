@@ -201,10 +201,12 @@ inline void set_component(uint8_t *pixel, const ImageFormatInfo &info, uint32_t 
 		if(info.component_size == 8) memcpy(dest, &value, 8);
 		return;
 	}
-	uint32_t bits = std::min(info.component_size * 8, 32u);
+	uint32_t bits = info.component_size * 8;
 	double max = info.is_signed ? std::ldexp(1.0, bits - 1) - 1.0 : std::ldexp(1.0, bits) - 1.0;
 	double min = info.is_signed ? -max - 1.0 : 0.0;
-	int64_t v = (int64_t)std::llround(std::min(std::max(value, min), max));
+	value = std::min(std::max(value, min), max);
+	// 64-bit values from 2^63 on are past llround's range, and a double rounds their max up to 2^63 or 2^64
+	uint64_t v = (value >= std::ldexp(1.0, 63)) ? ((value < max) ? (uint64_t)value : ~0ull >> info.is_signed) : (uint64_t)std::llround(value);
 	memcpy(dest, &v, info.component_size);	// little-endian: the low bytes
 }
 
@@ -222,7 +224,7 @@ inline void set_normalized(uint8_t *pixel, const ImageFormatInfo &info, uint32_t
 }
 
 // each texel of a mipmap of a face of a layer is the average of the 2x2 texels (2x2x2 in a 3D image) of the
-// mipmap above it, the last row or column taken twice where a size is odd
+// mipmap above it, the last row or column left out where a size is odd
 inline void ts_halve_mipmap(Image &image, uint32_t m, uint32_t face, uint32_t layer) {
 	ImageFormatInfo info = image.getFormatInfo();
 	uint32_t width = image.getWidth(m - 1), height = image.getHeight(m - 1), depth = image.getDepth(m - 1);

@@ -1,9 +1,9 @@
 // Stand-in for the Ixtevio engine library (IxtevioC): DecoderJPEG (J13).
 // There is no GPU decoder: DecoderJPEG.load reads a JPEG file, or a Stream from its position to its end,
-// with libjpeg (Debian's libjpeg-dev) into an Image, Ru8n for the R mode (grayscale) and RGBAu8n for the
-// RGBA mode; the other modes (RG and the YUV planes) are not decoded. A file that is missing or not a JPEG
-// is not loaded. A decoder created for a mode loads a JPEG into a new texture of the device, and its
-// dispatch decodes the JPEG whose bytes are a texture's texels into another texture.
+// with libjpeg (Debian's libjpeg-dev) into an Image, Ru8n for the R mode (grayscale), RGu8n for the RG mode
+// (the red and green of RGBA) and RGBAu8n for the RGBA mode; the YUV planes are not decoded. A file that is
+// missing or not a JPEG is not loaded. A decoder created for a mode loads a JPEG into a new texture of the
+// device, and its dispatch decodes the JPEG whose bytes are a texture's texels into another texture.
 #include "device.h"
 #include "stream.h"
 
@@ -11,7 +11,7 @@
 #include <cstdio>
 #include <jpeglib.h>
 
-enum : uint32_t { DecoderJPEGR = 0, DecoderJPEGRGBA = 2, DecoderJPEGYUV444 = 3, DecoderJPEGYUV420 = 6, DecoderJPEGNumModes = 7 };
+enum : uint32_t { DecoderJPEGR = 0, DecoderJPEGRG = 1, DecoderJPEGRGBA = 2, DecoderJPEGYUV444 = 3, DecoderJPEGYUV420 = 6, DecoderJPEGNumModes = 7 };
 
 // a DecoderJPEG keeps the modes it was created for (the loads are static)
 struct DecoderJPEG {
@@ -56,17 +56,24 @@ static bool decoder_jpeg_load(FILE *file, Image *image, uint32_t mode, Size *siz
 	jpeg_finish_decompress(&decoder);
 	jpeg_destroy_decompress(&decoder);
 	fclose(file);
+	// the RG mode keeps the red and green of each RGBA pixel
+	if(mode == DecoderJPEGRG) {
+		Image rg;
+		rg.create(Image::Type2D, FormatRGu8n, result.width, result.height, 1, 1);
+		for(size_t i = 0; i < rg.data.size(); i++) rg.data[i] = result.data[i / 2 * 4 + i % 2];
+		result = std::move(rg);
+	}
 	*image = std::move(result);
 	size->width = image->width; size->height = image->height; size->depth = 1;
 	return true;
 }
 
 TS_API tsBool tsDecoderJPEG_load_sIDJMS(const char *name, Image *image, uint32_t mode, Size *size) {
-	if(name == nullptr || image == nullptr || (mode != DecoderJPEGR && mode != DecoderJPEGRGBA)) return false;
+	if(name == nullptr || image == nullptr || mode > DecoderJPEGRGBA) return false;
 	return decoder_jpeg_load(fopen(name, "rb"), image, mode, size);
 }
 TS_API tsBool tsDecoderJPEG_load_StIDJMS(Stream *stream, Image *image, uint32_t mode, Size *size) {
-	if(stream == nullptr || !stream->isOpened() || image == nullptr || (mode != DecoderJPEGR && mode != DecoderJPEGRGBA)) return false;
+	if(stream == nullptr || !stream->isOpened() || image == nullptr || mode > DecoderJPEGRGBA) return false;
 	std::string src = ts_read_stream(stream);
 	return !src.empty() && decoder_jpeg_load(fmemopen(&src[0], src.size(), "rb"), image, mode, size);
 }
@@ -90,10 +97,11 @@ TS_API tsBool tsDecoderJPEG_create_cDDJF(DecoderJPEG *self, Device *device, uint
 // render.cpp: a texture of an image's type, format and size holding its texels
 TS_API Texture *tsDevice_createTexture_ccITFA(Device *self, const Image *image, uint32_t flags, void **async);
 
-// a new texture of the device with the JPEG decoded in the RGBA mode (the R mode for a decoder created for R
-// and not RGBA); null for a decoder created for neither or a file that is missing or not a JPEG
+// a new texture of the device with the JPEG decoded in the RGBA mode (the RG mode for a decoder created for RG
+// and not RGBA, the R mode for one created for R and neither); null for a decoder created for none of them or
+// a file that is missing or not a JPEG
 static Texture *decoder_jpeg_texture(DecoderJPEG *self, Device *device, FILE *file, uint32_t flags) {
-	uint32_t mode = tsDecoderJPEG_isCreated(self, DecoderJPEGRGBA) ? DecoderJPEGRGBA : DecoderJPEGR;
+	uint32_t mode = tsDecoderJPEG_isCreated(self, DecoderJPEGRGBA) ? DecoderJPEGRGBA : tsDecoderJPEG_isCreated(self, DecoderJPEGRG) ? DecoderJPEGRG : DecoderJPEGR;
 	Image image;
 	Size size;
 	if(device == nullptr || !tsDecoderJPEG_isCreated(self, mode)) {
@@ -112,11 +120,11 @@ TS_API Texture *tsDecoderJPEG_loadTexture_ccDStTF(DecoderJPEG *self, Device *dev
 }
 
 // the JPEG whose bytes are the texels of a slice of src (any plain format; the bytes after its end are left)
-// decoded in the R or RGBA mode the decoder was created for into a slice of dest, at its origin: dest is Ru8n
-// for R, RGBAu8n for RGBA, and at least the JPEG's size
+// decoded in the R, RG or RGBA mode the decoder was created for into a slice of dest, at its origin: dest is
+// Ru8n for R, RGu8n for RG, RGBAu8n for RGBA, and at least the JPEG's size
 TS_API tsBool tsDecoderJPEG_dispatch_cCDJMTTcScS(DecoderJPEG *self, Compute *compute, uint32_t mode, Texture *dest, Texture *src, const Slice *dest_slice, const Slice *src_slice) {
 	if(compute == nullptr || dest == nullptr || src == nullptr || !dest->created || !src->created || !src->image.hasSlice(*src_slice)) return false;
-	if((mode != DecoderJPEGR && mode != DecoderJPEGRGBA) || !tsDecoderJPEG_isCreated(self, mode)) return false;
+	if(mode > DecoderJPEGRGBA || !tsDecoderJPEG_isCreated(self, mode)) return false;
 	Image &bytes = src->image;
 	Image image;
 	Size size;

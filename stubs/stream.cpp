@@ -96,6 +96,8 @@ struct File : Stream {
 // bytes it was given, read only
 struct Source : Blob {
 	TS_CLONE(Source)
+	bool opened = false;	// given bytes, or a file or stream read, and not closed since
+	bool isOpened() const override { return opened; }
 	size_t write(const void *src, size_t size) override { (void)src; (void)size; return 0; }
 };
 
@@ -380,7 +382,7 @@ static uint64_t ts_encoded(Stream *dest, const std::vector<uint8_t> &data, bool 
 	return 0;
 }
 TS_API uint64_t tsStream_encodeZip(Stream *self, Stream *dest, uint64_t size, uint8_t *status, int32_t level) {
-	std::string src = ts_read_stream(self, size);
+	std::string src = size ? ts_read_stream(self, size) : std::string();
 	std::vector<uint8_t> data(compressBound(src.size()));
 	uLongf length = data.size();
 	bool ok = src.size() == size && compress2(data.data(), &length, (const Bytef*)src.data(), src.size(), (level < 0) ? Z_DEFAULT_COMPRESSION : std::min(level, 9)) == Z_OK;
@@ -391,7 +393,7 @@ TS_API uint64_t tsStream_encodeZipFast(Stream *self, Stream *dest, uint64_t size
 TS_API uint64_t tsStream_encodeZipBest(Stream *self, Stream *dest, uint64_t size, uint8_t *status) { return tsStream_encodeZip(self, dest, size, status, Z_BEST_COMPRESSION); }
 
 TS_API uint64_t tsStream_encodeLz4(Stream *self, Stream *dest, uint64_t size, uint8_t *status, int32_t level) {
-	std::string src = ts_read_stream(self, size);
+	std::string src = size ? ts_read_stream(self, size) : std::string();
 	LZ4F_preferences_t prefs = {};
 	prefs.compressionLevel = std::max(level, 0);
 	std::vector<uint8_t> data(LZ4F_compressFrameBound(src.size(), &prefs));
@@ -636,6 +638,7 @@ TS_API Source *tsSource_new() { return new Source(); }
 TS_API Source *tsSource_new_u8pzs(const uint8_t *data, uint64_t size, const char *name) {
 	Source *ret = new Source();
 	if(data) ret->data.assign(data, data + size);
+	ret->opened = true;
 	ret->name = ts_str(name);
 	return ret;
 }
@@ -645,11 +648,11 @@ TS_API tsBool tsSource_isValidPtr(const Source *self) { return self != nullptr; 
 TS_POINTER(Source, Source)
 TS_API tsBool tsSource_isOwnerPtr(const Source *self) { return self != nullptr; }
 
-// the bytes of a file, read whole (size bytes from offset, all for ~0); false where it cannot be read
+// the bytes of a file, read whole (size bytes from offset, all for ~0); false (and no bytes) where it cannot be read
 static bool ts_read_file(const char *name, std::vector<uint8_t> &data, uint64_t offset = 0, uint64_t size = ~0ull) {
+	data.clear();
 	FILE *file = name ? fopen(name, "rb") : nullptr;
 	if(file == nullptr) return false;
-	data.clear();
 	uint8_t buffer[4096];
 	bool ok = fseek(file, (long)offset, SEEK_SET) == 0;
 	for(size_t count; ok && data.size() < size && (count = fread(buffer, 1, (size_t)std::min<uint64_t>(sizeof(buffer), size - data.size()), file)) > 0;) data.insert(data.end(), buffer, buffer + count);
@@ -679,13 +682,14 @@ TS_API tsBool tsSource_open_sbb(Source *self, const char *name, tsBool callback,
 	self->position = 0;
 	self->name = name;
 	Stream *stream = (callback && source_open_func) ? source_open_func(name, source_data) : nullptr;
-	if(stream == nullptr) return ts_read_file(name, self->data);
+	if(stream == nullptr) return self->opened = ts_read_file(name, self->data);
 	std::string data = ts_read_stream(stream);
 	self->data.assign(data.begin(), data.end());
-	return true;
+	return self->opened = true;
 }
 TS_API tsBool tsSource_open_cSbb(Source *self, const String *name, tsBool callback, tsBool write) { return tsSource_open_sbb(self, ts_cstr(name), callback, write); }
 TS_API void tsSource_close(Source *self) {
+	self->opened = false;
 	self->data.clear();
 	self->position = 0;
 	self->name.clear();
@@ -694,13 +698,14 @@ TS_API void tsSource_close(Source *self) {
 TS_API void tsSource_setName_szz(Source *self, const char *name, uint64_t offset, uint64_t size) {
 	self->name = ts_str(name);
 	self->position = 0;
-	if(!ts_read_file(name, self->data, offset, size)) self->data.clear();
+	self->opened = ts_read_file(name, self->data, offset, size);
 }
 TS_API void tsSource_setName_cSzz(Source *self, const String *name, uint64_t offset, uint64_t size) { tsSource_setName_szz(self, ts_cstr(name), offset, size); }
 TS_API void tsSource_setData(Source *self, const uint8_t *data, uint64_t size, const char *name) {
 	self->data.assign(data, data ? data + size : data);
 	self->position = 0;
 	self->name = ts_str(name);
+	self->opened = true;
 }
 
 // a name is there when the is callback says so, or else when it is a file

@@ -262,7 +262,11 @@ public class FilterTests {
 		ImageSampler sampler = new ImageSampler(image, new Slice());
 		Assert.InRange(sampler.get2D(0, 0).r, 75u, 77u);
 		Assert.InRange(sampler.get2D(15, 0).r, 28u, 30u);
-		Assert.False(DecoderJPEG.load(name, image, DecoderJPEG.Mode.RG, ref size));
+		// the red and green of red
+		Assert.True(DecoderJPEG.load(name, image, DecoderJPEG.Mode.RG, ref size));
+		Assert.Equal(Format.RGu8n, image.getFormat());
+		ImageColor red = new ImageSampler(image, new Slice()).get2D(0, 0);
+		Assert.True(red.r > 252 && red.g < 3);
 		File.WriteAllBytes(name, new byte[] { 0xff, 0xd8, 0x00, 0x01, 0x02 });
 		Assert.False(DecoderJPEG.load(name, image, DecoderJPEG.Mode.RGBA, ref size));
 		File.Delete(name);
@@ -277,7 +281,12 @@ public class FilterTests {
 		Assert.True(decoder.create(device, DecoderJPEG.Mode.RGBA));
 		string name = jpeg();
 		Texture loaded = decoder.loadTexture(device, name);
+		DecoderJPEG pair = new DecoderJPEG();
+		Assert.True(pair.create(device, DecoderJPEG.Mode.RG));
+		Texture pair_loaded = pair.loadTexture(device, name);
 		File.Delete(name);
+		Assert.True((bool)pair_loaded);
+		Assert.Equal((Format.RGu8n, 16u, 8u), (pair_loaded.getFormat(), pair_loaded.getWidth(), pair_loaded.getHeight()));
 		Assert.Equal((Format.RGBAu8n, 16u, 8u), (loaded.getFormat(), loaded.getWidth(), loaded.getHeight()));
 		ImageColor right = texel(device, loaded, 0, 15, 7);
 		Assert.True(right.r < 3 && right.b > 252);
@@ -291,5 +300,9 @@ public class FilterTests {
 		Assert.True(decoder.dispatch(device.createCompute(), DecoderJPEG.Mode.RGBA, dest, device.createTexture(bytes)));
 		ImageColor left = texel(device, dest, 0, 0, 0);
 		Assert.True(left.r > 252 && left.b < 3 && left.a == 255);
+		Texture pair_dest = device.createTexture2D(Format.RGu8n, 16, 8);
+		Assert.True(pair.dispatch(device.createCompute(), DecoderJPEG.Mode.RG, pair_dest, device.createTexture(bytes)));
+		left = texel(device, pair_dest, 0, 0, 0);
+		Assert.True(left.r > 252 && left.g < 3);
 	}
 }

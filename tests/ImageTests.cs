@@ -97,6 +97,17 @@ public class ImageTests {
 		Assert.Equal(-0.5f, floats.get2D(1, 1).fr);
 		Assert.Equal(2.25f, floats.get2D(1, 1).fg);
 		Assert.Equal(0.0f, floats.get2D(0, 1).fr);
+		
+		// the texel reads and writes take the size of the image as it is now
+		Image grown = new Image();
+		Assert.True(grown.create2D(Format.Ru8n, 2, 1));
+		ImageSampler texels = new ImageSampler(grown, new Slice());
+		Assert.True(grown.create2D(Format.Ru8n, 4, 1));
+		new ImageSampler(grown, new Slice()).set2D(3, 0, new ImageColor(77, 0, 0, 0));
+		Assert.Equal(77u, texels.getTexel(3).r);
+		Assert.True(grown.create2D(Format.Ru8n, 8, 1));
+		texels.setTexel(5, new ImageColor(66, 0, 0, 0));
+		Assert.Equal(66u, texels.get2D(5, 0).r);
 	}
 	
 	[Fact]
@@ -158,6 +169,10 @@ public class ImageTests {
 		Assert.Equal(31.0f / 255.0f, f.fb, 6);
 		Assert.Equal(1.0f, f.fa);
 		Assert.Equal(21u, code(image.toFormat(Format.RGBAf16).toFormat(Format.RGBAu8n), 2, 1));
+		Image wide = new Image();
+		Assert.True(wide.create2D(Format.Rf32, 1, 1));
+		new ImageSampler(wide, new Slice()).set2D(0, 0, new ImageColor(1e10f, 0, 0, 0));
+		Assert.Equal(1e10f, new ImageSampler(wide.toFormat(Format.Ru64).toFormat(Format.Rf32), new Slice()).get2D(0, 0).fr);
 		Assert.True(image.flipX());
 		Assert.Equal(new uint[] { 30, 1 }, new uint[] { code(image, 0, 0), code(image, 3, 1) });
 		Assert.True(image.swap(0, 2));

@@ -73,6 +73,21 @@ public class StreamTests {
 		Assert.False(file.open(missing, "rb"));
 		Assert.False(file.isOpened());
 		Assert.Equal(0ul, file.read(IntPtr.Zero, 4));
+		
+		// a Source is opened until it is closed or fails to open, which leaves it no bytes
+		string three = Path.Combine(Path.GetTempPath(), "ixtevio_source_test_" + Guid.NewGuid() + ".bin");
+		System.IO.File.WriteAllBytes(three, new byte[] { 1, 2, 3 });
+		Source source = new Source();
+		Assert.True(source.open(three));
+		Assert.True(source.isOpened());
+		source.close();
+		Assert.False(source.isOpened());
+		Assert.True(source.open(three));
+		System.IO.File.Delete(three);
+		Assert.Equal(3ul, source.getSize());
+		Assert.False(source.open(missing));
+		Assert.False(source.isOpened());
+		Assert.Equal(0ul, source.getSize());
 	}
 	
 	[Fact]
@@ -199,5 +214,26 @@ public class StreamTests {
 		Assert.Equal(2ul * (ulong)bytes.Length, back.readStream(copy, 2ul * (ulong)bytes.Length));
 		copy.seek(1000);
 		Assert.Equal("endzz", copy.readString('\0', 5));
+		
+		// a size of zero packs no bytes: a stream of nothing, the source left where it was
+		Blob ten = new Blob(new byte[10], 10), none = new Blob();
+		status = 1;
+		ulong nothing = ten.encodeZip(none, 0, ref status);
+		Assert.True(nothing > 0 && nothing == none.getSize());
+		Assert.Equal(1, status);
+		Assert.Equal(0ul, ten.tell());
+		none.seek(0);
+		Assert.Equal(0ul, back.decodeZip(none, 10, ref status));
+		Assert.Equal(1, status);
+		Assert.Equal(none.getSize(), none.tell());
+		none = new Blob();
+		nothing = ten.encodeLz4(none, 0, ref status);
+		Assert.True(nothing > 0 && nothing == none.getSize());
+		Assert.Equal(1, status);
+		Assert.Equal(0ul, ten.tell());
+		none.seek(0);
+		Assert.Equal(0ul, back.decodeLz4(none, 10, ref status));
+		Assert.Equal(1, status);
+		Assert.Equal(none.getSize(), none.tell());
 	}
 }
