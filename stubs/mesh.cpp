@@ -484,7 +484,8 @@ namespace ixmesh {
 		}
 		void times(double &min, double &max) const { for(const MeshTransform *transform : transforms) transform->times(min, max); }
 		// the time in the keys' range and the from-to range (looped or clamped); a node's local transform is its
-		// keys' transform there (else its own), its global one its parent's (or the root transform) times it
+		// keys' transform there, a channel without keys keeping the node's own value (else its own), its global one
+		// its parent's (or the root transform) times it
 		void set_time(double time, const Matrix4x3d &transform, bool loop, double from, double to) {
 			double min = 1e300, max = -1e300;
 			times(min, max);
@@ -496,7 +497,12 @@ namespace ixmesh {
 			for(size_t i = 0; i < num; i++) {
 				const MeshNode *node = mesh ? mesh->nodes[i] : nullptr;
 				const MeshTransform *keys = (i < transforms.size()) ? transforms[i] : nullptr;
-				locals[i] = (keys && keys->has_transform()) ? keys->get_transform(time) : node ? node->local : identity<Matrix4x3d>();
+				MeshTransform own;
+				own.set_transform(time, node ? node->local : identity<Matrix4x3d>());
+				if(keys && !keys->translate.keys.empty()) own.translate = keys->translate;
+				if(keys && !keys->rotate.keys.empty()) own.rotate = keys->rotate;
+				if(keys && !keys->scale.keys.empty()) own.scale = keys->scale;
+				locals[i] = (keys && keys->has_transform()) ? own.get_transform(time) : node ? node->local : identity<Matrix4x3d>();
 				morphs[i] = (keys && !keys->morph.keys.empty()) ? keys->get_morph(time) : node ? node->morph : Vector4f {};
 			}
 			std::vector<bool> done(num);
@@ -520,8 +526,9 @@ namespace ixmesh {
 	};
 	
 	// the bound box of the geometries' boxes in the nodes, by the global transforms that a function gives for
-	// each node index: of one node, of one geometry, or of all; for a geometry no node holds, its own box; without nodes, of the geometries
-	template <class Func> BoundBoxd get_box(const Mesh *mesh, const MeshNode *node, const MeshGeometry *geometry, Func global) {
+	// each node index: of one node, of one geometry, or of all; for a geometry no node holds, its own box; without nodes, of the geometries;
+	// a geometry_box given stands for the geometry's box
+	template <class Func> BoundBoxd get_box(const Mesh *mesh, const MeshNode *node, const MeshGeometry *geometry, Func global, const BoundBoxf *geometry_box = nullptr) {
 		BoundBoxd ret = {};
 		bool empty = true;
 		auto add = [&](const BoundBoxf &box, const Matrix4x3d &transform) {
@@ -534,9 +541,9 @@ namespace ixmesh {
 		};
 		for(size_t i = 0; mesh && i < mesh->nodes.size(); i++) {
 			if(node && mesh->nodes[i] != node) continue;
-			for(const MeshGeometry *g : mesh->nodes[i]->geometries) if(!geometry || g == geometry) add(g->box, global((uint32_t)i));
+			for(const MeshGeometry *g : mesh->nodes[i]->geometries) if(!geometry || g == geometry) add(geometry_box ? *geometry_box : g->box, global((uint32_t)i));
 		}
-		if(empty && geometry) add(geometry->box, identity<Matrix4x3d>());
+		if(empty && geometry) add(geometry_box ? *geometry_box : geometry->box, identity<Matrix4x3d>());
 		else if(empty && !node && mesh) for(const MeshGeometry *g : mesh->geometries) add(g->box, identity<Matrix4x3d>());
 		return ret;
 	}
@@ -2104,11 +2111,24 @@ TS_API Vector4f tsMeshAnimation_getMorphTransform_cu(const MeshAnimation *self, 
 	return (self->mesh && node < self->mesh->nodes.size()) ? self->mesh->nodes[node]->morph : Vector4f {};
 }
 TS_API Vector4f tsMeshAnimation_getMorphTransform_ccMN(const MeshAnimation *self, const MeshNode *node) { return tsMeshAnimation_getMorphTransform_cu(self, self->get_node(node)); }
-// the bound boxes of the geometries by the global transforms at the time set (the morph is not applied)
+// the bound boxes of the geometries by the global transforms at the time set; a morph moves the positions toward
+// the position attributes of index 1 to 4 by its x to w (as morphAttribute moves them), the box is of those
 TS_API BoundBoxd tsMeshAnimation_getBoundBox_c(const MeshAnimation *self) { return get_box(self->mesh, nullptr, nullptr, [&](uint32_t index) { return self->get_transform(index, true); }); }
 TS_API BoundBoxd tsMeshAnimation_getBoundBox_ccMN(const MeshAnimation *self, const MeshNode *node) { return get_box(self->mesh, node, nullptr, [&](uint32_t index) { return self->get_transform(index, true); }); }
 TS_API BoundBoxd tsMeshAnimation_getBoundBox_ccMG(const MeshAnimation *self, const MeshGeometry *geometry) { return get_box(self->mesh, nullptr, geometry, [&](uint32_t index) { return self->get_transform(index, true); }); }
-TS_API BoundBoxd tsMeshAnimation_getBoundBox_ccMGcV4(const MeshAnimation *self, const MeshGeometry *geometry, const Vector4f *morph) { (void)morph; return tsMeshAnimation_getBoundBox_ccMG(self, geometry); }
+TS_API BoundBoxd tsMeshAnimation_getBoundBox_ccMGcV4(const MeshAnimation *self, const MeshGeometry *geometry, const Vector4f *morph) {
+	const MeshAttribute *position = geometry->get_position(~0u);
+	std::vector<Vector3f> base = position ? get_points(position) : std::vector<Vector3f>(), points = base;
+	for(uint32_t i = 0; i < 4; i++) {
+		uint32_t index = find_attribute(geometry, AttributePosition, i + 1);
+		std::vector<Vector3f> target = (index != ~0u) ? get_points(geometry->attributes[index]) : std::vector<Vector3f>();
+		for(size_t j = 0; j < points.size() && j < target.size(); j++) points[j] = points[j] + (target[j] - base[j]) * (&morph->x)[i];
+	}
+	BoundBoxf box = geometry->box;
+	BoundSpheref sphere = {};
+	get_bounds(points, box, sphere);
+	return get_box(self->mesh, nullptr, geometry, [&](uint32_t index) { return self->get_transform(index, true); }, &box);
+}
 TS_API void tsMeshAnimation_optimizeTransforms(MeshAnimation *self, float threshold);
 TS_API uint64_t tsMeshAnimation_getMemory(const MeshAnimation *self) { return memory(self); }
 // the keys of each transform of the animation, as MeshTransform's forms transform them

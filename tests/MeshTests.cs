@@ -39,6 +39,22 @@ public class MeshTests {
 		Assert.Equal(2.0, animation.getTransform(1).getTranslate(1.0).y);
 		Assert.True(geometry.createBounds());
 		Assert.Equal(new BoundBoxf(new(0.0f, 0.0f, -1.0f), new(2.0f, 3.0f, 0.0f)), geometry.getBoundBox());
+		// a channel without keys keeps the node's own value: the lid with rotate keys only keeps its translation
+		MeshAnimation swing = new MeshAnimation(mesh, "swing");
+		swing.setTranslate(1.0, root.getIndex(), new Vector3d(0.0, 0.0, 0.0));
+		swing.setTranslate(5.0, root.getIndex(), new Vector3d(4.0, 0.0, 0.0));
+		swing.setRotate(1.0, lid.getIndex(), new Quaternionf(0.0f, 0.0f, 0.0f, 1.0f));
+		lid.setLocalTransform(new Matrix4x3d(new(1.0, 0.0, 0.0, 0.0), new(0.0, 1.0, 0.0, 1.0), new(0.0, 0.0, 1.0, 0.0)));
+		swing.setTime(3.0, true);
+		Matrix4x3d global = swing.getGlobalTransform(lid);
+		Assert.Equal((2.0, 1.0, 0.0), (global.row_0.w, global.row_1.w, global.row_2.w));
+		// a morph moves the positions toward the position attribute of index 1 by its x, then the lid's transform moves them
+		MeshAttribute open = new MeshAttribute(MeshAttribute.Type.Position, Format.RGBf32, 3, "open", 1);
+		open.set(1, new Vector3f(4.0f, 0.0f, 0.0f));
+		open.set(2, new Vector3f(0.0f, 3.0f, -1.0f));
+		geometry.addAttribute(open, geometry.getIndices(MeshIndices.Type.Triangle));
+		BoundBoxd box = swing.getBoundBox(geometry, new Vector4f(0.5f, 0.0f, 0.0f, 0.0f));
+		Assert.Equal((2.0, 1.0, -1.0, 5.0, 4.0, 0.0), (box.min.x, box.min.y, box.min.z, box.max.x, box.max.y, box.max.z));
 	}
 	
 	[Fact]
@@ -133,15 +149,10 @@ public class MeshTests {
 		Assert.False(new MeshAttachment(IntPtr.Zero));
 	}
 	
-	// the triangles of indices, each turned to begin at its smallest vertex, in order
+	// the triangles of indices, in order
 	static string triangles(MeshIndices indices) {
 		var list = new System.Collections.Generic.List<string>();
-		for(uint i = 0; i + 2 < indices.getSize(); i += 3) {
-			uint a = indices.get(i), b = indices.get(i + 1), c = indices.get(i + 2);
-			while(a > b || a > c) (a, b, c) = (b, c, a);
-			list.Add(a + " " + b + " " + c);
-		}
-		list.Sort();
+		for(uint i = 0; i + 2 < indices.getSize(); i += 3) list.Add(indices.get(i) + " " + indices.get(i + 1) + " " + indices.get(i + 2));
 		return string.Join(", ", list);
 	}
 	
@@ -170,10 +181,9 @@ public class MeshTests {
 		Assert.Equal((1.0f + k) / length, normals.get(2, ref normal).z, 5);
 		// tangents follow the texture coordinates
 		Assert.Equal(new Vector4f(1.0f, 0.0f, 0.0f, 1.0f), geometry.getAttribute(geometry.createTangents()).get(0, ref tangent));
-		// optimizing keeps the triangles
-		string before = triangles(indices);
+		// optimizing sorts the triangles by their smallest vertex, each turned to begin at it
 		Assert.True(geometry.optimizeIndices());
-		Assert.Equal(before, triangles(indices));
+		Assert.Equal("0 1 2, 1 3 2", triangles(indices));
 		// packing takes the normals and tangents into a basis, unpacking gives them back
 		Assert.True(geometry.packAttributes());
 		Assert.False(geometry.hasAttribute(MeshAttribute.Type.Normal));
