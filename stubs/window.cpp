@@ -135,6 +135,8 @@ TS_API Window *tsWindow_new_S(Surface *surface) {
 }
 TS_DELETE(Window)
 TS_API tsBool tsWindow_isValidPtr(const Window *self) { return self != nullptr; }
+// a clone has its own copy of the surface
+template <> Window *ts_clone(const Window *self) { Window *ret = new Window(*self); ret->surface = new Surface(*self->surface); return ret; }
 TS_POINTER(Window, Window)
 TS_API tsBool tsWindow_isOwnerPtr(const Window *self) { return self != nullptr; }
 TS_API Surface *tsWindow_getSurface(Window *self) { return self->surface; }

@@ -20,6 +20,10 @@ public class WindowTests {
 		Assert.False(window.hasFlag(Window.Flags.Fullscreen));
 		Surface surface = window.getSurface();
 		Assert.Equal((320u, 240u, 4u), (surface.getWidth(), surface.getHeight(), surface.getMultisample()));
+		// a clone has its own copy of the surface: a new size of the clone leaves the window's
+		Window clone = window.clonePtr();
+		clone.setSize(50, 60);
+		Assert.Equal((320u, 240u, 50u, 60u, 4u), (window.getWidth(), window.getHeight(), clone.getWidth(), clone.getHeight(), clone.getMultisample()));
 	}
 	
 	[Fact]
