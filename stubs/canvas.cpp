@@ -29,6 +29,8 @@ struct Pipeline;
 struct Image;
 TS_API tsBool tsDevice_isValidPtr(const Device *self);
 TS_API Texture *tsTarget_getColorTexture(const Target *self, uint32_t index);
+TS_API uint32_t tsTarget_getDepthFormat(const Target *self);
+TS_API uint32_t tsTarget_getMultisample(const Target *self);
 TS_API uint32_t tsTexture_getFormat(const Texture *self);
 TS_API uint32_t tsTexture_getWidth(const Texture *self);
 TS_API Image *tsImage_new();
@@ -339,10 +341,10 @@ TS_API tsBool tsCanvas_create_cDFFuu(Canvas *self, Device *device, uint32_t colo
 	self->created = (self->create_func == nullptr || self->create_func(device, self, scale, self->create_data));
 	return self->created;
 }
-// the formats of the target's first color texture (the stand-in's targets have no depth texture)
+// the formats of the target's first color texture and of its depth texture, and the target's multisample
 TS_API tsBool tsCanvas_create_cDcTu(Canvas *self, Device *device, const Target *target, uint32_t scale) {
 	Texture *texture = (target != nullptr) ? tsTarget_getColorTexture(target, 0) : nullptr;
-	return tsCanvas_create_cDFFuu(self, device, (texture != nullptr) ? tsTexture_getFormat(texture) : 0, 0, 1, scale);
+	return tsCanvas_create_cDFFuu(self, device, (texture != nullptr) ? tsTexture_getFormat(texture) : 0, (target != nullptr) ? tsTarget_getDepthFormat(target) : 0, (target != nullptr) ? tsTarget_getMultisample(target) : 1, scale);
 }
 // the scale it was created with, else the scale that takes its viewport to the target's width
 TS_API uint32_t tsCanvas_getScale(Canvas *self, const Target *target, uint32_t scale) {
@@ -693,8 +695,8 @@ TS_API tsBool tsCanvasShape_createSVG(CanvasShape *self, const char *src, float 
 		// a control point mirrored from the last curve of the same kind, else the current point
 		Vector3f mirror = ((upper == 'T' && (last == 'Q' || last == 'T')) || (upper == 'S' && (last == 'C' || last == 'S'))) ? Vector3f { 2.0f * p.x - control.x, 2.0f * p.y - control.y, 0.0f } : p;
 		switch(upper) {
-			case 'M': if(!point(p, relative)) return false; start = p; positions.push_back(p); command = relative ? 'l' : 'L'; break;
-			case 'L': if(!point(p, relative)) return false; positions.push_back(p); break;
+			case 'M': if(!point(e, relative)) return false; p = start = e; positions.push_back(p); command = relative ? 'l' : 'L'; break;
+			case 'L': if(!point(e, relative)) return false; p = e; positions.push_back(p); break;
 			case 'H': if(!number(value)) return false; p.x = relative ? p.x + value : value; positions.push_back(p); break;
 			case 'V': if(!number(value)) return false; p.y = relative ? p.y + value : value; positions.push_back(p); break;
 			case 'Q': if(!point(c0, relative) || !point(e, relative)) return false; curve({ p, c0, e }); control = c0; p = e; break;

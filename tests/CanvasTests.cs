@@ -41,6 +41,20 @@ public class CanvasTests {
 		Rect measure = font.getRect(new Vector3f(5.0f, 0.0f, 0.0f), new FontStyle { size = 24 }, "Hello");
 		Assert.Equal(5.0f, measure.left);
 		Assert.InRange(measure.right - measure.left, 40.0f, 90.0f);
+		
+		// created for a target: the formats of its color and depth textures, the multisample of its surface
+		Context context = new Context(Platform.VK);
+		Assert.True(context.create());
+		Device device = new Device(context);
+		Target target = device.createTarget();
+		target.setColorTexture(device.createTexture2D(Format.RGBAu8n, 4, 4, Texture.Flags.Target), Target.Operation.OpClearStore, new Slice());
+		target.setDepthTexture(device.createTexture2D(Format.Rf32, 4, 4, Texture.Flags.Target), Target.Operation.OpClearStore, new Slice());
+		Assert.True(canvas.create(device, target));
+		Assert.Equal((Format.RGBAu8n, Format.Rf32), (canvas.getColorFormat(), canvas.getDepthFormat()));
+		Surface surface = new Surface();
+		surface.setMultisample(4);
+		Assert.True(canvas.create(device, device.createTarget(surface)));
+		Assert.Equal(4u, canvas.getMultisample());
 	}
 	
 	[Fact]
@@ -181,6 +195,10 @@ public class CanvasTests {
 		CanvasShape shape = new CanvasShape(canvas);
 		Assert.True(shape.createSVG("M -50 0 h 10 q 0 10 -10 10 z", 2.0f));
 		Assert.Equal((-80.0f, 0.0f, -100.0f, 20.0f), (shape.getPosition(1).x, shape.getPosition(1).y, shape.getPosition(shape.getNumPositions() - 1).x, shape.getPosition(shape.getNumPositions() - 1).y));
+		// relative moves and lines go from the current point
+		CanvasShape relative = new CanvasShape(new Canvas());
+		Assert.True(relative.createSVG("m 10 20 l 5 0 l 0 5 z"));
+		Assert.Equal((10.0f, 20.0f, 15.0f, 20.0f, 15.0f, 25.0f), (relative.getPosition(0).x, relative.getPosition(0).y, relative.getPosition(1).x, relative.getPosition(1).y, relative.getPosition(2).x, relative.getPosition(2).y));
 		Rect rect = canvas.getRect();
 		Assert.Equal((-100.0f, 320.0f), (rect.left, rect.right));
 		Assert.InRange(rect.bottom, -180.01f, -179.0f);
