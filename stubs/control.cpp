@@ -2,7 +2,7 @@
 // the Control* classes). Not the engine and nothing is drawn: each control is a struct deriving from Control
 // (as the C# classes derive) that keeps its parent, children, position, size, texts, values, items, states
 // and styles. The layout is plain: a control's rect is its size at its position, offset by its parents'
-// positions; the size of its controls is the extent of its children's rects.
+// positions (less an area's scroll values); the size of its controls is the extent of its children's rects.
 // The root keeps the mouse it is given; its update hit-tests the mouse against the enabled controls (the
 // last, deepest one wins) and feeds the one under it, unless it is disabled: a left press, the mouse while
 // that button is held, its release, a click (press and release over the same control), a double click
@@ -84,9 +84,13 @@ namespace {
 		virtual void click() { }
 		virtual void click2() { }
 		virtual void clickRight() { }
+		// a folded group's children are not shown
+		virtual bool folded() const { return false; }
+		// where the children show from their places: an area's scrolls move them back
+		virtual Vector2f controlsOffset() { return Vector2f { 0.0f, 0.0f }; }
 		Rect rect() const {
 			float x = position.x, y = position.y;
-			for(const Control *p = parent; p != nullptr; p = p->parent) { x += p->position.x; y += p->position.y; }
+			for(Control *p = parent; p != nullptr; p = p->parent) { Vector2f o = p->controlsOffset(); x += p->position.x + o.x; y += p->position.y + o.y; }
 			return Rect { x, x + size.x, y, y + size.y };
 		}
 		bool inside(float x, float y) const {
@@ -96,7 +100,7 @@ namespace {
 		// the last, deepest enabled control under the point
 		Control *find(float x, float y) {
 			if(!enabled) return nullptr;
-			for(size_t i = children.size(); i > 0; i--) {
+			for(size_t i = (folded()) ? 0 : children.size(); i > 0; i--) {
 				Control *ret = children[i - 1]->find(x, y);
 				if(ret != nullptr) return ret;
 			}
@@ -459,6 +463,9 @@ namespace {
 		float value = 0.5f, handle_size = 0.0f;
 		bool vertical = false, absolute = false;
 		ControlSplit(float v = 0.5f, bool vert = false) : Control(Split), value(v), vertical(vert) { }
+		// the handle goes under the mouse
+		void press(float x, float y) override { drag(x, y); }
+		void drag(float x, float y) override { double t = along(this, x, y, vertical); if(t >= 0.0) value = (float)t; }
 	};
 	
 	struct TreeItem {
@@ -571,6 +578,7 @@ namespace {
 			if(foldable) expanded = !expanded;
 			clicked(this);
 		}
+		bool folded() const override { return !expanded; }
 	};
 	
 	struct ControlArea : Control {
@@ -592,6 +600,7 @@ namespace {
 			ret.value = ret.clamp(ret.value);
 			return ret;
 		}
+		Vector2f controlsOffset() override { return Vector2f { -(float)scroll(false).value, -(float)scroll(true).value }; }
 		bool hidden(bool v) {
 			ControlScroll &s = scroll(v);
 			return !((v) ? vertical_enabled : horizontal_enabled) || (((v) ? vertical_dynamic : horizontal_dynamic) && s.range <= s.frame);
@@ -647,13 +656,14 @@ TS_API uint32_t tsControl_setParent(Control *self, Control *parent) { return par
 TS_API uint32_t tsControl_addChild(Control *self, Control *child) { return self->adopt(child); }
 TS_API uint32_t tsControl_getNumChildren(Control *self) { return (uint32_t)self->children.size(); }
 TS_API Control *tsControl_getChild_cu(Control *self, uint32_t index) { return (index < self->children.size()) ? self->children[index] : nullptr; }
-// the child takes the place of the child at the index and that one is handed back (nullptr past the end)
+// the child leaves its parent for the child's place at the index; that one is handed back (nullptr past the end)
 TS_API Control *tsControl_setChild(Control *self, uint32_t index, Control *child) {
 	if(index >= self->children.size()) return nullptr;
 	Control *ret = self->children[index];
 	ret->parent = nullptr;
+	if(child->parent != nullptr) child->parent->remove(child);
 	child->parent = self;
-	self->children[index] = child;
+	self->children[self->find(ret)] = child;
 	return ret;
 }
 // a raised child is last (over the others, hit first), a lowered one first
@@ -1509,7 +1519,7 @@ TS_API tsBool tsControlArea_setFontSize(ControlArea *self, uint32_t size) {
 TS_API uint32_t tsControlArea_getFontSize(ControlArea *self) { return self->font.size; }
 TS_CONTROL_LAYOUT(ControlArea)
 // the controls move back by the scrolls' values; the view is the part of them the frames show, unscaled
-TS_API Vector2f tsControlArea_getControlsOffset(ControlArea *self) { return Vector2f { -(float)self->scroll(false).value, -(float)self->scroll(true).value }; }
+TS_API Vector2f tsControlArea_getControlsOffset(ControlArea *self) { return self->controlsOffset(); }
 TS_API Rect tsControlArea_getViewRect(ControlArea *self) {
 	ControlScroll &h = self->scroll(false), &v = self->scroll(true);
 	float scale = self->scale;

@@ -54,6 +54,17 @@ public class ControlTests {
 		root.setMouse(120, 10, Control.Button.None);
 		Assert.True(root.update());
 		Assert.Equal(1, clicks);
+		// a button in an area scrolled down 60 is clicked where it shows
+		ControlArea area = new ControlArea(root, 1);
+		area.setPosition(500.0f, 0.0f);
+		area.setSize(100.0f, 100.0f);
+		ControlButton scrolled = new ControlButton(area, "Down");
+		scrolled.setPosition(0.0f, 140.0f);
+		scrolled.setSize(50.0f, 20.0f);
+		scrolled.setClickedCallback((control, data) => clicks++);
+		area.setVerticalValue(60.0);
+		click(root, 510, 510, 90);
+		Assert.Equal(2, clicks);
 	}
 	
 	[Fact]
@@ -231,6 +242,34 @@ public class ControlTests {
 		click(root, 350, 360, 50);
 		Assert.Equal(310.0f, dialog.getPositionX());
 		Assert.Equal(1, updates);
+		// a group folded by a click on its title passes no click to its child
+		ControlGroup options = new ControlGroup(root, "Options");
+		options.setPosition(500.0f, 200.0f);
+		options.setSize(100.0f, 100.0f);
+		options.setFoldable(true);
+		ControlButton folded = new ControlButton(options, "F");
+		folded.setPosition(0.0f, 40.0f);
+		folded.setSize(50.0f, 20.0f);
+		folded.setClickedCallback((control, data) => clicked += control.getText());
+		click(root, 510, 510, 210);
+		Assert.False(options.isExpanded());
+		click(root, 510, 510, 250);
+		Assert.Equal("BABB", clicked);
+		// a split follows a drag of its handle
+		ControlSplit split = new ControlSplit(root, 0.5f);
+		split.setPosition(500.0f, 0.0f);
+		split.setSize(200.0f, 100.0f);
+		foreach(int x in new[] { 600, 650 }) {
+			root.setMouse(x, 50, Control.Button.Left);
+			root.update();
+		}
+		root.setMouse(650, 50, Control.Button.None);
+		root.update();
+		Assert.Equal(0.75f, split.getValue());
+		// a child set in a panel leaves its old parent
+		ControlPanel other = new ControlPanel(root, 1, 0.0f, 0.0f);
+		panel.setChild(0, new ControlButton(other, "M"));
+		Assert.Equal(0u, other.getNumChildren());
 	}
 	
 	[Fact]
