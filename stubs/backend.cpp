@@ -28,7 +28,7 @@ enum : uint32_t {
 	HandleRenderTarget, HandleDepthStencil, HandleColorImage, HandleColorImageView, HandleDepthImage,
 	HandleDepthImageView, HandleColorTexture, HandleDepthTexture,
 	StateContext, StateFamily, StateResource, StateTarget, StateIndirect, StateEncoder,
-	HandleGeometry,	// the last: a tracing's geometry i is HandleGeometry + i
+	HandleGeometry,	// the last: a tracing's geometry i, and a texture's mipmap level i, is HandleGeometry + i
 };
 
 static std::mutex ts_mutex;
@@ -732,13 +732,13 @@ TS_API uint32_t tsGLESTexture_getTextureID(const Texture *self) { return (uint32
 TS_API uint32_t tsGLESTexture_getInternalFormat(const Texture *self) { return ts_native_format(self->image.format, APIGL); }
 TS_API uint32_t tsGLESTexture_getTarget(const Texture *self) { return ts_gl_texture_target(self); }
 
-// the one mipmap level of a CUDA or HIP texture, the array of a HIP texture
-TS_API void *tsCUTexture_getTextureLevel(const Texture *self, uint32_t index) { return (index == 0) ? (void*)ts_handle(self, HandleTexture) : nullptr; }
+// a mipmap level of a CUDA or HIP texture (the first is the texture's handle), the array of a HIP texture
+TS_API void *tsCUTexture_getTextureLevel(const Texture *self, uint32_t index) { return (index < self->image.mipmaps) ? (void*)ts_handle(self, (index == 0) ? HandleTexture : HandleGeometry + index) : nullptr; }
 TS_API uint32_t tsCUTexture_getArrayFormat(const Texture *self) { return ts_array_format(self->image.format); }
 TS_API uint32_t tsCUTexture_getArrayChannels(const Texture *self) { return ts_image_format(self->image.format).components; }
 TS_API void *tsCUTexture_getSharedMemory(const Texture *self) { return (void*)ts_handle(self, HandleShared); }
 TS_API void *tsHIPTexture_getTextureArray(const Texture *self) { return (void*)ts_handle(self, HandleTexture); }
-TS_API void *tsHIPTexture_getTextureLevel(const Texture *self, uint32_t index) { return (index == 0) ? (void*)ts_handle(self, HandleTexture) : nullptr; }
+TS_API void *tsHIPTexture_getTextureLevel(const Texture *self, uint32_t index) { return (index < self->image.mipmaps) ? (void*)ts_handle(self, (index == 0) ? HandleTexture : HandleGeometry + index) : nullptr; }
 
 // the hipChannelFormatDesc of a texture's format: the bits of each component it has, and their kind (Signed,
 // Unsigned, Float, None); kept for each texture, as the engine keeps it
@@ -906,10 +906,6 @@ TS_API void *tsVKFence_getSharedHandle(const Fence *self) { return (self->flags 
 /*
  * Fusion device: one device over several devices of any platforms; its mask says which of them are used
  */
-struct FUDevice : Device {
-	std::vector<Device*> devices;
-	uint32_t mask = 0;
-};
 
 // a Fusion device is made over devices, never over a context (a device of a Fusion context is no FUDevice)
 TS_API Device *tsFUDevice_castDevicePtr(Device *ptr) {

@@ -61,9 +61,6 @@ template <class Type> static void ts_clear(Type *self) {
 	self->device = object.device;
 }
 
-// the index of an object: its device's, or its own for one made with new
-static uint32_t ts_index(const DeviceObject *self) { return (self->device != nullptr) ? self->device->index : self->index; }
-
 // the names of the binding's Format values
 static const char *ts_format_name(uint32_t format) {
 	static const char *names[] = {
@@ -201,10 +198,11 @@ TS_API void tsDevice_getFeatures_DF(const Device *self, DeviceFeatures *features
 	features->videoMemory = (uint64_t)sysconf(_SC_PHYS_PAGES) * (uint64_t)sysconf(_SC_PAGE_SIZE);
 }
 
-// another device of the context: the stand-in has one kind of queue, so each is a device as this one
+// another device of the context: the stand-in has one kind of queue, so each is a device as this one (a
+// Fusion device, made over no context, over the same devices)
 TS_API Device *tsDevice_createDevice(Device *self, uint32_t index, uint32_t frames) {
 	if(!self->created) return nullptr;
-	Device *device = new Device(*self);
+	Device *device = (self->platform == PlatformFusion && self->context == nullptr) ? new FUDevice(*static_cast<FUDevice*>(self)) : new Device(*self);
 	device->index = index;
 	return device;
 }
@@ -238,7 +236,7 @@ TS_API Buffer *tsDevice_createBuffer_cBFpzF(Device *self, uint32_t flags, const 
 TS_API Buffer *tsDevice_createBuffer_cBFzF(Device *self, uint32_t flags, uint64_t size, uint32_t format) {
 	return tsDevice_createBuffer_cBFpzF(self, flags, nullptr, size, format);
 }
-TS_API Buffer *tsDevice_createBuffer_c(Device *self) { return tsDevice_createBuffer_cBFzF(self, 0, 0, FormatUnknown); }
+TS_API Buffer *tsDevice_createBuffer_c(Device *self) { return self->created ? ts_device_object(self, new Buffer()) : nullptr; }
 
 // the stand-in shares no memory between devices: a buffer made from a shared one is a copy of it
 TS_API Buffer *tsDevice_createBuffer_cB(Device *self, const Buffer *shared) {
@@ -631,9 +629,11 @@ TS_API Sampler *tsDevice_createSampler_cSFSWMu(Device *self, uint32_t filter, ui
 	return sampler;
 }
 TS_API Sampler *tsDevice_createSampler_c(Device *self) { return tsDevice_createSampler_cSFSWMu(self, 0, 1, 1); }	// Point, Repeat, 1 as a Sampler starts
+// every parameter of the sampler given, as Sampler.setParameters (below) takes them
+TS_API void tsSampler_setParameters(Sampler *self, const Sampler *sampler);
 TS_API Sampler *tsDevice_createSampler_ccS(Device *self, const Sampler *sampler) {
 	Sampler *ret = (sampler != nullptr) ? tsDevice_createSampler_cSFSWMu(self, sampler->filter, sampler->wrap_s, sampler->anisotropy) : nullptr;
-	if(ret != nullptr) { ret->wrap_t = sampler->wrap_t; ret->wrap_r = sampler->wrap_r; }
+	if(ret != nullptr) tsSampler_setParameters(ret, sampler);
 	return ret;
 }
 TS_API void tsDevice_releaseSampler(Device *self, Sampler *sampler) { if(sampler != nullptr) ts_clear(sampler); }
@@ -650,7 +650,7 @@ TS_API BufferTable *tsDevice_createBufferTable_cu(Device *self, uint32_t size) {
 	std::vector<Buffer*> buffers(size, nullptr);
 	return tsDevice_createBufferTable_ccABb(self, buffers.data(), size, false);
 }
-TS_API BufferTable *tsDevice_createBufferTable_c(Device *self) { return tsDevice_createBufferTable_cu(self, 0); }
+TS_API BufferTable *tsDevice_createBufferTable_c(Device *self) { return self->created ? ts_device_object(self, new BufferTable()) : nullptr; }
 
 // a buffer goes into a slot the table has
 TS_API tsBool tsDevice_setBufferTable_cBTuBb(Device *self, BufferTable *table, uint32_t index, Buffer *buffer, tsBool owner) {
@@ -675,7 +675,7 @@ TS_API TextureTable *tsDevice_createTextureTable_cTTu(Device *self, uint32_t typ
 	table->created = true;
 	return table;
 }
-TS_API TextureTable *tsDevice_createTextureTable_c(Device *self) { return tsDevice_createTextureTable_cTTu(self, Texture::Unknown, 0); }
+TS_API TextureTable *tsDevice_createTextureTable_c(Device *self) { return self->created ? ts_device_object(self, new TextureTable()) : nullptr; }
 
 // a texture of the table's type goes into a slot the table has
 TS_API tsBool tsDevice_setTextureTable_cTTuTb(Device *self, TextureTable *table, uint32_t index, Texture *texture, tsBool owner) {
@@ -732,7 +732,7 @@ TS_API Query *tsDevice_createQuery_cQT(Device *self, uint32_t type) {
 	query->created = true;
 	return query;
 }
-TS_API Query *tsDevice_createQuery_c(Device *self) { return tsDevice_createQuery_cQT(self, Query::Unknown); }
+TS_API Query *tsDevice_createQuery_c(Device *self) { return self->created ? ts_device_object(self, new Query()) : nullptr; }
 
 TS_API tsBool tsDevice_beginQuery(Device *self, Query *query) { return ts_query_begin(query); }
 TS_API void tsDevice_endQuery(Device *self, Query *query) { ts_query_end(query); }

@@ -45,6 +45,12 @@ struct Device : DeviceObject {
 	bool created = false;
 };
 
+// a Fusion device (backend.cpp): one device over several devices; its mask says which of them are used
+struct FUDevice : Device {
+	std::vector<Device*> devices;
+	uint32_t mask = 0;
+};
+
 struct Buffer : DeviceObject {
 	uint32_t flags = 0;
 	uint32_t format = FormatUnknown;
@@ -238,5 +244,8 @@ template <class Type> inline Type *ts_device_object(Device *device, Type *object
 	object->device = device;
 	return object;
 }
+
+// the index of an object: its device's, or its own for one made with new
+inline uint32_t ts_index(const DeviceObject *self) { return (self->device != nullptr) ? self->device->index : self->index; }
 
 #endif

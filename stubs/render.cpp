@@ -1,7 +1,7 @@
 // Stand-in for the Ixtevio engine library (IxtevioC): GPU rendering and compute (J11).
 // No shader is compiled or run. A shader keeps its macros and its source with them (and those of
 // Shader.setMacros and setMacro) applied by a plain preprocessor (#define, #undef, #ifdef, #ifndef, #if,
-// #else, #endif, #include of the includes set or of files in the include directories, and macro names
+// #elif, #else, #endif, #include of the includes set or of files in the include directories, and macro names
 // replaced by their values), whether the source came as a string or from a file; SPIR-V words are kept
 // as given. Pipelines, kernels, traversals and tracing structures keep their state; a target's begin
 // clears its textures to its clear values and its end copies EndResolve textures to their resolve
@@ -66,9 +66,17 @@ static std::string ts_substitute(const std::string &line, const Macros &macros) 
 	return ret;
 }
 
-// an #if condition: a number, or two numbers compared; a name no macro defines is 0
+// an #if condition: a number, or two numbers compared; defined(NAME) or defined NAME is 1 when a macro
+// defines the name; a name no macro defines is 0
 static bool ts_condition(const std::string &expression, const Macros &macros) {
-	std::string str = ts_substitute(expression, macros);
+	std::string str = expression;
+	for(size_t pos = str.find("defined"); pos != std::string::npos; pos = str.find("defined", pos + 1)) {
+		if((pos > 0 && ts_is_name(str[pos - 1])) || (pos + 7 < str.size() && ts_is_name(str[pos + 7]))) continue;
+		size_t begin = std::min(str.find_first_not_of(" \t(", pos + 7), str.size()), end = begin;
+		while(end < str.size() && ts_is_name(str[end])) end++;
+		str.replace(pos, ((end < str.size() && str[end] == ')') ? end + 1 : end) - pos, macros.count(str.substr(begin, end - begin)) ? "1" : "0");
+	}
+	str = ts_substitute(str, macros);
 	size_t pos = std::min(str.find_first_of("=!<>"), str.size()), end = std::min(str.find_first_not_of("=!<>", pos), str.size());
 	std::string op = str.substr(pos, end - pos);
 	long x = strtol(str.substr(0, pos).c_str(), nullptr, 0), y = strtol(str.c_str() + end, nullptr, 0);
@@ -111,10 +119,10 @@ static bool ts_include(const std::string &name, const std::vector<std::string> &
 	return false;
 }
 
-// appends src to dest; false for an #else or #endif without its #if, an #if without its #endif or an
+// appends src to dest; false for an #elif, #else or #endif without its #if, an #if without its #endif or an
 // #include not found (or nested deeper than 32)
 static bool ts_preprocess(const std::string &src, Macros &macros, const std::vector<std::string> &dirs, std::string &dest, uint32_t depth = 0) {
-	std::vector<std::pair<bool, bool>> stack;	// (the block is active, the block's parent is active)
+	std::vector<std::pair<bool, bool>> stack;	// (the block is active, a later #elif or #else of it may still be)
 	std::istringstream stream(src);
 	std::string line;
 	while(std::getline(stream, line)) {
@@ -129,10 +137,11 @@ static bool ts_preprocess(const std::string &src, Macros &macros, const std::vec
 			rest = (pos == std::string::npos) ? std::string() : rest.substr(pos);
 			if(word == "ifdef" || word == "ifndef" || word == "if") {
 				bool value = (word == "if") ? ts_condition(name + " " + rest, macros) : ((macros.count(name) != 0) == (word == "ifdef"));
-				stack.push_back({ active && value, active });
-			} else if(word == "else") {
+				stack.push_back({ active && value, active && !value });
+			} else if(word == "elif" || word == "else") {
 				if(stack.empty()) return false;
-				stack.back().first = stack.back().second && !stack.back().first;
+				bool value = stack.back().second && (word == "else" || ts_condition(name + " " + rest, macros));
+				stack.back() = { value, stack.back().second && !value };
 			} else if(word == "endif") {
 				if(stack.empty()) return false;
 				stack.pop_back();
@@ -235,7 +244,7 @@ TS_API Shader *tsDevice_createShader_cSTss(Device *self, uint32_t type, const ch
 	return ts_shader_create(shader, type, src, format) ? shader : nullptr;
 }
 TS_API Shader *tsDevice_createShader_cSTscS(Device *self, uint32_t type, const char *src, const String *macros) { return tsDevice_createShader_cSTss(self, type, src, ts_cstr(macros)); }
-TS_API Shader *tsDevice_createShader_c(Device *self) { return tsDevice_createShader_cSTss(self, 0, nullptr, nullptr); }
+TS_API Shader *tsDevice_createShader_c(Device *self) { return self->created ? ts_device_object(self, new Shader()) : nullptr; }
 
 TS_API Shader *tsShader_new() { return new Shader(); }
 TS_DELETE(Shader)
@@ -244,7 +253,7 @@ TS_POINTER(Shader, Shader)
 TS_API tsBool tsShader_isOwnerPtr(const Shader *self) { return self != nullptr; }
 TS_API uint32_t tsShader_getPlatform(const Shader *self) { return self->platform; }
 TS_API const char *tsShader_getPlatformName(const Shader *self) { return ts_platform_name(self->platform); }
-TS_API uint32_t tsShader_getIndex(const Shader *self) { return self->index; }
+TS_API uint32_t tsShader_getIndex(const Shader *self) { return ts_index(self); }
 TS_API const char *tsShader_getName(const Shader *self) { return ts_ret(self->name); }
 TS_API void tsShader_clear(Shader *self) { bool compiler = self->compiler; ts_clear(self); self->compiler = compiler; }
 TS_API tsBool tsShader_isCreated(const Shader *self) { return self->created; }
@@ -438,7 +447,7 @@ TS_POINTER(Kernel, Kernel)
 TS_API tsBool tsKernel_isOwnerPtr(const Kernel *self) { return self != nullptr; }
 TS_API uint32_t tsKernel_getPlatform(const Kernel *self) { return self->platform; }
 TS_API const char *tsKernel_getPlatformName(const Kernel *self) { return ts_platform_name(self->platform); }
-TS_API uint32_t tsKernel_getIndex(const Kernel *self) { return self->index; }
+TS_API uint32_t tsKernel_getIndex(const Kernel *self) { return ts_index(self); }
 TS_API void tsKernel_clear(Kernel *self) { ts_clear(self); }
 TS_API tsBool tsKernel_isCreated(const Kernel *self) { return self->created; }
 TS_API void tsKernel_setName(Kernel *self, const char *name) { self->name = ts_str(name); }
@@ -600,12 +609,12 @@ static void ts_set_component(uint8_t *dest, const ImageFormatInfo &info, float v
 static void ts_clear_texture(Texture *texture, const Slice &slice, const Color &color) {
 	Image &image = texture->image;
 	ImageFormatInfo info = image.getFormatInfo();
-	if(info.components == 0 || slice.face >= image.faces || slice.layer >= image.layers) return;
+	if(info.components == 0 || !image.hasSlice(slice)) return;
 	const float values[4] = { color.r, color.g, color.b, color.a };
 	std::vector<uint8_t> texel(info.getPixelSize());
 	for(uint32_t i = 0; i < info.components; i++) ts_set_component(texel.data() + info.component_size * i, info, values[i]);
-	uint8_t *dest = image.getSlice(slice.face, slice.layer);
-	for(size_t offset = 0; offset < image.getSliceSize(); offset += texel.size()) memcpy(dest + offset, texel.data(), texel.size());
+	uint8_t *dest = image.getSlice(slice.face, slice.layer, slice.mipmap);
+	for(size_t offset = 0; offset < image.getSliceSize(slice.mipmap); offset += texel.size()) memcpy(dest + offset, texel.data(), texel.size());
 }
 
 TS_API Target *tsDevice_createTarget_c(Device *self) { return self->created ? ts_device_object(self, new Target()) : nullptr; }
@@ -624,7 +633,7 @@ TS_POINTER(Target, Target)
 TS_API tsBool tsTarget_isOwnerPtr(const Target *self) { return self != nullptr; }
 TS_API uint32_t tsTarget_getPlatform(const Target *self) { return self->platform; }
 TS_API const char *tsTarget_getPlatformName(const Target *self) { return ts_platform_name(self->platform); }
-TS_API uint32_t tsTarget_getIndex(const Target *self) { return self->index; }
+TS_API uint32_t tsTarget_getIndex(const Target *self) { return ts_index(self); }
 
 static Target::Attachment &ts_target_color(Target *self, uint32_t index) {
 	if(index >= self->colors.size()) self->colors.resize(index + 1);
@@ -698,8 +707,8 @@ TS_API uint32_t tsTarget_getHeight(const Target *self) {
 TS_API uint32_t tsTarget_getDepth(const Target *self) { const Image *image = ts_target_image(self); return (image != nullptr) ? image->depth : (self->surface != nullptr); }
 TS_API uint32_t tsTarget_getFaces(const Target *self) { const Image *image = ts_target_image(self); return (image != nullptr) ? image->faces : (self->surface != nullptr); }
 TS_API uint32_t tsTarget_getLayers(const Target *self) { const Image *image = ts_target_image(self); return (image != nullptr) ? image->layers : (self->surface != nullptr); }
-// the stand-in's textures have one mipmap and one sample; a surface has its multisample
-TS_API uint32_t tsTarget_getMipmaps(const Target *self) { return ts_target_image(self) != nullptr || self->surface != nullptr; }
+// the stand-in's textures have one sample; a surface has one mipmap and its multisample
+TS_API uint32_t tsTarget_getMipmaps(const Target *self) { const Image *image = ts_target_image(self); return (image != nullptr) ? image->mipmaps : (self->surface != nullptr); }
 TS_API uint32_t tsTarget_getMultisample(const Target *self) {
 	return (ts_target_image(self) == nullptr && self->surface != nullptr) ? std::max(self->surface->multisample, 1u) : 1;
 }
@@ -732,7 +741,8 @@ TS_API tsBool tsTarget_begin(Target *self) {
 static void ts_resolve(const Target::Attachment &attachment) {
 	if(!(attachment.op & 16) || attachment.texture == nullptr || attachment.resolve == nullptr) return;	// Target.Operation.EndResolve
 	Image &src = attachment.texture->image;
-	copy_region(&attachment.resolve->image, &src, Origin {}, Region { 0, 0, 0, src.width, src.height, src.depth }, attachment.resolve_slice, attachment.slice);
+	uint32_t m = attachment.slice.mipmap;
+	copy_region(&attachment.resolve->image, &src, Origin {}, Region { 0, 0, 0, src.getWidth(m), src.getHeight(m), src.getDepth(m) }, attachment.resolve_slice, attachment.slice);
 }
 TS_API void tsTarget_end(Target *self) {
 	if(!self->enabled) return;
@@ -774,7 +784,7 @@ TS_API void tsCommand_endQuery(Command *self, Query *query) {
 
 TS_API uint32_t tsCommand_getPlatform(const Command *self) { return self->platform; }
 TS_API const char *tsCommand_getPlatformName(const Command *self) { return ts_platform_name(self->platform); }
-TS_API uint32_t tsCommand_getIndex(const Command *self) { return self->index; }
+TS_API uint32_t tsCommand_getIndex(const Command *self) { return ts_index(self); }
 
 TS_API void tsCommand_setViewport(Command *self, uint32_t index, const Command::Viewport *viewport) {
 	if(index >= self->viewports.size()) self->viewports.resize(index + 1, Command::Viewport {});
@@ -1023,7 +1033,7 @@ TS_POINTER(Tracing, Tracing)
 TS_API tsBool tsTracing_isOwnerPtr(const Tracing *self) { return self != nullptr; }
 TS_API uint32_t tsTracing_getPlatform(const Tracing *self) { return self->platform; }
 TS_API const char *tsTracing_getPlatformName(const Tracing *self) { return ts_platform_name(self->platform); }
-TS_API uint32_t tsTracing_getIndex(const Tracing *self) { return self->index; }
+TS_API uint32_t tsTracing_getIndex(const Tracing *self) { return ts_index(self); }
 TS_API void tsTracing_clear(Tracing *self) { ts_clear(self); }
 TS_API void tsTracing_setName(Tracing *self, const char *name) { self->name = ts_str(name); }
 TS_API const char *tsTracing_getName(const Tracing *self) { return ts_ret(self->name); }
@@ -1306,7 +1316,7 @@ TS_API Texture *tsDevice_createTexture_ccITFA(Device *self, const Image *image, 
 	if(async != nullptr && *async != nullptr) ((Async*)*async)->num_tasks++;
 	return texture;
 }
-TS_API Texture *tsDevice_createTexture_c(Device *self) { return tsDevice_createTexture_ccITFA(self, nullptr, 0, nullptr); }
+TS_API Texture *tsDevice_createTexture_c(Device *self) { return self->created ? ts_device_object(self, new Texture()) : nullptr; }
 
 // the texture of a new image of the type, format, size and layers
 TS_API Texture *tsDevice_createTexture_cTTFcSuTF(Device *self, uint32_t type, uint32_t format, const Size *size, uint32_t layers, uint32_t flags) {

@@ -84,6 +84,16 @@ public class BackendTests {
 		Assert.Equal(0x09u, cu.getArrayFormat());
 		Assert.Equal(2u, cu.getArrayChannels());
 		Assert.Equal(IntPtr.Zero, cu.getTextureLevel(1));
+		// a handle for each mipmap of a texture with 3, null past the last
+		Device cu_device = device(Platform.CU), hip_device = device(Platform.HIP);
+		Texture cu_mipmapped = cu_device.createTexture2D(Format.Ru32, 4, 4), hip_mipmapped = hip_device.createTexture2D(Format.Ru32, 4, 4);
+		Assert.True(cu_device.createMipmaps(cu_mipmapped) && hip_device.createMipmaps(hip_mipmapped));
+		CUTexture cu_levels = new CUTexture(cu_mipmapped);
+		HIPTexture hip_levels = new HIPTexture(hip_mipmapped);
+		IntPtr[] levels = { cu_levels.getTextureLevel(0), cu_levels.getTextureLevel(1), cu_levels.getTextureLevel(2), hip_levels.getTextureLevel(0), hip_levels.getTextureLevel(1), hip_levels.getTextureLevel(2) };
+		Assert.DoesNotContain(IntPtr.Zero, levels);
+		Assert.Equal(levels.Length, new System.Collections.Generic.HashSet<IntPtr>(levels).Count);
+		Assert.Equal((IntPtr.Zero, IntPtr.Zero), (cu_levels.getTextureLevel(3), hip_levels.getTextureLevel(3)));
 		HIPBuffer hip = new HIPBuffer(device(Platform.HIP).createBuffer(Ixtevio.Buffer.Flags.Storage, new uint[] { 1, 2 }, Format.Ru32));
 		Assert.Equal(0x03u, hip.getArrayFormat());
 		Assert.Equal(1u, hip.getArrayChannels());
@@ -109,6 +119,10 @@ public class BackendTests {
 		Assert.False(new FUDevice(device(Platform.Fusion)));
 		Assert.False(new FUDevice(new Device[] { vk, new Device(new Context(Platform.VK)) }));
 		Assert.False(new FUDevice());
+		// a device made from a Fusion device is a Fusion device over the same devices and mask
+		FUDevice made = new FUDevice(new FUDevice(new Device[] { vk, cu }).createDevice(0));
+		Assert.True(made);
+		Assert.Equal((2u, 0b11u, Platform.CU), (made.getNumDevices(), made.getMask(), made.getDevice(1).getPlatform()));
 	}
 	
 	[Fact]

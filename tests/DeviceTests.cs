@@ -42,6 +42,11 @@ public class DeviceTests {
 		Assert.True(device.getTexture(texture, back));
 		Assert.Equal(21u, new ImageSampler(back, new Slice()).get2D(2, 1).b);
 		Assert.Equal(Platform.VK, texture.getPlatform());
+		// the empty creates give an empty object of the device, which its own create makes
+		Buffer empty = device.createBuffer();
+		Assert.True(empty.create(Buffer.Flags.Read | Buffer.Flags.Write, 16));
+		Assert.Equal(16ul, empty.getSize());
+		Assert.Equal(Platform.VK, device.createTexture().getPlatform());
 	}
 	
 	[Fact]
@@ -102,6 +107,15 @@ public class DeviceTests {
 		Assert.False(new Buffer());
 		Assert.False(DeviceTests.device().createBuffer(Buffer.Flags.Storage, 0));
 		Assert.False(DeviceTests.device().createTextureTable(Texture.Type.Unknown, 2));
+		// a sampler made from another keeps all its parameters
+		Sampler sampler = new Sampler();
+		sampler.setLod(1.0f, 5.0f, 0.5f);
+		sampler.setBorderColor(0.0f, 0.2f, 0.0f, 1.0f);
+		sampler.setCompareFunc(Sampler.CompareFunc.Less);
+		sampler.setReductionMode(Sampler.ReductionMode.Max);
+		Sampler copy = DeviceTests.device().createSampler(sampler);
+		Assert.Equal((1.0f, 5.0f, 0.5f, 0.2f), (copy.getLodMin(), copy.getLodMax(), copy.getLodBias(), copy.getBorderColor().g));
+		Assert.Equal((Sampler.CompareFunc.Less, Sampler.ReductionMode.Max), (copy.getCompareFunc(), copy.getReductionMode()));
 	}
 	
 	[Fact]
@@ -155,6 +169,19 @@ public class DeviceTests {
 		device.endQuery(query);
 		Assert.True(query.isEnded());
 		Assert.False(device.createQuery(Query.Type.Unknown));
+		// the empty creates give an empty object of the device, which its own create makes
+		Query empty = device.createQuery();
+		Assert.True(empty.create(Query.Type.Time));
+		Assert.True(device.beginQuery(empty));
+		BufferTable buffers = device.createBufferTable();
+		Assert.True(buffers.create(2));
+		Assert.Equal(2u, buffers.getSize());
+		TextureTable textures = device.createTextureTable();
+		Assert.True(textures.create(Texture.Type._2D, 3));
+		Assert.True(device.setTextureTable(textures, 2, texture));
+		Shader shader = device.createShader();
+		Assert.True(shader.create(Shader.Type.Compute, "void main() {}", ""));
+		Assert.Equal(Platform.VK, shader.getPlatform());
 	}
 	
 	[Fact]

@@ -70,6 +70,18 @@ public class RenderTests {
 		Assert.True(load.begin());
 		Assert.False(load.begin());
 		Assert.Equal(51u, texel(device, ldr, 0, 1).b);
+		// a target over mipmap 1 of a texture with 3 clears that mipmap
+		Texture mipmapped = device.createTexture2D(Format.RGBAu8n, 4, 4);
+		Assert.True(device.createMipmaps(mipmapped));
+		Target target = device.createTarget();
+		target.setClearColor(0.25f, 0.5f, 0.75f, 1.0f);
+		target.setColorTexture(mipmapped, Target.Operation.BeginClear, new Slice(0, 0, 1));
+		Assert.Equal(3u, target.getMipmaps());
+		Assert.True(target.begin());
+		Image mipmap = new Image();
+		Assert.True(device.getTexture(mipmapped, new Slice(0, 0, 1), mipmap, new Slice()));
+		ImageColor m = new ImageSampler(mipmap, new Slice()).get2D(0, 0), m0 = texel(device, mipmapped, 3, 3);
+		Assert.Equal(new uint[] { 64, 128, 191, 255, 0, 0, 0, 0 }, new uint[] { m.r, m.g, m.b, m.a, m0.r, m0.g, m0.b, m0.a });
 	}
 	
 	[Fact]
@@ -112,6 +124,10 @@ public class RenderTests {
 		Assert.Equal("fast(0.5);\n", compiler.getSource());
 		Assert.False(compiler.create(Shader.Type.Compute, "#endif\n", ""));
 		Assert.False(compiler.create(Shader.Type.Compute, "#ifdef A\n", ""));
+		Assert.True(compiler.create(Shader.Type.Compute, "#if A\nx();\n#elif B\ny();\n#else\nz();\n#endif\n", "A=0; B=1"));
+		Assert.Equal("y();\n", compiler.getSource());
+		Assert.True(compiler.create(Shader.Type.Compute, "#if defined(FAST)\nfast();\n#else\nslow();\n#endif\n", "FAST"));
+		Assert.Equal("fast();\n", compiler.getSource());
 	}
 	
 	[Fact]
@@ -177,6 +193,14 @@ public class RenderTests {
 		compute.dispatch(4, 4);
 		compute.endQuery(query);
 		Assert.Equal(16ul * 8ul + 16ul, query.getStatistics(true).compute_invocations);
+		// the objects of a device answer its index
+		Context context = new Context(Platform.VK, 3);
+		Assert.True(context.create());
+		Device third = new Device(context);
+		Target target = create(third, third.createTexture2D(Format.RGBAu8n, 2, 2), Target.Operation.OpClearStore, 0.0f, 0.0f, 0.0f, 1.0f);
+		Assert.True(target.begin());
+		Assert.Equal(new uint[] { 3, 3, 3, 3, 3, 3 }, new uint[] { third.createBuffer(Buffer.Flags.Storage, 16).getIndex(), third.createShader(Shader.Type.Compute, "void main() {}", "").getIndex(),
+			third.createKernel().getIndex(), target.getIndex(), third.createCommand(target).getIndex(), third.createTracing(3, Format.RGBf32, 12, 3, Format.Ru32).getIndex() });
 	}
 	
 	[Fact]
@@ -215,5 +239,16 @@ public class RenderTests {
 		Query.Statistics statistics = query.getStatistics(true);
 		Assert.Equal((12ul, 10ul, 4ul), (statistics.num_vertices, statistics.vertex_invocations, statistics.num_primitives));
 		Assert.Equal(255u, texel(device, resolve, 1, 1).g);
+		// a resolve of a mipmap-1 slice copies that mipmap
+		Texture mipmapped = device.createTexture2D(Format.RGBAu8n, 4, 4);
+		Assert.True(device.createMipmaps(mipmapped));
+		Texture small = device.createTexture2D(Format.RGBAu8n, 2, 2);
+		Target lower = device.createTarget();
+		lower.setClearColor(0.0f, 0.0f, 1.0f, 1.0f);
+		lower.setColorTexture(mipmapped, Target.Operation.BeginClear | Target.Operation.EndResolve, new Slice(0, 0, 1));
+		lower.setColorResolve(small, new Slice());
+		Assert.True(lower.begin());
+		lower.end();
+		Assert.Equal(255u, texel(device, small, 1, 1).b);
 	}
 }
