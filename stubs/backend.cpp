@@ -738,7 +738,7 @@ TS_API uint32_t tsCUTexture_getArrayFormat(const Texture *self) { return ts_arra
 TS_API uint32_t tsCUTexture_getArrayChannels(const Texture *self) { return ts_image_format(self->image.format).components; }
 TS_API void *tsCUTexture_getSharedMemory(const Texture *self) { return (void*)ts_handle(self, HandleShared); }
 TS_API void *tsHIPTexture_getTextureArray(const Texture *self) { return (void*)ts_handle(self, HandleTexture); }
-TS_API void *tsHIPTexture_getTextureLevel(const Texture *self, uint32_t index) { return (index < self->image.mipmaps) ? (void*)ts_handle(self, (index == 0) ? HandleTexture : HandleGeometry + index) : nullptr; }
+TS_API void *tsHIPTexture_getTextureLevel(const Texture *self, uint32_t index) { return tsCUTexture_getTextureLevel(self, index); }
 
 // the hipChannelFormatDesc of a texture's format: the bits of each component it has, and their kind (Signed,
 // Unsigned, Float, None); kept for each texture, as the engine keeps it

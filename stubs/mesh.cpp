@@ -497,12 +497,15 @@ namespace ixmesh {
 			for(size_t i = 0; i < num; i++) {
 				const MeshNode *node = mesh ? mesh->nodes[i] : nullptr;
 				const MeshTransform *keys = (i < transforms.size()) ? transforms[i] : nullptr;
-				MeshTransform own;
-				own.set_transform(time, node ? node->local : identity<Matrix4x3d>());
-				if(keys && !keys->translate.keys.empty()) own.translate = keys->translate;
-				if(keys && !keys->rotate.keys.empty()) own.rotate = keys->rotate;
-				if(keys && !keys->scale.keys.empty()) own.scale = keys->scale;
-				locals[i] = (keys && keys->has_transform()) ? own.get_transform(time) : node ? node->local : identity<Matrix4x3d>();
+				locals[i] = node ? node->local : identity<Matrix4x3d>();
+				if(keys && keys->has_transform()) {
+					MeshTransform own;
+					own.set_transform(time, locals[i]);
+					if(!keys->translate.keys.empty()) own.translate = keys->translate;
+					if(!keys->rotate.keys.empty()) own.rotate = keys->rotate;
+					if(!keys->scale.keys.empty()) own.scale = keys->scale;
+					locals[i] = own.get_transform(time);
+				}
 				morphs[i] = (keys && !keys->morph.keys.empty()) ? keys->get_morph(time) : node ? node->morph : Vector4f {};
 			}
 			std::vector<bool> done(num);
