@@ -248,6 +248,8 @@ TS_API Shader *tsDevice_createShader_c(Device *self) { return self->created ? ts
 
 TS_API Shader *tsShader_new() { return new Shader(); }
 TS_DELETE(Shader)
+// a clone of a ShaderCompiler is a ShaderCompiler
+template <> Shader *ts_clone(const Shader *self) { return self->compiler ? new ShaderCompiler(*static_cast<const ShaderCompiler*>(self)) : new Shader(*self); }
 TS_API tsBool tsShader_isValidPtr(const Shader *self) { return self != nullptr; }
 TS_POINTER(Shader, Shader)
 TS_API tsBool tsShader_isOwnerPtr(const Shader *self) { return self != nullptr; }

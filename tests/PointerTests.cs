@@ -38,5 +38,14 @@ public class PointerTests {
 		Assert.True(target.equalPtr(new VKTarget(target).toTarget()));
 		Assert.False(new D3D12Target(target));
 		Assert.False(new VKTarget(new Target()));
+		
+		// a clone through the base is of the object's own class
+		FUDevice fusion = new FUDevice(new Device[] { new Device(context), new Device(context) });
+		fusion.setMask(0b10);
+		FUDevice fusionClone = new FUDevice(((Device)fusion).clonePtr());
+		Assert.Equal((2u, 0b10u), (fusionClone.getNumDevices(), fusionClone.getMask()));
+		ShaderCompiler compiler = new ShaderCompiler();
+		compiler.setFlags(ShaderCompiler.Flags.MSLIndirect);
+		Assert.Equal(ShaderCompiler.Flags.MSLIndirect, new ShaderCompiler(((Shader)compiler).clonePtr()).getFlags());
 	}
 }
