@@ -2,25 +2,10 @@
 using System;
 using Ixtevio;
 using Xunit;
+using static Example.MeshProcessingJob;
 
 public class MeshProcessingTests {
 	
-	// a grid of size x size squares, two triangles each
-	static MeshGeometry grid(uint size) {
-		uint row = size + 1;
-		MeshGeometry geometry = new MeshGeometry("grid");
-		MeshAttribute positions = new MeshAttribute(MeshAttribute.Type.Position, Format.RGBf32, row * row, "position");
-		MeshIndices indices = new MeshIndices(MeshIndices.Type.Triangle, Format.Ru32, size * size * 6, "triangles");
-		for(uint i = 0; i < row * row; i++) positions.set(i, new Vector3f(i % row, i / row, 0.0f));
-		for(uint i = 0; i < size * size; i++) {
-			uint v = i / size * row + i % size;
-			indices.set(i * 6, v, v + 1, v + row);
-			indices.set(i * 6 + 3, v + row, v + 1, v + row + 1);
-		}
-		geometry.addAttribute(positions, indices);
-		return geometry;
-	}
-	static uint vertices(MeshGeometry geometry) { return geometry.getAttribute(MeshAttribute.Type.Position).getSize(); }
 	static uint indices(MeshGeometry geometry, MeshIndices.Type type) { return geometry.getIndices(type).getSize(); }
 	
 	[Fact]
