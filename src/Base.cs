@@ -41,7 +41,7 @@ namespace Ixtevio {
 			return Marshal.PtrToStringUTF8(ptr);
 		}
 		public static string getCString(IntPtr ptr) {
-			return Marshal.PtrToStringUTF8(ptr);
+			return getString(ptr);
 		}
 		
 		// callback function pointer
