@@ -5,11 +5,7 @@ using Xunit;
 
 public class DeviceTests {
 	
-	static Device device() {
-		Context context = new Context(Platform.VK);
-		Assert.True(context.create());
-		return new Device(context);
-	}
+	static Device device() { return BackendTests.device(Platform.VK); }
 	
 	static uint[] read(Device device, Buffer buffer, int size) {
 		uint[] data = new uint[size];

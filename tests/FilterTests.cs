@@ -13,11 +13,7 @@ public class FilterTests {
 		"FFC00011080008001003011100021101031101FFC40014000100000000000000000000000000000009FFC40014100100000000000000000000000000000000" +
 		"FFC4001601010101000000000000000000000000000B090AFFC40014110100000000000000000000000000000000FFDA000C03010002110311003F0017D29DBF810E5501AFBFFFD9";
 	
-	static Device device() {
-		Context context = new Context(Platform.VK);
-		Assert.True(context.create());
-		return new Device(context);
-	}
+	static Device device() { return BackendTests.device(Platform.VK); }
 	
 	// a texture of the format made from rows of values, one value a component
 	static Texture texture(Device device, Format format, uint width, uint components, float[] values) {

@@ -4,11 +4,7 @@ using Xunit;
 
 public class RenderTests {
 	
-	static Device device() {
-		Context context = new Context(Platform.VK);
-		Assert.True(context.create());
-		return new Device(context);
-	}
+	static Device device() { return BackendTests.device(Platform.VK); }
 	
 	static Pipeline pipeline(Device device, Format format) {
 		Pipeline pipeline = device.createPipeline();
