@@ -28,7 +28,7 @@ public class FilterTests {
 		return device.createTexture(image);
 	}
 	
-	static ImageColor texel(Device device, Texture texture, uint face, uint x, uint y) {
+	internal static ImageColor texel(Device device, Texture texture, uint face, uint x, uint y) {
 		Image image = new Image();
 		Assert.True(device.getTexture(texture, image));
 		return new ImageSampler(image, new Slice(face, 0, 0)).get2D(x, y);

@@ -34,11 +34,7 @@ public class RenderTests {
 		return target;
 	}
 	
-	static ImageColor texel(Device device, Texture texture, uint x, uint y) {
-		Image image = new Image();
-		Assert.True(device.getTexture(texture, image));
-		return new ImageSampler(image, new Slice()).get2D(x, y);
-	}
+	static ImageColor texel(Device device, Texture texture, uint x, uint y) { return FilterTests.texel(device, texture, 0, x, y); }
 	
 	[Fact]
 	public void ClearsATargetAndCountsItsDraws() {
