@@ -11,22 +11,8 @@
 #include <algorithm>
 #include <utility>
 
-// a Mode (Single, Multiple) is created as its flag
-static uint32_t ts_mode_flags(uint32_t mode) { return (mode == 0) ? SortFlagSingle : SortFlagMultiple; }
-
 // the Async given to a create runs its task at once
 static void ts_async_task(Async **async) { if(async != nullptr && *async != nullptr) (*async)->num_tasks++; }
-
-// size u32 elements at offset lie inside the buffer
-static uint32_t *ts_elements(Buffer *buffer, uint32_t offset, uint32_t size) {
-	if(buffer == nullptr || !buffer->created || ((uint64_t)offset + size) * 4 > buffer->data.size()) return nullptr;
-	return (uint32_t*)buffer->data.data() + offset;
-}
-
-// a dispatch runs on a compute of the object's device
-static bool ts_compute(const DeviceObject *self, const Compute *compute) {
-	return compute != nullptr && compute->device == self->device;
-}
 
 bool ts_radix_sort(uint32_t *keys, uint32_t *values, uint32_t size, uint32_t bits, RadixSort *sort) {
 	if(bits == 0 || bits > 32 || !sort->created || size > sort->size) return false;
@@ -51,9 +37,6 @@ bool ts_radix_sort(uint32_t *keys, uint32_t *values, uint32_t size, uint32_t bit
 // the regions of an indirect dispatch, laid out as RadixSort.DispatchParameters and BitonicSort.DispatchParameters
 struct SortDispatch { uint32_t keys_offset, data_offset, size, padding; };
 
-// a sort created with every one of the flags
-template <class Type> static bool ts_created(const Type *self, uint32_t flags) { return self->created && (self->flags & flags) == flags; }
-
 /*
  * PrefixScan
  */
@@ -74,7 +57,7 @@ TS_API tsBool tsPrefixScan_create_cDPSMuuA(PrefixScan *self, Device *device, uin
 }
 
 TS_API tsBool tsPrefixScan_dispatch_CBuuPSF(PrefixScan *self, Compute *compute, Buffer *data, uint32_t offset, uint32_t size, uint32_t flags) {
-	uint32_t *elements = ts_elements(data, offset, size);
+	uint32_t *elements = ts_elements<uint32_t>(data, offset, size);
 	if(!self->created || !ts_compute(self, compute) || elements == nullptr) return false;
 	for(uint32_t i = 1; i < size; i++) elements[i] += elements[i - 1];
 	return true;
@@ -111,7 +94,7 @@ TS_API tsBool tsRadixSort_create_cDRSFPSuuuA(RadixSort *self, Device *device, ui
 }
 
 TS_API tsBool tsRadixSort_dispatch_CBuuuRSFu(RadixSort *self, Compute *compute, Buffer *data, uint32_t keys_offset, uint32_t data_offset, uint32_t size, uint32_t flags, uint32_t bits) {
-	uint32_t *keys = ts_elements(data, keys_offset, size), *values = ts_elements(data, data_offset, size);
+	uint32_t *keys = ts_elements<uint32_t>(data, keys_offset, size), *values = ts_elements<uint32_t>(data, data_offset, size);
 	if(!self->created || size > self->size || !ts_compute(self, compute) || keys == nullptr || values == nullptr) return false;
 	return ts_radix_sort(keys, values, size, bits, self);
 }
@@ -181,7 +164,7 @@ TS_API tsBool tsBitonicSort_create_cDBSFuuuA(BitonicSort *self, Device *device, 
 }
 
 TS_API tsBool tsBitonicSort_dispatch_CBuuuBSF(BitonicSort *self, Compute *compute, Buffer *data, uint32_t keys_offset, uint32_t data_offset, uint32_t size, uint32_t flags) {
-	uint32_t *keys = ts_elements(data, keys_offset, size), *values = ts_elements(data, data_offset, size);
+	uint32_t *keys = ts_elements<uint32_t>(data, keys_offset, size), *values = ts_elements<uint32_t>(data, data_offset, size);
 	if(!self->created || size > self->size || !ts_compute(self, compute) || keys == nullptr || values == nullptr) return false;
 	// (padding, key, value): the padding elements sort after every key
 	struct Element { bool padding; uint32_t key, value; };

@@ -1,4 +1,4 @@
-// Stand-in for the Ixtevio engine library (IxtevioC): the parallel sort objects that sort.cpp and
+// Stand-in for the Ixtevio engine library (IxtevioC): the parallel sort objects and helpers that sort.cpp and
 // spatial.cpp share. No GPU: a sort works on the bytes of the device buffer it is given.
 #ifndef IXTEVIO_STUBS_SORT_H
 #define IXTEVIO_STUBS_SORT_H
@@ -12,6 +12,23 @@ enum : uint32_t { SortFlagNone = 0, SortFlagSingle = 1 << 0, SortFlagMultiple = 
 
 // a create with Flags creates as with the Mode of a mode flag they hold (Single first) and keeps the flags
 inline uint32_t ts_flags_mode(uint32_t flags) { return (flags & SortFlagSingle) ? 0 : 1; }
+
+// a Mode (Single, Multiple) is created as its flag
+inline uint32_t ts_mode_flags(uint32_t mode) { return (mode == 0) ? SortFlagSingle : SortFlagMultiple; }
+
+// a sort (or tree) created with every one of the flags
+template <class Type> inline bool ts_created(const Type *self, uint32_t flags) { return self->created && (self->flags & flags) == flags; }
+
+// a dispatch runs on a compute of the object's device
+inline bool ts_compute(const DeviceObject *self, const Compute *compute) {
+	return compute != nullptr && compute->device == self->device;
+}
+
+// size u32 (or Node) elements at offset lie inside the buffer
+template <class Type> inline Type *ts_elements(Buffer *buffer, uint32_t offset, uint64_t size) {
+	if(buffer == nullptr || !buffer->created || (offset + size) * sizeof(Type) > buffer->data.size()) return nullptr;
+	return (Type*)buffer->data.data() + offset;
+}
 
 struct PrefixScan : DeviceObject {
 	uint32_t flags = 0, groups = 0, regions = 0;

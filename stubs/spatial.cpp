@@ -34,12 +34,6 @@ static bool ts_sort_of(const Device *device, const RadixSort *sort) {
 	return device != nullptr && device->created && sort != nullptr && sort->created && sort->device == device;
 }
 
-// size u32 (or Node) elements at offset lie inside the buffer
-template <class Type> static Type *ts_elements(Buffer *buffer, uint32_t offset, uint64_t size) {
-	if(buffer == nullptr || !buffer->created || (offset + size) * sizeof(Type) > buffer->data.size()) return nullptr;
-	return (Type*)buffer->data.data() + offset;
-}
-
 TS_API tsBool tsSpatialGrid_create(SpatialGrid *self, Device *device, RadixSort *sort, uint32_t groups) {
 	if(!ts_sort_of(device, sort) || groups == 0) return false;
 	ts_device_object(device, self);
@@ -51,7 +45,7 @@ TS_API tsBool tsSpatialGrid_create(SpatialGrid *self, Device *device, RadixSort 
 
 TS_API tsBool tsSpatialGrid_dispatch(SpatialGrid *self, Compute *compute, Buffer *data, uint32_t offset, uint32_t size, uint32_t bits) {
 	uint32_t *keys = ts_elements<uint32_t>(data, offset, 2 * (uint64_t)size);
-	if(!self->created || size > self->sort->size || compute == nullptr || compute->device != self->device || keys == nullptr) return false;
+	if(!self->created || size > self->sort->size || !ts_compute(self, compute) || keys == nullptr) return false;
 	return ts_radix_sort(keys, keys + size, size, bits, self->sort);
 }
 
@@ -102,7 +96,7 @@ TS_API tsBool tsSpatialTree_isOwnerPtr(const SpatialTree *self) { return self !=
 TS_API tsBool tsSpatialTree_create_cDSTMRSuuuA(SpatialTree *self, Device *device, uint32_t mode, RadixSort *sort, uint32_t size, uint32_t groups, uint32_t regions, Async **async) {
 	if(!ts_sort_of(device, sort) || size == 0 || size > sort->size || groups == 0 || regions == 0) return false;
 	ts_device_object(device, self);
-	self->flags = (mode == 0) ? SortFlagSingle : SortFlagMultiple;
+	self->flags = ts_mode_flags(mode);
 	self->sort = sort;
 	self->size = size;
 	self->groups = groups;
@@ -149,7 +143,7 @@ static uint32_t ts_tree_build(SpatialNode *nodes, const uint32_t *codes, const u
 // builds the tree of a region over size leaves at offset, keeping its hash, parents and counter
 static bool ts_tree_dispatch(SpatialTree *self, Compute *compute, uint32_t hash, Buffer *buffer, uint32_t offset, uint32_t size, uint32_t region) {
 	SpatialNode *nodes = ts_elements<SpatialNode>(buffer, 0, (uint64_t)offset + 2 * (uint64_t)size - 1);
-	if(!self->created || size == 0 || size > self->size || region >= self->regions || hash > 6 || compute == nullptr || compute->device != self->device || nodes == nullptr) return false;
+	if(!self->created || size == 0 || size > self->size || region >= self->regions || hash > 6 || !ts_compute(self, compute) || nodes == nullptr) return false;
 	// the leaves' bound and each leaf's center hashed within it
 	SpatialNode *leaves = nodes + offset;
 	float bound_min[3], bound_max[3];
@@ -209,7 +203,7 @@ TS_API tsBool tsSpatialTree_dispatchIndirect_CSTHBBuu(SpatialTree *self, Compute
 }
 
 TS_API void tsSpatialTree_clear(SpatialTree *self) { *self = SpatialTree(); }
-TS_API tsBool tsSpatialTree_isCreated(const SpatialTree *self, uint32_t flags) { return self->created && (self->flags & flags) == flags; }
+TS_API tsBool tsSpatialTree_isCreated(const SpatialTree *self, uint32_t flags) { return ts_created(self, flags); }
 TS_API uint32_t tsSpatialTree_getGroupSize(const SpatialTree *self) { return self->groups; }
 TS_API uint32_t tsSpatialTree_getMaxRegions(const SpatialTree *self) { return self->regions; }
 // a tree of the most leaves: its leaves and inner nodes, and the inner nodes whose bounds it computes
