@@ -238,6 +238,9 @@ struct Async {
 	bool running = false;
 };
 
+// the Async given to a create runs its task at once
+inline void ts_async_task(Async **async) { if(async != nullptr && *async != nullptr) (*async)->num_tasks++; }
+
 // an object made by a device: the device's platform and the device itself
 template <class Type> inline Type *ts_device_object(Device *device, Type *object) {
 	object->platform = device->platform;

@@ -56,7 +56,7 @@ TS_API tsBool tsFourierTransform_create_cDFTMuuA(FourierTransform *self, Device 
 	if(device == nullptr || !device->created || mode >= 8 || width == 0 || height == 0) return false;
 	self->modes |= 1u << mode;
 	self->width = std::max(self->width, width); self->height = std::max(self->height, height);
-	if(async != nullptr && *async != nullptr) ((Async*)*async)->num_tasks++;
+	ts_async_task((Async**)async);
 	return true;
 }
 // flags: a bit for each mode (1 << mode)
@@ -175,7 +175,7 @@ TS_API tsBool tsTensorGraph_create(TensorGraph *self, Device *device, uint32_t f
 	if(device == nullptr || !device->created) return false;
 	self->flags = flags; self->masks = masks;
 	self->created = true;
-	if(async != nullptr && *async != nullptr) ((Async*)*async)->num_tasks++;
+	ts_async_task((Async**)async);
 	return true;
 }
 

@@ -1315,7 +1315,7 @@ TS_API Texture *tsDevice_createTexture_ccITFA(Device *self, const Image *image, 
 	texture->flags = flags;
 	texture->image = *image;
 	texture->created = true;
-	if(async != nullptr && *async != nullptr) ((Async*)*async)->num_tasks++;
+	ts_async_task((Async**)async);
 	return texture;
 }
 TS_API Texture *tsDevice_createTexture_c(Device *self) { return self->created ? ts_device_object(self, new Texture()) : nullptr; }

@@ -11,9 +11,6 @@
 #include <algorithm>
 #include <utility>
 
-// the Async given to a create runs its task at once
-static void ts_async_task(Async **async) { if(async != nullptr && *async != nullptr) (*async)->num_tasks++; }
-
 bool ts_radix_sort(uint32_t *keys, uint32_t *values, uint32_t size, uint32_t bits, RadixSort *sort) {
 	if(bits == 0 || bits > 32 || !sort->created || size > sort->size) return false;
 	uint32_t *dest_keys = (uint32_t*)sort->data->data.data(), *dest_values = dest_keys + sort->size;

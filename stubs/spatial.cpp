@@ -105,7 +105,7 @@ TS_API tsBool tsSpatialTree_create_cDSTMRSuuuA(SpatialTree *self, Device *device
 	self->parents = ts_sort_buffer(device, (2 * (uint64_t)size - 1) * regions);
 	self->counter = ts_sort_buffer(device, regions);
 	self->created = true;
-	if(async != nullptr && *async != nullptr) (*async)->num_tasks++;
+	ts_async_task(async);
 	return true;
 }
 TS_API tsBool tsSpatialTree_create_cDSTFRSuuuA(SpatialTree *self, Device *device, uint32_t flags, RadixSort *sort, uint32_t size, uint32_t groups, uint32_t regions, Async **async) {
