@@ -917,12 +917,15 @@ TS_POINTER(FUDevice, FUDevice)
 TS_DERIVED(FUDevice, FUDevice, Device)
 TS_API tsBool tsFUDevice_isOwnerPtr(const FUDevice *self) { return self != nullptr; }
 
+// the mask of all size devices or objects (all 32 bits for 32 and more)
+static uint32_t ts_mask_all(size_t size) { return (size >= 32) ? ~0u : ((1u << size) - 1); }
+
 // created when every device is; the mask starts with all of them
 TS_API FUDevice *tsFUDevice_new_cADb(Device **devices, uint32_t size, tsBool owner) {
 	FUDevice *self = new FUDevice();
 	self->platform = PlatformFusion;
 	self->devices.assign(devices, devices + size);
-	self->mask = (size >= 32) ? ~0u : ((1u << size) - 1);
+	self->mask = ts_mask_all(size);
 	self->created = (size > 0);
 	self->name = "Ixtevio stand-in device (Fusion:";
 	for(Device *device : self->devices) {
@@ -936,8 +939,7 @@ TS_API FUDevice *tsFUDevice_new() { return tsFUDevice_new_cADb(nullptr, 0, false
 
 // bits of devices the Fusion device does not have are dropped
 TS_API void tsFUDevice_setMask(FUDevice *self, uint32_t mask) {
-	uint32_t size = (uint32_t)self->devices.size();
-	self->mask = mask & ((size >= 32) ? ~0u : ((1u << size) - 1));
+	self->mask = mask & ts_mask_all(self->devices.size());
 }
 TS_API uint32_t tsFUDevice_getMask(const FUDevice *self) { return self->mask; }
 TS_API uint32_t tsFUDevice_getNumDevices(const FUDevice *self) { return (uint32_t)self->devices.size(); }
@@ -975,7 +977,7 @@ template <class Type> static Type *ts_fusion_new(Type *self, Type **objects, uin
 	ts_fusion_created(self, created);
 	Fusion fusion;
 	fusion.objects.assign(objects, objects + size);
-	fusion.mask = (size >= 32) ? ~0u : ((1u << size) - 1);
+	fusion.mask = ts_mask_all(size);
 	std::lock_guard<std::mutex> lock(ts_mutex);
 	ts_fusions[self] = fusion;
 	return self;
@@ -986,8 +988,7 @@ static void ts_fusion_set_mask(const void *self, uint32_t mask) {
 	std::lock_guard<std::mutex> lock(ts_mutex);
 	auto it = ts_fusions.find(self);
 	if(it == ts_fusions.end()) return;
-	size_t size = it->second.objects.size();
-	it->second.mask = mask & ((size >= 32) ? ~0u : ((1u << size) - 1));
+	it->second.mask = mask & ts_mask_all(it->second.objects.size());
 }
 
 #define TS_FUSION(CLASS, BASE, NEW, NUM) \
