@@ -288,6 +288,21 @@ static void cube_harmonics(const double d[3], double sh[9]) {
 	sh[7] = 1.092548 * d[0] * d[2]; sh[8] = 0.546274 * (d[0] * d[0] - d[1] * d[1]);
 }
 
+// calls the function on each texel of a layer of a cube image, face by face and row by row, with its pixel,
+// the harmonics of its direction and the solid angle it covers
+template <class Function> static void cube_each(Image &image, uint32_t layer, Function function) {
+	for(uint32_t face = 0; face < 6; face++) {
+		for(uint32_t y = 0; y < image.height; y++) {
+			for(uint32_t x = 0; x < image.width; x++) {
+				double dir[3], weight, sh[9];
+				cube_direction(face, x, y, image.width, dir, weight);
+				cube_harmonics(dir, sh);
+				function(image.getPixel(x, y, 0, face, layer), sh, weight);
+			}
+		}
+	}
+}
+
 // a created cube filter, a cube texture (and a slice it has) of a size it takes and a buffer with room
 // for the coefficients
 static bool cube_check(const CubeFilter *self, const Compute *compute, const Buffer *buffer, uint32_t offset, const Texture *texture, const Slice &slice) {
@@ -306,21 +321,13 @@ TS_API tsBool tsCubeFilter_dispatch_cCBuTcS(CubeFilter *self, Compute *compute, 
 	ImageFormatInfo info = image.getFormatInfo();
 	uint32_t harmonics = self->order * self->order;
 	double sums[9][4] = {}, total = 0.0;
-	for(uint32_t face = 0; face < 6; face++) {
-		for(uint32_t y = 0; y < image.height; y++) {
-			for(uint32_t x = 0; x < image.width; x++) {
-				double dir[3], weight, sh[9];
-				cube_direction(face, x, y, image.width, dir, weight);
-				cube_harmonics(dir, sh);
-				const uint8_t *pixel = image.getPixel(x, y, 0, face, slice->layer);
-				for(uint32_t c = 0; c < info.components && c < 4; c++) {
-					double value = get_normalized(pixel, info, c) * weight;
-					for(uint32_t i = 0; i < harmonics; i++) sums[i][c] += value * sh[i];
-				}
-				total += weight;
-			}
+	cube_each(image, slice->layer, [&](const uint8_t *pixel, const double sh[9], double weight) {
+		for(uint32_t c = 0; c < info.components && c < 4; c++) {
+			double value = get_normalized(pixel, info, c) * weight;
+			for(uint32_t i = 0; i < harmonics; i++) sums[i][c] += value * sh[i];
 		}
-	}
+		total += weight;
+	});
 	// the texels' solid angles add up to 4 pi
 	double scale = 4.0 * 3.14159265358979323846 / total;
 	float *dest = (float*)(buffer->data.data() + offset);
@@ -342,21 +349,13 @@ TS_API tsBool tsCubeFilter_dispatch_cCTcSBu(CubeFilter *self, Compute *compute, 
 	uint32_t harmonics = self->order * self->order;
 	std::vector<float> coefficients(harmonics * 4);
 	memcpy(coefficients.data(), buffer->data.data() + offset, coefficients.size() * 4);
-	for(uint32_t face = 0; face < 6; face++) {
-		for(uint32_t y = 0; y < image.height; y++) {
-			for(uint32_t x = 0; x < image.width; x++) {
-				double dir[3], weight, sh[9];
-				cube_direction(face, x, y, image.width, dir, weight);
-				cube_harmonics(dir, sh);
-				uint8_t *pixel = image.getPixel(x, y, 0, face, slice->layer);
-				for(uint32_t c = 0; c < info.components && c < 4; c++) {
-					double value = 0.0;
-					for(uint32_t i = 0; i < harmonics; i++) value += coefficients[i * 4 + c] * sh[i];
-					set_normalized(pixel, info, c, value);
-				}
-			}
+	cube_each(image, slice->layer, [&](uint8_t *pixel, const double sh[9], double) {
+		for(uint32_t c = 0; c < info.components && c < 4; c++) {
+			double value = 0.0;
+			for(uint32_t i = 0; i < harmonics; i++) value += coefficients[i * 4 + c] * sh[i];
+			set_normalized(pixel, info, c, value);
 		}
-	}
+	});
 	compute->num_dispatches++;
 	return true;
 }
