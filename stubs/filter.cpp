@@ -22,7 +22,7 @@ static bool filter_format(const ImageFormatInfo &info) {
 
 // a slice of a texture that the filters take: one of its faces and layers, of its first mipmap
 static bool filter_slice(const Texture *texture, const Slice &slice) {
-	return slice.face < texture->image.faces && slice.layer < texture->image.layers && slice.mipmap == 0;
+	return texture->image.hasSlice(slice) && slice.mipmap == 0;
 }
 
 /*****************************************************************************\
