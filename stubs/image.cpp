@@ -277,13 +277,13 @@ TS_API tsBool tsImage_copy_cIcScS(Image *self, Image *src, const Slice *dest_sli
 TS_API tsBool tsImage_copy_cIcO(Image *self, Image *src, const Origin *dest_origin) { return src && copy_region(self, src, *dest_origin, tsImage_getRegion_c(src)); }
 TS_API tsBool tsImage_copy_cIcS(Image *self, Image *src, const Slice *dest_slice) { return src && copy_region(self, src, Origin { 0, 0, 0 }, tsImage_getRegion_c(src), *dest_slice); }
 
-// one component of src into one component of the image, pixel by pixel: the same size, any plain formats,
-// the value as it is stored (not rescaled between formats)
+// one component of src into one component of the image, pixel by pixel (of the mipmaps both have): the same
+// size, any plain formats, the value as it is stored (not rescaled between formats)
 TS_API tsBool tsImage_copy_cIuu(Image *self, Image *src, uint32_t dest_component, uint32_t src_component) {
 	if(src == nullptr || !self->isCreated() || !src->isCreated() || self->width != src->width || self->height != src->height || self->depth != src->depth || self->faces != src->faces || self->layers != src->layers) return false;
 	ImageFormatInfo dest_info = self->getFormatInfo(), src_info = src->getFormatInfo();
 	if(dest_component >= dest_info.components || src_component >= src_info.components) return false;
-	size_t count = self->getDataSize() / dest_info.getPixelSize();
+	size_t count = std::min(self->getDataSize() / dest_info.getPixelSize(), src->getDataSize() / src_info.getPixelSize());
 	for(size_t i = 0; i < count; i++) {
 		set_component(self->data.data() + i * dest_info.getPixelSize(), dest_info, dest_component, get_component(src->data.data() + i * src_info.getPixelSize(), src_info, src_component));
 	}

@@ -144,6 +144,13 @@ public class ImageTests {
 		Assert.True(red.copy(image, 0, 2));
 		Assert.Equal(12u, new ImageSampler(red, new Slice()).get2D(1, 0).r);
 		Assert.False(red.copy(image, 1, 0));
+		// into an image of more mipmaps than src has: the mipmaps both have, the others left as they are
+		Image mipmapped = new Image();
+		Assert.True(mipmapped.create2D(Format.Ru8n, 3, 3, Image.Flags.Mipmaps));
+		ImageSampler last = new ImageSampler(mipmapped, new Slice(0, 0, 1));
+		Assert.True(last.clear(new ImageColor(99, 0, 0, 0)));
+		Assert.True(mipmapped.copy(image, 0, 2));
+		Assert.Equal((12u, 99u), (new ImageSampler(mipmapped, new Slice()).get2D(1, 0).r, last.get2D(0, 0).r));
 		
 		Image pair = rgba(2, 1, out ImageSampler sampler);
 		Assert.Equal(5u, sampler.get2D(1.0, 0.5).b);
