@@ -535,7 +535,7 @@ static bool begin_png(Image *self, const std::string &name, png_image &png) {
 	png.version = PNG_IMAGE_VERSION;
 	png.width = self->width;
 	png.height = self->height;
-	png.format = formats[info.components - 1];
+	png.format = formats[info.components - 1] | (info.is_bgra ? PNG_FORMAT_FLAG_BGR : 0);
 	return true;
 }
 

@@ -32,6 +32,14 @@ public class ImageTests {
 		Assert.Equal(2u, loaded.getHeight());
 		Assert.Equal(11u, code(loaded, 1, 1));
 		Assert.Equal(8u, code(loaded, 2, 1));
+		// a BGRA image's blue is saved as blue
+		Image bgra = new Image();
+		Assert.True(bgra.create2D(Format.BGRAu8n, 1, 1));
+		new ImageSampler(bgra, new Slice()).set2D(0, 0, new ImageColor(255, 0, 0, 255));
+		Assert.True(bgra.save(name));
+		Assert.True(loaded.load(name));
+		System.IO.File.Delete(name);
+		Assert.Equal((0u, 255u), (new ImageSampler(loaded, new Slice()).get2D(0, 0).r, code(loaded, 0, 0)));
 	}
 	
 	[Fact]
