@@ -44,13 +44,12 @@ static void set_color(uint8_t *pixel, const ImageFormatInfo &info, const ImageCo
 static bool flip_region(Image *self, const Region *region, const Slice *slice, bool columns) {
 	if(!self->isCreated() || (slice != nullptr && !self->hasSlice(*slice))) return false;
 	uint32_t mipmap = (slice != nullptr) ? slice->mipmap : 0;
-	if(region != nullptr && ((uint64_t)region->x + region->width > self->getWidth(mipmap) || (uint64_t)region->y + region->height > self->getHeight(mipmap) ||
-		(uint64_t)region->z + std::max(region->depth, 1u) > self->getDepth(mipmap))) return false;
+	if(region != nullptr && !self->hasRegion(*region, mipmap)) return false;
 	size_t pixel_size = self->getPixelSize();
 	std::vector<uint8_t> row;
 	for(uint32_t m = 0; m < self->mipmaps; m++) {
 		if(m != mipmap && (region != nullptr || slice != nullptr)) continue;
-		Region r = (region != nullptr) ? *region : Region { 0, 0, 0, self->getWidth(m), self->getHeight(m), self->getDepth(m) };
+		Region r = (region != nullptr) ? *region : self->getRegion(m);
 		size_t row_size = (size_t)r.width * pixel_size;
 		row.resize(row_size);
 		for(uint32_t layer = 0; layer < self->layers; layer++) {
@@ -202,9 +201,7 @@ TS_API uint32_t tsImage_findMipmap(const Image *self, const Size *size) {
 
 TS_API Size tsImage_getSize_cu(const Image *self, uint32_t mipmap) { return Size { self->getWidth(mipmap), self->getHeight(mipmap), self->getDepth(mipmap) }; }
 TS_API Size tsImage_getSize_c(const Image *self) { return tsImage_getSize_cu(self, 0); }
-TS_API Region tsImage_getRegion_cu(const Image *self, uint32_t mipmap) {
-	return Region { 0, 0, 0, self->getWidth(mipmap), self->getHeight(mipmap), self->getDepth(mipmap) };
-}
+TS_API Region tsImage_getRegion_cu(const Image *self, uint32_t mipmap) { return self->getRegion(mipmap); }
 TS_API Region tsImage_getRegion_c(const Image *self) { return tsImage_getRegion_cu(self, 0); }
 TS_API Slice tsImage_getSlice_cu(const Image *self, uint32_t mipmap) { (void)self; return Slice { 0, 0, mipmap }; }
 TS_API Slice tsImage_getSlice_c(const Image *self) { return tsImage_getSlice_cu(self, 0); }

@@ -154,6 +154,12 @@ struct Image {
 		return getSlice(face, layer, mipmap) + (((size_t)z * getHeight(mipmap) + y) * getWidth(mipmap) + x) * getPixelSize();
 	}
 	bool hasSlice(const Slice &slice) const { return slice.face < faces && slice.layer < layers && slice.mipmap < mipmaps; }
+	
+	// the region of a whole mipmap, and whether a region (a depth of 0 counts as 1) is inside a mipmap
+	Region getRegion(uint32_t mipmap = 0) const { return Region { 0, 0, 0, getWidth(mipmap), getHeight(mipmap), getDepth(mipmap) }; }
+	bool hasRegion(const Region &r, uint32_t mipmap) const {
+		return (uint64_t)r.x + r.width <= getWidth(mipmap) && (uint64_t)r.y + r.height <= getHeight(mipmap) && (uint64_t)r.z + std::max(r.depth, 1u) <= getDepth(mipmap);
+	}
 };
 
 // an IEEE half float as a float, and a float rounded to the nearest half float
@@ -258,8 +264,7 @@ inline bool copy_region(Image *dest, Image *src, const Origin &origin, const Reg
 	if(dest == nullptr || src == nullptr || !dest->isCreated() || !src->isCreated() || dest->format != src->format) return false;
 	if(!dest->hasSlice(dest_slice) || !src->hasSlice(src_slice)) return false;
 	uint32_t depth = std::max(region.depth, 1u), src_mipmap = src_slice.mipmap, dest_mipmap = dest_slice.mipmap;
-	if((uint64_t)region.x + region.width > src->getWidth(src_mipmap) || (uint64_t)region.y + region.height > src->getHeight(src_mipmap) || (uint64_t)region.z + depth > src->getDepth(src_mipmap)) return false;
-	if((uint64_t)origin.x + region.width > dest->getWidth(dest_mipmap) || (uint64_t)origin.y + region.height > dest->getHeight(dest_mipmap) || (uint64_t)origin.z + depth > dest->getDepth(dest_mipmap)) return false;
+	if(!src->hasRegion(region, src_mipmap) || !dest->hasRegion(Region { origin.x, origin.y, origin.z, region.width, region.height, depth }, dest_mipmap)) return false;
 	size_t row_size = (size_t)region.width * src->getPixelSize();
 	std::vector<uint8_t> rows;
 	for(uint32_t z = 0; z < depth; z++) {
