@@ -234,18 +234,20 @@ inline void set_normalized(uint8_t *pixel, const ImageFormatInfo &info, uint32_t
 inline void ts_halve_mipmap(Image &image, uint32_t m, uint32_t face, uint32_t layer) {
 	ImageFormatInfo info = image.getFormatInfo();
 	uint32_t width = image.getWidth(m - 1), height = image.getHeight(m - 1), depth = image.getDepth(m - 1);
-	uint32_t count = (width > 1 ? 2 : 1) * (height > 1 ? 2 : 1) * (depth > 1 ? 2 : 1);
 	for(uint32_t z = 0; z < image.getDepth(m); z++) {
 		for(uint32_t y = 0; y < image.getHeight(m); y++) {
 			for(uint32_t x = 0; x < image.getWidth(m); x++) {
+				const uint8_t *src[8];
+				uint32_t count = 0;
+				for(uint32_t j = 0; j < 8; j++) {
+					if(((j & 1) && width == 1) || ((j & 2) && height == 1) || ((j & 4) && depth == 1)) continue;
+					src[count++] = image.getPixel(x * 2 + (j & 1), y * 2 + ((j >> 1) & 1), z * 2 + (j >> 2), face, layer, m - 1);
+				}
+				uint8_t *dest = image.getPixel(x, y, z, face, layer, m);
 				for(uint32_t i = 0; i < info.components; i++) {
 					double sum = 0.0;
-					for(uint32_t j = 0; j < 8; j++) {
-						if(((j & 1) && width == 1) || ((j & 2) && height == 1) || ((j & 4) && depth == 1)) continue;
-						uint32_t sx = std::min(x * 2 + (j & 1), width - 1), sy = std::min(y * 2 + ((j >> 1) & 1), height - 1), sz = std::min(z * 2 + (j >> 2), depth - 1);
-						sum += get_component(image.getPixel(sx, sy, sz, face, layer, m - 1), info, i);
-					}
-					set_component(image.getPixel(x, y, z, face, layer, m), info, i, sum / count);
+					for(uint32_t k = 0; k < count; k++) sum += get_component(src[k], info, i);
+					set_component(dest, info, i, sum / count);
 				}
 			}
 		}
