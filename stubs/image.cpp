@@ -557,16 +557,21 @@ TS_API tsBool tsImage_save_cStIFu(Image *self, Stream *stream, uint32_t flags, u
 	return ret;
 }
 
+// the Format of a PNG's pixels read as 8-bit gray, gray and alpha, RGB or RGBA (its color and alpha flags)
+static uint32_t png_format(const png_image &png) {
+	static const uint32_t formats[] = { FormatRu8n, FormatRGu8n, FormatRGBu8n, FormatRGBAu8n };
+	return formats[png.format & (PNG_FORMAT_FLAG_COLOR | PNG_FORMAT_FLAG_ALPHA)];
+}
+
 // the read that png_image_begin_read_* began (or failed to begin)
 static bool finish_png(Image *self, png_image &png, bool begun) {
 	if(!begun) {
 		png_image_free(&png);
 		return false;
 	}
-	png.format &= PNG_FORMAT_FLAG_COLOR | PNG_FORMAT_FLAG_ALPHA;
-	static const uint32_t formats[] = { FormatRu8n, FormatRGu8n, FormatRGBu8n, FormatRGBAu8n };
+	png.format &= PNG_FORMAT_FLAG_COLOR | PNG_FORMAT_FLAG_ALPHA;	// its pixels read as 8-bit components, as png_format takes them
 	Image image;
-	image.create(Image::Type2D, formats[png.format], png.width, png.height, 1, 1);
+	image.create(Image::Type2D, png_format(png), png.width, png.height, 1, 1);
 	if(!png_image_finish_read(&png, nullptr, image.data.data(), (png_int_32)image.getStride(), nullptr)) {
 		png_image_free(&png);
 		return false;
@@ -598,9 +603,8 @@ TS_API tsBool tsImage_load_StA(Image *self, Stream *stream, void **async) { retu
 // a PNG's header only: the image takes its type, format and size and no pixels (loaded, not allocated)
 static bool info_png(Image *self, png_image &png, bool begun) {
 	if(begun) {
-		static const uint32_t formats[] = { FormatRu8n, FormatRGu8n, FormatRGBu8n, FormatRGBAu8n };
 		Image image;
-		image.type = Image::Type2D; image.format = formats[png.format & (PNG_FORMAT_FLAG_COLOR | PNG_FORMAT_FLAG_ALPHA)];
+		image.type = Image::Type2D; image.format = png_format(png);
 		image.width = png.width; image.height = png.height; image.depth = 1;
 		image.faces = 1; image.layers = 1; image.mipmaps = 1;
 		*self = std::move(image);
