@@ -44,13 +44,12 @@ static void set_color(uint8_t *pixel, const ImageFormatInfo &info, const ImageCo
 static bool flip_region(Image *self, const Region *region, const Slice *slice, bool columns) {
 	if(!self->isCreated() || (slice != nullptr && !self->hasSlice(*slice))) return false;
 	uint32_t mipmap = (slice != nullptr) ? slice->mipmap : 0;
-	if(region != nullptr && ((uint64_t)region->x + region->width > self->getWidth(mipmap) || (uint64_t)region->y + region->height > self->getHeight(mipmap) ||
-		(uint64_t)region->z + std::max(region->depth, 1u) > self->getDepth(mipmap))) return false;
+	if(region != nullptr && !self->hasRegion(*region, mipmap)) return false;
 	size_t pixel_size = self->getPixelSize();
 	std::vector<uint8_t> row;
 	for(uint32_t m = 0; m < self->mipmaps; m++) {
 		if(m != mipmap && (region != nullptr || slice != nullptr)) continue;
-		Region r = (region != nullptr) ? *region : Region { 0, 0, 0, self->getWidth(m), self->getHeight(m), self->getDepth(m) };
+		Region r = (region != nullptr) ? *region : self->getRegion(m);
 		size_t row_size = (size_t)r.width * pixel_size;
 		row.resize(row_size);
 		for(uint32_t layer = 0; layer < self->layers; layer++) {
@@ -202,9 +201,7 @@ TS_API uint32_t tsImage_findMipmap(const Image *self, const Size *size) {
 
 TS_API Size tsImage_getSize_cu(const Image *self, uint32_t mipmap) { return Size { self->getWidth(mipmap), self->getHeight(mipmap), self->getDepth(mipmap) }; }
 TS_API Size tsImage_getSize_c(const Image *self) { return tsImage_getSize_cu(self, 0); }
-TS_API Region tsImage_getRegion_cu(const Image *self, uint32_t mipmap) {
-	return Region { 0, 0, 0, self->getWidth(mipmap), self->getHeight(mipmap), self->getDepth(mipmap) };
-}
+TS_API Region tsImage_getRegion_cu(const Image *self, uint32_t mipmap) { return self->getRegion(mipmap); }
 TS_API Region tsImage_getRegion_c(const Image *self) { return tsImage_getRegion_cu(self, 0); }
 TS_API Slice tsImage_getSlice_cu(const Image *self, uint32_t mipmap) { (void)self; return Slice { 0, 0, mipmap }; }
 TS_API Slice tsImage_getSlice_c(const Image *self) { return tsImage_getSlice_cu(self, 0); }
@@ -277,13 +274,13 @@ TS_API tsBool tsImage_copy_cIcScS(Image *self, Image *src, const Slice *dest_sli
 TS_API tsBool tsImage_copy_cIcO(Image *self, Image *src, const Origin *dest_origin) { return src && copy_region(self, src, *dest_origin, tsImage_getRegion_c(src)); }
 TS_API tsBool tsImage_copy_cIcS(Image *self, Image *src, const Slice *dest_slice) { return src && copy_region(self, src, Origin { 0, 0, 0 }, tsImage_getRegion_c(src), *dest_slice); }
 
-// one component of src into one component of the image, pixel by pixel: the same size, any plain formats,
-// the value as it is stored (not rescaled between formats)
+// one component of src into one component of the image, pixel by pixel (of the mipmaps both have): the same
+// size, any plain formats, the value as it is stored (not rescaled between formats)
 TS_API tsBool tsImage_copy_cIuu(Image *self, Image *src, uint32_t dest_component, uint32_t src_component) {
 	if(src == nullptr || !self->isCreated() || !src->isCreated() || self->width != src->width || self->height != src->height || self->depth != src->depth || self->faces != src->faces || self->layers != src->layers) return false;
 	ImageFormatInfo dest_info = self->getFormatInfo(), src_info = src->getFormatInfo();
 	if(dest_component >= dest_info.components || src_component >= src_info.components) return false;
-	size_t count = self->getDataSize() / dest_info.getPixelSize();
+	size_t count = std::min(self->getDataSize() / dest_info.getPixelSize(), src->getDataSize() / src_info.getPixelSize());
 	for(size_t i = 0; i < count; i++) {
 		set_component(self->data.data() + i * dest_info.getPixelSize(), dest_info, dest_component, get_component(src->data.data() + i * src_info.getPixelSize(), src_info, src_component));
 	}
@@ -535,7 +532,7 @@ static bool begin_png(Image *self, const std::string &name, png_image &png) {
 	png.version = PNG_IMAGE_VERSION;
 	png.width = self->width;
 	png.height = self->height;
-	png.format = formats[info.components - 1];
+	png.format = formats[info.components - 1] | (info.is_bgra ? PNG_FORMAT_FLAG_BGR : 0);
 	return true;
 }
 
@@ -560,16 +557,21 @@ TS_API tsBool tsImage_save_cStIFu(Image *self, Stream *stream, uint32_t flags, u
 	return ret;
 }
 
+// the Format of a PNG's pixels read as 8-bit gray, gray and alpha, RGB or RGBA (its color and alpha flags)
+static uint32_t png_format(const png_image &png) {
+	static const uint32_t formats[] = { FormatRu8n, FormatRGu8n, FormatRGBu8n, FormatRGBAu8n };
+	return formats[png.format & (PNG_FORMAT_FLAG_COLOR | PNG_FORMAT_FLAG_ALPHA)];
+}
+
 // the read that png_image_begin_read_* began (or failed to begin)
 static bool finish_png(Image *self, png_image &png, bool begun) {
 	if(!begun) {
 		png_image_free(&png);
 		return false;
 	}
-	png.format &= PNG_FORMAT_FLAG_COLOR | PNG_FORMAT_FLAG_ALPHA;
-	static const uint32_t formats[] = { FormatRu8n, FormatRGu8n, FormatRGBu8n, FormatRGBAu8n };
+	png.format &= PNG_FORMAT_FLAG_COLOR | PNG_FORMAT_FLAG_ALPHA;	// its pixels read as 8-bit components, as png_format takes them
 	Image image;
-	image.create(Image::Type2D, formats[png.format], png.width, png.height, 1, 1);
+	image.create(Image::Type2D, png_format(png), png.width, png.height, 1, 1);
 	if(!png_image_finish_read(&png, nullptr, image.data.data(), (png_int_32)image.getStride(), nullptr)) {
 		png_image_free(&png);
 		return false;
@@ -601,9 +603,8 @@ TS_API tsBool tsImage_load_StA(Image *self, Stream *stream, void **async) { retu
 // a PNG's header only: the image takes its type, format and size and no pixels (loaded, not allocated)
 static bool info_png(Image *self, png_image &png, bool begun) {
 	if(begun) {
-		static const uint32_t formats[] = { FormatRu8n, FormatRGu8n, FormatRGBu8n, FormatRGBAu8n };
 		Image image;
-		image.type = Image::Type2D; image.format = formats[png.format & (PNG_FORMAT_FLAG_COLOR | PNG_FORMAT_FLAG_ALPHA)];
+		image.type = Image::Type2D; image.format = png_format(png);
 		image.width = png.width; image.height = png.height; image.depth = 1;
 		image.faces = 1; image.layers = 1; image.mipmaps = 1;
 		*self = std::move(image);

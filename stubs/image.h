@@ -154,6 +154,12 @@ struct Image {
 		return getSlice(face, layer, mipmap) + (((size_t)z * getHeight(mipmap) + y) * getWidth(mipmap) + x) * getPixelSize();
 	}
 	bool hasSlice(const Slice &slice) const { return slice.face < faces && slice.layer < layers && slice.mipmap < mipmaps; }
+	
+	// the region of a whole mipmap, and whether a region (a depth of 0 counts as 1) is inside a mipmap
+	Region getRegion(uint32_t mipmap = 0) const { return Region { 0, 0, 0, getWidth(mipmap), getHeight(mipmap), getDepth(mipmap) }; }
+	bool hasRegion(const Region &r, uint32_t mipmap) const {
+		return (uint64_t)r.x + r.width <= getWidth(mipmap) && (uint64_t)r.y + r.height <= getHeight(mipmap) && (uint64_t)r.z + std::max(r.depth, 1u) <= getDepth(mipmap);
+	}
 };
 
 // an IEEE half float as a float, and a float rounded to the nearest half float
@@ -228,18 +234,20 @@ inline void set_normalized(uint8_t *pixel, const ImageFormatInfo &info, uint32_t
 inline void ts_halve_mipmap(Image &image, uint32_t m, uint32_t face, uint32_t layer) {
 	ImageFormatInfo info = image.getFormatInfo();
 	uint32_t width = image.getWidth(m - 1), height = image.getHeight(m - 1), depth = image.getDepth(m - 1);
-	uint32_t count = (width > 1 ? 2 : 1) * (height > 1 ? 2 : 1) * (depth > 1 ? 2 : 1);
 	for(uint32_t z = 0; z < image.getDepth(m); z++) {
 		for(uint32_t y = 0; y < image.getHeight(m); y++) {
 			for(uint32_t x = 0; x < image.getWidth(m); x++) {
+				const uint8_t *src[8];
+				uint32_t count = 0;
+				for(uint32_t j = 0; j < 8; j++) {
+					if(((j & 1) && width == 1) || ((j & 2) && height == 1) || ((j & 4) && depth == 1)) continue;
+					src[count++] = image.getPixel(x * 2 + (j & 1), y * 2 + ((j >> 1) & 1), z * 2 + (j >> 2), face, layer, m - 1);
+				}
+				uint8_t *dest = image.getPixel(x, y, z, face, layer, m);
 				for(uint32_t i = 0; i < info.components; i++) {
 					double sum = 0.0;
-					for(uint32_t j = 0; j < 8; j++) {
-						if(((j & 1) && width == 1) || ((j & 2) && height == 1) || ((j & 4) && depth == 1)) continue;
-						uint32_t sx = std::min(x * 2 + (j & 1), width - 1), sy = std::min(y * 2 + ((j >> 1) & 1), height - 1), sz = std::min(z * 2 + (j >> 2), depth - 1);
-						sum += get_component(image.getPixel(sx, sy, sz, face, layer, m - 1), info, i);
-					}
-					set_component(image.getPixel(x, y, z, face, layer, m), info, i, sum / count);
+					for(uint32_t k = 0; k < count; k++) sum += get_component(src[k], info, i);
+					set_component(dest, info, i, sum / count);
 				}
 			}
 		}
@@ -258,8 +266,7 @@ inline bool copy_region(Image *dest, Image *src, const Origin &origin, const Reg
 	if(dest == nullptr || src == nullptr || !dest->isCreated() || !src->isCreated() || dest->format != src->format) return false;
 	if(!dest->hasSlice(dest_slice) || !src->hasSlice(src_slice)) return false;
 	uint32_t depth = std::max(region.depth, 1u), src_mipmap = src_slice.mipmap, dest_mipmap = dest_slice.mipmap;
-	if((uint64_t)region.x + region.width > src->getWidth(src_mipmap) || (uint64_t)region.y + region.height > src->getHeight(src_mipmap) || (uint64_t)region.z + depth > src->getDepth(src_mipmap)) return false;
-	if((uint64_t)origin.x + region.width > dest->getWidth(dest_mipmap) || (uint64_t)origin.y + region.height > dest->getHeight(dest_mipmap) || (uint64_t)origin.z + depth > dest->getDepth(dest_mipmap)) return false;
+	if(!src->hasRegion(region, src_mipmap) || !dest->hasRegion(Region { origin.x, origin.y, origin.z, region.width, region.height, depth }, dest_mipmap)) return false;
 	size_t row_size = (size_t)region.width * src->getPixelSize();
 	std::vector<uint8_t> rows;
 	for(uint32_t z = 0; z < depth; z++) {
