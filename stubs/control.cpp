@@ -17,6 +17,9 @@
 #include <cmath>
 #include <vector>
 
+// a code point appended to a String as UTF-8 (string.cpp), through its C function
+TS_API uint32_t tsString_fromUtf32_Su(String *d, uint32_t code);
+
 namespace {
 	
 	enum Type : uint32_t { Unknown = 0, Root, Text, RectType, Grid, Group, Panel, Dialog, Window, Check, Combo, Button, Slider, Scroll, Split, Area, Tree, Edit, NumTypes };
@@ -338,14 +341,6 @@ namespace {
 		for(char c : text) if((c & 0xc0) != 0x80) length++;
 		return length;
 	}
-	std::string utf8_code(uint32_t code) {
-		std::string ret;
-		if(code < 0x80) ret += (char)code;
-		else if(code < 0x800) { ret += (char)(0xc0 | (code >> 6)); ret += (char)(0x80 | (code & 0x3f)); }
-		else if(code < 0x10000) { ret += (char)(0xe0 | (code >> 12)); ret += (char)(0x80 | ((code >> 6) & 0x3f)); ret += (char)(0x80 | (code & 0x3f)); }
-		else { ret += (char)(0xf0 | (code >> 18)); ret += (char)(0x80 | ((code >> 12) & 0x3f)); ret += (char)(0x80 | ((code >> 6) & 0x3f)); ret += (char)(0x80 | (code & 0x3f)); }
-		return ret;
-	}
 	std::vector<uint32_t> utf8_codes(const std::string &text) {
 		std::vector<uint32_t> ret;
 		for(size_t i = 0; i < text.size();) {
@@ -399,7 +394,9 @@ namespace {
 				case KeyDelete: return replace(begin, (begin == end && end < length) ? end + 1 : end, std::string());
 			}
 			if(key >= 0x80 || code < 0x20 || !accepts(code)) return false;
-			return replace(begin, end, utf8_code(code));
+			std::string str;
+			tsString_fromUtf32_Su(&str, code);
+			return replace(begin, end, str);
 		}
 	};
 	
