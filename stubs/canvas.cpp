@@ -36,6 +36,8 @@ TS_API uint32_t tsTexture_getWidth(const Texture *self);
 TS_API Image *tsImage_new();
 TS_API tsBool tsImage_load_StA(Image *self, Stream *stream, void **async);
 TS_API Texture *tsDevice_createTexture_ccITFA(Device *self, const Image *image, uint32_t flags, void **async);
+// a code point of UTF-8 text and the bytes it took (string.cpp)
+TS_API uint32_t tsString_toUtf32_sur(const char *str, uint32_t *code);
 
 namespace {
 
@@ -76,17 +78,11 @@ struct Font {
 	}
 };
 
-// UTF-8 to code points
+// UTF-8 to code points, one at a time through string.cpp (none for nullptr)
 std::vector<uint32_t> ts_codes(const char *str) {
 	std::vector<uint32_t> ret;
-	const unsigned char *s = (const unsigned char*)(str ? str : "");
-	while(*s) {
-		uint32_t code = *s++;
-		int extra = (code >= 0xf0) ? 3 : (code >= 0xe0) ? 2 : (code >= 0xc0) ? 1 : 0;
-		if(extra) code &= (0x3f >> extra);
-		for(; extra > 0 && (*s & 0xc0) == 0x80; extra--) code = (code << 6) | (*s++ & 0x3f);
-		ret.push_back(code);
-	}
+	uint32_t code = 0;
+	for(uint32_t n; (n = tsString_toUtf32_sur(str, &code)) > 0; str += n) ret.push_back(code);
 	return ret;
 }
 
