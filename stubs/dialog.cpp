@@ -7,7 +7,7 @@
 // enabled, visible item (a check item toggles, one of a group is checked alone); otherwise they cancel.
 // The update callback is called once while a dialog is up: returning false closes it unanswered.
 // Titles, messages, filters, positions and menu item images are kept as they are set.
-#include "ixtevio.h"
+#include "styles.h"
 
 #include <sys/stat.h>
 #include <vector>
@@ -36,7 +36,6 @@ namespace {
 	struct DialogDirectory : Dialog { std::string directory; };
 	struct DialogProgress : Dialog { std::string message; uint32_t progress = 0; bool opened = false; };
 	
-	struct Color { float r, g, b, a; };
 	typedef void (*ColorChangedCallback)(Color color, void *data);
 	struct DialogColor : Dialog {
 		Color color;

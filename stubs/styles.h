@@ -1,5 +1,6 @@
-// Stand-in for the Ixtevio engine library (IxtevioC): the value types that the canvas (canvas.cpp) and the
-// controls (control.cpp) both take, laid out as the C# structs; each file keeps them in its unnamed namespace.
+// Stand-in for the Ixtevio engine library (IxtevioC): the value types that the canvas (canvas.cpp), the
+// controls (control.cpp) and the dialogs (dialog.cpp) take, laid out as the C# structs; each file keeps them
+// in its unnamed namespace.
 #ifndef IXTEVIO_STUBS_STYLES_H
 #define IXTEVIO_STUBS_STYLES_H
 
