@@ -160,10 +160,7 @@ namespace {
 	
 	// a new control goes under the parent the binding points at
 	template <class T> T *create(Control **parent, T *control) {
-		if(parent != nullptr && *parent != nullptr) {
-			control->parent = *parent;
-			(*parent)->children.push_back(control);
-		}
+		if(parent != nullptr && *parent != nullptr) (*parent)->adopt(control);
 		return control;
 	}
 	
