@@ -586,15 +586,19 @@ namespace {
 		ControlScroll horizontal, vertical;
 		bool horizontal_enabled = true, vertical_enabled = true, horizontal_dynamic = false, vertical_dynamic = false;
 		explicit ControlArea(uint32_t c = 1, float x = 0.0f, float y = 0.0f) : Control(Area) { layout.columns = c; layout.spacing = { x, y }; vertical.vertical = true; }
-		ControlScroll &scroll(bool v) {
+		ControlScroll &scroll(bool v, Vector2f controls) {
 			ControlScroll &ret = (v) ? vertical : horizontal;
-			Vector2f controls = controlsSize();
 			ret.frame = (v) ? size.y : size.x;
 			ret.range = ((v) ? controls.y : controls.x) * scale;
 			ret.value = ret.clamp(ret.value);
 			return ret;
 		}
-		Vector2f controlsOffset() override { return Vector2f { -(float)scroll(false).value, -(float)scroll(true).value }; }
+		ControlScroll &scroll(bool v) { return scroll(v, controlsSize()); }
+		// both scrolls over the children measured once
+		Vector2f controlsOffset() override {
+			Vector2f controls = controlsSize();
+			return Vector2f { -(float)scroll(false, controls).value, -(float)scroll(true, controls).value };
+		}
 		bool hidden(bool v) {
 			ControlScroll &s = scroll(v);
 			return !((v) ? vertical_enabled : horizontal_enabled) || (((v) ? vertical_dynamic : horizontal_dynamic) && s.range <= s.frame);
