@@ -488,11 +488,12 @@ TS_API Texture *tsCanvas_getTexture(Canvas *self, const char *name) {
 	return (it != self->textures.end()) ? it->second : nullptr;
 }
 
-// draw statistics of what the canvas would draw now
-TS_API uint32_t tsCanvas_getNumDrawElements(Canvas *self) { return (uint32_t)self->drawList().size(); }
+// draw statistics of what the canvas would draw now; the counts need no order: all the elements, none when disabled
+TS_API uint32_t tsCanvas_getNumDrawElements(Canvas *self) { return (self->enabled) ? (uint32_t)self->elements.size() : 0; }
 TS_API uint32_t tsCanvas_getNumDrawPipelines(Canvas *self) {
+	if(!self->enabled) return 0;
 	std::set<std::pair<uint32_t, uint32_t>> pipelines;
-	for(const CanvasElement *element : self->drawList()) pipelines.insert({ element->type, element->mode });
+	for(const CanvasElement *element : self->elements) pipelines.insert({ element->type, element->mode });
 	return (uint32_t)pipelines.size();
 }
 TS_API uint32_t tsCanvas_getNumDrawCommands(Canvas *self) {
