@@ -17,6 +17,9 @@
 #include <cmath>
 #include <vector>
 
+// a code point appended to a String as UTF-8 (string.cpp), through its C function
+TS_API uint32_t tsString_fromUtf32_Su(String *d, uint32_t code);
+
 namespace {
 	
 	enum Type : uint32_t { Unknown = 0, Root, Text, RectType, Grid, Group, Panel, Dialog, Window, Check, Combo, Button, Slider, Scroll, Split, Area, Tree, Edit, NumTypes };
@@ -157,10 +160,7 @@ namespace {
 	
 	// a new control goes under the parent the binding points at
 	template <class T> T *create(Control **parent, T *control) {
-		if(parent != nullptr && *parent != nullptr) {
-			control->parent = *parent;
-			(*parent)->children.push_back(control);
-		}
+		if(parent != nullptr && *parent != nullptr) (*parent)->adopt(control);
 		return control;
 	}
 	
@@ -338,14 +338,6 @@ namespace {
 		for(char c : text) if((c & 0xc0) != 0x80) length++;
 		return length;
 	}
-	std::string utf8_code(uint32_t code) {
-		std::string ret;
-		if(code < 0x80) ret += (char)code;
-		else if(code < 0x800) { ret += (char)(0xc0 | (code >> 6)); ret += (char)(0x80 | (code & 0x3f)); }
-		else if(code < 0x10000) { ret += (char)(0xe0 | (code >> 12)); ret += (char)(0x80 | ((code >> 6) & 0x3f)); ret += (char)(0x80 | (code & 0x3f)); }
-		else { ret += (char)(0xf0 | (code >> 18)); ret += (char)(0x80 | ((code >> 12) & 0x3f)); ret += (char)(0x80 | ((code >> 6) & 0x3f)); ret += (char)(0x80 | (code & 0x3f)); }
-		return ret;
-	}
 	std::vector<uint32_t> utf8_codes(const std::string &text) {
 		std::vector<uint32_t> ret;
 		for(size_t i = 0; i < text.size();) {
@@ -399,7 +391,9 @@ namespace {
 				case KeyDelete: return replace(begin, (begin == end && end < length) ? end + 1 : end, std::string());
 			}
 			if(key >= 0x80 || code < 0x20 || !accepts(code)) return false;
-			return replace(begin, end, utf8_code(code));
+			std::string str;
+			tsString_fromUtf32_Su(&str, code);
+			return replace(begin, end, str);
 		}
 	};
 	
@@ -592,15 +586,19 @@ namespace {
 		ControlScroll horizontal, vertical;
 		bool horizontal_enabled = true, vertical_enabled = true, horizontal_dynamic = false, vertical_dynamic = false;
 		explicit ControlArea(uint32_t c = 1, float x = 0.0f, float y = 0.0f) : Control(Area) { layout.columns = c; layout.spacing = { x, y }; vertical.vertical = true; }
-		ControlScroll &scroll(bool v) {
+		ControlScroll &scroll(bool v, Vector2f controls) {
 			ControlScroll &ret = (v) ? vertical : horizontal;
-			Vector2f controls = controlsSize();
 			ret.frame = (v) ? size.y : size.x;
 			ret.range = ((v) ? controls.y : controls.x) * scale;
 			ret.value = ret.clamp(ret.value);
 			return ret;
 		}
-		Vector2f controlsOffset() override { return Vector2f { -(float)scroll(false).value, -(float)scroll(true).value }; }
+		ControlScroll &scroll(bool v) { return scroll(v, controlsSize()); }
+		// both scrolls over the children measured once
+		Vector2f controlsOffset() override {
+			Vector2f controls = controlsSize();
+			return Vector2f { -(float)scroll(false, controls).value, -(float)scroll(true, controls).value };
+		}
 		bool hidden(bool v) {
 			ControlScroll &s = scroll(v);
 			return !((v) ? vertical_enabled : horizontal_enabled) || (((v) ? vertical_dynamic : horizontal_dynamic) && s.range <= s.frame);
