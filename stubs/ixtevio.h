@@ -33,6 +33,15 @@ inline std::string ts_str(const char *str, uint32_t length = ~0u) {
 	return std::string(str, (length < size) ? length : size);
 }
 
+// a number as text in a radix from 2 to 36 (10 for any other), its digits past 9 in lower case
+inline std::string ts_fromu64(uint64_t value, uint32_t radix) {
+	if(radix < 2 || radix > 36) radix = 10;
+	std::string ret;
+	do { ret.insert(ret.begin(), "0123456789abcdefghijklmnopqrstuvwxyz"[value % radix]); value /= radix; } while(value);
+	return ret;
+}
+inline std::string ts_fromi64(int64_t value, uint32_t radix) { return (value < 0) ? "-" + ts_fromu64((uint64_t)0 - (uint64_t)value, radix) : ts_fromu64((uint64_t)value, radix); }
+
 // the binding's wrappers delete what they own from their finalizers; a base class and its
 // derived class may both delete the same pointer, so the stand-in keeps its objects to the end
 #define TS_DELETE(CLASS) TS_API void ts##CLASS##_delete(void *self) { (void)self; }

@@ -271,13 +271,6 @@ TS_API const char *tsString_fromUrl_su(const char *str, uint32_t length) {
 TS_API const char *tsString_fromUrl_cSu(const String *str, uint32_t length) { return tsString_fromUrl_su(ts_cstr(str), length); }
 
 // numbers
-static String ts_fromu64(uint64_t value, uint32_t radix) {
-	if(radix < 2 || radix > 36) radix = 10;
-	String ret;
-	do { ret.insert(ret.begin(), "0123456789abcdefghijklmnopqrstuvwxyz"[value % radix]); value /= radix; } while(value);
-	return ret;
-}
-static String ts_fromi64(int64_t value, uint32_t radix) { return (value < 0) ? "-" + ts_fromu64((uint64_t)0 - (uint64_t)value, radix) : ts_fromu64((uint64_t)value, radix); }
 TS_API const char *tsString_fromu32_uu(uint32_t value, uint32_t radix) { return ts_ret(ts_fromu64(value, radix)); }
 TS_API const char *tsString_fromi32_iu(int32_t value, uint32_t radix) { return ts_ret(ts_fromi64(value, radix)); }
 TS_API const char *tsString_fromi64_i64u(int64_t value, uint32_t radix) { return ts_ret(ts_fromi64(value, radix)); }

@@ -39,21 +39,6 @@ static const uint32_t npos = ~0u;
  *
 \*****************************************************************************/
 
-static std::string ts_fromi64(int64_t value, uint32_t radix) {
-	if(radix < 2 || radix > 36) radix = 10;
-	bool negative = (value < 0);
-	uint64_t number = negative ? (uint64_t)0 - (uint64_t)value : (uint64_t)value;
-	std::string ret;
-	do {
-		uint32_t digit = (uint32_t)(number % radix);
-		ret.push_back((char)((digit < 10) ? '0' + digit : 'a' + digit - 10));
-		number /= radix;
-	} while(number);
-	if(negative) ret.push_back('-');
-	std::reverse(ret.begin(), ret.end());
-	return ret;
-}
-
 // digits significant digits; compact drops the trailing zeros; exponent allows the e notation
 static std::string ts_fromf64(double value, uint32_t digits, tsBool compact, tsBool exponent) {
 	char buffer[512];
@@ -65,13 +50,6 @@ static std::string ts_fromf64(double value, uint32_t digits, tsBool compact, tsB
 		if(ret.back() == '.') ret.pop_back();
 	}
 	return ret;
-}
-
-static std::string ts_fromu64(uint64_t value, uint32_t radix) {
-	if(radix < 2 || radix > 36) radix = 10;
-	if(value <= INT64_MAX) return ts_fromi64((int64_t)value, radix);
-	uint32_t digit = (uint32_t)(value % radix);
-	return ts_fromi64((int64_t)(value / radix), radix) + (char)((digit < 10) ? '0' + digit : 'a' + digit - 10);
 }
 
 static int64_t ts_toi64(const std::string &str, uint32_t radix) { return strtoll(str.c_str(), nullptr, (int)radix); }
