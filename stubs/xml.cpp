@@ -142,18 +142,15 @@ static std::string ts_write(const Xml *self, bool compact) {
 	return ret;
 }
 
-// name="value" pairs, parsed by libxml2 as the attributes of an element
+// name="value" pairs, parsed by libxml2 as the attributes of an element, each set on the attribute addAttribute gives
+TS_API uint32_t tsXml_addAttribute(Xml *self, const char *name);
 static bool ts_set_attributes(Xml *self, const char *str) {
 	std::string src = ts_str(str);
 	if(src.find_first_not_of(" \t\r\n") == std::string::npos) return true;
 	Xml node;
 	src = "<xml " + src + "/>";
 	if(!ts_parse(&node, src.data(), src.size())) return false;
-	for(const auto &attr : node.attributes) {
-		auto it = std::find_if(self->attributes.begin(), self->attributes.end(), [&](const std::pair<std::string, std::string> &a) { return a.first == attr.first; });
-		if(it == self->attributes.end()) self->attributes.push_back(attr);
-		else it->second = attr.second;
-	}
+	for(const auto &attr : node.attributes) self->attributes[tsXml_addAttribute(self, attr.first.c_str())].second = attr.second;
 	return true;
 }
 
