@@ -192,9 +192,9 @@ TS_API tsBool tsWindow_grab(const Window *self, Image *image) {
 	if(!self->created || !image->create(Image::Type2D, FormatRGBAu8n, self->surface->width, self->surface->height, 1, 1)) return false;
 	const float color[4] = { self->clear.r, self->clear.g, self->clear.b, self->clear.a };
 	ImageFormatInfo info = image->getFormatInfo();
-	for(size_t offset = 0; offset < image->data.size(); offset += info.getPixelSize()) {
-		for(uint32_t i = 0; i < 4; i++) set_component(image->data.data() + offset, info, i, color[i] * 255.0);
-	}
+	std::vector<uint8_t> texel(info.getPixelSize());
+	for(uint32_t i = 0; i < 4; i++) set_component(texel.data(), info, i, color[i] * 255.0);
+	for(size_t offset = 0; offset < image->data.size(); offset += texel.size()) memcpy(image->data.data() + offset, texel.data(), texel.size());
 	return true;
 }
 TS_API tsBool tsWindow_render(Window *self) { return self->created; }
