@@ -43,8 +43,7 @@ struct Window {
 	Surface *surface = new Surface();
 	std::string title;
 	uint32_t flags = 0;
-	bool created = false;
-	uintptr_t handle = 0;
+	uintptr_t handle = 0;	// the stand-in's own id while the window is created, 0 while it is not
 	bool running = false;
 	int32_t x = 0, y = 0;
 	uint32_t refresh_rate = 0;
@@ -164,21 +163,19 @@ TS_API tsBool tsWindow_create_sWF(Window *self, const char *title, uint32_t flag
 	surface->multisample = (flags & FlagMultisample8) ? 8 : (flags & FlagMultisample4) ? 4 : (flags & FlagMultisample2) ? 2 : 1;
 	surface->color_format = (flags & FlagColorRGBAf16) ? FormatRGBAf16 : (flags & FlagColorRGBu10Au2n) ? FormatRGBu10Au2n : (flags & FlagColorRGBAu8ns) ? FormatRGBAu8ns : (uint32_t)FormatRGBAu8n;
 	surface->depth_format = FormatDf32;
-	if(!self->created) {
+	if(self->handle == 0) {
 		windows.push_back(self);
 		self->handle = ++handles;
 	}
-	self->created = true;
 	return true;
 }
 TS_API tsBool tsWindow_create_cSWF(Window *self, const String *title, uint32_t flags) { return tsWindow_create_sWF(self, ts_cstr(title), flags); }
 // the window keeps the title it has
 TS_API tsBool tsWindow_create_WF(Window *self, uint32_t flags) { return tsWindow_create_sWF(self, self->title.c_str(), flags); }
-TS_API tsBool tsWindow_isCreated(const Window *self) { return self->created; }
+TS_API tsBool tsWindow_isCreated(const Window *self) { return self->handle != 0; }
 TS_API uintptr_t tsWindow_getHandle(const Window *self) { return self->handle; }
 TS_API void tsWindow_release(Window *self) {
 	windows.erase(std::remove(windows.begin(), windows.end(), self), windows.end());
-	self->created = false;
 	self->running = false;
 	self->handle = 0;
 }
@@ -186,10 +183,10 @@ TS_API void tsWindow_release(Window *self) {
 // the surface: clear keeps its color, grab reads it back as RGBAu8n pixels of the window's size
 TS_API tsBool tsWindow_clear(Window *self, const Color *color) {
 	self->clear = *color;
-	return self->created;
+	return self->handle != 0;
 }
 TS_API tsBool tsWindow_grab(const Window *self, Image *image) {
-	if(!self->created || !image->create(Image::Type2D, FormatRGBAu8n, self->surface->width, self->surface->height, 1, 1)) return false;
+	if(self->handle == 0 || !image->create(Image::Type2D, FormatRGBAu8n, self->surface->width, self->surface->height, 1, 1)) return false;
 	const float color[4] = { self->clear.r, self->clear.g, self->clear.b, self->clear.a };
 	ImageFormatInfo info = image->getFormatInfo();
 	std::vector<uint8_t> texel(info.getPixelSize());
@@ -197,13 +194,13 @@ TS_API tsBool tsWindow_grab(const Window *self, Image *image) {
 	for(size_t offset = 0; offset < image->data.size(); offset += texel.size()) memcpy(image->data.data() + offset, texel.data(), texel.size());
 	return true;
 }
-TS_API tsBool tsWindow_render(Window *self) { return self->created; }
+TS_API tsBool tsWindow_render(Window *self) { return self->handle != 0; }
 TS_API tsBool tsWindow_present(Window *self) {
-	if(!self->created) return false;
+	if(self->handle == 0) return false;
 	if(self->present_func) self->present_func(self->present_data);
 	return true;
 }
-TS_API tsBool tsWindow_finish(Window *self) { return self->created; }
+TS_API tsBool tsWindow_finish(Window *self) { return self->handle != 0; }
 TS_API uint32_t tsWindow_getColorFormat(const Window *self) { return self->surface->color_format; }
 TS_API uint32_t tsWindow_getDepthFormat(const Window *self) { return self->surface->depth_format; }
 TS_API uint32_t tsWindow_getMultisample(const Window *self) { return self->surface->multisample; }
@@ -423,7 +420,7 @@ TS_API void tsWindow_setPresentCallback(Window *self, UpdateCallback func, void 
 
 // main loop: a window that is not created does not run; stop ends the loop after its frame
 TS_API tsBool tsWindow_run(Window *self, MainLoopCallback func, void *data) {
-	if(!self->created || func == nullptr) return false;
+	if(self->handle == 0 || func == nullptr) return false;
 	self->running = true;
 	while(self->running) {
 		if(self->update_func) self->update_func(self->update_data);
