@@ -139,8 +139,14 @@ TS_API const char *tsStream_getName(Stream *self) { return ts_ret(self->getName(
 // seekBack is from the end, seekCur from the position
 TS_API uint64_t tsStream_tell(Stream *self) { return self->tell(); }
 TS_API tsBool tsStream_seek(Stream *self, uint64_t offset) { return self->seek(offset); }
-TS_API tsBool tsStream_seekBack(Stream *self, uint64_t offset) { return offset <= self->getSize() && self->seek(self->getSize() - offset); }
-TS_API tsBool tsStream_seekCur(Stream *self, int64_t offset) { return (offset >= 0 || (uint64_t)-offset <= self->tell()) && self->seek(self->tell() + offset); }
+TS_API tsBool tsStream_seekBack(Stream *self, uint64_t offset) {
+	size_t size = self->getSize();
+	return offset <= size && self->seek(size - offset);
+}
+TS_API tsBool tsStream_seekCur(Stream *self, int64_t offset) {
+	size_t position = self->tell();
+	return (offset >= 0 || (uint64_t)-offset <= position) && self->seek(position + offset);
+}
 TS_API uint64_t tsStream_read(Stream *self, void *dest, uint64_t size) { return self->read(dest, size); }
 TS_API uint64_t tsStream_write(Stream *self, const void *src, uint64_t size) { return self->write(src, size); }
 TS_API tsBool tsStream_flush(Stream *self) { return self->flush(); }
