@@ -343,11 +343,18 @@ static bool ts_read_block(Stream *self, std::vector<uint8_t> &block) {
 	return ok && self->read(block.data(), block.size()) == block.size();
 }
 
+// size bytes of src packed by zlib (compress2) into data at the level (the default one for a negative level, at most 9); false where zlib fails
+static bool ts_compress(std::vector<uint8_t> &data, const void *src, uint64_t size, int32_t level) {
+	data.resize(compressBound(size));
+	uLongf length = data.size();
+	if(compress2(data.data(), &length, (const Bytef*)src, size, (level < 0) ? Z_DEFAULT_COMPRESSION : std::min(level, 9)) != Z_OK) return false;
+	data.resize(length);
+	return true;
+}
+
 TS_API uint64_t tsStream_writeZip(Stream *self, const void *src, uint64_t size, int32_t level) {
-	std::vector<uint8_t> block(compressBound(size));
-	uLongf length = block.size();
-	if(compress2(block.data(), &length, (const Bytef*)src, size, (level < 0) ? Z_DEFAULT_COMPRESSION : std::min(level, 9)) != Z_OK) return 0;
-	block.resize(length);
+	std::vector<uint8_t> block;
+	if(!ts_compress(block, src, size, level)) return 0;
 	return ts_write_block(self, block);
 }
 TS_API uint64_t tsStream_readZip(Stream *self, void *dest, uint64_t size) {
@@ -389,10 +396,8 @@ static uint64_t ts_encoded(Stream *dest, const std::vector<uint8_t> &data, bool 
 }
 TS_API uint64_t tsStream_encodeZip(Stream *self, Stream *dest, uint64_t size, uint8_t *status, int32_t level) {
 	std::string src = size ? ts_read_stream(self, size) : std::string();
-	std::vector<uint8_t> data(compressBound(src.size()));
-	uLongf length = data.size();
-	bool ok = src.size() == size && compress2(data.data(), &length, (const Bytef*)src.data(), src.size(), (level < 0) ? Z_DEFAULT_COMPRESSION : std::min(level, 9)) == Z_OK;
-	data.resize(length);
+	std::vector<uint8_t> data;
+	bool ok = src.size() == size && ts_compress(data, src.data(), src.size(), level);
 	return ts_encoded(dest, data, ok, status);
 }
 TS_API uint64_t tsStream_encodeZipFast(Stream *self, Stream *dest, uint64_t size, uint8_t *status) { return tsStream_encodeZip(self, dest, size, status, Z_BEST_SPEED); }
