@@ -118,12 +118,13 @@ TS_API tsBool tsStream_isOwnerPtr(const Stream *self) { return self != nullptr; 
 
 // a new stream with the state of this one, which is left empty: a Blob's (or Source's) bytes, a File's file;
 // other streams (a Socket) are not moved
+TS_API void tsBlob_clear(Blob *self);
 TS_API Stream *tsStream_move(Stream *self) {
 	Blob *blob = dynamic_cast<Blob*>(self);
 	File *file = dynamic_cast<File*>(self);
 	if(blob == nullptr && file == nullptr) return nullptr;
 	Stream *ret = self->clone();
-	if(blob) { blob->data.clear(); blob->position = 0; }
+	if(blob) tsBlob_clear(blob);
 	if(file) { file->file = nullptr; file->pipe = false; }
 	return ret;
 }
@@ -496,10 +497,7 @@ TS_API Blob *tsBlob_new_cS(const String *name) { return tsBlob_new_s(ts_cstr(nam
 // a copy of the blob's bytes and name; a move leaves the blob empty
 TS_API Blob *tsBlob_new_cBb(Blob *blob, tsBool move) {
 	Blob *ret = tsBlob_new_u8pzs(blob->data.data(), blob->data.size(), blob->name.c_str());
-	if(move) {
-		blob->data.clear();
-		blob->position = 0;
-	}
+	if(move) tsBlob_clear(blob);
 	return ret;
 }
 TS_DELETE(Blob)
@@ -646,11 +644,10 @@ TS_API tsBool tsFile_remove(const char *name) { return name && ::remove(name) ==
 \*****************************************************************************/
 
 TS_API Source *tsSource_new() { return new Source(); }
+TS_API void tsSource_setData(Source *self, const uint8_t *data, uint64_t size, const char *name);
 TS_API Source *tsSource_new_u8pzs(const uint8_t *data, uint64_t size, const char *name) {
-	Source *ret = new Source();
-	if(data) ret->data.assign(data, data + size);
-	ret->opened = true;
-	ret->name = ts_str(name);
+	Source *ret = tsSource_new();
+	tsSource_setData(ret, data, size, name);
 	return ret;
 }
 TS_DELETE(Source)
