@@ -100,6 +100,16 @@ static const char *ts_format(const char *format) {
 	return (format != nullptr && format[0] != '\0') ? format : date_format;
 }
 
+// the date's fields normalised through UTC (timegm and back: a day past the month's end is in the next month,
+// the weekday is set); time gets their seconds since 1970
+static tm ts_normalize(const Date *self, time_t *time = nullptr) {
+	tm ret = self->fields;
+	time_t t = timegm(&ret);
+	gmtime_r(&t, &ret);
+	if(time) *time = t;
+	return ret;
+}
+
 TS_API tsBool tsDate_setString(Date *self, const char *str, const char *format) {
 	if(str == nullptr) return false;
 	tm fields = {};
@@ -109,9 +119,7 @@ TS_API tsBool tsDate_setString(Date *self, const char *str, const char *format) 
 	return true;
 }
 TS_API const char *tsDate_getString(const Date *self, const char *format) {
-	tm fields = self->fields;
-	time_t time = timegm(&fields);
-	gmtime_r(&time, &fields);
+	tm fields = ts_normalize(self);
 	char buffer[256];
 	size_t size = strftime(buffer, sizeof(buffer), ts_format(format), &fields);
 	return ts_ret(std::string(buffer, size));
@@ -158,9 +166,8 @@ TS_API void tsDate_setMonth(Date *self, uint32_t month) { self->fields.tm_mon = 
 TS_API void tsDate_setDate(Date *self, uint32_t date) { self->fields.tm_mday = (int)date; }
 // the weekday (0 Sunday) moves the date within its week, Sunday to Saturday
 TS_API void tsDate_setDay(Date *self, uint32_t day) {
-	tm fields = self->fields;
-	time_t time = timegm(&fields);
-	gmtime_r(&time, &fields);
+	time_t time = 0;
+	tm fields = ts_normalize(self, &time);
 	time += ((time_t)day - fields.tm_wday) * 86400;
 	gmtime_r(&time, &self->fields);
 }
@@ -171,12 +178,7 @@ TS_API void tsDate_setSeconds(Date *self, uint32_t seconds) { self->fields.tm_se
 TS_API uint32_t tsDate_getYear(const Date *self) { return (uint32_t)(self->fields.tm_year + 1900); }
 TS_API uint32_t tsDate_getMonth(const Date *self) { return (uint32_t)(self->fields.tm_mon + 1); }
 TS_API uint32_t tsDate_getDate(const Date *self) { return (uint32_t)self->fields.tm_mday; }
-TS_API uint32_t tsDate_getDay(const Date *self) {
-	tm fields = self->fields;
-	time_t time = timegm(&fields);
-	gmtime_r(&time, &fields);
-	return (uint32_t)fields.tm_wday;
-}
+TS_API uint32_t tsDate_getDay(const Date *self) { return (uint32_t)ts_normalize(self).tm_wday; }
 TS_API uint32_t tsDate_getHours(const Date *self) { return (uint32_t)self->fields.tm_hour; }
 TS_API uint32_t tsDate_getMinutes(const Date *self) { return (uint32_t)self->fields.tm_min; }
 TS_API uint32_t tsDate_getSeconds(const Date *self) { return (uint32_t)self->fields.tm_sec; }
