@@ -118,12 +118,13 @@ TS_API tsBool tsStream_isOwnerPtr(const Stream *self) { return self != nullptr; 
 
 // a new stream with the state of this one, which is left empty: a Blob's (or Source's) bytes, a File's file;
 // other streams (a Socket) are not moved
+TS_API void tsBlob_clear(Blob *self);
 TS_API Stream *tsStream_move(Stream *self) {
 	Blob *blob = dynamic_cast<Blob*>(self);
 	File *file = dynamic_cast<File*>(self);
 	if(blob == nullptr && file == nullptr) return nullptr;
 	Stream *ret = self->clone();
-	if(blob) { blob->data.clear(); blob->position = 0; }
+	if(blob) tsBlob_clear(blob);
 	if(file) { file->file = nullptr; file->pipe = false; }
 	return ret;
 }
@@ -139,8 +140,14 @@ TS_API const char *tsStream_getName(Stream *self) { return ts_ret(self->getName(
 // seekBack is from the end, seekCur from the position
 TS_API uint64_t tsStream_tell(Stream *self) { return self->tell(); }
 TS_API tsBool tsStream_seek(Stream *self, uint64_t offset) { return self->seek(offset); }
-TS_API tsBool tsStream_seekBack(Stream *self, uint64_t offset) { return offset <= self->getSize() && self->seek(self->getSize() - offset); }
-TS_API tsBool tsStream_seekCur(Stream *self, int64_t offset) { return (offset >= 0 || (uint64_t)-offset <= self->tell()) && self->seek(self->tell() + offset); }
+TS_API tsBool tsStream_seekBack(Stream *self, uint64_t offset) {
+	size_t size = self->getSize();
+	return offset <= size && self->seek(size - offset);
+}
+TS_API tsBool tsStream_seekCur(Stream *self, int64_t offset) {
+	size_t position = self->tell();
+	return (offset >= 0 || (uint64_t)-offset <= position) && self->seek(position + offset);
+}
 TS_API uint64_t tsStream_read(Stream *self, void *dest, uint64_t size) { return self->read(dest, size); }
 TS_API uint64_t tsStream_write(Stream *self, const void *src, uint64_t size) { return self->write(src, size); }
 TS_API tsBool tsStream_flush(Stream *self) { return self->flush(); }
@@ -337,11 +344,18 @@ static bool ts_read_block(Stream *self, std::vector<uint8_t> &block) {
 	return ok && self->read(block.data(), block.size()) == block.size();
 }
 
+// size bytes of src packed by zlib (compress2) into data at the level (the default one for a negative level, at most 9); false where zlib fails
+static bool ts_compress(std::vector<uint8_t> &data, const void *src, uint64_t size, int32_t level) {
+	data.resize(compressBound(size));
+	uLongf length = data.size();
+	if(compress2(data.data(), &length, (const Bytef*)src, size, (level < 0) ? Z_DEFAULT_COMPRESSION : std::min(level, 9)) != Z_OK) return false;
+	data.resize(length);
+	return true;
+}
+
 TS_API uint64_t tsStream_writeZip(Stream *self, const void *src, uint64_t size, int32_t level) {
-	std::vector<uint8_t> block(compressBound(size));
-	uLongf length = block.size();
-	if(compress2(block.data(), &length, (const Bytef*)src, size, (level < 0) ? Z_DEFAULT_COMPRESSION : std::min(level, 9)) != Z_OK) return 0;
-	block.resize(length);
+	std::vector<uint8_t> block;
+	if(!ts_compress(block, src, size, level)) return 0;
 	return ts_write_block(self, block);
 }
 TS_API uint64_t tsStream_readZip(Stream *self, void *dest, uint64_t size) {
@@ -383,10 +397,8 @@ static uint64_t ts_encoded(Stream *dest, const std::vector<uint8_t> &data, bool 
 }
 TS_API uint64_t tsStream_encodeZip(Stream *self, Stream *dest, uint64_t size, uint8_t *status, int32_t level) {
 	std::string src = size ? ts_read_stream(self, size) : std::string();
-	std::vector<uint8_t> data(compressBound(src.size()));
-	uLongf length = data.size();
-	bool ok = src.size() == size && compress2(data.data(), &length, (const Bytef*)src.data(), src.size(), (level < 0) ? Z_DEFAULT_COMPRESSION : std::min(level, 9)) == Z_OK;
-	data.resize(length);
+	std::vector<uint8_t> data;
+	bool ok = src.size() == size && ts_compress(data, src.data(), src.size(), level);
 	return ts_encoded(dest, data, ok, status);
 }
 TS_API uint64_t tsStream_encodeZipFast(Stream *self, Stream *dest, uint64_t size, uint8_t *status) { return tsStream_encodeZip(self, dest, size, status, Z_BEST_SPEED); }
@@ -485,10 +497,7 @@ TS_API Blob *tsBlob_new_cS(const String *name) { return tsBlob_new_s(ts_cstr(nam
 // a copy of the blob's bytes and name; a move leaves the blob empty
 TS_API Blob *tsBlob_new_cBb(Blob *blob, tsBool move) {
 	Blob *ret = tsBlob_new_u8pzs(blob->data.data(), blob->data.size(), blob->name.c_str());
-	if(move) {
-		blob->data.clear();
-		blob->position = 0;
-	}
+	if(move) tsBlob_clear(blob);
 	return ret;
 }
 TS_DELETE(Blob)
@@ -635,11 +644,10 @@ TS_API tsBool tsFile_remove(const char *name) { return name && ::remove(name) ==
 \*****************************************************************************/
 
 TS_API Source *tsSource_new() { return new Source(); }
+TS_API void tsSource_setData(Source *self, const uint8_t *data, uint64_t size, const char *name);
 TS_API Source *tsSource_new_u8pzs(const uint8_t *data, uint64_t size, const char *name) {
-	Source *ret = new Source();
-	if(data) ret->data.assign(data, data + size);
-	ret->opened = true;
-	ret->name = ts_str(name);
+	Source *ret = tsSource_new();
+	tsSource_setData(ret, data, size, name);
 	return ret;
 }
 TS_DELETE(Source)

@@ -39,21 +39,6 @@ static const uint32_t npos = ~0u;
  *
 \*****************************************************************************/
 
-static std::string ts_fromi64(int64_t value, uint32_t radix) {
-	if(radix < 2 || radix > 36) radix = 10;
-	bool negative = (value < 0);
-	uint64_t number = negative ? (uint64_t)0 - (uint64_t)value : (uint64_t)value;
-	std::string ret;
-	do {
-		uint32_t digit = (uint32_t)(number % radix);
-		ret.push_back((char)((digit < 10) ? '0' + digit : 'a' + digit - 10));
-		number /= radix;
-	} while(number);
-	if(negative) ret.push_back('-');
-	std::reverse(ret.begin(), ret.end());
-	return ret;
-}
-
 // digits significant digits; compact drops the trailing zeros; exponent allows the e notation
 static std::string ts_fromf64(double value, uint32_t digits, tsBool compact, tsBool exponent) {
 	char buffer[512];
@@ -65,13 +50,6 @@ static std::string ts_fromf64(double value, uint32_t digits, tsBool compact, tsB
 		if(ret.back() == '.') ret.pop_back();
 	}
 	return ret;
-}
-
-static std::string ts_fromu64(uint64_t value, uint32_t radix) {
-	if(radix < 2 || radix > 36) radix = 10;
-	if(value <= INT64_MAX) return ts_fromi64((int64_t)value, radix);
-	uint32_t digit = (uint32_t)(value % radix);
-	return ts_fromi64((int64_t)(value / radix), radix) + (char)((digit < 10) ? '0' + digit : 'a' + digit - 10);
 }
 
 static int64_t ts_toi64(const std::string &str, uint32_t radix) { return strtoll(str.c_str(), nullptr, (int)radix); }
@@ -164,18 +142,15 @@ static std::string ts_write(const Xml *self, bool compact) {
 	return ret;
 }
 
-// name="value" pairs, parsed by libxml2 as the attributes of an element
+// name="value" pairs, parsed by libxml2 as the attributes of an element, each set on the attribute addAttribute gives
+TS_API uint32_t tsXml_addAttribute(Xml *self, const char *name);
 static bool ts_set_attributes(Xml *self, const char *str) {
 	std::string src = ts_str(str);
 	if(src.find_first_not_of(" \t\r\n") == std::string::npos) return true;
 	Xml node;
 	src = "<xml " + src + "/>";
 	if(!ts_parse(&node, src.data(), src.size())) return false;
-	for(const auto &attr : node.attributes) {
-		auto it = std::find_if(self->attributes.begin(), self->attributes.end(), [&](const std::pair<std::string, std::string> &a) { return a.first == attr.first; });
-		if(it == self->attributes.end()) self->attributes.push_back(attr);
-		else it->second = attr.second;
-	}
+	for(const auto &attr : node.attributes) self->attributes[tsXml_addAttribute(self, attr.first.c_str())].second = attr.second;
 	return true;
 }
 
