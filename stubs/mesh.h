@@ -4,6 +4,7 @@
 #define IXTEVIO_STUBS_MESH_H
 
 #include "ixtevio.h"
+#include "image.h"
 
 #include <cmath>
 #include <limits>
@@ -30,21 +31,6 @@ namespace ixmesh {
 	enum { FormatRu8 = 2, FormatRu16 = 22, FormatRu32 = 42, FormatRGBf32 = 49, FormatRGBAf32 = 52 };
 	enum { AttributePosition = 1 };
 	enum { IndicesTriangle = 3, IndicesTetrahedron = 5 };
-	
-	// components and bytes a component of a Format (R/RG/RGB/RGBA of 8, 16, 32 and 64 bits)
-	inline void format_info(uint32_t format, uint32_t &components, uint32_t &bytes) {
-		static const uint8_t table[][3] = {
-			{ 1, 4, 1 }, { 5, 8, 2 }, { 9, 13, 3 }, { 14, 20, 4 },
-			{ 21, 25, 1 }, { 26, 30, 2 }, { 31, 35, 3 }, { 36, 40, 4 },
-			{ 41, 43, 1 }, { 44, 46, 2 }, { 47, 49, 3 }, { 50, 52, 4 },
-			{ 53, 55, 1 }, { 56, 58, 2 }, { 59, 61, 3 }, { 62, 64, 4 },
-		};
-		components = 0; bytes = 0;
-		for(uint32_t i = 0; i < 16; i++) {
-			if(format >= table[i][0] && format <= table[i][1]) { components = table[i][2]; bytes = 1u << (i / 4); return; }
-		}
-	}
-	inline bool format_is_f32(uint32_t format) { return format == 43 || format == 46 || format == 49 || format == 52; }
 	
 	struct Mesh;
 	struct MeshNode;
@@ -111,12 +97,13 @@ namespace ixmesh {
 		std::vector<uint8_t> data;
 		MeshIndices *indices = nullptr;
 		MeshGeometry *geometry = nullptr;
-		uint32_t stride() const { uint32_t components, bytes; format_info(format, components, bytes); return components * bytes; }
+		uint32_t stride() const { return ts_image_format(format).getPixelSize(); }
 		void create(uint32_t t, uint32_t f, uint32_t s) { type = t; format = f; size = s; data.assign((size_t)stride() * s, 0); }
 		// the positions of a float attribute of three or four components
 		std::vector<Vector3f> get_vectors() const {
 			std::vector<Vector3f> ret;
-			if(!format_is_f32(format) || stride() < 12) return ret;
+			ImageFormatInfo info = ts_image_format(format);
+			if(!info.is_float || info.component_size != 4 || info.components < 3) return ret;
 			for(uint32_t i = 0; i < size; i++) {
 				Vector3f v; memcpy(&v, data.data() + (size_t)stride() * i, sizeof(v));
 				ret.push_back(v);
