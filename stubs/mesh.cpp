@@ -145,16 +145,8 @@ namespace ixmesh {
 		tangent = Vector4f { (float)r[0][0], (float)r[1][0], (float)r[2][0], (q.w < 0.0f) ? -1.0f : 1.0f };
 	}
 	
-	// the name of a plain Format (R, RG, RGB, RGBA or BGRA, the kind and the bits, n for normalized, ns for sRGB)
-	inline std::string format_name(uint32_t format) {
-		static const char *channels[] = { "R", "RG", "RGB", "RGBA" };
-		ImageFormatInfo info = ts_image_format(format);
-		if(info.components == 0) return "Unknown";
-		std::string ret = (format == 19 || format == 20) ? "BGRA" : channels[info.components - 1];
-		ret += std::string(info.is_float ? "f" : info.is_signed ? "i" : "u") + std::to_string(info.component_size * 8);
-		if(info.is_norm) ret += (format == 13 || format == 18 || format == 20) ? "ns" : "n";
-		return ret;
-	}
+	// the name of a plain Format, as the table of the formats has it (Unknown for the others)
+	inline std::string format_name(uint32_t format) { ImageFormatInfo info = ts_image_format(format); return info.components ? info.name : "Unknown"; }
 	// a Format whose components the stand-in converts (not f16)
 	inline bool is_plain(uint32_t format) { ImageFormatInfo info = ts_image_format(format); return info.components && !(info.is_float && info.component_size == 2); }
 	
