@@ -151,16 +151,13 @@ namespace ixmesh {
 	inline bool is_plain(uint32_t format) { ImageFormatInfo info = ts_image_format(format); return info.components && !(info.is_float && info.component_size == 2); }
 	
 	// a component of an attribute's element as a float (normalized integers in [-1, 1] or [0, 1]), and set from one
-	inline double norm_max(const ImageFormatInfo &info) { return std::ldexp(1.0, info.component_size * 8 - info.is_signed) - 1.0; }
 	inline float get_value(const MeshAttribute *attribute, uint32_t index, uint32_t component) {
 		ImageFormatInfo info = ts_image_format(attribute->format);
-		if(component >= info.components) return 0.0f;
-		double value = get_component(attribute->data.data() + (size_t)attribute->stride() * index, info, component);
-		return (float)(info.is_norm ? std::max(value / norm_max(info), -1.0) : value);
+		return (component < info.components) ? (float)get_normalized(attribute->data.data() + (size_t)attribute->stride() * index, info, component) : 0.0f;
 	}
 	inline void set_value(MeshAttribute *attribute, uint32_t index, uint32_t component, float value) {
 		ImageFormatInfo info = ts_image_format(attribute->format);
-		if(component < info.components) set_component(attribute->data.data() + (size_t)attribute->stride() * index, info, component, info.is_norm ? value * norm_max(info) : value);
+		if(component < info.components) set_normalized(attribute->data.data() + (size_t)attribute->stride() * index, info, component, value);
 	}
 	// the elements as four floats (0 for the components the format has not), and the elements set from vectors
 	inline std::vector<Vector4f> get_values(const MeshAttribute *attribute) {
