@@ -70,8 +70,10 @@ namespace {
 	}
 	
 	// the Mesh forms: the geometry form on each geometry of the source, each result a geometry of the destination
+	// (the source's list copied first: the destination may be the source)
 	template <class Func> tsBool each_geometry(Mesh *dest, const Mesh *src, Func func) {
-		for(MeshGeometry *geometry : src->geometries) {
+		std::vector<MeshGeometry*> geometries = src->geometries;
+		for(MeshGeometry *geometry : geometries) {
 			MeshGeometry *ret = new MeshGeometry();
 			ret->name = geometry->name;
 			if(!func(ret, geometry)) return 0;

@@ -97,6 +97,10 @@ public class MeshProcessingTests {
 		Assert.Equal(2u, refined.getNumGeometries());
 		Assert.Equal(8u * 3, indices(refined.getGeometry(0), MeshIndices.Type.Triangle));
 		Assert.Equal(32u * 3, indices(refined.getGeometry(1), MeshIndices.Type.Triangle));
+		// the destination may be the source: its two geometries are refined again and added after them
+		Assert.True(MeshRefine.subdiv(refined, refined, 1));
+		Assert.Equal(4u, refined.getNumGeometries());
+		Assert.Equal(128u * 3, indices(refined.getGeometry(3), MeshIndices.Type.Triangle));
 		Assert.Equal(8u * 3, indices(reduced.getGeometry(1), MeshIndices.Type.Triangle));
 		Assert.Equal(2u * 4, indices(solid.getGeometry(0), MeshIndices.Type.Tetrahedron));
 		Assert.Equal("grid", solid.getGeometry(1).getName());
