@@ -1736,13 +1736,7 @@ TS_API void tsMeshIndices_setSize(MeshIndices *self, uint32_t size, tsBool disca
 	else self->data.resize(size);
 }
 TS_API uint32_t tsMeshIndices_getSize(const MeshIndices *self) { return (uint32_t)self->data.size(); }
-TS_API void tsMeshIndices_set_uuuu(MeshIndices *self, uint32_t index, uint32_t value_0, uint32_t value_1, uint32_t value_2) {
-	if(self->data.size() < (size_t)index + 3) self->data.resize((size_t)index + 3);
-	self->data[index + 0] = value_0;
-	self->data[index + 1] = value_1;
-	self->data[index + 2] = value_2;
-}
-// values at an index and after it, as set_uuuu sets three of them; a value past the end reads 0
+// values at an index and after it, the indices grown to hold them; a value past the end reads 0
 static void set_values(MeshIndices *self, uint32_t index, std::initializer_list<uint32_t> values) {
 	if(self->data.size() < (size_t)index + values.size()) self->data.resize((size_t)index + values.size());
 	std::copy(values.begin(), values.end(), self->data.begin() + index);
@@ -1750,6 +1744,7 @@ static void set_values(MeshIndices *self, uint32_t index, std::initializer_list<
 static uint32_t get_value(const MeshIndices *self, size_t index) { return (index < self->data.size()) ? self->data[index] : 0; }
 TS_API void tsMeshIndices_set_uu(MeshIndices *self, uint32_t index, uint32_t value) { set_values(self, index, { value }); }
 TS_API void tsMeshIndices_set_uuu(MeshIndices *self, uint32_t index, uint32_t value_0, uint32_t value_1) { set_values(self, index, { value_0, value_1 }); }
+TS_API void tsMeshIndices_set_uuuu(MeshIndices *self, uint32_t index, uint32_t value_0, uint32_t value_1, uint32_t value_2) { set_values(self, index, { value_0, value_1, value_2 }); }
 TS_API void tsMeshIndices_set_uuuuu(MeshIndices *self, uint32_t index, uint32_t value_0, uint32_t value_1, uint32_t value_2, uint32_t value_3) { set_values(self, index, { value_0, value_1, value_2, value_3 }); }
 TS_API uint32_t tsMeshIndices_get_cu(const MeshIndices *self, uint32_t index) { return get_value(self, index); }
 TS_API void tsMeshIndices_get_cuurur(const MeshIndices *self, uint32_t index, uint32_t *value_0, uint32_t *value_1) {
