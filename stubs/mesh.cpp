@@ -565,17 +565,13 @@ namespace ixmesh {
 
 namespace ixmesh {
 	
-	// the attributes of a type: their number, the index of the one of an index (or the first), the one at an index else the first
+	// the attributes of a type: their number, the index of the one of an index (or the first)
 	inline uint32_t count_type(const MeshGeometry *geometry, uint32_t type) {
 		return (uint32_t)std::count_if(geometry->attributes.begin(), geometry->attributes.end(), [&](const MeshAttribute *attribute) { return attribute->type == type; });
 	}
 	inline uint32_t find_attribute(const MeshGeometry *geometry, uint32_t type, uint32_t index = ~0u) {
 		for(size_t i = 0; i < geometry->attributes.size(); i++) if(geometry->attributes[i]->type == type && (index == ~0u || geometry->attributes[i]->index == index)) return (uint32_t)i;
 		return ~0u;
-	}
-	inline MeshAttribute *pick_attribute(const MeshGeometry *geometry, uint32_t index, uint32_t type) {
-		if(index >= geometry->attributes.size()) index = find_attribute(geometry, type);
-		return (index < geometry->attributes.size()) ? geometry->attributes[index] : nullptr;
 	}
 	inline uint32_t find_indices(const MeshGeometry *geometry, uint32_t type) {
 		for(size_t i = 0; i < geometry->indices.size(); i++) if(geometry->indices[i]->type == type) return (uint32_t)i;
@@ -652,7 +648,7 @@ namespace ixmesh {
 		uint32_t index = find_attribute(geometry, AttributeTangent, 0);
 		if(index != ~0u && !force && !append) return index;
 		if(normal >= geometry->attributes.size() && (normal = find_attribute(geometry, AttributeNormal)) == ~0u) normal = create_normals(geometry, 180.0f, false, position, false);
-		std::vector<MeshAttribute*> attributes = { geometry->get_position(position), pick_attribute(geometry, normal, AttributeNormal), pick_attribute(geometry, texcoord, AttributeTexCoord) };
+		std::vector<MeshAttribute*> attributes = { geometry->get_position(position), geometry->get_attribute(normal, AttributeNormal), geometry->get_attribute(texcoord, AttributeTexCoord) };
 		std::vector<MeshIndices*> indices;
 		if(normal == ~0u || !get_corners(geometry, attributes, indices)) return ~0u;
 		std::vector<Vector4f> values[3] = { get_values(attributes[0]), get_values(attributes[1]), get_values(attributes[2]) };
@@ -683,7 +679,7 @@ namespace ixmesh {
 		if(index != ~0u && !force && !append) return index;
 		if(normal >= geometry->attributes.size() && (normal = find_attribute(geometry, AttributeNormal)) == ~0u) normal = create_normals(geometry, angle, false, position, false);
 		if(tangent >= geometry->attributes.size() && (tangent = find_attribute(geometry, AttributeTangent)) == ~0u) tangent = create_tangents(geometry, false, position, normal, ~0u, false);
-		std::vector<MeshAttribute*> attributes = { pick_attribute(geometry, normal, AttributeNormal), pick_attribute(geometry, tangent, AttributeTangent) };
+		std::vector<MeshAttribute*> attributes = { geometry->get_attribute(normal, AttributeNormal), geometry->get_attribute(tangent, AttributeTangent) };
 		std::vector<MeshIndices*> indices;
 		if(normal == ~0u || tangent == ~0u || !get_corners(geometry, attributes, indices)) return ~0u;
 		std::vector<Vector4f> normals = get_values(attributes[0]), tangents = get_values(attributes[1]);
@@ -985,7 +981,7 @@ namespace ixmesh {
 		uint32_t base[3] = { 1, 1, 1 };
 		char number[32];
 		for(const MeshGeometry *geometry : mesh->geometries) {
-			MeshAttribute *attributes[3] = { geometry->get_position(~0u), pick_attribute(geometry, ~0u, AttributeTexCoord), pick_attribute(geometry, ~0u, AttributeNormal) };
+			MeshAttribute *attributes[3] = { geometry->get_position(~0u), geometry->get_attribute(~0u, AttributeTexCoord), geometry->get_attribute(~0u, AttributeNormal) };
 			MeshIndices *indices[3] = {};
 			for(size_t i = 0; i < 3; i++) {
 				std::vector<MeshIndices*> list;

@@ -134,12 +134,14 @@ namespace ixmesh {
 			if(ptr_indices) { ptr->indices = ptr_indices; add_indices(ptr_indices); }
 			return add_ptr(attributes, ptr, 1);
 		}
-		// the position attribute at an index (~0u: the first position attribute)
-		MeshAttribute *get_position(uint32_t position) const {
-			if(position < attributes.size()) return attributes[position];
-			for(MeshAttribute *attribute : attributes) if(attribute->type == AttributePosition) return attribute;
+		// the attribute at an index, else the first attribute of a type (~0u: the first of the type)
+		MeshAttribute *get_attribute(uint32_t index, uint32_t type) const {
+			if(index < attributes.size()) return attributes[index];
+			for(MeshAttribute *attribute : attributes) if(attribute->type == type) return attribute;
 			return nullptr;
 		}
+		// the position attribute at an index (~0u: the first position attribute)
+		MeshAttribute *get_position(uint32_t position) const { return get_attribute(position, AttributePosition); }
 		// the primitive indices of an attribute (its own, else the geometry's first of a type)
 		MeshIndices *get_indices(const MeshAttribute *attribute, uint32_t type) const {
 			if(attribute && attribute->indices && attribute->indices->type == type) return attribute->indices;
