@@ -1944,10 +1944,7 @@ TS_API const char *tsMeshAttachment_getTypeName_MAT(uint32_t type) { MeshAttachm
 TS_API tsBool tsMeshAttachment_isUnknown(const MeshAttachment *self) { return self->type == 0; }
 TS_API tsBool tsMeshAttachment_isLight(const MeshAttachment *self) { return self->type >= 1 && self->type <= 4; }
 TS_API tsBool tsMeshAttachment_isCamera(const MeshAttachment *self) { return self->type == 5 || self->type == 6; }
-TS_API void tsMeshAttachment_setNode(MeshAttachment *self, MeshNode *node, tsBool check) {
-	if(node) tsMeshNode_addAttachment(node, self, check);
-	else self->node = nullptr;
-}
+TS_API void tsMeshAttachment_setNode(MeshAttachment *self, MeshNode *node, tsBool check) { set_owner(self, &MeshAttachment::node, &MeshNode::attachments, node, check); }
 TS_API MeshNode *tsMeshAttachment_getNode_c(const MeshAttachment *self) { return self->node; }
 TS_API void tsMeshAttachment_setData_s(MeshAttachment *self, const char *data) { self->data = ts_str(data); }
 TS_API void tsMeshAttachment_setData_cS(MeshAttachment *self, const String *data) { tsMeshAttachment_setData_s(self, ts_cstr(data)); }

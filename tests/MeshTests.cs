@@ -143,6 +143,10 @@ public class MeshTests {
 		Assert.False(animation.getTransform(0));
 		Assert.False(joint.getNode());
 		Assert.False(lamp.getNode());
+		MeshNode first = new MeshNode("first");
+		lamp.setNode(first);
+		lamp.setNode(new MeshNode("second"));
+		Assert.Equal(0u, first.getNumAttachments());
 		Assert.False(new Mesh(IntPtr.Zero));
 		Assert.False(new MeshAnimation(IntPtr.Zero));
 		Assert.False(new MeshJoint(IntPtr.Zero));
