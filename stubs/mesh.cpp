@@ -614,11 +614,9 @@ namespace ixmesh {
 		std::vector<Vector3f> positions = get_points(attribute), faces, normals;
 		const std::vector<uint32_t> &corners = triangles[0]->data;
 		size_t num = corners.size() / 3 * 3;
-		std::vector<std::vector<uint32_t>> around(positions.size());
 		for(size_t i = 0; i < num; i += 3) {
 			const Vector3f &p0 = positions[corners[i]], &p1 = positions[corners[i + 1]], &p2 = positions[corners[i + 2]];
 			faces.push_back(normalize(cross(p1 - p0, p2 - p0)));
-			for(size_t j = i; j < i + 3; j++) around[corners[j]].push_back((uint32_t)i / 3);
 		}
 		MeshIndices *indices = triangles[0];
 		if(angle >= 180.0f) {
@@ -627,6 +625,9 @@ namespace ixmesh {
 			for(Vector3f &normal : normals) normal = normalize(normal);
 		} else {
 			float limit = std::cos(angle * 3.14159265f / 180.0f);
+			// the triangles at each vertex
+			std::vector<std::vector<uint32_t>> around(positions.size());
+			for(size_t i = 0; i < num; i++) around[corners[i]].push_back((uint32_t)i / 3);
 			std::map<std::tuple<uint32_t, float, float, float>, uint32_t> remap;
 			indices = new MeshIndices();
 			indices->type = IndicesTriangle;
