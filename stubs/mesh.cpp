@@ -589,7 +589,7 @@ namespace ixmesh {
 	}
 	// an attribute of a geometry given new values: the one at an index, else a new one with the next index of its type
 	template <class Type> uint32_t put_attribute(MeshGeometry *geometry, uint32_t index, uint32_t type, uint32_t format, const std::vector<Type> &values, MeshIndices *indices) {
-		MeshAttribute *attribute = (index < geometry->attributes.size()) ? geometry->attributes[index] : nullptr;
+		MeshAttribute *attribute = at(geometry->attributes, index);
 		if(!attribute) {
 			attribute = new MeshAttribute();
 			attribute->index = count_type(geometry, type);
@@ -1097,12 +1097,12 @@ TS_API uint32_t tsMesh_addNode(Mesh *self, MeshNode *node, tsBool check) { node-
 TS_API uint32_t tsMesh_findNode_ccMN(const Mesh *self, const MeshNode *node) { return find_ptr(self->nodes, node); }
 TS_API uint32_t tsMesh_findNode_cs(const Mesh *self, const char *name) { return find_name(self->nodes, name); }
 TS_API uint32_t tsMesh_getNumNodes(const Mesh *self) { return (uint32_t)self->nodes.size(); }
-TS_API MeshNode *tsMesh_getNode_cu(const Mesh *self, uint32_t index) { return (index < self->nodes.size()) ? self->nodes[index] : nullptr; }
+TS_API MeshNode *tsMesh_getNode_cu(const Mesh *self, uint32_t index) { return at(self->nodes, index); }
 
 TS_API uint32_t tsMesh_addGeometry_MGb(Mesh *self, MeshGeometry *geometry, tsBool check) { return self->add_geometry(geometry, check); }
 TS_API uint32_t tsMesh_addGeometry_MGMNb(Mesh *self, MeshGeometry *geometry, MeshNode *node, tsBool check) { add_ptr(node->geometries, geometry, check); return self->add_geometry(geometry, check); }
 TS_API uint32_t tsMesh_getNumGeometries(const Mesh *self) { return (uint32_t)self->geometries.size(); }
-TS_API MeshGeometry *tsMesh_getGeometry_cu(const Mesh *self, uint32_t index) { return (index < self->geometries.size()) ? self->geometries[index] : nullptr; }
+TS_API MeshGeometry *tsMesh_getGeometry_cu(const Mesh *self, uint32_t index) { return at(self->geometries, index); }
 TS_API uint64_t tsMesh_getNumGeometryPrimitives(const Mesh *self) {
 	uint64_t ret = 0;
 	for(MeshGeometry *geometry : self->geometries) {
@@ -1285,7 +1285,7 @@ TS_API MeshNode *tsMeshNode_getParent_c(const MeshNode *self) { return self->par
 TS_API tsBool tsMeshNode_isRoot(const MeshNode *self) { return self->parent == nullptr; }
 TS_API uint32_t tsMeshNode_addChild(MeshNode *self, MeshNode *child, tsBool check) { return child->set_parent(self, check); }
 TS_API uint32_t tsMeshNode_getNumChildren(const MeshNode *self) { return (uint32_t)self->children.size(); }
-TS_API MeshNode *tsMeshNode_getChild_cu(const MeshNode *self, uint32_t index) { return (index < self->children.size()) ? self->children[index] : nullptr; }
+TS_API MeshNode *tsMeshNode_getChild_cu(const MeshNode *self, uint32_t index) { return at(self->children, index); }
 TS_API uint32_t tsMeshNode_addGeometry(MeshNode *self, MeshGeometry *geometry, tsBool check) { return add_ptr(self->geometries, geometry, check); }
 TS_API uint32_t tsMeshNode_addAttachment(MeshNode *self, MeshAttachment *attachment, tsBool check) {
 	attachment->node = self;
@@ -1375,15 +1375,15 @@ TS_API uint32_t tsMeshGeometry_getNumAttributes_cMAT(const MeshGeometry *self, u
 TS_API uint32_t tsMeshGeometry_getNumAttributes_ccMI(const MeshGeometry *self, const MeshIndices *indices) {
 	return (uint32_t)std::count_if(self->attributes.begin(), self->attributes.end(), [&](const MeshAttribute *attribute) { return attribute->indices == indices; });
 }
-TS_API MeshAttribute *tsMeshGeometry_getAttribute_cu(const MeshGeometry *self, uint32_t index) { return (index < self->attributes.size()) ? self->attributes[index] : nullptr; }
+TS_API MeshAttribute *tsMeshGeometry_getAttribute_cu(const MeshGeometry *self, uint32_t index) { return at(self->attributes, index); }
 TS_API MeshAttribute *tsMeshGeometry_getAttribute_cMATu(const MeshGeometry *self, uint32_t type, uint32_t index) { return at(self->attributes, find_attribute(self, type, index)); }
 TS_API MeshIndices *tsMeshGeometry_getIndices_cMIT(const MeshGeometry *self, uint32_t type) { return at(self->indices, find_indices(self, type)); }
-TS_API MeshIndices *tsMeshGeometry_getIndices_cu(const MeshGeometry *self, uint32_t index) { return (index < self->indices.size()) ? self->indices[index] : nullptr; }
+TS_API MeshIndices *tsMeshGeometry_getIndices_cu(const MeshGeometry *self, uint32_t index) { return at(self->indices, index); }
 TS_API uint32_t tsMeshGeometry_getNumChildren(const MeshGeometry *self) { return (uint32_t)self->children.size(); }
 TS_API uint32_t tsMeshGeometry_getNumJoints(const MeshGeometry *self) { return (uint32_t)self->joints.size(); }
 TS_API uint32_t tsMeshGeometry_findMaterial_ccMM(const MeshGeometry *self, const MeshMaterial *material) { return find_ptr(self->materials, material); }
 TS_API uint32_t tsMeshGeometry_findMaterial_cs(const MeshGeometry *self, const char *name) { return find_name(self->materials, name); }
-TS_API MeshMaterial *tsMeshGeometry_getMaterial_cu(const MeshGeometry *self, uint32_t index) { return (index < self->materials.size()) ? self->materials[index] : nullptr; }
+TS_API MeshMaterial *tsMeshGeometry_getMaterial_cu(const MeshGeometry *self, uint32_t index) { return at(self->materials, index); }
 TS_API tsBool tsMeshGeometry_createBounds(MeshGeometry *self, tsBool force, uint32_t position) { (void)force; return self->create_bounds(position); }
 TS_API void tsMeshGeometry_setBoundBox(MeshGeometry *self, const BoundBoxf *box) { self->box = *box; }
 TS_API BoundBoxf tsMeshGeometry_getBoundBox(const MeshGeometry *self) { return self->box; }
@@ -1937,11 +1937,11 @@ TS_API void tsMeshAttachment_setName(MeshAttachment *self, const char *name) { s
 TS_API const char *tsMeshAttachment_getName(const MeshAttachment *self) { return ts_ret(self->name); }
 TS_API void tsMeshAttachment_setType(MeshAttachment *self, uint32_t type) { self->type = type; }
 TS_API uint32_t tsMeshAttachment_getType(const MeshAttachment *self) { return self->type; }
-TS_API const char *tsMeshAttachment_getTypeName_c(const MeshAttachment *self) {
+TS_API const char *tsMeshAttachment_getTypeName_MAT(uint32_t type) {
 	static const char *names[] = { "Unknown", "LightGlobal", "LightPoint", "LightSpot", "LightImage", "CameraPerspective", "CameraOrthographic" };
-	return (self->type < 7) ? names[self->type] : "Unknown";
+	return (type < 7) ? names[type] : "Unknown";
 }
-TS_API const char *tsMeshAttachment_getTypeName_MAT(uint32_t type) { MeshAttachment attachment; attachment.type = type; return tsMeshAttachment_getTypeName_c(&attachment); }
+TS_API const char *tsMeshAttachment_getTypeName_c(const MeshAttachment *self) { return tsMeshAttachment_getTypeName_MAT(self->type); }
 TS_API tsBool tsMeshAttachment_isUnknown(const MeshAttachment *self) { return self->type == 0; }
 TS_API tsBool tsMeshAttachment_isLight(const MeshAttachment *self) { return self->type >= 1 && self->type <= 4; }
 TS_API tsBool tsMeshAttachment_isCamera(const MeshAttachment *self) { return self->type == 5 || self->type == 6; }
@@ -2059,7 +2059,7 @@ TS_API void tsMeshAnimation_setNumTransforms(MeshAnimation *self, uint32_t num_t
 	self->transforms.resize(num_transforms);
 }
 TS_API uint32_t tsMeshAnimation_getNumTransforms(const MeshAnimation *self) { return (uint32_t)self->transforms.size(); }
-TS_API MeshTransform *tsMeshAnimation_getTransform_cu(MeshAnimation *self, uint32_t node) { return (node < self->transforms.size()) ? self->transforms[node] : nullptr; }
+TS_API MeshTransform *tsMeshAnimation_getTransform_cu(MeshAnimation *self, uint32_t node) { return at(self->transforms, node); }
 TS_API void tsMeshAnimation_setTransform_f64ucM43f(MeshAnimation *self, double time, uint32_t node, const Matrix4x3d *transform, float threshold) {
 	(void)threshold; self->get(node)->set_transform(time, *transform);
 }
