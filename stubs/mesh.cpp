@@ -145,30 +145,19 @@ namespace ixmesh {
 		tangent = Vector4f { (float)r[0][0], (float)r[1][0], (float)r[2][0], (q.w < 0.0f) ? -1.0f : 1.0f };
 	}
 	
-	// the name of a plain Format (R, RG, RGB, RGBA or BGRA, the kind and the bits, n for normalized, ns for sRGB)
-	inline std::string format_name(uint32_t format) {
-		static const char *channels[] = { "R", "RG", "RGB", "RGBA" };
-		ImageFormatInfo info = ts_image_format(format);
-		if(info.components == 0) return "Unknown";
-		std::string ret = (format == 19 || format == 20) ? "BGRA" : channels[info.components - 1];
-		ret += std::string(info.is_float ? "f" : info.is_signed ? "i" : "u") + std::to_string(info.component_size * 8);
-		if(info.is_norm) ret += (format == 13 || format == 18 || format == 20) ? "ns" : "n";
-		return ret;
-	}
+	// the name of a plain Format, as the table of the formats has it (Unknown for the others)
+	inline std::string format_name(uint32_t format) { ImageFormatInfo info = ts_image_format(format); return info.components ? info.name : "Unknown"; }
 	// a Format whose components the stand-in converts (not f16)
 	inline bool is_plain(uint32_t format) { ImageFormatInfo info = ts_image_format(format); return info.components && !(info.is_float && info.component_size == 2); }
 	
 	// a component of an attribute's element as a float (normalized integers in [-1, 1] or [0, 1]), and set from one
-	inline double norm_max(const ImageFormatInfo &info) { return std::ldexp(1.0, info.component_size * 8 - info.is_signed) - 1.0; }
 	inline float get_value(const MeshAttribute *attribute, uint32_t index, uint32_t component) {
 		ImageFormatInfo info = ts_image_format(attribute->format);
-		if(component >= info.components) return 0.0f;
-		double value = get_component(attribute->data.data() + (size_t)attribute->stride() * index, info, component);
-		return (float)(info.is_norm ? std::max(value / norm_max(info), -1.0) : value);
+		return (component < info.components) ? (float)get_normalized(attribute->data.data() + (size_t)attribute->stride() * index, info, component) : 0.0f;
 	}
 	inline void set_value(MeshAttribute *attribute, uint32_t index, uint32_t component, float value) {
 		ImageFormatInfo info = ts_image_format(attribute->format);
-		if(component < info.components) set_component(attribute->data.data() + (size_t)attribute->stride() * index, info, component, info.is_norm ? value * norm_max(info) : value);
+		if(component < info.components) set_normalized(attribute->data.data() + (size_t)attribute->stride() * index, info, component, value);
 	}
 	// the elements as four floats (0 for the components the format has not), and the elements set from vectors
 	inline std::vector<Vector4f> get_values(const MeshAttribute *attribute) {
@@ -576,17 +565,13 @@ namespace ixmesh {
 
 namespace ixmesh {
 	
-	// the attributes of a type: their number, the index of the one of an index (or the first), the one at an index else the first
+	// the attributes of a type: their number, the index of the one of an index (or the first)
 	inline uint32_t count_type(const MeshGeometry *geometry, uint32_t type) {
 		return (uint32_t)std::count_if(geometry->attributes.begin(), geometry->attributes.end(), [&](const MeshAttribute *attribute) { return attribute->type == type; });
 	}
 	inline uint32_t find_attribute(const MeshGeometry *geometry, uint32_t type, uint32_t index = ~0u) {
 		for(size_t i = 0; i < geometry->attributes.size(); i++) if(geometry->attributes[i]->type == type && (index == ~0u || geometry->attributes[i]->index == index)) return (uint32_t)i;
 		return ~0u;
-	}
-	inline MeshAttribute *pick_attribute(const MeshGeometry *geometry, uint32_t index, uint32_t type) {
-		if(index >= geometry->attributes.size()) index = find_attribute(geometry, type);
-		return (index < geometry->attributes.size()) ? geometry->attributes[index] : nullptr;
 	}
 	inline uint32_t find_indices(const MeshGeometry *geometry, uint32_t type) {
 		for(size_t i = 0; i < geometry->indices.size(); i++) if(geometry->indices[i]->type == type) return (uint32_t)i;
@@ -604,7 +589,7 @@ namespace ixmesh {
 	}
 	// an attribute of a geometry given new values: the one at an index, else a new one with the next index of its type
 	template <class Type> uint32_t put_attribute(MeshGeometry *geometry, uint32_t index, uint32_t type, uint32_t format, const std::vector<Type> &values, MeshIndices *indices) {
-		MeshAttribute *attribute = (index < geometry->attributes.size()) ? geometry->attributes[index] : nullptr;
+		MeshAttribute *attribute = at(geometry->attributes, index);
 		if(!attribute) {
 			attribute = new MeshAttribute();
 			attribute->index = count_type(geometry, type);
@@ -629,11 +614,9 @@ namespace ixmesh {
 		std::vector<Vector3f> positions = get_points(attribute), faces, normals;
 		const std::vector<uint32_t> &corners = triangles[0]->data;
 		size_t num = corners.size() / 3 * 3;
-		std::vector<std::vector<uint32_t>> around(positions.size());
 		for(size_t i = 0; i < num; i += 3) {
 			const Vector3f &p0 = positions[corners[i]], &p1 = positions[corners[i + 1]], &p2 = positions[corners[i + 2]];
 			faces.push_back(normalize(cross(p1 - p0, p2 - p0)));
-			for(size_t j = i; j < i + 3; j++) around[corners[j]].push_back((uint32_t)i / 3);
 		}
 		MeshIndices *indices = triangles[0];
 		if(angle >= 180.0f) {
@@ -642,6 +625,9 @@ namespace ixmesh {
 			for(Vector3f &normal : normals) normal = normalize(normal);
 		} else {
 			float limit = std::cos(angle * 3.14159265f / 180.0f);
+			// the triangles at each vertex
+			std::vector<std::vector<uint32_t>> around(positions.size());
+			for(size_t i = 0; i < num; i++) around[corners[i]].push_back((uint32_t)i / 3);
 			std::map<std::tuple<uint32_t, float, float, float>, uint32_t> remap;
 			indices = new MeshIndices();
 			indices->type = IndicesTriangle;
@@ -663,7 +649,7 @@ namespace ixmesh {
 		uint32_t index = find_attribute(geometry, AttributeTangent, 0);
 		if(index != ~0u && !force && !append) return index;
 		if(normal >= geometry->attributes.size() && (normal = find_attribute(geometry, AttributeNormal)) == ~0u) normal = create_normals(geometry, 180.0f, false, position, false);
-		std::vector<MeshAttribute*> attributes = { geometry->get_position(position), pick_attribute(geometry, normal, AttributeNormal), pick_attribute(geometry, texcoord, AttributeTexCoord) };
+		std::vector<MeshAttribute*> attributes = { geometry->get_position(position), geometry->get_attribute(normal, AttributeNormal), geometry->get_attribute(texcoord, AttributeTexCoord) };
 		std::vector<MeshIndices*> indices;
 		if(normal == ~0u || !get_corners(geometry, attributes, indices)) return ~0u;
 		std::vector<Vector4f> values[3] = { get_values(attributes[0]), get_values(attributes[1]), get_values(attributes[2]) };
@@ -694,7 +680,7 @@ namespace ixmesh {
 		if(index != ~0u && !force && !append) return index;
 		if(normal >= geometry->attributes.size() && (normal = find_attribute(geometry, AttributeNormal)) == ~0u) normal = create_normals(geometry, angle, false, position, false);
 		if(tangent >= geometry->attributes.size() && (tangent = find_attribute(geometry, AttributeTangent)) == ~0u) tangent = create_tangents(geometry, false, position, normal, ~0u, false);
-		std::vector<MeshAttribute*> attributes = { pick_attribute(geometry, normal, AttributeNormal), pick_attribute(geometry, tangent, AttributeTangent) };
+		std::vector<MeshAttribute*> attributes = { geometry->get_attribute(normal, AttributeNormal), geometry->get_attribute(tangent, AttributeTangent) };
 		std::vector<MeshIndices*> indices;
 		if(normal == ~0u || tangent == ~0u || !get_corners(geometry, attributes, indices)) return ~0u;
 		std::vector<Vector4f> normals = get_values(attributes[0]), tangents = get_values(attributes[1]);
@@ -996,7 +982,7 @@ namespace ixmesh {
 		uint32_t base[3] = { 1, 1, 1 };
 		char number[32];
 		for(const MeshGeometry *geometry : mesh->geometries) {
-			MeshAttribute *attributes[3] = { geometry->get_position(~0u), pick_attribute(geometry, ~0u, AttributeTexCoord), pick_attribute(geometry, ~0u, AttributeNormal) };
+			MeshAttribute *attributes[3] = { geometry->get_position(~0u), geometry->get_attribute(~0u, AttributeTexCoord), geometry->get_attribute(~0u, AttributeNormal) };
 			MeshIndices *indices[3] = {};
 			for(size_t i = 0; i < 3; i++) {
 				std::vector<MeshIndices*> list;
@@ -1111,12 +1097,12 @@ TS_API uint32_t tsMesh_addNode(Mesh *self, MeshNode *node, tsBool check) { node-
 TS_API uint32_t tsMesh_findNode_ccMN(const Mesh *self, const MeshNode *node) { return find_ptr(self->nodes, node); }
 TS_API uint32_t tsMesh_findNode_cs(const Mesh *self, const char *name) { return find_name(self->nodes, name); }
 TS_API uint32_t tsMesh_getNumNodes(const Mesh *self) { return (uint32_t)self->nodes.size(); }
-TS_API MeshNode *tsMesh_getNode_cu(const Mesh *self, uint32_t index) { return (index < self->nodes.size()) ? self->nodes[index] : nullptr; }
+TS_API MeshNode *tsMesh_getNode_cu(const Mesh *self, uint32_t index) { return at(self->nodes, index); }
 
 TS_API uint32_t tsMesh_addGeometry_MGb(Mesh *self, MeshGeometry *geometry, tsBool check) { return self->add_geometry(geometry, check); }
 TS_API uint32_t tsMesh_addGeometry_MGMNb(Mesh *self, MeshGeometry *geometry, MeshNode *node, tsBool check) { add_ptr(node->geometries, geometry, check); return self->add_geometry(geometry, check); }
 TS_API uint32_t tsMesh_getNumGeometries(const Mesh *self) { return (uint32_t)self->geometries.size(); }
-TS_API MeshGeometry *tsMesh_getGeometry_cu(const Mesh *self, uint32_t index) { return (index < self->geometries.size()) ? self->geometries[index] : nullptr; }
+TS_API MeshGeometry *tsMesh_getGeometry_cu(const Mesh *self, uint32_t index) { return at(self->geometries, index); }
 TS_API uint64_t tsMesh_getNumGeometryPrimitives(const Mesh *self) {
 	uint64_t ret = 0;
 	for(MeshGeometry *geometry : self->geometries) {
@@ -1299,7 +1285,7 @@ TS_API MeshNode *tsMeshNode_getParent_c(const MeshNode *self) { return self->par
 TS_API tsBool tsMeshNode_isRoot(const MeshNode *self) { return self->parent == nullptr; }
 TS_API uint32_t tsMeshNode_addChild(MeshNode *self, MeshNode *child, tsBool check) { return child->set_parent(self, check); }
 TS_API uint32_t tsMeshNode_getNumChildren(const MeshNode *self) { return (uint32_t)self->children.size(); }
-TS_API MeshNode *tsMeshNode_getChild_cu(const MeshNode *self, uint32_t index) { return (index < self->children.size()) ? self->children[index] : nullptr; }
+TS_API MeshNode *tsMeshNode_getChild_cu(const MeshNode *self, uint32_t index) { return at(self->children, index); }
 TS_API uint32_t tsMeshNode_addGeometry(MeshNode *self, MeshGeometry *geometry, tsBool check) { return add_ptr(self->geometries, geometry, check); }
 TS_API uint32_t tsMeshNode_addAttachment(MeshNode *self, MeshAttachment *attachment, tsBool check) {
 	attachment->node = self;
@@ -1389,15 +1375,15 @@ TS_API uint32_t tsMeshGeometry_getNumAttributes_cMAT(const MeshGeometry *self, u
 TS_API uint32_t tsMeshGeometry_getNumAttributes_ccMI(const MeshGeometry *self, const MeshIndices *indices) {
 	return (uint32_t)std::count_if(self->attributes.begin(), self->attributes.end(), [&](const MeshAttribute *attribute) { return attribute->indices == indices; });
 }
-TS_API MeshAttribute *tsMeshGeometry_getAttribute_cu(const MeshGeometry *self, uint32_t index) { return (index < self->attributes.size()) ? self->attributes[index] : nullptr; }
+TS_API MeshAttribute *tsMeshGeometry_getAttribute_cu(const MeshGeometry *self, uint32_t index) { return at(self->attributes, index); }
 TS_API MeshAttribute *tsMeshGeometry_getAttribute_cMATu(const MeshGeometry *self, uint32_t type, uint32_t index) { return at(self->attributes, find_attribute(self, type, index)); }
 TS_API MeshIndices *tsMeshGeometry_getIndices_cMIT(const MeshGeometry *self, uint32_t type) { return at(self->indices, find_indices(self, type)); }
-TS_API MeshIndices *tsMeshGeometry_getIndices_cu(const MeshGeometry *self, uint32_t index) { return (index < self->indices.size()) ? self->indices[index] : nullptr; }
+TS_API MeshIndices *tsMeshGeometry_getIndices_cu(const MeshGeometry *self, uint32_t index) { return at(self->indices, index); }
 TS_API uint32_t tsMeshGeometry_getNumChildren(const MeshGeometry *self) { return (uint32_t)self->children.size(); }
 TS_API uint32_t tsMeshGeometry_getNumJoints(const MeshGeometry *self) { return (uint32_t)self->joints.size(); }
 TS_API uint32_t tsMeshGeometry_findMaterial_ccMM(const MeshGeometry *self, const MeshMaterial *material) { return find_ptr(self->materials, material); }
 TS_API uint32_t tsMeshGeometry_findMaterial_cs(const MeshGeometry *self, const char *name) { return find_name(self->materials, name); }
-TS_API MeshMaterial *tsMeshGeometry_getMaterial_cu(const MeshGeometry *self, uint32_t index) { return (index < self->materials.size()) ? self->materials[index] : nullptr; }
+TS_API MeshMaterial *tsMeshGeometry_getMaterial_cu(const MeshGeometry *self, uint32_t index) { return at(self->materials, index); }
 TS_API tsBool tsMeshGeometry_createBounds(MeshGeometry *self, tsBool force, uint32_t position) { (void)force; return self->create_bounds(position); }
 TS_API void tsMeshGeometry_setBoundBox(MeshGeometry *self, const BoundBoxf *box) { self->box = *box; }
 TS_API BoundBoxf tsMeshGeometry_getBoundBox(const MeshGeometry *self) { return self->box; }
@@ -1708,9 +1694,10 @@ TS_API Matrix4x3f tsMeshAttribute_getMinTransform(const MeshAttribute *self) {
 	Matrix4x3f ret;
 	for(int i = 0; i < 3; i++) row(ret, i) = Vector4f { (float)v[i][0], (float)v[i][1], (float)v[i][2], 0.0f };
 	std::vector<Vector3f> points = get_points(self);
+	Matrix4x3f itransform = inverse(ret);
 	Vector3f min = {}, max = {};
 	for(size_t i = 0; i < points.size(); i++) {
-		Vector3f p = point(inverse(ret), points[i]);
+		Vector3f p = point(itransform, points[i]);
 		for(int j = 0; j < 3; j++) { (&min.x)[j] = i ? std::min((&min.x)[j], (&p.x)[j]) : (&p.x)[j]; (&max.x)[j] = i ? std::max((&max.x)[j], (&p.x)[j]) : (&p.x)[j]; }
 	}
 	Vector3f center = point(ret, (min + max) * 0.5f);
@@ -1747,13 +1734,7 @@ TS_API void tsMeshIndices_setSize(MeshIndices *self, uint32_t size, tsBool disca
 	else self->data.resize(size);
 }
 TS_API uint32_t tsMeshIndices_getSize(const MeshIndices *self) { return (uint32_t)self->data.size(); }
-TS_API void tsMeshIndices_set_uuuu(MeshIndices *self, uint32_t index, uint32_t value_0, uint32_t value_1, uint32_t value_2) {
-	if(self->data.size() < (size_t)index + 3) self->data.resize((size_t)index + 3);
-	self->data[index + 0] = value_0;
-	self->data[index + 1] = value_1;
-	self->data[index + 2] = value_2;
-}
-// values at an index and after it, as set_uuuu sets three of them; a value past the end reads 0
+// values at an index and after it, the indices grown to hold them; a value past the end reads 0
 static void set_values(MeshIndices *self, uint32_t index, std::initializer_list<uint32_t> values) {
 	if(self->data.size() < (size_t)index + values.size()) self->data.resize((size_t)index + values.size());
 	std::copy(values.begin(), values.end(), self->data.begin() + index);
@@ -1761,6 +1742,7 @@ static void set_values(MeshIndices *self, uint32_t index, std::initializer_list<
 static uint32_t get_value(const MeshIndices *self, size_t index) { return (index < self->data.size()) ? self->data[index] : 0; }
 TS_API void tsMeshIndices_set_uu(MeshIndices *self, uint32_t index, uint32_t value) { set_values(self, index, { value }); }
 TS_API void tsMeshIndices_set_uuu(MeshIndices *self, uint32_t index, uint32_t value_0, uint32_t value_1) { set_values(self, index, { value_0, value_1 }); }
+TS_API void tsMeshIndices_set_uuuu(MeshIndices *self, uint32_t index, uint32_t value_0, uint32_t value_1, uint32_t value_2) { set_values(self, index, { value_0, value_1, value_2 }); }
 TS_API void tsMeshIndices_set_uuuuu(MeshIndices *self, uint32_t index, uint32_t value_0, uint32_t value_1, uint32_t value_2, uint32_t value_3) { set_values(self, index, { value_0, value_1, value_2, value_3 }); }
 TS_API uint32_t tsMeshIndices_get_cu(const MeshIndices *self, uint32_t index) { return get_value(self, index); }
 TS_API void tsMeshIndices_get_cuurur(const MeshIndices *self, uint32_t index, uint32_t *value_0, uint32_t *value_1) {
@@ -1955,18 +1937,15 @@ TS_API void tsMeshAttachment_setName(MeshAttachment *self, const char *name) { s
 TS_API const char *tsMeshAttachment_getName(const MeshAttachment *self) { return ts_ret(self->name); }
 TS_API void tsMeshAttachment_setType(MeshAttachment *self, uint32_t type) { self->type = type; }
 TS_API uint32_t tsMeshAttachment_getType(const MeshAttachment *self) { return self->type; }
-TS_API const char *tsMeshAttachment_getTypeName_c(const MeshAttachment *self) {
+TS_API const char *tsMeshAttachment_getTypeName_MAT(uint32_t type) {
 	static const char *names[] = { "Unknown", "LightGlobal", "LightPoint", "LightSpot", "LightImage", "CameraPerspective", "CameraOrthographic" };
-	return (self->type < 7) ? names[self->type] : "Unknown";
+	return (type < 7) ? names[type] : "Unknown";
 }
-TS_API const char *tsMeshAttachment_getTypeName_MAT(uint32_t type) { MeshAttachment attachment; attachment.type = type; return tsMeshAttachment_getTypeName_c(&attachment); }
+TS_API const char *tsMeshAttachment_getTypeName_c(const MeshAttachment *self) { return tsMeshAttachment_getTypeName_MAT(self->type); }
 TS_API tsBool tsMeshAttachment_isUnknown(const MeshAttachment *self) { return self->type == 0; }
 TS_API tsBool tsMeshAttachment_isLight(const MeshAttachment *self) { return self->type >= 1 && self->type <= 4; }
 TS_API tsBool tsMeshAttachment_isCamera(const MeshAttachment *self) { return self->type == 5 || self->type == 6; }
-TS_API void tsMeshAttachment_setNode(MeshAttachment *self, MeshNode *node, tsBool check) {
-	if(node) tsMeshNode_addAttachment(node, self, check);
-	else self->node = nullptr;
-}
+TS_API void tsMeshAttachment_setNode(MeshAttachment *self, MeshNode *node, tsBool check) { set_owner(self, &MeshAttachment::node, &MeshNode::attachments, node, check); }
 TS_API MeshNode *tsMeshAttachment_getNode_c(const MeshAttachment *self) { return self->node; }
 TS_API void tsMeshAttachment_setData_s(MeshAttachment *self, const char *data) { self->data = ts_str(data); }
 TS_API void tsMeshAttachment_setData_cS(MeshAttachment *self, const String *data) { tsMeshAttachment_setData_s(self, ts_cstr(data)); }
@@ -2080,7 +2059,7 @@ TS_API void tsMeshAnimation_setNumTransforms(MeshAnimation *self, uint32_t num_t
 	self->transforms.resize(num_transforms);
 }
 TS_API uint32_t tsMeshAnimation_getNumTransforms(const MeshAnimation *self) { return (uint32_t)self->transforms.size(); }
-TS_API MeshTransform *tsMeshAnimation_getTransform_cu(MeshAnimation *self, uint32_t node) { return (node < self->transforms.size()) ? self->transforms[node] : nullptr; }
+TS_API MeshTransform *tsMeshAnimation_getTransform_cu(MeshAnimation *self, uint32_t node) { return at(self->transforms, node); }
 TS_API void tsMeshAnimation_setTransform_f64ucM43f(MeshAnimation *self, double time, uint32_t node, const Matrix4x3d *transform, float threshold) {
 	(void)threshold; self->get(node)->set_transform(time, *transform);
 }
