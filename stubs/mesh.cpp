@@ -1287,10 +1287,7 @@ TS_API uint32_t tsMeshNode_addChild(MeshNode *self, MeshNode *child, tsBool chec
 TS_API uint32_t tsMeshNode_getNumChildren(const MeshNode *self) { return (uint32_t)self->children.size(); }
 TS_API MeshNode *tsMeshNode_getChild_cu(const MeshNode *self, uint32_t index) { return at(self->children, index); }
 TS_API uint32_t tsMeshNode_addGeometry(MeshNode *self, MeshGeometry *geometry, tsBool check) { return add_ptr(self->geometries, geometry, check); }
-TS_API uint32_t tsMeshNode_addAttachment(MeshNode *self, MeshAttachment *attachment, tsBool check) {
-	attachment->node = self;
-	return add_ptr(self->attachments, attachment, check);
-}
+TS_API uint32_t tsMeshNode_addAttachment(MeshNode *self, MeshAttachment *attachment, tsBool check) { return set_owner(attachment, &MeshAttachment::node, &MeshNode::attachments, self, check); }
 
 // clear lets the children go and keeps the node in its parent and its mesh
 TS_API void tsMeshNode_releaseChildren(MeshNode *self) { clear_owned(self->children, &MeshNode::parent); }

@@ -145,8 +145,11 @@ public class MeshTests {
 		Assert.False(lamp.getNode());
 		MeshNode first = new MeshNode("first");
 		lamp.setNode(first);
-		lamp.setNode(new MeshNode("second"));
+		MeshNode second = new MeshNode("second");
+		lamp.setNode(second);
 		Assert.Equal(0u, first.getNumAttachments());
+		first.addAttachment(lamp);
+		Assert.Equal((1u, 0u), (first.getNumAttachments(), second.getNumAttachments()));
 		Assert.False(new Mesh(IntPtr.Zero));
 		Assert.False(new MeshAnimation(IntPtr.Zero));
 		Assert.False(new MeshJoint(IntPtr.Zero));
