@@ -269,7 +269,7 @@ TS_API tsBool tsImage_copy_cIcOcS(Image *self, Image *src, const Origin *dest_or
 	return src && copy_region(self, src, *dest_origin, tsImage_getRegion_c(src), *dest_slice);
 }
 TS_API tsBool tsImage_copy_cIcScS(Image *self, Image *src, const Slice *dest_slice, const Slice *src_slice) {
-	return src && copy_region(self, src, Origin { 0, 0, 0 }, tsImage_getRegion_c(src), *dest_slice, *src_slice);
+	return src && copy_region(self, src, Origin { 0, 0, 0 }, src->getRegion(src_slice->mipmap), *dest_slice, *src_slice);
 }
 TS_API tsBool tsImage_copy_cIcO(Image *self, Image *src, const Origin *dest_origin) { return src && copy_region(self, src, *dest_origin, tsImage_getRegion_c(src)); }
 TS_API tsBool tsImage_copy_cIcS(Image *self, Image *src, const Slice *dest_slice) { return src && copy_region(self, src, Origin { 0, 0, 0 }, tsImage_getRegion_c(src), *dest_slice); }

@@ -159,6 +159,11 @@ public class ImageTests {
 		Assert.True(last.clear(new ImageColor(99, 0, 0, 0)));
 		Assert.True(mipmapped.copy(image, 0, 2));
 		Assert.Equal((12u, 99u), (new ImageSampler(mipmapped, new Slice()).get2D(1, 0).r, last.get2D(0, 0).r));
+		// the whole of a slice of src is the whole of its mipmap
+		Image one = new Image();
+		Assert.True(one.create2D(Format.Ru8n, 1, 1));
+		Assert.True(one.copy(mipmapped, new Slice(), new Slice(0, 0, 1)));
+		Assert.Equal(99u, new ImageSampler(one, new Slice()).get2D(0, 0).r);
 		
 		Image pair = rgba(2, 1, out ImageSampler sampler);
 		Assert.Equal(5u, sampler.get2D(1.0, 0.5).b);
