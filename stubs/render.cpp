@@ -599,11 +599,7 @@ static void ts_set_component(uint8_t *dest, const ImageFormatInfo &info, float v
 		double max = (double)((1ull << (info.component_size * 8 - info.is_signed)) - 1);
 		v = std::round(std::min(std::max(v, info.is_signed ? -1.0 : 0.0), 1.0) * max);
 	}
-	if(info.is_float) {
-		if(info.component_size == 4) { float f = value; memcpy(dest, &f, 4); }
-		else if(info.component_size == 8) memcpy(dest, &v, 8);
-		return;
-	}
+	if(info.is_float) { set_component(dest, info, 0, value); return; }	// f16, f32 or f64 (image.h)
 	int64_t i = (int64_t)v;
 	memcpy(dest, &i, info.component_size);	// the low bytes (little endian)
 }

@@ -54,6 +54,10 @@ public class RenderTests {
 		create(device, hdr, Target.Operation.OpClearStore, 1.5f, -0.25f, 0.125f, 1.0f).begin();
 		ImageColor f = texel(device, hdr, 1, 1);
 		Assert.Equal(new float[] { 1.5f, -0.25f, 0.125f, 1.0f }, new float[] { f.fr, f.fg, f.fb, f.fa });
+		Texture half = device.createTexture2D(Format.RGBAf16, 2, 2);
+		create(device, half, Target.Operation.OpClearStore, 1.0f, 0.5f, 0.25f, 1.0f).begin();
+		ImageColor h = texel(device, half, 1, 1);
+		Assert.Equal(new float[] { 1.0f, 0.5f, 0.25f, 1.0f }, new float[] { h.fr, h.fg, h.fb, h.fa });
 		Texture ldr = device.createTexture2D(Format.RGBAu8n, 2, 2);
 		create(device, ldr, Target.Operation.OpClearStore, 1.5f, -0.25f, 0.2f, 1.0f).begin();
 		ImageColor c = texel(device, ldr, 0, 1);
