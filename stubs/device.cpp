@@ -61,29 +61,6 @@ template <class Type> static void ts_clear(Type *self) {
 	self->device = object.device;
 }
 
-// the names of the binding's Format values
-static const char *ts_format_name(uint32_t format) {
-	static const char *names[] = {
-		"Unknown", "Ri8", "Ru8", "Ri8n", "Ru8n", "RGi8", "RGu8", "RGi8n", "RGu8n", "RGBi8", "RGBu8", "RGBi8n", "RGBu8n", "RGBu8ns",
-		"RGBAi8", "RGBAu8", "RGBAi8n", "RGBAu8n", "RGBAu8ns", "BGRAu8n", "BGRAu8ns",
-		"Ri16", "Ru16", "Ri16n", "Ru16n", "Rf16", "RGi16", "RGu16", "RGi16n", "RGu16n", "RGf16",
-		"RGBi16", "RGBu16", "RGBi16n", "RGBu16n", "RGBf16", "RGBAi16", "RGBAu16", "RGBAi16n", "RGBAu16n", "RGBAf16",
-		"Ri32", "Ru32", "Rf32", "RGi32", "RGu32", "RGf32", "RGBi32", "RGBu32", "RGBf32", "RGBAi32", "RGBAu32", "RGBAf32",
-		"Ri64", "Ru64", "Rf64", "RGi64", "RGu64", "RGf64", "RGBi64", "RGBu64", "RGBf64", "RGBAi64", "RGBAu64", "RGBAf64",
-		"RGBAu4n", "RGBu5Au1n", "Ru5Gu6Bu5n", "RGBu10Au2", "RGBu10Au2n", "RGf11Bf10", "RGBf21",
-		"BC1RGBu8n", "BC1RGBu8ns", "BC1RGBAu8n", "BC1RGBAu8ns", "BC2RGBAu8n", "BC2RGBAu8ns", "BC3RGBAu8n", "BC3RGBAu8ns",
-		"BC4Ri8n", "BC4Ru8n", "BC5RGi8n", "BC5RGu8n", "BC6RGBf16s", "BC6RGBf16u", "BC7RGBAu8n", "BC7RGBAu8ns",
-		"EACRi8n", "EACRu8n", "EACRGi8n", "EACRGu8n", "ETC2RGBu8n", "ETC2RGBu8ns", "ETC2RGBAu8n", "ETC2RGBAu8ns", "ETC2RGBu8Au1n", "ETC2RGBu8Au1ns",
-		"ASTC44RGBAu8n", "ASTC44RGBAu8ns", "ASTC44RGBAf16", "ASTC54RGBAu8n", "ASTC54RGBAu8ns", "ASTC54RGBAf16",
-		"ASTC55RGBAu8n", "ASTC55RGBAu8ns", "ASTC55RGBAf16", "ASTC65RGBAu8n", "ASTC65RGBAu8ns", "ASTC65RGBAf16",
-		"ASTC66RGBAu8n", "ASTC66RGBAu8ns", "ASTC66RGBAf16", "ASTC85RGBAu8n", "ASTC85RGBAu8ns", "ASTC85RGBAf16",
-		"ASTC86RGBAu8n", "ASTC86RGBAu8ns", "ASTC86RGBAf16", "ASTC88RGBAu8n", "ASTC88RGBAu8ns", "ASTC88RGBAf16",
-		"Du16", "Du16Su8", "Du24", "Du24Su8", "Df32", "Df32Su8",
-	};
-	static_assert(sizeof(names) / sizeof(names[0]) == 128, "one name a Format");
-	return (format < 128) ? names[format] : "Unknown";
-}
-
 // the names of the flags set, separated by spaces ("None" for none)
 static std::string ts_flags_name(uint32_t flags, const char *const *names, uint32_t num) {
 	std::string ret;
@@ -807,13 +784,13 @@ TS_API tsBool tsBuffer_hasFlag(const Buffer *self, uint32_t flags) { return (sel
 TS_API tsBool tsBuffer_hasFlags(const Buffer *self, uint32_t flags) { return (self->flags & flags) == flags; }
 TS_API const char *tsBuffer_getFlagsName(const Buffer *self) { return ts_ret(ts_flags_name(self->flags, ts_buffer_flags, 21)); }
 TS_API uint32_t tsBuffer_getFormat(const Buffer *self) { return self->format; }
-TS_API const char *tsBuffer_getFormatName(const Buffer *self) { return ts_format_name(self->format); }
+TS_API const char *tsBuffer_getFormatName(const Buffer *self) { return ts_image_format(self->format).name; }
 TS_API uint32_t tsBuffer_getComponents(const Buffer *self) { return ts_image_format(self->format).components; }
 TS_API uint32_t tsBuffer_getPixelSize(const Buffer *self) { return ts_image_format(self->format).getPixelSize(); }
 // the host's page: a buffer's bytes are host memory
 TS_API uint64_t tsBuffer_getPageSize(const Buffer *self) { return (uint64_t)sysconf(_SC_PAGE_SIZE); }
 TS_API const char *tsBuffer_getDescription(const Buffer *self) {
-	return ts_ret(std::to_string(self->data.size()) + " bytes, flags " + ts_flags_name(self->flags, ts_buffer_flags, 21) + ", format " + ts_format_name(self->format));
+	return ts_ret(std::to_string(self->data.size()) + " bytes, flags " + ts_flags_name(self->flags, ts_buffer_flags, 21) + ", format " + ts_image_format(self->format).name);
 }
 
 TS_API BufferTable *tsBufferTable_new() { return new BufferTable(); }
