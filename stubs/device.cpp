@@ -297,19 +297,13 @@ TS_API void tsDevice_releaseBuffer(Device *self, Buffer *buffer) { if(buffer != 
 /*
  * Device textures
  */
-TS_API Texture *tsDevice_createTexture2D_cFuuTF(Device *self, uint32_t format, uint32_t width, uint32_t height, uint32_t flags) {
-	Image image;
-	if(!self->created || !image.create(Image::Type2D, format, width, height, 1, 1)) return nullptr;
-	Texture *texture = ts_device_object(self, new Texture());
-	texture->type = Texture::Type2D;
-	texture->flags = flags;
-	texture->image = std::move(image);
-	texture->created = true;
-	return texture;
+// 2D, 3D and cube textures: those of createTexture (render.cpp) of their type, size and layers
+TS_API Texture *tsDevice_createTexture2D_cFuuuTF(Device *self, uint32_t format, uint32_t width, uint32_t height, uint32_t layers, uint32_t flags) {
+	const Size size = { width, height, 1 };
+	return tsDevice_createTexture_cTTFcSuTF(self, Texture::Type2D, format, &size, layers, flags);
 }
+TS_API Texture *tsDevice_createTexture2D_cFuuTF(Device *self, uint32_t format, uint32_t width, uint32_t height, uint32_t flags) { return tsDevice_createTexture2D_cFuuuTF(self, format, width, height, 1, flags); }
 TS_API Texture *tsDevice_createTexture2D_cFuTF(Device *self, uint32_t format, uint32_t size, uint32_t flags) { return tsDevice_createTexture2D_cFuuTF(self, format, size, size, flags); }
-
-// 3D and cube textures: those of createTexture (render.cpp) of their type and size
 TS_API Texture *tsDevice_createTexture3D_cFuuuTF(Device *self, uint32_t format, uint32_t width, uint32_t height, uint32_t depth, uint32_t flags) {
 	const Size size = { width, height, depth };
 	return tsDevice_createTexture_cTTFcSuTF(self, Texture::Type3D, format, &size, 1, flags);
@@ -332,13 +326,6 @@ TS_API Texture *tsDevice_loadTexture_ccSTFIFuA(Device *self, const String *name,
 TS_API Texture *tsDevice_loadTexture_cStTFIFuA(Device *self, Stream *stream, uint32_t flags, uint32_t image_flags, uint32_t offset, void **async) {
 	Image image;
 	return tsImage_load_StIFuA(&image, stream, image_flags, offset, nullptr) ? tsDevice_createTexture_ccITFA(self, &image, flags, async) : nullptr;
-}
-
-// a 2D texture with layers: the one of the served form, its image made again with them
-TS_API Texture *tsDevice_createTexture2D_cFuuuTF(Device *self, uint32_t format, uint32_t width, uint32_t height, uint32_t layers, uint32_t flags) {
-	Texture *texture = tsDevice_createTexture2D_cFuuTF(self, format, width, height, flags);
-	if(texture != nullptr) texture->image.create(Image::Type2D, format, width, height, 1, layers);
-	return texture;
 }
 
 // the origin and slice of the texture forms without them
