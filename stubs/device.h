@@ -142,7 +142,6 @@ struct Pipeline : DeviceObject {
 
 struct Kernel : DeviceObject {
 	Shader *shader = nullptr;
-	uint32_t num_uniforms = 0, num_storages = 0;
 	uint32_t group_size[3] = { 1, 1, 1 };
 	bool created = false;
 	// the array size of each sampler, texture and surface binding, the BindFlags of each uniform and storage

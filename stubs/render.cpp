@@ -533,15 +533,15 @@ TS_API uint32_t tsKernel_getNumSurfaces(const Kernel *self) { return (uint32_t)s
 TS_API Kernel *tsKernel_setSurfaceArray(Kernel *self, uint32_t index, uint32_t num, tsBool array) { ts_set(self->surface_arrays, index, num); return self; }
 TS_API uint32_t tsKernel_getSurfaceArray(const Kernel *self, uint32_t index) { return ts_get(self->surface_arrays, index); }
 
-// num_uniforms and num_storages count the flags
-TS_API uint32_t tsKernel_addUniform(Kernel *self, uint32_t flags) { self->num_uniforms++; return ts_add(self->uniform_flags, flags); }
-TS_API Kernel *tsKernel_setUniforms(Kernel *self, uint32_t num, uint32_t flags) { self->uniform_flags.assign(num, flags); self->num_uniforms = num; return self; }
-TS_API uint32_t tsKernel_getNumUniforms(const Kernel *self) { return self->num_uniforms; }
+// a uniform and a storage binding keep their flags
+TS_API uint32_t tsKernel_addUniform(Kernel *self, uint32_t flags) { return ts_add(self->uniform_flags, flags); }
+TS_API Kernel *tsKernel_setUniforms(Kernel *self, uint32_t num, uint32_t flags) { self->uniform_flags.assign(num, flags); return self; }
+TS_API uint32_t tsKernel_getNumUniforms(const Kernel *self) { return (uint32_t)self->uniform_flags.size(); }
 TS_API Kernel *tsKernel_setUniformFlags(Kernel *self, uint32_t index, uint32_t flags) { ts_set(self->uniform_flags, index, flags); return self; }
 TS_API uint32_t tsKernel_getUniformFlags(const Kernel *self, uint32_t index) { return ts_get(self->uniform_flags, index); }
-TS_API uint32_t tsKernel_addStorage(Kernel *self, uint32_t flags) { self->num_storages++; return ts_add(self->storage_flags, flags); }
-TS_API Kernel *tsKernel_setStorages(Kernel *self, uint32_t num, uint32_t flags) { self->storage_flags.assign(num, flags); self->num_storages = num; return self; }
-TS_API uint32_t tsKernel_getNumStorages(const Kernel *self) { return self->num_storages; }
+TS_API uint32_t tsKernel_addStorage(Kernel *self, uint32_t flags) { return ts_add(self->storage_flags, flags); }
+TS_API Kernel *tsKernel_setStorages(Kernel *self, uint32_t num, uint32_t flags) { self->storage_flags.assign(num, flags); return self; }
+TS_API uint32_t tsKernel_getNumStorages(const Kernel *self) { return (uint32_t)self->storage_flags.size(); }
 TS_API Kernel *tsKernel_setStorageFlags(Kernel *self, uint32_t index, uint32_t flags) { ts_set(self->storage_flags, index, flags); return self; }
 TS_API uint32_t tsKernel_getStorageFlags(const Kernel *self, uint32_t index) { return ts_get(self->storage_flags, index); }
 TS_API uint32_t tsKernel_addTracing(Kernel *self) { return self->num_tracings++; }
@@ -1272,7 +1272,7 @@ TS_API void tsCompute_dispatch(Compute *self, uint32_t width, uint32_t height, u
 	uint64_t threads = 0;
 	if(self->kernel != nullptr) {
 		const Kernel *kernel = self->kernel;
-		if(!kernel->created || !ts_bound(self->storages, kernel->num_storages) || !ts_built(self->tracings, kernel->num_tracings)) return;
+		if(!kernel->created || !ts_bound(self->storages, (uint32_t)kernel->storage_flags.size()) || !ts_built(self->tracings, kernel->num_tracings)) return;
 		const uint32_t size[3] = { width, height, depth };
 		threads = 1;
 		for(int i = 0; i < 3; i++) threads *= (uint64_t)(size[i] + kernel->group_size[i] - 1) / kernel->group_size[i] * kernel->group_size[i];
