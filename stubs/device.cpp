@@ -44,11 +44,6 @@ void ts_query_end(Query *query) {
 	query->end_time = ts_now();
 }
 
-// a range of a buffer's bytes lies inside it
-static bool ts_buffer_range(const Buffer *buffer, uint64_t offset, uint64_t size) {
-	return buffer != nullptr && offset <= buffer->data.size() && size <= buffer->data.size() - offset;
-}
-
 // the size of a buffer: all of it, for the forms without a size
 static uint64_t ts_buffer_size(const Buffer *buffer) { return (buffer != nullptr) ? buffer->data.size() : 0; }
 

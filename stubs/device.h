@@ -59,6 +59,11 @@ struct Buffer : DeviceObject {
 	bool mapped = false;	// between mapBuffer and unmapBuffer
 };
 
+// a range of a buffer's bytes lies inside it
+inline bool ts_buffer_range(const Buffer *buffer, uint64_t offset, uint64_t size) {
+	return buffer != nullptr && offset <= buffer->data.size() && size <= buffer->data.size() - offset;
+}
+
 struct Texture : DeviceObject {
 	enum Type : uint32_t { Unknown, Type2D, Type3D, TypeCube };	// the same values as Image::Type
 	uint32_t type = Unknown;

@@ -1190,7 +1190,7 @@ TS_API tsBool tsDevice_buildTracing_cTBTF(Device *self, Tracing *tracing, Buffer
 	for(const auto *geometries : { &tracing->vertices, &tracing->indices }) {
 		for(const auto &g : *geometries) {
 			if(g.num == 0) continue;
-			if(g.buffer == nullptr || g.offset > g.buffer->data.size() || g.buffer->data.size() - g.offset < g.num * g.stride) return false;
+			if(!ts_buffer_range(g.buffer, g.offset, g.num * g.stride)) return false;
 		}
 	}
 	tracing->built = true;
@@ -1199,7 +1199,7 @@ TS_API tsBool tsDevice_buildTracing_cTBTF(Device *self, Tracing *tracing, Buffer
 
 // the build buffer holds the build size from the offset
 TS_API tsBool tsDevice_buildTracing_cTBzTF(Device *self, Tracing *tracing, Buffer *buffer, uint64_t offset, uint32_t flags) {
-	if(tracing == nullptr || buffer == nullptr || offset > buffer->data.size() || buffer->data.size() - offset < tsTracing_getBuildSize(tracing)) return false;
+	if(tracing == nullptr || !ts_buffer_range(buffer, offset, tsTracing_getBuildSize(tracing))) return false;
 	return tsDevice_buildTracing_cTBTF(self, tracing, buffer, flags);
 }
 
