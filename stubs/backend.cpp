@@ -624,9 +624,8 @@ TS_API void *tsHIPBuffer_getSharedMemory(const Buffer *self) { return (void*)ts_
 static bool ts_texture_create(Texture *self, uint32_t type, uintptr_t handle, uint32_t flags, uint32_t format) {
 	const Texture *texture = (const Texture*)ts_object(HandleTexture, handle);
 	if(texture == nullptr || texture->platform != self->platform) return false;
-	if((type != Texture::Unknown && type != texture->type) || (format != FormatUnknown && format != texture->image.format)) return false;
+	if((type != Texture::Unknown && type != texture->image.type) || (format != FormatUnknown && format != texture->image.format)) return false;
 	self->device = texture->device;
-	self->type = texture->type;
 	self->flags = flags;
 	self->image = texture->image;
 	self->created = true;
@@ -666,7 +665,7 @@ TS_API void *tsMTLTexture_getMTLTexture(const Texture *self) { return (void*)ts_
 TS_API uint32_t tsMTLTexture_getPixelFormat(const Texture *self) { return ts_native_format(self->image.format, APIMTL); }
 TS_API uint32_t tsMTLTexture_getTextureType(const Texture *self) {
 	bool array = (self->image.layers > 1);
-	switch(self->type) {
+	switch(self->image.type) {
 		case Texture::Type2D: return array ? 3 : 2;
 		case Texture::TypeCube: return array ? 6 : 5;
 		case Texture::Type3D: return 7;
@@ -707,7 +706,7 @@ static uint32_t ts_gl_texture_target(const Texture *self) {
 	uint32_t target = (uint32_t)ts_kept(self, StateTarget);
 	if(target != 0) return target;
 	bool array = (self->image.layers > 1);
-	switch(self->type) {
+	switch(self->image.type) {
 		case Texture::Type2D: return array ? 0x8c1a : 0x0de1;
 		case Texture::Type3D: return 0x806f;
 		case Texture::TypeCube: return array ? 0x9009 : 0x8513;

@@ -640,7 +640,7 @@ TS_API TextureTable *tsDevice_createTextureTable_c(Device *self) { return self->
 
 // a texture of the table's type goes into a slot the table has
 TS_API tsBool tsDevice_setTextureTable_cTTuTb(Device *self, TextureTable *table, uint32_t index, Texture *texture, tsBool owner) {
-	if(table == nullptr || index >= table->textures.size() || texture == nullptr || texture->type != table->type) return false;
+	if(table == nullptr || index >= table->textures.size() || texture == nullptr || texture->image.type != table->type) return false;
 	table->textures[index] = texture;
 	table->owners[index] = (owner != 0);
 	return true;
@@ -654,7 +654,7 @@ TS_API tsBool tsDevice_setTextureTable_cTTucATb(Device *self, TextureTable *tabl
 
 // a table of the first texture's type holding the textures
 TS_API TextureTable *tsDevice_createTextureTable_ccATb(Device *self, Texture **textures, uint32_t size, tsBool owner) {
-	TextureTable *table = (size > 0 && textures[0] != nullptr) ? tsDevice_createTextureTable_cTTu(self, textures[0]->type, size) : nullptr;
+	TextureTable *table = (size > 0 && textures[0] != nullptr) ? tsDevice_createTextureTable_cTTu(self, textures[0]->image.type, size) : nullptr;
 	return (table != nullptr && tsDevice_setTextureTable_cTTucATb(self, table, 0, textures, size, owner)) ? table : nullptr;
 }
 TS_API void tsDevice_releaseTextureTable(Device *self, TextureTable *table) { if(table != nullptr) ts_clear(table); }
@@ -811,7 +811,7 @@ TS_DELETE(Texture)
 TS_API tsBool tsTexture_isValidPtr(const Texture *self) { return self != nullptr && self->device != nullptr; }
 TS_API tsBool tsTexture_isOwnerPtr(const Texture *self) { return self != nullptr; }
 TS_API uint32_t tsTexture_getPlatform(const Texture *self) { return self->platform; }
-TS_API uint32_t tsTexture_getType(const Texture *self) { return self->type; }
+TS_API uint32_t tsTexture_getType(const Texture *self) { return self->image.type; }
 TS_API uint32_t tsTexture_getFormat(const Texture *self) { return self->image.format; }
 TS_API uint32_t tsTexture_getWidth(const Texture *self) { return self->image.width; }
 TS_API uint32_t tsTexture_getHeight(const Texture *self) { return self->image.height; }

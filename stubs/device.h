@@ -66,9 +66,8 @@ inline bool ts_buffer_range(const Buffer *buffer, uint64_t offset, uint64_t size
 
 struct Texture : DeviceObject {
 	enum Type : uint32_t { Unknown, Type2D, Type3D, TypeCube };	// the same values as Image::Type
-	uint32_t type = Unknown;
 	uint32_t flags = 0;
-	Image image;	// the texels: format, size, faces, layers, mipmaps and bytes
+	Image image;	// the texels: type, format, size, faces, layers, mipmaps and bytes
 	bool created = false;
 };
 

@@ -80,7 +80,7 @@ TS_API tsBool tsFourierTransform_dispatch_cCFTMFTOTTcScS(FourierTransform *self,
 	uint32_t dest_values = (op == FourierBackwardCtoR) ? channels : channels * 2;
 	if(channels == 0 || !src_info.is_float || src_info.component_size != 4 || !dest_info.is_float || dest_info.component_size != 4) return false;
 	if(src_info.components != src_values || dest_info.components != dest_values) return false;
-	if(src->type != Texture::Type2D || dest->type != Texture::Type2D) return false;
+	if(src_image.type != Texture::Type2D || dest_image.type != Texture::Type2D) return false;
 	uint32_t width = src_image.width, height = src_image.height;
 	if(dest_image.width != width || dest_image.height != height || width > self->width || height > self->height) return false;
 	
@@ -294,7 +294,7 @@ static bool cube_check(const CubeFilter *self, const Compute *compute, const Buf
 	if((self->modes & (1u << CubeFilterCube)) == 0 || compute == nullptr || buffer == nullptr || texture == nullptr || !texture->created) return false;
 	if(!filter_slice(texture, slice)) return false;
 	const Image &image = texture->image;
-	if(texture->type != Texture::TypeCube || image.width != image.height || image.width > self->size || !filter_format(image.getFormatInfo())) return false;
+	if(image.type != Texture::TypeCube || image.width != image.height || image.width > self->size || !filter_format(image.getFormatInfo())) return false;
 	return (uint64_t)offset + (uint64_t)self->order * self->order * 16 <= buffer->data.size();
 }
 

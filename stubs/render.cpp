@@ -1307,7 +1307,6 @@ TS_API uint32_t tsAsync_getNumTasks(const Async *self) { return self->num_tasks;
 TS_API Texture *tsDevice_createTexture_ccITFA(Device *self, const Image *image, uint32_t flags, void **async) {
 	if(!self->created || image == nullptr || !image->isCreated()) return nullptr;
 	Texture *texture = ts_device_object(self, new Texture());
-	texture->type = image->type;
 	texture->flags = flags;
 	texture->image = *image;
 	texture->created = true;
