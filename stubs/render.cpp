@@ -644,18 +644,13 @@ TS_API void tsTarget_setClearColor_cC(Target *self, const Color *color) { ts_tar
 TS_API Color tsTarget_getClearColor(const Target *self, uint32_t index) {
 	return (index < self->colors.size()) ? self->colors[index].clear : Color { 0.0f, 0.0f, 0.0f, 0.0f };
 }
-TS_API void tsTarget_setColorTexture_TTOcS(Target *self, Texture *texture, uint32_t op, const Slice *slice) {
-	Target::Attachment &color = ts_target_color(self, 0);
-	color.texture = texture;
-	color.op = op;
-	color.slice = *slice;
-}
 TS_API void tsTarget_setColorTexture_uTTOcS(Target *self, uint32_t index, Texture *texture, uint32_t op, const Slice *slice) {
 	Target::Attachment &color = ts_target_color(self, index);
 	color.texture = texture;
 	color.op = op;
 	color.slice = *slice;
 }
+TS_API void tsTarget_setColorTexture_TTOcS(Target *self, Texture *texture, uint32_t op, const Slice *slice) { tsTarget_setColorTexture_uTTOcS(self, 0, texture, op, slice); }
 TS_API Texture *tsTarget_getColorTexture(const Target *self, uint32_t index) { return (index < self->colors.size()) ? self->colors[index].texture : nullptr; }
 TS_API uint32_t tsTarget_getNumTargets(const Target *self) { return (uint32_t)self->colors.size(); }
 TS_API uint32_t tsTarget_getColorFormat(const Target *self, uint32_t index) {
