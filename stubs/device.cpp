@@ -25,6 +25,13 @@ TS_API tsBool tsShader_createSPIRV(Shader *self, uint32_t type, const uint32_t *
 TS_API tsBool tsImage_load_sIFuA(Image *self, const char *name, uint32_t flags, uint32_t offset, void **async);
 TS_API tsBool tsImage_load_StIFuA(Image *self, Stream *stream, uint32_t flags, uint32_t offset, void **async);
 
+// served below: what the Device functions that make a buffer, table, query or sampler call on the device's empty one
+TS_API tsBool tsBuffer_create(Buffer *self, uint32_t flags, uint64_t size, uint32_t format);
+TS_API tsBool tsBufferTable_create(BufferTable *self, uint32_t size);
+TS_API tsBool tsTextureTable_create(TextureTable *self, uint32_t type, uint32_t size);
+TS_API tsBool tsQuery_create(Query *self, uint32_t type);
+TS_API void tsSampler_setParameters(Sampler *self, const Sampler *sampler);
+
 static uint64_t ts_now() {
 	return (uint64_t)std::chrono::duration_cast<std::chrono::nanoseconds>(std::chrono::steady_clock::now().time_since_epoch()).count();
 }
@@ -196,21 +203,18 @@ TS_API tsBool tsDevice_flip_cF(Device *self, Fence *fence) { return tsDevice_fli
 /*
  * Device buffers
  */
+TS_API Buffer *tsDevice_createBuffer_c(Device *self) { return self->created ? ts_device_object(self, new Buffer()) : nullptr; }
+// the empty buffer created, with a copy of src when there is one
 TS_API Buffer *tsDevice_createBuffer_cBFpzF(Device *self, uint32_t flags, const void *src, uint64_t size, uint32_t format) {
-	if(!self->created || size == 0) return nullptr;
-	Buffer *buffer = ts_device_object(self, new Buffer());
-	buffer->flags = flags;
-	buffer->format = format;
-	buffer->data.assign(size, 0);
+	Buffer *buffer = tsDevice_createBuffer_c(self);
+	if(buffer == nullptr || !tsBuffer_create(buffer, flags, size, format)) return nullptr;
 	if(src != nullptr) memcpy(buffer->data.data(), src, size);
-	buffer->created = true;
 	return buffer;
 }
 
 TS_API Buffer *tsDevice_createBuffer_cBFzF(Device *self, uint32_t flags, uint64_t size, uint32_t format) {
 	return tsDevice_createBuffer_cBFpzF(self, flags, nullptr, size, format);
 }
-TS_API Buffer *tsDevice_createBuffer_c(Device *self) { return self->created ? ts_device_object(self, new Buffer()) : nullptr; }
 
 // the stand-in shares no memory between devices: a buffer made from a shared one is a copy of it
 TS_API Buffer *tsDevice_createBuffer_cB(Device *self, const Buffer *shared) {
@@ -591,9 +595,8 @@ TS_API Sampler *tsDevice_createSampler_cSFSWMu(Device *self, uint32_t filter, ui
 }
 TS_API Sampler *tsDevice_createSampler_c(Device *self) { return tsDevice_createSampler_cSFSWMu(self, 0, 1, 1); }	// Point, Repeat, 1 as a Sampler starts
 // every parameter of the sampler given, as Sampler.setParameters (below) takes them
-TS_API void tsSampler_setParameters(Sampler *self, const Sampler *sampler);
 TS_API Sampler *tsDevice_createSampler_ccS(Device *self, const Sampler *sampler) {
-	Sampler *ret = (sampler != nullptr) ? tsDevice_createSampler_cSFSWMu(self, sampler->filter, sampler->wrap_s, sampler->anisotropy) : nullptr;
+	Sampler *ret = (sampler != nullptr) ? tsDevice_createSampler_c(self) : nullptr;
 	if(ret != nullptr) tsSampler_setParameters(ret, sampler);
 	return ret;
 }
@@ -607,11 +610,11 @@ TS_API BufferTable *tsDevice_createBufferTable_ccABb(Device *self, Buffer **buff
 	table->created = true;
 	return table;
 }
-TS_API BufferTable *tsDevice_createBufferTable_cu(Device *self, uint32_t size) {
-	std::vector<Buffer*> buffers(size, nullptr);
-	return tsDevice_createBufferTable_ccABb(self, buffers.data(), size, false);
-}
 TS_API BufferTable *tsDevice_createBufferTable_c(Device *self) { return self->created ? ts_device_object(self, new BufferTable()) : nullptr; }
+TS_API BufferTable *tsDevice_createBufferTable_cu(Device *self, uint32_t size) {
+	BufferTable *table = tsDevice_createBufferTable_c(self);
+	return (table != nullptr && tsBufferTable_create(table, size)) ? table : nullptr;
+}
 
 // a buffer goes into a slot the table has
 TS_API tsBool tsDevice_setBufferTable_cBTuBb(Device *self, BufferTable *table, uint32_t index, Buffer *buffer, tsBool owner) {
@@ -627,16 +630,11 @@ TS_API tsBool tsDevice_setBufferTable_cBTucABb(Device *self, BufferTable *table,
 }
 TS_API void tsDevice_releaseBufferTable(Device *self, BufferTable *table) { if(table != nullptr) ts_clear(table); }
 
-TS_API TextureTable *tsDevice_createTextureTable_cTTu(Device *self, uint32_t type, uint32_t size) {
-	if(!self->created || type == Texture::Unknown || type > Texture::TypeCube || size == 0) return nullptr;
-	TextureTable *table = ts_device_object(self, new TextureTable());
-	table->type = type;
-	table->textures.assign(size, nullptr);
-	table->owners.assign(size, false);
-	table->created = true;
-	return table;
-}
 TS_API TextureTable *tsDevice_createTextureTable_c(Device *self) { return self->created ? ts_device_object(self, new TextureTable()) : nullptr; }
+TS_API TextureTable *tsDevice_createTextureTable_cTTu(Device *self, uint32_t type, uint32_t size) {
+	TextureTable *table = tsDevice_createTextureTable_c(self);
+	return (table != nullptr && tsTextureTable_create(table, type, size)) ? table : nullptr;
+}
 
 // a texture of the table's type goes into a slot the table has
 TS_API tsBool tsDevice_setTextureTable_cTTuTb(Device *self, TextureTable *table, uint32_t index, Texture *texture, tsBool owner) {
@@ -686,14 +684,11 @@ TS_API tsBool tsDevice_waitFence(Device *self, Fence *fence) {
 	return true;
 }
 
-TS_API Query *tsDevice_createQuery_cQT(Device *self, uint32_t type) {
-	if(!self->created || type == Query::Unknown || type > Query::Statistics) return nullptr;
-	Query *query = ts_device_object(self, new Query());
-	query->type = type;
-	query->created = true;
-	return query;
-}
 TS_API Query *tsDevice_createQuery_c(Device *self) { return self->created ? ts_device_object(self, new Query()) : nullptr; }
+TS_API Query *tsDevice_createQuery_cQT(Device *self, uint32_t type) {
+	Query *query = tsDevice_createQuery_c(self);
+	return (query != nullptr && tsQuery_create(query, type)) ? query : nullptr;
+}
 
 TS_API tsBool tsDevice_beginQuery(Device *self, Query *query) { return ts_query_begin(query); }
 TS_API void tsDevice_endQuery(Device *self, Query *query) { ts_query_end(query); }
