@@ -8,8 +8,6 @@
 
 #include <algorithm>
 #include <chrono>
-#include <fstream>
-#include <iterator>
 #include <unistd.h>
 
 struct Stream;
@@ -72,14 +70,6 @@ static std::string ts_flags_name(uint32_t flags, const char *const *names, uint3
 static const char *const ts_buffer_flags[] = { "Read", "Write", "Source", "Sparse", "Shared", "Mapped", "Extern", "Interop", "Dynamic",
 	"Uniform", "Storage", "Address", "Tracing", "Scratch", "Binding", "Indirect", "Conditional", "Vertex", "Index", "Texel", "Accel" };
 static const char *const ts_fence_flags[] = { "Semaphore", "Signaled", "Shared", "Extern" };
-
-// the whole of a file, or false
-static bool ts_read_file(const char *name, std::string &data) {
-	std::ifstream file(ts_str(name), std::ios::binary);
-	if(!file) return false;
-	data.assign(std::istreambuf_iterator<char>(file), std::istreambuf_iterator<char>());
-	return true;
-}
 
 /*
  * Context

@@ -70,4 +70,25 @@ template <class Type> Type *ts_clone(const Type *self) {
 #define TS_DYNAMIC_CAST(CLASS, TYPE, BASE) \
 	TS_API TYPE *ts##CLASS##_cast##BASE##Ptr(BASE *ptr) { return dynamic_cast<TYPE*>(ptr); }
 
+#include <cstdio>
+
+// the whole of a file into dest; false, and dest as it was, for a null name or a file that cannot be opened
+inline bool ts_read_file(const char *name, std::string &dest) {
+	FILE *file = (name != nullptr) ? fopen(name, "rb") : nullptr;
+	if(file == nullptr) return false;
+	char buffer[4096];
+	dest.clear();
+	for(size_t size; (size = fread(buffer, 1, sizeof(buffer), file)) > 0;) dest.append(buffer, size);
+	fclose(file);
+	return true;
+}
+
+// a file made of src; false for a null name or a file that cannot be written
+inline bool ts_write_file(const char *name, const std::string &src) {
+	FILE *file = (name != nullptr) ? fopen(name, "wb") : nullptr;
+	if(file == nullptr) return false;
+	bool ret = (fwrite(src.data(), 1, src.size(), file) == src.size());
+	return (fclose(file) == 0) && ret;
+}
+
 #endif

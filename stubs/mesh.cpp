@@ -1187,28 +1187,13 @@ TS_API const char *tsMesh_getRightAxisName(const Mesh *self) { return axis_names
 TS_API const char *tsMesh_getUpAxisName(const Mesh *self) { return axis_names[(self->up < NumAxes) ? self->up : 0]; }
 TS_API const char *tsMesh_getBasisName(const Mesh *self) { return basis_names[tsMesh_getBasis(self)]; }
 
-// a file's bytes, and bytes written to a file
-static bool read_file(const char *name, std::string &data) {
-	FILE *file = name ? fopen(name, "rb") : nullptr;
-	if(!file) return false;
-	char buffer[4096];
-	for(size_t size; (size = fread(buffer, 1, sizeof(buffer), file)) > 0;) data.append(buffer, size);
-	fclose(file);
-	return true;
-}
-static bool write_file(const char *name, const std::string &data) {
-	FILE *file = name ? fopen(name, "wb") : nullptr;
-	if(!file) return false;
-	bool ret = fwrite(data.data(), 1, data.size(), file) == data.size();
-	return (fclose(file) == 0) && ret;
-}
 static bool is_obj(const char *name) { std::string str = ts_str(name); return str.size() > 4 && strcasecmp(str.c_str() + str.size() - 4, ".obj") == 0; }
 
 // load and save read and write Wavefront OBJ (load_obj, save_obj): a file of that extension, or a Stream; info loads as load does, and the mesh is not loaded
 TS_API tsBool tsMesh_load_sMFA(Mesh *self, const char *name, uint32_t flags, void **async) {
 	(void)flags; (void)async;
 	std::string data;
-	return is_obj(name) && read_file(name, data) && (self->loaded = load_obj(self, data));
+	return is_obj(name) && ts_read_file(name, data) && (self->loaded = load_obj(self, data));
 }
 TS_API tsBool tsMesh_load_StMFA(Mesh *self, Stream *stream, uint32_t flags, void **async) { (void)flags; (void)async; return self->loaded = load_obj(self, ts_read_stream(stream)); }
 TS_API tsBool tsMesh_load_cSMFA(Mesh *self, const String *name, uint32_t flags, void **async) { return tsMesh_load_sMFA(self, ts_cstr(name), flags, async); }
@@ -1222,7 +1207,7 @@ TS_API tsBool tsMesh_info_sA(Mesh *self, const char *name, void **async) { retur
 TS_API tsBool tsMesh_info_cSA(Mesh *self, const String *name, void **async) { return tsMesh_info_sMFA(self, ts_cstr(name), 0, async); }
 TS_API tsBool tsMesh_info_StA(Mesh *self, Stream *stream, void **async) { return tsMesh_info_StMFA(self, stream, 0, async); }
 TS_API tsBool tsMesh_isLoaded(const Mesh *self) { return self->loaded; }
-TS_API tsBool tsMesh_save_csMF(const Mesh *self, const char *name, uint32_t flags) { (void)flags; return is_obj(name) && write_file(name, save_obj(self)); }
+TS_API tsBool tsMesh_save_csMF(const Mesh *self, const char *name, uint32_t flags) { (void)flags; return is_obj(name) && ts_write_file(name, save_obj(self)); }
 TS_API tsBool tsMesh_save_ccSMF(const Mesh *self, const String *name, uint32_t flags) { return tsMesh_save_csMF(self, ts_cstr(name), flags); }
 TS_API tsBool tsMesh_save_cStMF(const Mesh *self, Stream *stream, uint32_t flags) { (void)flags; std::string data = save_obj(self); return stream->write(data.data(), data.size()) == data.size(); }
 

@@ -93,17 +93,6 @@ static bool ts_condition(const std::string &expression, const Macros &macros) {
 // the includes set with Shader.setInclude, by name
 static std::map<std::string, std::string> ts_shader_includes;
 
-static bool ts_read_file(const char *name, std::string &dest) {
-	FILE *file = (name != nullptr) ? fopen(name, "rb") : nullptr;
-	if(file == nullptr) return false;
-	char buffer[4096];
-	size_t size;
-	dest.clear();
-	while((size = fread(buffer, 1, sizeof(buffer), file)) > 0) dest.append(buffer, size);
-	fclose(file);
-	return true;
-}
-
 // the directories an #include looks in: the given ones
 static std::vector<std::string> ts_dirs(const char **includes, uint32_t size) {
 	std::vector<std::string> dirs;

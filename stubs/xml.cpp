@@ -222,22 +222,11 @@ TS_API tsBool tsXml_create_cSzb(Xml *self, const String *str, uint64_t size, tsB
 
 // files
 TS_API tsBool tsXml_load_s(Xml *self, const char *name) {
-	FILE *file = name ? fopen(name, "rb") : nullptr;
-	if(file == nullptr) return false;
 	std::string src;
-	char buffer[4096];
-	for(size_t size; (size = fread(buffer, 1, sizeof(buffer), file)) > 0;) src.append(buffer, size);
-	fclose(file);
-	return ts_parse(self, src.data(), src.size());
+	return ts_read_file(name, src) && ts_parse(self, src.data(), src.size());
 }
 TS_API tsBool tsXml_load_cS(Xml *self, const String *name) { return tsXml_load_s(self, ts_cstr(name)); }
-TS_API tsBool tsXml_save_csb(const Xml *self, const char *name, tsBool compact) {
-	FILE *file = name ? fopen(name, "wb") : nullptr;
-	if(file == nullptr) return false;
-	std::string dest = ts_write(self, compact);
-	bool ret = (fwrite(dest.data(), 1, dest.size(), file) == dest.size());
-	return (fclose(file) == 0) && ret;
-}
+TS_API tsBool tsXml_save_csb(const Xml *self, const char *name, tsBool compact) { return ts_write_file(name, ts_write(self, compact)); }
 TS_API tsBool tsXml_save_ccSb(const Xml *self, const String *name, tsBool compact) { return tsXml_save_csb(self, ts_cstr(name), compact); }
 
 // streams: load reads the stream from its position to its end
