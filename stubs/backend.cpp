@@ -906,10 +906,8 @@ TS_API void *tsVKFence_getSharedHandle(const Fence *self) { return (self->flags 
  * Fusion device: one device over several devices of any platforms; its mask says which of them are used
  */
 
-// a Fusion device is made over devices, never over a context (a device of a Fusion context is no FUDevice)
-TS_API Device *tsFUDevice_castDevicePtr(Device *ptr) {
-	return (ptr != nullptr && ptr->platform == PlatformFusion && ptr->context == nullptr) ? ptr : nullptr;
-}
+// a Fusion device is one of its class, made by new over devices (a device of a Fusion context is no FUDevice)
+TS_DYNAMIC_CAST(FUDevice, FUDevice, Device)
 TS_DELETE(FUDevice)
 TS_API tsBool tsFUDevice_isValidPtr(const FUDevice *self) { return self != nullptr && self->created; }
 TS_POINTER(FUDevice, FUDevice)

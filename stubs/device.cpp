@@ -118,8 +118,6 @@ TS_API Device *tsDevice_new_C(Context *context) {
 TS_API Device *tsDevice_new_S(const void *surface) { return tsDevice_new_C(nullptr); }
 TS_API Device *tsDevice_new_W(const void *window) { return tsDevice_new_C(nullptr); }
 TS_DELETE(Device)
-// a clone of a Fusion device (made over no context) is a Fusion device over the same devices
-template <> Device *ts_clone(const Device *self) { return (self->platform == PlatformFusion && self->context == nullptr) ? new FUDevice(*static_cast<const FUDevice*>(self)) : new Device(*self); }
 TS_API tsBool tsDevice_isValidPtr(const Device *self) { return self != nullptr && self->created; }
 TS_POINTER(Device, Device)
 TS_API tsBool tsDevice_isOwnerPtr(const Device *self) { return self != nullptr; }

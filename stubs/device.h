@@ -40,13 +40,17 @@ struct Context : DeviceObject {
 	bool created = false;
 };
 
+// a Device, or a Fusion device made by tsFUDevice_new (its class, which a clone copies and a cast reads)
 struct Device : DeviceObject {
+	virtual ~Device() { }
+	virtual Device *clone() const { return new Device(*this); }
 	Context *context = nullptr;
 	bool created = false;
 };
 
 // a Fusion device (backend.cpp): one device over several devices; its mask says which of them are used
 struct FUDevice : Device {
+	TS_CLONE(FUDevice)
 	std::vector<Device*> devices;
 	uint32_t mask = 0;
 };
@@ -119,19 +123,21 @@ struct Query : DeviceObject {
 bool ts_query_begin(Query *query);
 void ts_query_end(Query *query);
 
+// a Shader, or a ShaderCompiler made by tsShaderCompiler_new (its class, which a clone copies and a cast reads)
 struct Shader : DeviceObject {
+	virtual ~Shader() { }
+	virtual Shader *clone() const { return new Shader(*this); }
 	uint32_t type = 0;	// Shader.Type
 	std::string macros;	// the macros it was created with
 	std::string source;	// its source with the macros applied
 	bool created = false;
-	bool compiler = false;	// made as a ShaderCompiler
 	std::vector<uint32_t> spirv;	// the SPIR-V words it was created with, as given
 	int32_t offsets[8] = {};	// of its sampler, texture, surface, uniform, storage, tracing, texel and table bindings
 	uint32_t patch_size = 0, input_size = 0, output_size = 0;
 };
 
 struct ShaderCompiler : Shader {
-	ShaderCompiler() { compiler = true; }
+	TS_CLONE(ShaderCompiler)
 	uint32_t flags = 0;
 };
 

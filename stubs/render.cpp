@@ -237,8 +237,6 @@ TS_API Shader *tsDevice_createShader_c(Device *self) { return self->created ? ts
 
 TS_API Shader *tsShader_new() { return new Shader(); }
 TS_DELETE(Shader)
-// a clone of a ShaderCompiler is a ShaderCompiler
-template <> Shader *ts_clone(const Shader *self) { return self->compiler ? new ShaderCompiler(*static_cast<const ShaderCompiler*>(self)) : new Shader(*self); }
 TS_API tsBool tsShader_isValidPtr(const Shader *self) { return self != nullptr; }
 TS_POINTER(Shader, Shader)
 TS_API tsBool tsShader_isOwnerPtr(const Shader *self) { return self != nullptr; }
@@ -246,7 +244,7 @@ TS_API uint32_t tsShader_getPlatform(const Shader *self) { return self->platform
 TS_API const char *tsShader_getPlatformName(const Shader *self) { return ts_platform_name(self->platform); }
 TS_API uint32_t tsShader_getIndex(const Shader *self) { return ts_index(self); }
 TS_API const char *tsShader_getName(const Shader *self) { return ts_ret(self->name); }
-TS_API void tsShader_clear(Shader *self) { bool compiler = self->compiler; ts_clear(self); self->compiler = compiler; }
+TS_API void tsShader_clear(Shader *self) { ts_clear(self); }
 TS_API tsBool tsShader_isCreated(const Shader *self) { return self->created; }
 
 // its type, macros, source and SPIR-V words, offsets and sizes
@@ -367,7 +365,7 @@ TS_DELETE(ShaderCompiler)
 TS_API tsBool tsShaderCompiler_isValidPtr(const ShaderCompiler *self) { return self != nullptr; }
 TS_POINTER(ShaderCompiler, ShaderCompiler)
 TS_DERIVED(ShaderCompiler, ShaderCompiler, Shader)
-TS_API ShaderCompiler *tsShaderCompiler_castShaderPtr(Shader *ptr) { return (ptr != nullptr && ptr->compiler) ? static_cast<ShaderCompiler*>(ptr) : nullptr; }
+TS_DYNAMIC_CAST(ShaderCompiler, ShaderCompiler, Shader)
 TS_API tsBool tsShaderCompiler_isOwnerPtr(const ShaderCompiler *self) { return self != nullptr; }
 TS_API void tsShaderCompiler_setFlags(ShaderCompiler *self, uint32_t flags) { self->flags = flags; }
 TS_API uint32_t tsShaderCompiler_getFlags(const ShaderCompiler *self) { return self->flags; }
