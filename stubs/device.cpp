@@ -8,8 +8,6 @@
 
 #include <algorithm>
 #include <chrono>
-#include <fstream>
-#include <iterator>
 #include <unistd.h>
 
 struct Stream;
@@ -24,6 +22,13 @@ TS_API uint64_t tsTracing_getBuildSize(const Tracing *self);
 TS_API tsBool tsShader_createSPIRV(Shader *self, uint32_t type, const uint32_t *data, uint32_t size);
 TS_API tsBool tsImage_load_sIFuA(Image *self, const char *name, uint32_t flags, uint32_t offset, void **async);
 TS_API tsBool tsImage_load_StIFuA(Image *self, Stream *stream, uint32_t flags, uint32_t offset, void **async);
+
+// served below: what the Device functions that make a buffer, table, query or sampler call on the device's empty one
+TS_API tsBool tsBuffer_create(Buffer *self, uint32_t flags, uint64_t size, uint32_t format);
+TS_API tsBool tsBufferTable_create(BufferTable *self, uint32_t size);
+TS_API tsBool tsTextureTable_create(TextureTable *self, uint32_t type, uint32_t size);
+TS_API tsBool tsQuery_create(Query *self, uint32_t type);
+TS_API void tsSampler_setParameters(Sampler *self, const Sampler *sampler);
 
 static uint64_t ts_now() {
 	return (uint64_t)std::chrono::duration_cast<std::chrono::nanoseconds>(std::chrono::steady_clock::now().time_since_epoch()).count();
@@ -44,11 +49,6 @@ void ts_query_end(Query *query) {
 	query->end_time = ts_now();
 }
 
-// a range of a buffer's bytes lies inside it
-static bool ts_buffer_range(const Buffer *buffer, uint64_t offset, uint64_t size) {
-	return buffer != nullptr && offset <= buffer->data.size() && size <= buffer->data.size() - offset;
-}
-
 // the size of a buffer: all of it, for the forms without a size
 static uint64_t ts_buffer_size(const Buffer *buffer) { return (buffer != nullptr) ? buffer->data.size() : 0; }
 
@@ -61,29 +61,6 @@ template <class Type> static void ts_clear(Type *self) {
 	self->device = object.device;
 }
 
-// the names of the binding's Format values
-static const char *ts_format_name(uint32_t format) {
-	static const char *names[] = {
-		"Unknown", "Ri8", "Ru8", "Ri8n", "Ru8n", "RGi8", "RGu8", "RGi8n", "RGu8n", "RGBi8", "RGBu8", "RGBi8n", "RGBu8n", "RGBu8ns",
-		"RGBAi8", "RGBAu8", "RGBAi8n", "RGBAu8n", "RGBAu8ns", "BGRAu8n", "BGRAu8ns",
-		"Ri16", "Ru16", "Ri16n", "Ru16n", "Rf16", "RGi16", "RGu16", "RGi16n", "RGu16n", "RGf16",
-		"RGBi16", "RGBu16", "RGBi16n", "RGBu16n", "RGBf16", "RGBAi16", "RGBAu16", "RGBAi16n", "RGBAu16n", "RGBAf16",
-		"Ri32", "Ru32", "Rf32", "RGi32", "RGu32", "RGf32", "RGBi32", "RGBu32", "RGBf32", "RGBAi32", "RGBAu32", "RGBAf32",
-		"Ri64", "Ru64", "Rf64", "RGi64", "RGu64", "RGf64", "RGBi64", "RGBu64", "RGBf64", "RGBAi64", "RGBAu64", "RGBAf64",
-		"RGBAu4n", "RGBu5Au1n", "Ru5Gu6Bu5n", "RGBu10Au2", "RGBu10Au2n", "RGf11Bf10", "RGBf21",
-		"BC1RGBu8n", "BC1RGBu8ns", "BC1RGBAu8n", "BC1RGBAu8ns", "BC2RGBAu8n", "BC2RGBAu8ns", "BC3RGBAu8n", "BC3RGBAu8ns",
-		"BC4Ri8n", "BC4Ru8n", "BC5RGi8n", "BC5RGu8n", "BC6RGBf16s", "BC6RGBf16u", "BC7RGBAu8n", "BC7RGBAu8ns",
-		"EACRi8n", "EACRu8n", "EACRGi8n", "EACRGu8n", "ETC2RGBu8n", "ETC2RGBu8ns", "ETC2RGBAu8n", "ETC2RGBAu8ns", "ETC2RGBu8Au1n", "ETC2RGBu8Au1ns",
-		"ASTC44RGBAu8n", "ASTC44RGBAu8ns", "ASTC44RGBAf16", "ASTC54RGBAu8n", "ASTC54RGBAu8ns", "ASTC54RGBAf16",
-		"ASTC55RGBAu8n", "ASTC55RGBAu8ns", "ASTC55RGBAf16", "ASTC65RGBAu8n", "ASTC65RGBAu8ns", "ASTC65RGBAf16",
-		"ASTC66RGBAu8n", "ASTC66RGBAu8ns", "ASTC66RGBAf16", "ASTC85RGBAu8n", "ASTC85RGBAu8ns", "ASTC85RGBAf16",
-		"ASTC86RGBAu8n", "ASTC86RGBAu8ns", "ASTC86RGBAf16", "ASTC88RGBAu8n", "ASTC88RGBAu8ns", "ASTC88RGBAf16",
-		"Du16", "Du16Su8", "Du24", "Du24Su8", "Df32", "Df32Su8",
-	};
-	static_assert(sizeof(names) / sizeof(names[0]) == 128, "one name a Format");
-	return (format < 128) ? names[format] : "Unknown";
-}
-
 // the names of the flags set, separated by spaces ("None" for none)
 static std::string ts_flags_name(uint32_t flags, const char *const *names, uint32_t num) {
 	std::string ret;
@@ -93,14 +70,6 @@ static std::string ts_flags_name(uint32_t flags, const char *const *names, uint3
 static const char *const ts_buffer_flags[] = { "Read", "Write", "Source", "Sparse", "Shared", "Mapped", "Extern", "Interop", "Dynamic",
 	"Uniform", "Storage", "Address", "Tracing", "Scratch", "Binding", "Indirect", "Conditional", "Vertex", "Index", "Texel", "Accel" };
 static const char *const ts_fence_flags[] = { "Semaphore", "Signaled", "Shared", "Extern" };
-
-// the whole of a file, or false
-static bool ts_read_file(const char *name, std::string &data) {
-	std::ifstream file(ts_str(name), std::ios::binary);
-	if(!file) return false;
-	data.assign(std::istreambuf_iterator<char>(file), std::istreambuf_iterator<char>());
-	return true;
-}
 
 /*
  * Context
@@ -149,8 +118,6 @@ TS_API Device *tsDevice_new_C(Context *context) {
 TS_API Device *tsDevice_new_S(const void *surface) { return tsDevice_new_C(nullptr); }
 TS_API Device *tsDevice_new_W(const void *window) { return tsDevice_new_C(nullptr); }
 TS_DELETE(Device)
-// a clone of a Fusion device (made over no context) is a Fusion device over the same devices
-template <> Device *ts_clone(const Device *self) { return (self->platform == PlatformFusion && self->context == nullptr) ? new FUDevice(*static_cast<const FUDevice*>(self)) : new Device(*self); }
 TS_API tsBool tsDevice_isValidPtr(const Device *self) { return self != nullptr && self->created; }
 TS_POINTER(Device, Device)
 TS_API tsBool tsDevice_isOwnerPtr(const Device *self) { return self != nullptr; }
@@ -224,21 +191,18 @@ TS_API tsBool tsDevice_flip_cF(Device *self, Fence *fence) { return tsDevice_fli
 /*
  * Device buffers
  */
+TS_API Buffer *tsDevice_createBuffer_c(Device *self) { return self->created ? ts_device_object(self, new Buffer()) : nullptr; }
+// the empty buffer created, with a copy of src when there is one
 TS_API Buffer *tsDevice_createBuffer_cBFpzF(Device *self, uint32_t flags, const void *src, uint64_t size, uint32_t format) {
-	if(!self->created || size == 0) return nullptr;
-	Buffer *buffer = ts_device_object(self, new Buffer());
-	buffer->flags = flags;
-	buffer->format = format;
-	buffer->data.assign(size, 0);
+	Buffer *buffer = tsDevice_createBuffer_c(self);
+	if(buffer == nullptr || !tsBuffer_create(buffer, flags, size, format)) return nullptr;
 	if(src != nullptr) memcpy(buffer->data.data(), src, size);
-	buffer->created = true;
 	return buffer;
 }
 
 TS_API Buffer *tsDevice_createBuffer_cBFzF(Device *self, uint32_t flags, uint64_t size, uint32_t format) {
 	return tsDevice_createBuffer_cBFpzF(self, flags, nullptr, size, format);
 }
-TS_API Buffer *tsDevice_createBuffer_c(Device *self) { return self->created ? ts_device_object(self, new Buffer()) : nullptr; }
 
 // the stand-in shares no memory between devices: a buffer made from a shared one is a copy of it
 TS_API Buffer *tsDevice_createBuffer_cB(Device *self, const Buffer *shared) {
@@ -320,19 +284,13 @@ TS_API void tsDevice_releaseBuffer(Device *self, Buffer *buffer) { if(buffer != 
 /*
  * Device textures
  */
-TS_API Texture *tsDevice_createTexture2D_cFuuTF(Device *self, uint32_t format, uint32_t width, uint32_t height, uint32_t flags) {
-	Image image;
-	if(!self->created || !image.create(Image::Type2D, format, width, height, 1, 1)) return nullptr;
-	Texture *texture = ts_device_object(self, new Texture());
-	texture->type = Texture::Type2D;
-	texture->flags = flags;
-	texture->image = std::move(image);
-	texture->created = true;
-	return texture;
+// 2D, 3D and cube textures: those of createTexture (render.cpp) of their type, size and layers
+TS_API Texture *tsDevice_createTexture2D_cFuuuTF(Device *self, uint32_t format, uint32_t width, uint32_t height, uint32_t layers, uint32_t flags) {
+	const Size size = { width, height, 1 };
+	return tsDevice_createTexture_cTTFcSuTF(self, Texture::Type2D, format, &size, layers, flags);
 }
+TS_API Texture *tsDevice_createTexture2D_cFuuTF(Device *self, uint32_t format, uint32_t width, uint32_t height, uint32_t flags) { return tsDevice_createTexture2D_cFuuuTF(self, format, width, height, 1, flags); }
 TS_API Texture *tsDevice_createTexture2D_cFuTF(Device *self, uint32_t format, uint32_t size, uint32_t flags) { return tsDevice_createTexture2D_cFuuTF(self, format, size, size, flags); }
-
-// 3D and cube textures: those of createTexture (render.cpp) of their type and size
 TS_API Texture *tsDevice_createTexture3D_cFuuuTF(Device *self, uint32_t format, uint32_t width, uint32_t height, uint32_t depth, uint32_t flags) {
 	const Size size = { width, height, depth };
 	return tsDevice_createTexture_cTTFcSuTF(self, Texture::Type3D, format, &size, 1, flags);
@@ -355,13 +313,6 @@ TS_API Texture *tsDevice_loadTexture_ccSTFIFuA(Device *self, const String *name,
 TS_API Texture *tsDevice_loadTexture_cStTFIFuA(Device *self, Stream *stream, uint32_t flags, uint32_t image_flags, uint32_t offset, void **async) {
 	Image image;
 	return tsImage_load_StIFuA(&image, stream, image_flags, offset, nullptr) ? tsDevice_createTexture_ccITFA(self, &image, flags, async) : nullptr;
-}
-
-// a 2D texture with layers: the one of the served form, its image made again with them
-TS_API Texture *tsDevice_createTexture2D_cFuuuTF(Device *self, uint32_t format, uint32_t width, uint32_t height, uint32_t layers, uint32_t flags) {
-	Texture *texture = tsDevice_createTexture2D_cFuuTF(self, format, width, height, flags);
-	if(texture != nullptr) texture->image.create(Image::Type2D, format, width, height, 1, layers);
-	return texture;
 }
 
 // the origin and slice of the texture forms without them
@@ -632,9 +583,8 @@ TS_API Sampler *tsDevice_createSampler_cSFSWMu(Device *self, uint32_t filter, ui
 }
 TS_API Sampler *tsDevice_createSampler_c(Device *self) { return tsDevice_createSampler_cSFSWMu(self, 0, 1, 1); }	// Point, Repeat, 1 as a Sampler starts
 // every parameter of the sampler given, as Sampler.setParameters (below) takes them
-TS_API void tsSampler_setParameters(Sampler *self, const Sampler *sampler);
 TS_API Sampler *tsDevice_createSampler_ccS(Device *self, const Sampler *sampler) {
-	Sampler *ret = (sampler != nullptr) ? tsDevice_createSampler_cSFSWMu(self, sampler->filter, sampler->wrap_s, sampler->anisotropy) : nullptr;
+	Sampler *ret = (sampler != nullptr) ? tsDevice_createSampler_c(self) : nullptr;
 	if(ret != nullptr) tsSampler_setParameters(ret, sampler);
 	return ret;
 }
@@ -648,11 +598,11 @@ TS_API BufferTable *tsDevice_createBufferTable_ccABb(Device *self, Buffer **buff
 	table->created = true;
 	return table;
 }
-TS_API BufferTable *tsDevice_createBufferTable_cu(Device *self, uint32_t size) {
-	std::vector<Buffer*> buffers(size, nullptr);
-	return tsDevice_createBufferTable_ccABb(self, buffers.data(), size, false);
-}
 TS_API BufferTable *tsDevice_createBufferTable_c(Device *self) { return self->created ? ts_device_object(self, new BufferTable()) : nullptr; }
+TS_API BufferTable *tsDevice_createBufferTable_cu(Device *self, uint32_t size) {
+	BufferTable *table = tsDevice_createBufferTable_c(self);
+	return (table != nullptr && tsBufferTable_create(table, size)) ? table : nullptr;
+}
 
 // a buffer goes into a slot the table has
 TS_API tsBool tsDevice_setBufferTable_cBTuBb(Device *self, BufferTable *table, uint32_t index, Buffer *buffer, tsBool owner) {
@@ -668,20 +618,15 @@ TS_API tsBool tsDevice_setBufferTable_cBTucABb(Device *self, BufferTable *table,
 }
 TS_API void tsDevice_releaseBufferTable(Device *self, BufferTable *table) { if(table != nullptr) ts_clear(table); }
 
-TS_API TextureTable *tsDevice_createTextureTable_cTTu(Device *self, uint32_t type, uint32_t size) {
-	if(!self->created || type == Texture::Unknown || type > Texture::TypeCube || size == 0) return nullptr;
-	TextureTable *table = ts_device_object(self, new TextureTable());
-	table->type = type;
-	table->textures.assign(size, nullptr);
-	table->owners.assign(size, false);
-	table->created = true;
-	return table;
-}
 TS_API TextureTable *tsDevice_createTextureTable_c(Device *self) { return self->created ? ts_device_object(self, new TextureTable()) : nullptr; }
+TS_API TextureTable *tsDevice_createTextureTable_cTTu(Device *self, uint32_t type, uint32_t size) {
+	TextureTable *table = tsDevice_createTextureTable_c(self);
+	return (table != nullptr && tsTextureTable_create(table, type, size)) ? table : nullptr;
+}
 
 // a texture of the table's type goes into a slot the table has
 TS_API tsBool tsDevice_setTextureTable_cTTuTb(Device *self, TextureTable *table, uint32_t index, Texture *texture, tsBool owner) {
-	if(table == nullptr || index >= table->textures.size() || texture == nullptr || texture->type != table->type) return false;
+	if(table == nullptr || index >= table->textures.size() || texture == nullptr || texture->image.type != table->type) return false;
 	table->textures[index] = texture;
 	table->owners[index] = (owner != 0);
 	return true;
@@ -695,7 +640,7 @@ TS_API tsBool tsDevice_setTextureTable_cTTucATb(Device *self, TextureTable *tabl
 
 // a table of the first texture's type holding the textures
 TS_API TextureTable *tsDevice_createTextureTable_ccATb(Device *self, Texture **textures, uint32_t size, tsBool owner) {
-	TextureTable *table = (size > 0 && textures[0] != nullptr) ? tsDevice_createTextureTable_cTTu(self, textures[0]->type, size) : nullptr;
+	TextureTable *table = (size > 0 && textures[0] != nullptr) ? tsDevice_createTextureTable_cTTu(self, textures[0]->image.type, size) : nullptr;
 	return (table != nullptr && tsDevice_setTextureTable_cTTucATb(self, table, 0, textures, size, owner)) ? table : nullptr;
 }
 TS_API void tsDevice_releaseTextureTable(Device *self, TextureTable *table) { if(table != nullptr) ts_clear(table); }
@@ -727,14 +672,11 @@ TS_API tsBool tsDevice_waitFence(Device *self, Fence *fence) {
 	return true;
 }
 
-TS_API Query *tsDevice_createQuery_cQT(Device *self, uint32_t type) {
-	if(!self->created || type == Query::Unknown || type > Query::Statistics) return nullptr;
-	Query *query = ts_device_object(self, new Query());
-	query->type = type;
-	query->created = true;
-	return query;
-}
 TS_API Query *tsDevice_createQuery_c(Device *self) { return self->created ? ts_device_object(self, new Query()) : nullptr; }
+TS_API Query *tsDevice_createQuery_cQT(Device *self, uint32_t type) {
+	Query *query = tsDevice_createQuery_c(self);
+	return (query != nullptr && tsQuery_create(query, type)) ? query : nullptr;
+}
 
 TS_API tsBool tsDevice_beginQuery(Device *self, Query *query) { return ts_query_begin(query); }
 TS_API void tsDevice_endQuery(Device *self, Query *query) { ts_query_end(query); }
@@ -807,13 +749,13 @@ TS_API tsBool tsBuffer_hasFlag(const Buffer *self, uint32_t flags) { return (sel
 TS_API tsBool tsBuffer_hasFlags(const Buffer *self, uint32_t flags) { return (self->flags & flags) == flags; }
 TS_API const char *tsBuffer_getFlagsName(const Buffer *self) { return ts_ret(ts_flags_name(self->flags, ts_buffer_flags, 21)); }
 TS_API uint32_t tsBuffer_getFormat(const Buffer *self) { return self->format; }
-TS_API const char *tsBuffer_getFormatName(const Buffer *self) { return ts_format_name(self->format); }
+TS_API const char *tsBuffer_getFormatName(const Buffer *self) { return ts_image_format(self->format).name; }
 TS_API uint32_t tsBuffer_getComponents(const Buffer *self) { return ts_image_format(self->format).components; }
 TS_API uint32_t tsBuffer_getPixelSize(const Buffer *self) { return ts_image_format(self->format).getPixelSize(); }
 // the host's page: a buffer's bytes are host memory
 TS_API uint64_t tsBuffer_getPageSize(const Buffer *self) { return (uint64_t)sysconf(_SC_PAGE_SIZE); }
 TS_API const char *tsBuffer_getDescription(const Buffer *self) {
-	return ts_ret(std::to_string(self->data.size()) + " bytes, flags " + ts_flags_name(self->flags, ts_buffer_flags, 21) + ", format " + ts_format_name(self->format));
+	return ts_ret(std::to_string(self->data.size()) + " bytes, flags " + ts_flags_name(self->flags, ts_buffer_flags, 21) + ", format " + ts_image_format(self->format).name);
 }
 
 TS_API BufferTable *tsBufferTable_new() { return new BufferTable(); }
@@ -852,7 +794,7 @@ TS_DELETE(Texture)
 TS_API tsBool tsTexture_isValidPtr(const Texture *self) { return self != nullptr && self->device != nullptr; }
 TS_API tsBool tsTexture_isOwnerPtr(const Texture *self) { return self != nullptr; }
 TS_API uint32_t tsTexture_getPlatform(const Texture *self) { return self->platform; }
-TS_API uint32_t tsTexture_getType(const Texture *self) { return self->type; }
+TS_API uint32_t tsTexture_getType(const Texture *self) { return self->image.type; }
 TS_API uint32_t tsTexture_getFormat(const Texture *self) { return self->image.format; }
 TS_API uint32_t tsTexture_getWidth(const Texture *self) { return self->image.width; }
 TS_API uint32_t tsTexture_getHeight(const Texture *self) { return self->image.height; }

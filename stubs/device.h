@@ -40,13 +40,17 @@ struct Context : DeviceObject {
 	bool created = false;
 };
 
+// a Device, or a Fusion device made by tsFUDevice_new (its class, which a clone copies and a cast reads)
 struct Device : DeviceObject {
+	virtual ~Device() { }
+	virtual Device *clone() const { return new Device(*this); }
 	Context *context = nullptr;
 	bool created = false;
 };
 
 // a Fusion device (backend.cpp): one device over several devices; its mask says which of them are used
 struct FUDevice : Device {
+	TS_CLONE(FUDevice)
 	std::vector<Device*> devices;
 	uint32_t mask = 0;
 };
@@ -59,11 +63,15 @@ struct Buffer : DeviceObject {
 	bool mapped = false;	// between mapBuffer and unmapBuffer
 };
 
+// a range of a buffer's bytes lies inside it
+inline bool ts_buffer_range(const Buffer *buffer, uint64_t offset, uint64_t size) {
+	return buffer != nullptr && offset <= buffer->data.size() && size <= buffer->data.size() - offset;
+}
+
 struct Texture : DeviceObject {
 	enum Type : uint32_t { Unknown, Type2D, Type3D, TypeCube };	// the same values as Image::Type
-	uint32_t type = Unknown;
 	uint32_t flags = 0;
-	Image image;	// the texels: format, size, faces, layers, mipmaps and bytes
+	Image image;	// the texels: type, format, size, faces, layers, mipmaps and bytes
 	bool created = false;
 };
 
@@ -115,19 +123,21 @@ struct Query : DeviceObject {
 bool ts_query_begin(Query *query);
 void ts_query_end(Query *query);
 
+// a Shader, or a ShaderCompiler made by tsShaderCompiler_new (its class, which a clone copies and a cast reads)
 struct Shader : DeviceObject {
+	virtual ~Shader() { }
+	virtual Shader *clone() const { return new Shader(*this); }
 	uint32_t type = 0;	// Shader.Type
 	std::string macros;	// the macros it was created with
 	std::string source;	// its source with the macros applied
 	bool created = false;
-	bool compiler = false;	// made as a ShaderCompiler
 	std::vector<uint32_t> spirv;	// the SPIR-V words it was created with, as given
 	int32_t offsets[8] = {};	// of its sampler, texture, surface, uniform, storage, tracing, texel and table bindings
 	uint32_t patch_size = 0, input_size = 0, output_size = 0;
 };
 
 struct ShaderCompiler : Shader {
-	ShaderCompiler() { compiler = true; }
+	TS_CLONE(ShaderCompiler)
 	uint32_t flags = 0;
 };
 
@@ -142,7 +152,6 @@ struct Pipeline : DeviceObject {
 
 struct Kernel : DeviceObject {
 	Shader *shader = nullptr;
-	uint32_t num_uniforms = 0, num_storages = 0;
 	uint32_t group_size[3] = { 1, 1, 1 };
 	bool created = false;
 	// the array size of each sampler, texture and surface binding, the BindFlags of each uniform and storage

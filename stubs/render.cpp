@@ -93,17 +93,6 @@ static bool ts_condition(const std::string &expression, const Macros &macros) {
 // the includes set with Shader.setInclude, by name
 static std::map<std::string, std::string> ts_shader_includes;
 
-static bool ts_read_file(const char *name, std::string &dest) {
-	FILE *file = (name != nullptr) ? fopen(name, "rb") : nullptr;
-	if(file == nullptr) return false;
-	char buffer[4096];
-	size_t size;
-	dest.clear();
-	while((size = fread(buffer, 1, sizeof(buffer), file)) > 0) dest.append(buffer, size);
-	fclose(file);
-	return true;
-}
-
 // the directories an #include looks in: the given ones
 static std::vector<std::string> ts_dirs(const char **includes, uint32_t size) {
 	std::vector<std::string> dirs;
@@ -248,8 +237,6 @@ TS_API Shader *tsDevice_createShader_c(Device *self) { return self->created ? ts
 
 TS_API Shader *tsShader_new() { return new Shader(); }
 TS_DELETE(Shader)
-// a clone of a ShaderCompiler is a ShaderCompiler
-template <> Shader *ts_clone(const Shader *self) { return self->compiler ? new ShaderCompiler(*static_cast<const ShaderCompiler*>(self)) : new Shader(*self); }
 TS_API tsBool tsShader_isValidPtr(const Shader *self) { return self != nullptr; }
 TS_POINTER(Shader, Shader)
 TS_API tsBool tsShader_isOwnerPtr(const Shader *self) { return self != nullptr; }
@@ -257,7 +244,7 @@ TS_API uint32_t tsShader_getPlatform(const Shader *self) { return self->platform
 TS_API const char *tsShader_getPlatformName(const Shader *self) { return ts_platform_name(self->platform); }
 TS_API uint32_t tsShader_getIndex(const Shader *self) { return ts_index(self); }
 TS_API const char *tsShader_getName(const Shader *self) { return ts_ret(self->name); }
-TS_API void tsShader_clear(Shader *self) { bool compiler = self->compiler; ts_clear(self); self->compiler = compiler; }
+TS_API void tsShader_clear(Shader *self) { ts_clear(self); }
 TS_API tsBool tsShader_isCreated(const Shader *self) { return self->created; }
 
 // its type, macros, source and SPIR-V words, offsets and sizes
@@ -378,7 +365,7 @@ TS_DELETE(ShaderCompiler)
 TS_API tsBool tsShaderCompiler_isValidPtr(const ShaderCompiler *self) { return self != nullptr; }
 TS_POINTER(ShaderCompiler, ShaderCompiler)
 TS_DERIVED(ShaderCompiler, ShaderCompiler, Shader)
-TS_API ShaderCompiler *tsShaderCompiler_castShaderPtr(Shader *ptr) { return (ptr != nullptr && ptr->compiler) ? static_cast<ShaderCompiler*>(ptr) : nullptr; }
+TS_DYNAMIC_CAST(ShaderCompiler, ShaderCompiler, Shader)
 TS_API tsBool tsShaderCompiler_isOwnerPtr(const ShaderCompiler *self) { return self != nullptr; }
 TS_API void tsShaderCompiler_setFlags(ShaderCompiler *self, uint32_t flags) { self->flags = flags; }
 TS_API uint32_t tsShaderCompiler_getFlags(const ShaderCompiler *self) { return self->flags; }
@@ -533,15 +520,15 @@ TS_API uint32_t tsKernel_getNumSurfaces(const Kernel *self) { return (uint32_t)s
 TS_API Kernel *tsKernel_setSurfaceArray(Kernel *self, uint32_t index, uint32_t num, tsBool array) { ts_set(self->surface_arrays, index, num); return self; }
 TS_API uint32_t tsKernel_getSurfaceArray(const Kernel *self, uint32_t index) { return ts_get(self->surface_arrays, index); }
 
-// num_uniforms and num_storages count the flags
-TS_API uint32_t tsKernel_addUniform(Kernel *self, uint32_t flags) { self->num_uniforms++; return ts_add(self->uniform_flags, flags); }
-TS_API Kernel *tsKernel_setUniforms(Kernel *self, uint32_t num, uint32_t flags) { self->uniform_flags.assign(num, flags); self->num_uniforms = num; return self; }
-TS_API uint32_t tsKernel_getNumUniforms(const Kernel *self) { return self->num_uniforms; }
+// a uniform and a storage binding keep their flags
+TS_API uint32_t tsKernel_addUniform(Kernel *self, uint32_t flags) { return ts_add(self->uniform_flags, flags); }
+TS_API Kernel *tsKernel_setUniforms(Kernel *self, uint32_t num, uint32_t flags) { self->uniform_flags.assign(num, flags); return self; }
+TS_API uint32_t tsKernel_getNumUniforms(const Kernel *self) { return (uint32_t)self->uniform_flags.size(); }
 TS_API Kernel *tsKernel_setUniformFlags(Kernel *self, uint32_t index, uint32_t flags) { ts_set(self->uniform_flags, index, flags); return self; }
 TS_API uint32_t tsKernel_getUniformFlags(const Kernel *self, uint32_t index) { return ts_get(self->uniform_flags, index); }
-TS_API uint32_t tsKernel_addStorage(Kernel *self, uint32_t flags) { self->num_storages++; return ts_add(self->storage_flags, flags); }
-TS_API Kernel *tsKernel_setStorages(Kernel *self, uint32_t num, uint32_t flags) { self->storage_flags.assign(num, flags); self->num_storages = num; return self; }
-TS_API uint32_t tsKernel_getNumStorages(const Kernel *self) { return self->num_storages; }
+TS_API uint32_t tsKernel_addStorage(Kernel *self, uint32_t flags) { return ts_add(self->storage_flags, flags); }
+TS_API Kernel *tsKernel_setStorages(Kernel *self, uint32_t num, uint32_t flags) { self->storage_flags.assign(num, flags); return self; }
+TS_API uint32_t tsKernel_getNumStorages(const Kernel *self) { return (uint32_t)self->storage_flags.size(); }
 TS_API Kernel *tsKernel_setStorageFlags(Kernel *self, uint32_t index, uint32_t flags) { ts_set(self->storage_flags, index, flags); return self; }
 TS_API uint32_t tsKernel_getStorageFlags(const Kernel *self, uint32_t index) { return ts_get(self->storage_flags, index); }
 TS_API uint32_t tsKernel_addTracing(Kernel *self) { return self->num_tracings++; }
@@ -599,11 +586,7 @@ static void ts_set_component(uint8_t *dest, const ImageFormatInfo &info, float v
 		double max = (double)((1ull << (info.component_size * 8 - info.is_signed)) - 1);
 		v = std::round(std::min(std::max(v, info.is_signed ? -1.0 : 0.0), 1.0) * max);
 	}
-	if(info.is_float) {
-		if(info.component_size == 4) { float f = value; memcpy(dest, &f, 4); }
-		else if(info.component_size == 8) memcpy(dest, &v, 8);
-		return;
-	}
+	if(info.is_float) { set_component(dest, info, 0, value); return; }	// f16, f32 or f64 (image.h)
 	int64_t i = (int64_t)v;
 	memcpy(dest, &i, info.component_size);	// the low bytes (little endian)
 }
@@ -648,18 +631,13 @@ TS_API void tsTarget_setClearColor_cC(Target *self, const Color *color) { ts_tar
 TS_API Color tsTarget_getClearColor(const Target *self, uint32_t index) {
 	return (index < self->colors.size()) ? self->colors[index].clear : Color { 0.0f, 0.0f, 0.0f, 0.0f };
 }
-TS_API void tsTarget_setColorTexture_TTOcS(Target *self, Texture *texture, uint32_t op, const Slice *slice) {
-	Target::Attachment &color = ts_target_color(self, 0);
-	color.texture = texture;
-	color.op = op;
-	color.slice = *slice;
-}
 TS_API void tsTarget_setColorTexture_uTTOcS(Target *self, uint32_t index, Texture *texture, uint32_t op, const Slice *slice) {
 	Target::Attachment &color = ts_target_color(self, index);
 	color.texture = texture;
 	color.op = op;
 	color.slice = *slice;
 }
+TS_API void tsTarget_setColorTexture_TTOcS(Target *self, Texture *texture, uint32_t op, const Slice *slice) { tsTarget_setColorTexture_uTTOcS(self, 0, texture, op, slice); }
 TS_API Texture *tsTarget_getColorTexture(const Target *self, uint32_t index) { return (index < self->colors.size()) ? self->colors[index].texture : nullptr; }
 TS_API uint32_t tsTarget_getNumTargets(const Target *self) { return (uint32_t)self->colors.size(); }
 TS_API uint32_t tsTarget_getColorFormat(const Target *self, uint32_t index) {
@@ -1194,7 +1172,7 @@ TS_API tsBool tsDevice_buildTracing_cTBTF(Device *self, Tracing *tracing, Buffer
 	for(const auto *geometries : { &tracing->vertices, &tracing->indices }) {
 		for(const auto &g : *geometries) {
 			if(g.num == 0) continue;
-			if(g.buffer == nullptr || g.offset > g.buffer->data.size() || g.buffer->data.size() - g.offset < g.num * g.stride) return false;
+			if(!ts_buffer_range(g.buffer, g.offset, g.num * g.stride)) return false;
 		}
 	}
 	tracing->built = true;
@@ -1203,7 +1181,7 @@ TS_API tsBool tsDevice_buildTracing_cTBTF(Device *self, Tracing *tracing, Buffer
 
 // the build buffer holds the build size from the offset
 TS_API tsBool tsDevice_buildTracing_cTBzTF(Device *self, Tracing *tracing, Buffer *buffer, uint64_t offset, uint32_t flags) {
-	if(tracing == nullptr || buffer == nullptr || offset > buffer->data.size() || buffer->data.size() - offset < tsTracing_getBuildSize(tracing)) return false;
+	if(tracing == nullptr || !ts_buffer_range(buffer, offset, tsTracing_getBuildSize(tracing))) return false;
 	return tsDevice_buildTracing_cTBTF(self, tracing, buffer, flags);
 }
 
@@ -1276,7 +1254,7 @@ TS_API void tsCompute_dispatch(Compute *self, uint32_t width, uint32_t height, u
 	uint64_t threads = 0;
 	if(self->kernel != nullptr) {
 		const Kernel *kernel = self->kernel;
-		if(!kernel->created || !ts_bound(self->storages, kernel->num_storages) || !ts_built(self->tracings, kernel->num_tracings)) return;
+		if(!kernel->created || !ts_bound(self->storages, (uint32_t)kernel->storage_flags.size()) || !ts_built(self->tracings, kernel->num_tracings)) return;
 		const uint32_t size[3] = { width, height, depth };
 		threads = 1;
 		for(int i = 0; i < 3; i++) threads *= (uint64_t)(size[i] + kernel->group_size[i] - 1) / kernel->group_size[i] * kernel->group_size[i];
@@ -1311,7 +1289,6 @@ TS_API uint32_t tsAsync_getNumTasks(const Async *self) { return self->num_tasks;
 TS_API Texture *tsDevice_createTexture_ccITFA(Device *self, const Image *image, uint32_t flags, void **async) {
 	if(!self->created || image == nullptr || !image->isCreated()) return nullptr;
 	Texture *texture = ts_device_object(self, new Texture());
-	texture->type = image->type;
 	texture->flags = flags;
 	texture->image = *image;
 	texture->created = true;
