@@ -319,15 +319,9 @@ TS_API Texture *tsDevice_loadTexture_cStTFIFuA(Device *self, Stream *stream, uin
 static const Origin ts_origin0 = { 0, 0, 0 };
 static const Slice ts_slice0 = { 0, 0, 0 };
 
-// the whole of a slice's mipmap
-static Region ts_slice_region(const Image *image, const Slice &slice) {
-	uint32_t m = slice.mipmap;
-	return Region { 0, 0, 0, image->getWidth(m), image->getHeight(m), image->getDepth(m) };
-}
-
 // copies a slice of src, all of its mipmap, into a slice of dest at an origin
 static bool ts_copy_slice(Image *dest, const Origin &origin, const Slice &dest_slice, Image *src, const Slice &src_slice) {
-	return src != nullptr && copy_region(dest, src, origin, ts_slice_region(src, src_slice), dest_slice, src_slice);
+	return src != nullptr && copy_region(dest, src, origin, src->getRegion(src_slice.mipmap), dest_slice, src_slice);
 }
 
 // the texels of a created texture, with its mipmaps (null for a texture not created)
@@ -365,7 +359,7 @@ TS_API tsBool tsDevice_getTexture_cTI(Device *self, Texture *texture, Image *ima
 TS_API tsBool tsDevice_getTexture_cTcSIcS(Device *self, Texture *texture, const Slice *src_slice, Image *image, const Slice *dest_slice) {
 	Image *src = ts_texels(texture);
 	if(src == nullptr || image == nullptr || !src->hasSlice(*src_slice)) return false;
-	const Region size = ts_slice_region(src, *src_slice);
+	const Region size = src->getRegion(src_slice->mipmap);
 	if(!image->isCreated()) image->create(src->type, src->format, size.width, size.height, size.depth, src->layers);
 	return ts_copy_slice(image, ts_origin0, *dest_slice, src, *src_slice);
 }
@@ -380,7 +374,7 @@ TS_API tsBool tsDevice_copyTexture_cTcOTcR(Device *self, Texture *texture, const
 TS_API tsBool tsDevice_copyTexture_cTcSTcS(Device *self, Texture *texture, const Slice *dest_slice, Texture *src, const Slice *src_slice) {
 	const Image *image = ts_texels(src);
 	if(image == nullptr || !image->hasSlice(*src_slice)) return false;
-	const Region region = ts_slice_region(image, *src_slice);
+	const Region region = image->getRegion(src_slice->mipmap);
 	return tsDevice_copyTexture_cTcOcSTcRcS(self, texture, &ts_origin0, dest_slice, src, &region, src_slice);
 }
 
@@ -410,7 +404,7 @@ TS_API tsBool tsDevice_clearTexture_cTcRcSp(Device *self, Texture *texture, cons
 	Image *image = ts_texels(texture);
 	if(image == nullptr || !image->hasSlice(*slice)) return false;
 	uint32_t depth = std::max(region->depth, 1u), m = slice->mipmap;
-	if((uint64_t)region->x + region->width > image->getWidth(m) || (uint64_t)region->y + region->height > image->getHeight(m) || (uint64_t)region->z + depth > image->getDepth(m)) return false;
+	if(!image->hasRegion(*region, m)) return false;
 	std::vector<uint8_t> texel(image->getPixelSize(), 0);
 	if(src != nullptr) memcpy(texel.data(), src, texel.size());
 	for(uint32_t z = 0; z < depth; z++) {
@@ -425,7 +419,7 @@ TS_API tsBool tsDevice_clearTexture_cTcRp(Device *self, Texture *texture, const 
 TS_API tsBool tsDevice_clearTexture_cTcSp(Device *self, Texture *texture, const Slice *slice, const void *src) {
 	const Image *image = ts_texels(texture);
 	if(image == nullptr || !image->hasSlice(*slice)) return false;
-	const Region region = ts_slice_region(image, *slice);
+	const Region region = image->getRegion(slice->mipmap);
 	return tsDevice_clearTexture_cTcRcSp(self, texture, &region, slice, src);
 }
 // every face, layer and mipmap

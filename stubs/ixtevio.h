@@ -4,6 +4,7 @@
 #define IXTEVIO_STUBS_H
 
 #include <cstdint>
+#include <cstdio>
 #include <cstring>
 #include <string>
 #include <type_traits>
@@ -78,8 +79,6 @@ template <class Type> Type *ts_clone(const Type *self) {
 // a cast of an object of the base to a class with virtual functions: the object when it is of that class, else null
 #define TS_DYNAMIC_CAST(CLASS, TYPE, BASE) \
 	TS_API TYPE *ts##CLASS##_cast##BASE##Ptr(BASE *ptr) { return dynamic_cast<TYPE*>(ptr); }
-
-#include <cstdio>
 
 // the whole of a file into dest; false, and dest as it was, for a null name or a file that cannot be opened
 inline bool ts_read_file(const char *name, std::string &dest) {

@@ -721,8 +721,7 @@ TS_API tsBool tsTarget_begin(Target *self) {
 static void ts_resolve(const Target::Attachment &attachment) {
 	if(!(attachment.op & 16) || attachment.texture == nullptr || attachment.resolve == nullptr) return;	// Target.Operation.EndResolve
 	Image &src = attachment.texture->image;
-	uint32_t m = attachment.slice.mipmap;
-	copy_region(&attachment.resolve->image, &src, Origin {}, Region { 0, 0, 0, src.getWidth(m), src.getHeight(m), src.getDepth(m) }, attachment.resolve_slice, attachment.slice);
+	copy_region(&attachment.resolve->image, &src, Origin {}, src.getRegion(attachment.slice.mipmap), attachment.resolve_slice, attachment.slice);
 }
 TS_API void tsTarget_end(Target *self) {
 	if(!self->enabled) return;
