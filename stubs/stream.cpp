@@ -686,8 +686,9 @@ TS_API void *tsSource_getCallbackData() { return source_data; }
 // the bytes of the file (or of the stream that the open callback gives, with callback) read from the start;
 // a Source is not written (write: false)
 TS_API tsBool tsSource_open_sbb(Source *self, const char *name, tsBool callback, tsBool write) {
-	if(write || name == nullptr) return false;
 	self->position = 0;
+	self->data.clear();
+	if(write || name == nullptr) return self->opened = false;
 	self->name = name;
 	Stream *stream = (callback && source_open_func) ? source_open_func(name, source_data) : nullptr;
 	if(stream == nullptr) return self->opened = ts_read_file(name, self->data);

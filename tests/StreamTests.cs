@@ -83,6 +83,9 @@ public class StreamTests {
 		source.close();
 		Assert.False(source.isOpened());
 		Assert.True(source.open(three));
+		Assert.False(source.open(three, true, true));
+		Assert.Equal((false, 0ul), (source.isOpened(), source.getSize()));
+		Assert.True(source.open(three));
 		System.IO.File.Delete(three);
 		Assert.Equal(3ul, source.getSize());
 		Assert.False(source.open(missing));
