@@ -161,7 +161,7 @@ TS_API tsBool tsSocket_connect(Socket *self, uint32_t sec, uint32_t usec) {
 }
 
 // takes a waiting connection into the socket given (within the server's timeout, if it has one)
-static bool ts_socket_accept(Socket *self, Socket *socket) {
+TS_API tsBool tsSocket_accept(Socket *self, Socket *socket) {
 	if(self->fd < 0 || socket == nullptr) return false;
 	socket->close();
 	do {
@@ -173,7 +173,6 @@ static bool ts_socket_accept(Socket *self, Socket *socket) {
 	socket->apply_timeout();
 	return true;
 }
-TS_API tsBool tsSocket_accept(Socket *self, Socket *socket) { return ts_socket_accept(self, socket); }
 
 TS_API tsBool tsSocket_select(Socket *self, uint32_t sec, uint32_t usec) {
 	return self->wait(POLLIN, (int)(sec * 1000 + usec / 1000));
@@ -342,7 +341,7 @@ TS_API tsBool tsSocketSSL_load_St(SocketSSL *self, Stream *stream) {
 
 // the server: a connection accepted into the socket given and the server's handshake on it
 TS_API tsBool tsSocketSSL_accept_SS(SocketSSL *self, SocketSSL *socket) {
-	if(!ts_socket_accept(self, socket)) return false;
+	if(!tsSocket_accept(self, socket)) return false;
 	if(self->server_context == nullptr) self->server_context = SSL_CTX_new(TLS_server_method());
 	return socket->start(self->server_context, true, nullptr);
 }
@@ -350,7 +349,7 @@ TS_API tsBool tsSocketSSL_accept_SS(SocketSSL *self, SocketSSL *socket) {
 // a plain Socket given: the handshake where it is a SocketSSL, else the plain connection that Socket.accept takes
 TS_API tsBool tsSocketSSL_accept_S(SocketSSL *self, Socket *socket) {
 	SocketSSL *ssl = dynamic_cast<SocketSSL*>(socket);
-	return ssl ? tsSocketSSL_accept_SS(self, ssl) : ts_socket_accept(self, socket);
+	return ssl ? tsSocketSSL_accept_SS(self, ssl) : tsSocket_accept(self, socket);
 }
 
 // the client: the handshake over the connected socket, name sent as the server's name
