@@ -92,7 +92,7 @@ TS_API tsBool tsRadixSort_create_cDRSFPSuuuA(RadixSort *self, Device *device, ui
 
 TS_API tsBool tsRadixSort_dispatch_CBuuuRSFu(RadixSort *self, Compute *compute, Buffer *data, uint32_t keys_offset, uint32_t data_offset, uint32_t size, uint32_t flags, uint32_t bits) {
 	uint32_t *keys = ts_elements<uint32_t>(data, keys_offset, size), *values = ts_elements<uint32_t>(data, data_offset, size);
-	if(!self->created || size > self->size || !ts_compute(self, compute) || keys == nullptr || values == nullptr) return false;
+	if(!ts_compute(self, compute) || keys == nullptr || values == nullptr) return false;
 	return ts_radix_sort(keys, values, size, bits, self);
 }
 // count regions, each sorted as the form above sorts one

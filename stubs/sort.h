@@ -43,7 +43,8 @@ struct RadixSort : DeviceObject {
 };
 
 // sorts size keys by their low bits (1 to 32), stably, moving each value with its key; each pass writes
-// the keys and values into the sort's data buffer and they are copied back from there
+// the keys and values into the sort's data buffer and they are copied back from there; false for other
+// bits, an uncreated sort or more keys than its size
 bool ts_radix_sort(uint32_t *keys, uint32_t *values, uint32_t size, uint32_t bits, RadixSort *sort);
 
 // a buffer of the device that a sort keeps for its own use: size u32 elements, cleared

@@ -45,7 +45,7 @@ TS_API tsBool tsSpatialGrid_create(SpatialGrid *self, Device *device, RadixSort 
 
 TS_API tsBool tsSpatialGrid_dispatch(SpatialGrid *self, Compute *compute, Buffer *data, uint32_t offset, uint32_t size, uint32_t bits) {
 	uint32_t *keys = ts_elements<uint32_t>(data, offset, 2 * (uint64_t)size);
-	if(!self->created || size > self->sort->size || !ts_compute(self, compute) || keys == nullptr) return false;
+	if(!self->created || !ts_compute(self, compute) || keys == nullptr) return false;
 	return ts_radix_sort(keys, keys + size, size, bits, self->sort);
 }
 
