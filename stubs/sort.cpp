@@ -71,7 +71,7 @@ TS_API tsBool tsRadixSort_isOwnerPtr(const RadixSort *self) { return self != nul
 
 // the sort needs a created prefix scan of the same device for its digit offsets
 TS_API tsBool tsRadixSort_create_cDRSMPSuuuA(RadixSort *self, Device *device, uint32_t mode, PrefixScan *scan, uint32_t size, uint32_t groups, uint32_t regions, Async **async) {
-	if(device == nullptr || !device->created || scan == nullptr || !scan->created || scan->device != device) return false;
+	if(!ts_created_of(device, scan)) return false;
 	if(size == 0 || groups == 0 || regions == 0) return false;
 	ts_device_object(device, self);
 	self->flags = ts_mode_flags(mode);

@@ -19,6 +19,11 @@ inline uint32_t ts_mode_flags(uint32_t mode) { return (mode == 0) ? SortFlagSing
 // a sort (or tree) created with every one of the flags
 template <class Type> inline bool ts_created(const Type *self, uint32_t flags) { return self->created && (self->flags & flags) == flags; }
 
+// a created device and a created object of it (a radix sort's scan, a spatial grid's or tree's sort)
+template <class Type> inline bool ts_created_of(const Device *device, const Type *object) {
+	return device != nullptr && device->created && object != nullptr && object->created && object->device == device;
+}
+
 // a dispatch runs on a compute of the object's device
 inline bool ts_compute(const DeviceObject *self, const Compute *compute) {
 	return compute != nullptr && compute->device == self->device;

@@ -30,12 +30,8 @@ TS_POINTER(SpatialGrid, SpatialGrid)
 TS_API tsBool tsSpatialGrid_isOwnerPtr(const SpatialGrid *self) { return self != nullptr; }
 
 // a grid and a tree need a created radix sort of the same device
-static bool ts_sort_of(const Device *device, const RadixSort *sort) {
-	return device != nullptr && device->created && sort != nullptr && sort->created && sort->device == device;
-}
-
 TS_API tsBool tsSpatialGrid_create(SpatialGrid *self, Device *device, RadixSort *sort, uint32_t groups) {
-	if(!ts_sort_of(device, sort) || groups == 0) return false;
+	if(!ts_created_of(device, sort) || groups == 0) return false;
 	ts_device_object(device, self);
 	self->sort = sort;
 	self->groups = groups;
@@ -94,7 +90,7 @@ TS_POINTER(SpatialTree, SpatialTree)
 TS_API tsBool tsSpatialTree_isOwnerPtr(const SpatialTree *self) { return self != nullptr; }
 
 TS_API tsBool tsSpatialTree_create_cDSTMRSuuuA(SpatialTree *self, Device *device, uint32_t mode, RadixSort *sort, uint32_t size, uint32_t groups, uint32_t regions, Async **async) {
-	if(!ts_sort_of(device, sort) || size == 0 || size > sort->size || groups == 0 || regions == 0) return false;
+	if(!ts_created_of(device, sort) || size == 0 || size > sort->size || groups == 0 || regions == 0) return false;
 	ts_device_object(device, self);
 	self->flags = ts_mode_flags(mode);
 	self->sort = sort;
