@@ -137,6 +137,13 @@ struct BitonicSort : DeviceObject {
 	bool created = false;
 };
 
+// the elements the network sorts for size keys: size padded to a power of two (0 for none)
+static uint32_t ts_bitonic_elements(uint32_t size) {
+	uint32_t num = (size > 0) ? 1 : 0;
+	while(num < size) num <<= 1;
+	return num;
+}
+
 TS_API BitonicSort *tsBitonicSort_new() { return new BitonicSort(); }
 TS_DELETE(BitonicSort)
 TS_API tsBool tsBitonicSort_isValidPtr(const BitonicSort *self) { return self != nullptr && self->created; }
@@ -165,8 +172,7 @@ TS_API tsBool tsBitonicSort_dispatch_CBuuuBSF(BitonicSort *self, Compute *comput
 	if(!self->created || size > self->size || !ts_compute(self, compute) || keys == nullptr || values == nullptr) return false;
 	// (padding, key, value): the padding elements sort after every key
 	struct Element { bool padding; uint32_t key, value; };
-	uint32_t num = 1;
-	while(num < size) num <<= 1;
+	uint32_t num = ts_bitonic_elements(size);
 	std::vector<Element> elements(num, Element { true, ~0u, 0 });
 	for(uint32_t i = 0; i < size; i++) elements[i] = Element { false, keys[i], values[i] };
 	auto greater = [](const Element &a, const Element &b) { return (a.key != b.key) ? (a.key > b.key) : (a.padding && !b.padding); };
@@ -212,9 +218,5 @@ TS_API tsBool tsBitonicSort_isCreated(const BitonicSort *self, uint32_t flags) {
 TS_API uint32_t tsBitonicSort_getGroupSize(const BitonicSort *self) { return self->groups; }
 TS_API uint32_t tsBitonicSort_getMaxRegions(const BitonicSort *self) { return self->regions; }
 // the network sorts the largest region padded to a power of two, as (key, value) pairs
-TS_API uint32_t tsBitonicSort_getSortElements(const BitonicSort *self) {
-	uint32_t num = (self->size > 0) ? 1 : 0;
-	while(num < self->size) num <<= 1;
-	return num;
-}
+TS_API uint32_t tsBitonicSort_getSortElements(const BitonicSort *self) { return ts_bitonic_elements(self->size); }
 TS_API uint32_t tsBitonicSort_getDataSize(const BitonicSort *self) { return 2 * tsBitonicSort_getSortElements(self); }
