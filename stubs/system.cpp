@@ -409,10 +409,8 @@ static const uint32_t desktop_num_screens = sizeof(desktop_screens) / sizeof(des
 // the mouse is the desktop's, one for all Desktop objects: where setMouse put it
 static int32_t desktop_mouse_x = 0, desktop_mouse_y = 0;
 
-// the mode each screen is set to (its index in the screen's modes)
-struct Desktop {
-	uint32_t modes[desktop_num_screens] = {};
-};
+// a Desktop holds nothing of its own: each screen stays in its one mode
+struct Desktop { };
 
 TS_API Desktop *tsDesktop_new() { return new Desktop(); }
 TS_DELETE(Desktop)
@@ -453,7 +451,7 @@ TS_API uint32_t tsDesktop_getScreenIndex(const Desktop *self, int32_t x, int32_t
 	return ~0u;
 }
 
-// the modes of a screen; setMode takes one of them, restoreMode goes back to the first
+// the modes of a screen (one: its own size): setMode is true for one of them, restoreMode for any screen
 TS_API uint32_t tsDesktop_getNumModes(const Desktop *self, uint32_t index) { (void)self; return (index < desktop_num_screens) ? 1 : 0; }
 TS_API uint32_t tsDesktop_getModeWidth(const Desktop *self, uint32_t index, uint32_t mode) { return (mode < tsDesktop_getNumModes(self, index)) ? desktop_screens[index].width : 0; }
 TS_API uint32_t tsDesktop_getModeHeight(const Desktop *self, uint32_t index, uint32_t mode) { return (mode < tsDesktop_getNumModes(self, index)) ? desktop_screens[index].height : 0; }
@@ -463,23 +461,14 @@ TS_API uint32_t tsDesktop_getModeIndex(const Desktop *self, uint32_t index, uint
 	}
 	return ~0u;
 }
-TS_API tsBool tsDesktop_setMode(Desktop *self, uint32_t index, uint32_t width, uint32_t height) {
-	uint32_t mode = tsDesktop_getModeIndex(self, index, width, height);
-	if(mode == ~0u) return false;
-	self->modes[index] = mode;
-	return true;
-}
-TS_API tsBool tsDesktop_restoreMode(Desktop *self, uint32_t index) {
-	if(index >= desktop_num_screens) return false;
-	self->modes[index] = 0;
-	return true;
-}
+TS_API tsBool tsDesktop_setMode(Desktop *self, uint32_t index, uint32_t width, uint32_t height) { return tsDesktop_getModeIndex(self, index, width, height) != ~0u; }
+TS_API tsBool tsDesktop_restoreMode(Desktop *self, uint32_t index) { (void)self; return index < desktop_num_screens; }
 
 // a screen is at its position in the size of its mode; the desktop is the box around its screens
 TS_API int32_t tsDesktop_getPositionX_cu(const Desktop *self, uint32_t index) { return tsDesktop_getScreenPositionX(self, index); }
 TS_API int32_t tsDesktop_getPositionY_cu(const Desktop *self, uint32_t index) { return tsDesktop_getScreenPositionY(self, index); }
-TS_API uint32_t tsDesktop_getWidth_cu(const Desktop *self, uint32_t index) { return (index < desktop_num_screens) ? tsDesktop_getModeWidth(self, index, self->modes[index]) : 0; }
-TS_API uint32_t tsDesktop_getHeight_cu(const Desktop *self, uint32_t index) { return (index < desktop_num_screens) ? tsDesktop_getModeHeight(self, index, self->modes[index]) : 0; }
+TS_API uint32_t tsDesktop_getWidth_cu(const Desktop *self, uint32_t index) { return tsDesktop_getModeWidth(self, index, 0); }
+TS_API uint32_t tsDesktop_getHeight_cu(const Desktop *self, uint32_t index) { return tsDesktop_getModeHeight(self, index, 0); }
 TS_API int32_t tsDesktop_getPositionX_c(const Desktop *self) {
 	int32_t ret = INT32_MAX;
 	for(uint32_t i = 0; i < desktop_num_screens; i++) ret = std::min(ret, tsDesktop_getPositionX_cu(self, i));
