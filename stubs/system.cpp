@@ -263,16 +263,13 @@ TS_API const char *tsInfo_getCPUVendor(const Info *self, uint32_t index) {
 	return ts_ret(ret.empty() ? ts_cpuinfo(index, "CPU implementer") : ret);
 }
 // the cores and threads of the processor's package ("cpu cores", "siblings"); all online processors where it has none
-TS_API uint32_t tsInfo_getCPUCores(const Info *self, uint32_t index) {
+static uint32_t ts_cpuinfo_count(const Info *self, uint32_t index, const char *key) {
 	if(index >= tsInfo_getCPUCount(self)) return 0;
-	std::string ret = ts_cpuinfo(index, "cpu cores");
+	std::string ret = ts_cpuinfo(index, key);
 	return ret.empty() ? tsInfo_getCPUCount(self) : (uint32_t)strtoul(ret.c_str(), nullptr, 10);
 }
-TS_API uint32_t tsInfo_getCPUThreads(const Info *self, uint32_t index) {
-	if(index >= tsInfo_getCPUCount(self)) return 0;
-	std::string ret = ts_cpuinfo(index, "siblings");
-	return ret.empty() ? tsInfo_getCPUCount(self) : (uint32_t)strtoul(ret.c_str(), nullptr, 10);
-}
+TS_API uint32_t tsInfo_getCPUCores(const Info *self, uint32_t index) { return ts_cpuinfo_count(self, index, "cpu cores"); }
+TS_API uint32_t tsInfo_getCPUThreads(const Info *self, uint32_t index) { return ts_cpuinfo_count(self, index, "siblings"); }
 // Hz, from "cpu MHz"; 0 where /proc/cpuinfo has none
 TS_API uint64_t tsInfo_getCPUFrequency(const Info *self, uint32_t index) {
 	(void)self;
