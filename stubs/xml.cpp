@@ -15,6 +15,9 @@
 #include <libxml/parser.h>
 #include <libxml/tree.h>
 
+struct Xml;
+TS_API void tsXml_releaseChildren(Xml *self);
+
 struct Xml {
 	std::string name;
 	std::vector<std::pair<std::string, std::string>> attributes;
@@ -26,8 +29,7 @@ struct Xml {
 		name.clear();
 		attributes.clear();
 		data.clear();
-		for(Xml *child : children) child->parent = nullptr;
-		children.clear();
+		tsXml_releaseChildren(this);
 	}
 };
 
