@@ -190,9 +190,7 @@ public class RenderTests {
 		compute.endQuery(query);
 		Assert.Equal(16ul * 8ul + 16ul, query.getStatistics(true).compute_invocations);
 		// the objects of a device answer its index
-		Context context = new Context(Platform.VK, 3);
-		Assert.True(context.create());
-		Device third = new Device(context);
+		Device third = BackendTests.device(Platform.VK, 3);
 		Target target = create(third, third.createTexture2D(Format.RGBAu8n, 2, 2), Target.Operation.OpClearStore, 0.0f, 0.0f, 0.0f, 1.0f);
 		Assert.True(target.begin());
 		Assert.Equal(new uint[] { 3, 3, 3, 3, 3, 3 }, new uint[] { third.createBuffer(Buffer.Flags.Storage, 16).getIndex(), third.createShader(Shader.Type.Compute, "void main() {}", "").getIndex(),

@@ -10,9 +10,7 @@ public class SortTests {
 	PrefixScan scan = new PrefixScan();
 	
 	public SortTests() {
-		Context context = new Context(Platform.VK);
-		Assert.True(context.create());
-		device = new Device(context);
+		device = BackendTests.device(Platform.VK);
 		compute = device.createCompute();
 		Assert.True(scan.create(device, PrefixScan.Mode.Single));
 	}
