@@ -7,18 +7,10 @@ public class DeviceTests {
 	
 	static Device device() { return BackendTests.device(Platform.VK); }
 	
-	static uint[] read(Device device, Buffer buffer, int size) {
+	internal static uint[] read(Device device, Buffer buffer, int size) {
 		uint[] data = new uint[size];
 		Assert.True(device.getBuffer(buffer, ref data));
 		return data;
-	}
-	
-	static Image image(uint width, uint height) {
-		Image image = new Image();
-		Assert.True(image.create2D(Format.RGBAu8n, width, height));
-		ImageSampler sampler = new ImageSampler(image, new Slice());
-		for(uint y = 0; y < height; y++) for(uint x = 0; x < width; x++) sampler.set2D(x, y, new ImageColor(x, y, 10 * x + y, 255));
-		return image;
 	}
 	
 	[Fact]
@@ -33,10 +25,10 @@ public class DeviceTests {
 		Assert.True(device.clearBuffer(copy, Format.Ru32, 12, new uint[] { 7 }));
 		Assert.Equal(new uint[] { 0, 1, 20, 7 }, read(device, copy, 4));
 		Texture texture = device.createTexture2D(Format.RGBAu8n, 3, 2);
-		Assert.True(device.setTexture(texture, image(3, 2)));
+		Assert.True(device.setTexture(texture, ImageTests.rgba(3, 2, out _)));
 		Image back = new Image();
 		Assert.True(device.getTexture(texture, back));
-		Assert.Equal(21u, new ImageSampler(back, new Slice()).get2D(2, 1).b);
+		Assert.Equal(21u, ImageTests.code(back, 2, 1));
 		Assert.Equal(Platform.VK, texture.getPlatform());
 		// the empty creates give an empty object of the device, which its own create makes
 		Buffer empty = device.createBuffer();
@@ -75,16 +67,16 @@ public class DeviceTests {
 	public void TexturesTakeAndGiveImagesOfTheirFormatAndSize() {
 		Device device = DeviceTests.device();
 		Texture texture = device.createTexture2D(Format.RGBAu8n, 3, 2);
-		Assert.False(device.setTexture(texture, image(2, 3)));
+		Assert.False(device.setTexture(texture, ImageTests.rgba(2, 3, out _)));
 		Image hdr = new Image();
 		hdr.create2D(Format.RGBAf32, 3, 2);
 		Assert.False(device.setTexture(texture, hdr));
-		Assert.False(device.getTexture(texture, image(3, 3)));
-		Image back = image(3, 2);
-		Assert.True(device.setTexture(texture, image(3, 2)));
+		Assert.False(device.getTexture(texture, ImageTests.rgba(3, 3, out _)));
+		Image back = ImageTests.rgba(3, 2, out _);
+		Assert.True(device.setTexture(texture, ImageTests.rgba(3, 2, out _)));
 		new ImageSampler(back, new Slice()).set2D(1, 1, new ImageColor(0, 0, 0, 0));
 		Assert.True(device.getTexture(texture, back));
-		Assert.Equal(11u, new ImageSampler(back, new Slice()).get2D(1, 1).b);
+		Assert.Equal(11u, ImageTests.code(back, 1, 1));
 		Assert.False(device.createTexture2D(Format.RGBAu8n, 0, 2));
 	}
 	
@@ -123,19 +115,19 @@ public class DeviceTests {
 		Assert.Equal(new uint[] { 3, 4 }, data);
 		Assert.False(device.getBuffer(buffer, 12, ref data));
 		Texture texture = device.createTexture2D(Format.RGBAu8n, 3, 2);
-		Assert.True(device.setTexture(texture, new Origin(1, 1, 0), image(2, 1)));
-		Assert.False(device.setTexture(texture, new Origin(2, 1, 0), image(2, 1)));
+		Assert.True(device.setTexture(texture, new Origin(1, 1, 0), ImageTests.rgba(2, 1, out _)));
+		Assert.False(device.setTexture(texture, new Origin(2, 1, 0), ImageTests.rgba(2, 1, out _)));
 		Image back = new Image();
 		Assert.True(device.getTexture(texture, back));
-		Assert.Equal(10u, new ImageSampler(back, new Slice()).get2D(2, 1).b);
+		Assert.Equal(10u, ImageTests.code(back, 2, 1));
 		Texture cube = device.createTexture(Texture.Type.Cube, Format.RGBAu8n, new Size(2, 2, 1));
-		Assert.True(device.setTexture(cube, new Slice(3, 0, 0), image(2, 2)));
-		Assert.False(device.setTexture(cube, new Slice(6, 0, 0), image(2, 2)));
+		Assert.True(device.setTexture(cube, new Slice(3, 0, 0), ImageTests.rgba(2, 2, out _)));
+		Assert.False(device.setTexture(cube, new Slice(6, 0, 0), ImageTests.rgba(2, 2, out _)));
 		Image face = new Image(), other = new Image();
 		Assert.True(device.getTexture(cube, new Slice(3, 0, 0), face, new Slice()));
 		Assert.True(device.getTexture(cube, new Slice(2, 0, 0), other, new Slice()));
-		Assert.Equal(11u, new ImageSampler(face, new Slice()).get2D(1, 1).b);
-		Assert.Equal(0u, new ImageSampler(other, new Slice()).get2D(1, 1).b);
+		Assert.Equal(11u, ImageTests.code(face, 1, 1));
+		Assert.Equal(0u, ImageTests.code(other, 1, 1));
 		TextureTable table = device.createTextureTable(Texture.Type._2D, 2);
 		Assert.True(device.setTextureTable(table, 1, new Texture[] { texture }));
 		Assert.False(table.get(0));
@@ -191,7 +183,7 @@ public class DeviceTests {
 		Assert.Equal(new uint[] { 1, 2, 30, 4 }, read(device, buffer, 4));
 		// texels (x, y, 10x + y): column 0 cleared to red 100, texel (3, 0) copied from (0, 1) of another texture
 		Texture texture = device.createTexture2D(Format.RGBAu8n, 4, 2), other = device.createTexture2D(Format.RGBAu8n, 4, 2);
-		Assert.True(device.setTexture(texture, image(4, 2)) && device.setTexture(other, image(4, 2)));
+		Assert.True(device.setTexture(texture, ImageTests.rgba(4, 2, out _)) && device.setTexture(other, ImageTests.rgba(4, 2, out _)));
 		System.IntPtr red = Marshal.AllocHGlobal(4);
 		Marshal.WriteInt32(red, unchecked((int)0xff000064));
 		Assert.True(device.clearTexture(texture, new Region(0, 0, 0, 1, 2, 1), red));

@@ -4,7 +4,7 @@ using Xunit;
 
 public class ImageTests {
 	
-	static Image rgba(uint width, uint height, out ImageSampler sampler) {
+	internal static Image rgba(uint width, uint height, out ImageSampler sampler) {
 		Image image = new Image();
 		Assert.True(image.create2D(Format.RGBAu8n, width, height));
 		sampler = new ImageSampler(image, new Slice());
@@ -14,7 +14,7 @@ public class ImageTests {
 		return image;
 	}
 	
-	static uint code(Image image, uint x, uint y) { return new ImageSampler(image, new Slice()).get2D(x, y).b; }
+	internal static uint code(Image image, uint x, uint y) { return new ImageSampler(image, new Slice()).get2D(x, y).b; }
 	
 	[Fact]
 	public void WritesSavesAndOpensAnImage() {

@@ -15,12 +15,6 @@ public class SortTests {
 		Assert.True(scan.create(device, PrefixScan.Mode.Single));
 	}
 	
-	uint[] read(Buffer buffer, int size) {
-		uint[] data = new uint[size];
-		Assert.True(device.getBuffer(buffer, ref data));
-		return data;
-	}
-	
 	// size keys (with duplicates and the largest key) then their values 0 to size - 1
 	static uint[] pairs(int size) {
 		uint[] keys = Enumerable.Range(0, size).Select(i => (i % 5 == 4) ? uint.MaxValue : (uint)((i * 7919) % 13) << 20).ToArray();
@@ -31,12 +25,12 @@ public class SortTests {
 	public void SortsAndScansBuffersOnTheDevice() {
 		Buffer numbers = device.createBuffer(Buffer.Flags.Storage, new uint[] { 3, 1, 4, 1 });
 		Assert.True(scan.dispatch(compute, numbers, 0, 4));
-		Assert.Equal(new uint[] { 3, 4, 8, 9 }, read(numbers, 4));
+		Assert.Equal(new uint[] { 3, 4, 8, 9 }, DeviceTests.read(device, numbers, 4));
 		RadixSort radix = new RadixSort();
 		Assert.True(radix.create(device, RadixSort.Mode.Single, scan, 4));
 		Buffer data = device.createBuffer(Buffer.Flags.Storage, new uint[] { 9, 2, 9, 1, 10, 11, 12, 13 });
 		Assert.True(radix.dispatch(compute, data, 0, 4, 4));
-		Assert.Equal(new uint[] { 1, 2, 9, 9, 13, 11, 10, 12 }, read(data, 8));
+		Assert.Equal(new uint[] { 1, 2, 9, 9, 13, 11, 10, 12 }, DeviceTests.read(device, data, 8));
 	}
 	
 	[Fact]
@@ -48,12 +42,12 @@ public class SortTests {
 		Assert.True(radix.create(device, RadixSort.Mode.Single, scan, 11));
 		Buffer data = device.createBuffer(Buffer.Flags.Storage, input);
 		Assert.True(radix.dispatch(compute, data, 0, 11, 11));
-		Assert.Equal(expected, read(data, 22));
+		Assert.Equal(expected, DeviceTests.read(device, data, 22));
 		BitonicSort bitonic = new BitonicSort();
 		Assert.True(bitonic.create(device, BitonicSort.Mode.Single, 11));
 		data = device.createBuffer(Buffer.Flags.Storage, input);
 		Assert.True(bitonic.dispatch(compute, data, 0, 11, 11));
-		uint[] sorted = read(data, 22);
+		uint[] sorted = DeviceTests.read(device, data, 22);
 		Assert.Equal(expected.Take(11), sorted.Take(11));
 		Assert.All(Enumerable.Range(0, 11), i => Assert.Equal(input[sorted[11 + i]], sorted[i]));
 		Assert.Equal(Enumerable.Range(0, 11).Select(i => (uint)i), sorted.Skip(11).OrderBy(v => v));
@@ -67,7 +61,7 @@ public class SortTests {
 		// on the low 4 bits 0x13 and 0x23 are equal (3) and keep their order; 0x31 (1) comes first
 		Buffer data = device.createBuffer(Buffer.Flags.Storage, new uint[] { 0x23, 0x31, 0x13, 0, 1, 2 });
 		Assert.True(radix.dispatch(compute, data, 0, 3, 3, RadixSort.Flags.None, 4));
-		Assert.Equal(new uint[] { 0x31, 0x23, 0x13, 1, 0, 2 }, read(data, 6));
+		Assert.Equal(new uint[] { 0x31, 0x23, 0x13, 1, 0, 2 }, DeviceTests.read(device, data, 6));
 		Assert.False(radix.dispatch(compute, data, 0, 3, 3, RadixSort.Flags.None, 0));
 		Assert.False(radix.dispatch(compute, data, 0, 4, 3));
 		Assert.False(radix.dispatch(compute, device.createBuffer(Buffer.Flags.Storage, new uint[10]), 0, 5, 5));
@@ -77,7 +71,7 @@ public class SortTests {
 	public void ScanSumsOnlyItsRange() {
 		Buffer numbers = device.createBuffer(Buffer.Flags.Storage, new uint[] { 5, 1, 2, uint.MaxValue, 7 });
 		Assert.True(scan.dispatch(compute, numbers, 1, 3));
-		Assert.Equal(new uint[] { 5, 1, 3, 2, 7 }, read(numbers, 5));
+		Assert.Equal(new uint[] { 5, 1, 3, 2, 7 }, DeviceTests.read(device, numbers, 5));
 		Assert.False(scan.dispatch(compute, numbers, 3, 3));
 		Assert.False(new PrefixScan().dispatch(compute, numbers, 0, 2));
 	}
@@ -105,13 +99,13 @@ public class SortTests {
 		Assert.True(radix.create(device, RadixSort.Flags.Multiple, scan, 3, 256, 2));
 		Buffer data = device.createBuffer(Buffer.Flags.Storage, input);
 		Assert.True(radix.dispatch(compute, data, 2, keys_offsets, data_offsets, sizes));
-		Assert.Equal(expected, read(data, 10));
+		Assert.Equal(expected, DeviceTests.read(device, data, 10));
 		Assert.False(radix.dispatch(compute, data, 2, keys_offsets, new uint[] { 3, 9 }, sizes));
 		BitonicSort bitonic = new BitonicSort();
 		Assert.True(bitonic.create(device, BitonicSort.Flags.Multiple, 3, 256, 2));
 		data = device.createBuffer(Buffer.Flags.Storage, input);
 		Assert.True(bitonic.dispatch(compute, data, 2, keys_offsets, data_offsets, sizes));
-		Assert.Equal(expected, read(data, 10));
+		Assert.Equal(expected, DeviceTests.read(device, data, 10));
 	}
 	
 	[Fact]
@@ -123,7 +117,7 @@ public class SortTests {
 		Assert.True(grid.create(device, radix));
 		Buffer cells = device.createBuffer(Buffer.Flags.Storage, new uint[] { 3, 1, 3, 0, 0, 1, 2 });
 		Assert.True(grid.dispatch(compute, cells, 1, 3, 2));
-		Assert.Equal(new uint[] { 3, 0, 1, 3, 2, 0, 1 }, read(cells, 7));
+		Assert.Equal(new uint[] { 3, 0, 1, 3, 2, 0, 1 }, DeviceTests.read(device, cells, 7));
 		
 		SpatialTree.Node[] nodes = new SpatialTree.Node[9];
 		float[] x = { 4, 0, 9, 1, 5 };
@@ -160,19 +154,19 @@ public class SortTests {
 		Assert.True(radix.create(device, RadixSort.Flags.Multiple, scan, 3, 256, 2));
 		Buffer data = device.createBuffer(Buffer.Flags.Storage, input);
 		Assert.True(radix.dispatchIndirect(compute, data, count, dispatch, 0, 16));
-		Assert.Equal(expected, read(data, 10));
+		Assert.Equal(expected, DeviceTests.read(device, data, 10));
 		// each pass goes through the sort's data buffer: the last left the second region's keys and values there
-		Assert.Equal(new uint[] { 7, 9, 5, 0, 1, 0 }, read(radix.getDataBuffer(), 6));
+		Assert.Equal(new uint[] { 7, 9, 5, 0, 1, 0 }, DeviceTests.read(device, radix.getDataBuffer(), 6));
 		BitonicSort bitonic = new BitonicSort();
 		Assert.True(bitonic.create(device, BitonicSort.Flags.Multiple, 3, 256, 2));
 		data = device.createBuffer(Buffer.Flags.Storage, input);
 		Assert.True(bitonic.dispatchIndirect(compute, data, 2, dispatch, 16));
-		Assert.Equal(expected, read(data, 10));
+		Assert.Equal(expected, DeviceTests.read(device, data, 10));
 		SpatialGrid grid = new SpatialGrid();
 		Assert.True(grid.create(device, radix));
 		Buffer cells = device.createBuffer(Buffer.Flags.Storage, new uint[] { 3, 1, 3, 0, 0, 1, 2 });
 		Assert.True(grid.dispatchIndirect(compute, cells, device.createBuffer(Buffer.Flags.Storage, new uint[] { 1, 3, 0, 0 }), 0));
-		Assert.Equal(new uint[] { 3, 0, 1, 3, 2, 0, 1 }, read(cells, 7));
+		Assert.Equal(new uint[] { 3, 0, 1, 3, 2, 0, 1 }, DeviceTests.read(device, cells, 7));
 		// three leaves along x: the hash buffer keeps their node indices in code order, the counter the inner nodes
 		SpatialTree.Node[] nodes = new SpatialTree.Node[5];
 		float[] x = { 4, 0, 9 };
@@ -181,7 +175,7 @@ public class SortTests {
 		Assert.True(tree.create(device, SpatialTree.Mode.Single, radix, 3));
 		Buffer leaves = device.createBuffer(Buffer.Flags.Storage, nodes);
 		Assert.True(tree.dispatchIndirect(compute, SpatialTree.Hash.XYZ10, leaves, device.createBuffer(Buffer.Flags.Storage, new uint[] { 0, 3, 0, 0 }), 0));
-		Assert.Equal(new uint[] { 1, 0, 2 }, read(tree.getHashBuffer(), 6).Skip(3));
-		Assert.Equal(new uint[] { 2 }, read(tree.getCounterBuffer(), 1));
+		Assert.Equal(new uint[] { 1, 0, 2 }, DeviceTests.read(device, tree.getHashBuffer(), 6).Skip(3));
+		Assert.Equal(new uint[] { 2 }, DeviceTests.read(device, tree.getCounterBuffer(), 1));
 	}
 }
