@@ -5,8 +5,6 @@ namespace Example {
 	
 	public static class DeviceJob {
 		
-		static string rgba(ImageColor c) { return "(" + c.r + " " + c.g + " " + c.b + " " + c.a + ")"; }
-		
 		public static void run() {
 			const string job = "J10 GPU device and resources";
 			Context context = new Context(Platform.VK);
@@ -37,7 +35,7 @@ namespace Example {
 			Image back = new Image();
 			Program.print(job, "getTexture into a new image", device.getTexture(texture, back));
 			ImageSampler back_sampler = new ImageSampler(back, new Slice());
-			Program.print(job, "texels (2, 0), (1, 1)", rgba(back_sampler.get2D(2, 0)) + " " + rgba(back_sampler.get2D(1, 1)));
+			Program.print(job, "texels (2, 0), (1, 1)", Program.rgba(back_sampler.get2D(2, 0)) + " " + Program.rgba(back_sampler.get2D(1, 1)));
 			
 			Sampler linear = device.createSampler(Sampler.Filter.Trilinear, Sampler.WrapMode.Clamp, 8);
 			linear.setWrapMode(Sampler.WrapMode.Clamp, Sampler.WrapMode.Repeat, Sampler.WrapMode.Mirror);

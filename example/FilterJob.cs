@@ -96,7 +96,7 @@ namespace Example {
 			Program.print(job, "JPEG loaded", DecoderJPEG.load(name, decoded, DecoderJPEG.Mode.RGBA, ref size) + " " + size.width + "x" + size.height + " " + decoded.getFormat());
 			ImageSampler pixels = new ImageSampler(decoded, new Slice());
 			ImageColor left = pixels.get2D(2, 2), right = pixels.get2D(13, 5);
-			Program.print(job, "JPEG pixels (2, 2), (13, 5)", "(" + left.r + " " + left.g + " " + left.b + " " + left.a + ") (" + right.r + " " + right.g + " " + right.b + " " + right.a + ")");
+			Program.print(job, "JPEG pixels (2, 2), (13, 5)", Program.rgba(left) + " " + Program.rgba(right));
 			Program.print(job, "missing JPEG loaded", DecoderJPEG.load(name + ".missing", decoded, DecoderJPEG.Mode.RGBA, ref size));
 			File.Delete(name);
 		}

@@ -1,6 +1,7 @@
 // The example: runs every job of the binding on input it makes, through the stand-in in stubs/,
 // and prints what came back under the job's name.
 using System;
+using Ixtevio;
 
 namespace Example {
 	
@@ -30,5 +31,8 @@ namespace Example {
 		public static void print(string job, string what, object value) {
 			Console.WriteLine(job + ": " + what + " = " + value);
 		}
+		
+		// a color as (r g b a)
+		public static string rgba(ImageColor c) { return "(" + c.r + " " + c.g + " " + c.b + " " + c.a + ")"; }
 	}
 }

@@ -49,7 +49,7 @@ namespace Example {
 			Image image = new Image();
 			device.getTexture(texture, image);
 			ImageColor color = new ImageSampler(image, new Slice()).get2D(3, 2);
-			Program.print(job, "cleared texel (3, 2)", "(" + color.r + " " + color.g + " " + color.b + " " + color.a + ")");
+			Program.print(job, "cleared texel (3, 2)", Program.rgba(color));
 			
 			Kernel kernel = device.createKernel().setStorages(1);
 			kernel.createShader("layout(local_size_x = GROUP_SIZE) in;\nvoid main() {}", "GROUP_SIZE=64");
