@@ -55,16 +55,18 @@ namespace Example {
 			refused.close();
 		}
 		
-		// a certificate and its key in one PEM file
-		static void makeCertificate(string pem) {
+		// a certificate and (unless withKey is false) its key in one PEM file; true if the openssl tool exited
+		public static bool makeCertificate(string pem, bool withKey = true) {
 			ProcessStartInfo info = new ProcessStartInfo("openssl") { RedirectStandardError = true };
 			foreach(string arg in new[] { "req", "-x509", "-newkey", "ec", "-pkeyopt", "ec_paramgen_curve:prime256v1", "-nodes", "-days", "1", "-subj", "/CN=127.0.0.1", "-keyout", pem + ".key", "-out", pem }) info.ArgumentList.Add(arg);
+			bool exited;
 			using(Process openssl = Process.Start(info)) {
 				openssl.StandardError.ReadToEnd();
-				openssl.WaitForExit(30000);
+				exited = openssl.WaitForExit(30000);
 			}
-			System.IO.File.AppendAllText(pem, System.IO.File.ReadAllText(pem + ".key"));
+			if(withKey) System.IO.File.AppendAllText(pem, System.IO.File.ReadAllText(pem + ".key"));
 			System.IO.File.Delete(pem + ".key");
+			return exited;
 		}
 	}
 }

@@ -7,12 +7,6 @@ using File = System.IO.File;
 
 public class FilterTests {
 	
-	// a 16x8 JPEG (made with libjpeg, quality 100, no subsampling): the left 8x8 block red, the right one blue
-	const string jpeg_data = "FFD8FFDB00430001010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101" +
-		"FFDB00430101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101" +
-		"FFC00011080008001003011100021101031101FFC40014000100000000000000000000000000000009FFC40014100100000000000000000000000000000000" +
-		"FFC4001601010101000000000000000000000000000B090AFFC40014110100000000000000000000000000000000FFDA000C03010002110311003F0017D29DBF810E5501AFBFFFD9";
-	
 	static Device device() { return BackendTests.device(Platform.VK); }
 	
 	// a texture of the format made from rows of values, one value a component
@@ -34,9 +28,10 @@ public class FilterTests {
 		return new ImageSampler(image, new Slice(face, 0, 0)).get2D(x, y);
 	}
 	
+	// the example's 16x8 JPEG (the left 8x8 block red, the right one blue) in a new temporary file
 	static string jpeg() {
 		string name = Path.Combine(Path.GetTempPath(), "ixtevio_filter_test_" + System.Guid.NewGuid() + ".jpg");
-		File.WriteAllBytes(name, System.Convert.FromHexString(FilterTests.jpeg_data));
+		File.WriteAllBytes(name, System.Convert.FromHexString(Example.FilterJob.jpeg));
 		return name;
 	}
 	
@@ -238,7 +233,7 @@ public class FilterTests {
 		Assert.True(filter.dispatch(compute, cube, new Slice(), harmonics, 0));
 		
 		// a stream is read from its position: past the first bytes it holds no JPEG
-		byte[] data = System.Convert.FromHexString(FilterTests.jpeg_data);
+		byte[] data = System.Convert.FromHexString(Example.FilterJob.jpeg);
 		Size size = new Size();
 		Assert.True(DecoderJPEG.load(new Blob(data, (ulong)data.Length), image, DecoderJPEG.Mode.RGBA, ref size));
 		Assert.Equal((16u, 8u), (size.width, size.height));
@@ -287,7 +282,7 @@ public class FilterTests {
 		ImageColor right = texel(device, loaded, 0, 15, 7);
 		Assert.True(right.r < 3 && right.b > 252);
 		
-		byte[] data = System.Convert.FromHexString(FilterTests.jpeg_data);
+		byte[] data = System.Convert.FromHexString(Example.FilterJob.jpeg);
 		Image bytes = new Image();
 		Assert.True(bytes.create2D(Format.Ru8, (uint)data.Length, 1));
 		ImageSampler sampler = new ImageSampler(bytes, new Slice());

@@ -20,17 +20,10 @@ public class NetworkTests {
 		return (server, client, peer);
 	}
 	
-	// a self-signed certificate and its key in one PEM file, made by the openssl tool
+	// a self-signed certificate and (unless withKey is false) its key in one PEM file of the temporary directory, made by the example's NetworkJob.makeCertificate
 	static string makeCertificate(string name, bool withKey = true) {
 		string pem = Path.Combine(Path.GetTempPath(), name);
-		ProcessStartInfo info = new ProcessStartInfo("openssl") { RedirectStandardError = true };
-		foreach(string arg in new[] { "req", "-x509", "-newkey", "ec", "-pkeyopt", "ec_paramgen_curve:prime256v1", "-nodes", "-days", "1", "-subj", "/CN=127.0.0.1", "-keyout", pem + ".key", "-out", pem }) info.ArgumentList.Add(arg);
-		using(Process openssl = Process.Start(info)) {
-			openssl.StandardError.ReadToEnd();
-			Assert.True(openssl.WaitForExit(30000));
-		}
-		if(withKey) System.IO.File.AppendAllText(pem, System.IO.File.ReadAllText(pem + ".key"));
-		System.IO.File.Delete(pem + ".key");
+		Assert.True(Example.NetworkJob.makeCertificate(pem, withKey));
 		return pem;
 	}
 	
