@@ -9,7 +9,7 @@ namespace Example {
 	public static class FilterJob {
 		
 		// a 16x8 JPEG (made with libjpeg, quality 100, no subsampling): the left 8x8 block red, the right one blue
-		const string jpeg = "FFD8FFDB00430001010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101" +
+		public const string jpeg = "FFD8FFDB00430001010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101" +
 			"FFDB00430101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101010101" +
 			"FFC00011080008001003011100021101031101FFC40014000100000000000000000000000000000009FFC40014100100000000000000000000000000000000" +
 			"FFC4001601010101000000000000000000000000000B090AFFC40014110100000000000000000000000000000000FFDA000C03010002110311003F0017D29DBF810E5501AFBFFFD9";
@@ -96,7 +96,7 @@ namespace Example {
 			Program.print(job, "JPEG loaded", DecoderJPEG.load(name, decoded, DecoderJPEG.Mode.RGBA, ref size) + " " + size.width + "x" + size.height + " " + decoded.getFormat());
 			ImageSampler pixels = new ImageSampler(decoded, new Slice());
 			ImageColor left = pixels.get2D(2, 2), right = pixels.get2D(13, 5);
-			Program.print(job, "JPEG pixels (2, 2), (13, 5)", "(" + left.r + " " + left.g + " " + left.b + " " + left.a + ") (" + right.r + " " + right.g + " " + right.b + " " + right.a + ")");
+			Program.print(job, "JPEG pixels (2, 2), (13, 5)", Program.rgba(left) + " " + Program.rgba(right));
 			Program.print(job, "missing JPEG loaded", DecoderJPEG.load(name + ".missing", decoded, DecoderJPEG.Mode.RGBA, ref size));
 			File.Delete(name);
 		}
