@@ -319,11 +319,6 @@ TS_API Texture *tsDevice_loadTexture_cStTFIFuA(Device *self, Stream *stream, uin
 static const Origin ts_origin0 = { 0, 0, 0 };
 static const Slice ts_slice0 = { 0, 0, 0 };
 
-// copies a slice of src, all of its mipmap, into a slice of dest at an origin
-static bool ts_copy_slice(Image *dest, const Origin &origin, const Slice &dest_slice, Image *src, const Slice &src_slice) {
-	return src != nullptr && copy_region(dest, src, origin, src->getRegion(src_slice.mipmap), dest_slice, src_slice);
-}
-
 // the texels of a created texture, with its mipmaps (null for a texture not created)
 static Image *ts_texels(Texture *texture) { return (texture != nullptr && texture->created) ? &texture->image : nullptr; }
 
@@ -372,10 +367,7 @@ TS_API tsBool tsDevice_copyTexture_cTcOcSTcRcS(Device *self, Texture *texture, c
 TS_API tsBool tsDevice_copyTexture_cTcOTcR(Device *self, Texture *texture, const Origin *dest_origin, Texture *src, const Region *src_region) { return tsDevice_copyTexture_cTcOcSTcRcS(self, texture, dest_origin, &ts_slice0, src, src_region, &ts_slice0); }
 // all of a slice of src
 TS_API tsBool tsDevice_copyTexture_cTcSTcS(Device *self, Texture *texture, const Slice *dest_slice, Texture *src, const Slice *src_slice) {
-	const Image *image = ts_texels(src);
-	if(image == nullptr || !image->hasSlice(*src_slice)) return false;
-	const Region region = image->getRegion(src_slice->mipmap);
-	return tsDevice_copyTexture_cTcOcSTcRcS(self, texture, &ts_origin0, dest_slice, src, &region, src_slice);
+	return ts_copy_slice(ts_texels(texture), ts_origin0, *dest_slice, ts_texels(src), *src_slice);
 }
 
 // the mipmaps of a texture down to one texel, made (cleared) the first time they are asked for

@@ -266,13 +266,13 @@ TS_API tsBool tsImage_copy_cIcOcRcScS(Image *self, Image *src, const Origin *des
 
 // the whole of src's slice (its first unless given) at an origin (0 unless given) of the image's slice (its first unless given)
 TS_API tsBool tsImage_copy_cIcOcS(Image *self, Image *src, const Origin *dest_origin, const Slice *dest_slice) {
-	return src && copy_region(self, src, *dest_origin, tsImage_getRegion_c(src), *dest_slice);
+	return ts_copy_slice(self, *dest_origin, *dest_slice, src, Slice {});
 }
 TS_API tsBool tsImage_copy_cIcScS(Image *self, Image *src, const Slice *dest_slice, const Slice *src_slice) {
-	return src && copy_region(self, src, Origin { 0, 0, 0 }, src->getRegion(src_slice->mipmap), *dest_slice, *src_slice);
+	return ts_copy_slice(self, Origin { 0, 0, 0 }, *dest_slice, src, *src_slice);
 }
-TS_API tsBool tsImage_copy_cIcO(Image *self, Image *src, const Origin *dest_origin) { return src && copy_region(self, src, *dest_origin, tsImage_getRegion_c(src)); }
-TS_API tsBool tsImage_copy_cIcS(Image *self, Image *src, const Slice *dest_slice) { return src && copy_region(self, src, Origin { 0, 0, 0 }, tsImage_getRegion_c(src), *dest_slice); }
+TS_API tsBool tsImage_copy_cIcO(Image *self, Image *src, const Origin *dest_origin) { return ts_copy_slice(self, *dest_origin, Slice {}, src, Slice {}); }
+TS_API tsBool tsImage_copy_cIcS(Image *self, Image *src, const Slice *dest_slice) { return ts_copy_slice(self, Origin { 0, 0, 0 }, *dest_slice, src, Slice {}); }
 
 // one component of src into one component of the image, pixel by pixel (of the mipmaps both have): the same
 // size, any plain formats, the value as it is stored (not rescaled between formats)
@@ -313,7 +313,7 @@ TS_API Image *tsImage_getSlice_ccS(Image *self, const Slice *slice) {
 	uint32_t mipmap = slice->mipmap;
 	Image *image = new Image();
 	image->create((self->type == Image::TypeCube) ? Image::Type2D : self->type, self->format, self->getWidth(mipmap), self->getHeight(mipmap), self->getDepth(mipmap), 1);
-	copy_region(image, self, Origin { 0, 0, 0 }, tsImage_getRegion_cu(self, mipmap), Slice {}, *slice);
+	ts_copy_slice(image, Origin { 0, 0, 0 }, Slice {}, self, *slice);
 	return image;
 }
 

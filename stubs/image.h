@@ -284,4 +284,9 @@ inline bool copy_region(Image *dest, Image *src, const Origin &origin, const Reg
 	return true;
 }
 
+// copies a slice of src, all of its mipmap, into a slice of dest at an origin
+inline bool ts_copy_slice(Image *dest, const Origin &origin, const Slice &dest_slice, Image *src, const Slice &src_slice) {
+	return src != nullptr && copy_region(dest, src, origin, src->getRegion(src_slice.mipmap), dest_slice, src_slice);
+}
+
 #endif

@@ -720,8 +720,7 @@ TS_API tsBool tsTarget_begin(Target *self) {
 // an EndResolve attachment is copied to its resolve texture slice (the stand-in's textures have one sample)
 static void ts_resolve(const Target::Attachment &attachment) {
 	if(!(attachment.op & 16) || attachment.texture == nullptr || attachment.resolve == nullptr) return;	// Target.Operation.EndResolve
-	Image &src = attachment.texture->image;
-	copy_region(&attachment.resolve->image, &src, Origin {}, src.getRegion(attachment.slice.mipmap), attachment.resolve_slice, attachment.slice);
+	ts_copy_slice(&attachment.resolve->image, Origin {}, attachment.resolve_slice, &attachment.texture->image, attachment.slice);
 }
 TS_API void tsTarget_end(Target *self) {
 	if(!self->enabled) return;
