@@ -410,7 +410,7 @@ TS_API tsBool tsDevice_clearTexture_cTcRp(Device *self, Texture *texture, const 
 // all of a slice
 TS_API tsBool tsDevice_clearTexture_cTcSp(Device *self, Texture *texture, const Slice *slice, const void *src) {
 	const Image *image = ts_texels(texture);
-	if(image == nullptr || !image->hasSlice(*slice)) return false;
+	if(image == nullptr) return false;
 	const Region region = image->getRegion(slice->mipmap);
 	return tsDevice_clearTexture_cTcRcSp(self, texture, &region, slice, src);
 }
