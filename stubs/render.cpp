@@ -502,6 +502,11 @@ TS_API tsBool tsKernel_loadShaderSPIRV(Kernel *self, const char *name) {
 template <class Type> static uint32_t ts_add(std::vector<Type> &bindings, const Type &binding) { bindings.push_back(binding); return (uint32_t)bindings.size() - 1; }
 template <class Type> static Type ts_get(const std::vector<Type> &bindings, uint32_t index) { return (index < bindings.size()) ? bindings[index] : Type(); }
 template <class Type> static void ts_set(std::vector<Type> &bindings, uint32_t index, const Type &binding) { if(index < bindings.size()) bindings[index] = binding; }
+// the element of an index, the vector grown to it (with default elements) when it is past the end
+template <class Type> static Type &ts_at(std::vector<Type> &bindings, uint32_t index) {
+	if(index >= bindings.size()) bindings.resize(index + 1);
+	return bindings[index];
+}
 
 // an array binding keeps its size (the array flag is not kept)
 TS_API uint32_t tsKernel_addSampler(Kernel *self) { return ts_add(self->sampler_arrays, 0u); }
@@ -620,17 +625,12 @@ TS_API uint32_t tsTarget_getPlatform(const Target *self) { return self->platform
 TS_API const char *tsTarget_getPlatformName(const Target *self) { return ts_platform_name(self->platform); }
 TS_API uint32_t tsTarget_getIndex(const Target *self) { return ts_index(self); }
 
-static Target::Attachment &ts_target_color(Target *self, uint32_t index) {
-	if(index >= self->colors.size()) self->colors.resize(index + 1);
-	return self->colors[index];
-}
+static Target::Attachment &ts_target_color(Target *self, uint32_t index) { return ts_at(self->colors, index); }
 TS_API void tsTarget_setClearColor_ffff(Target *self, float r, float g, float b, float a) { ts_target_color(self, 0).clear = { r, g, b, a }; }
 TS_API void tsTarget_setClearColor_uffff(Target *self, uint32_t index, float r, float g, float b, float a) { ts_target_color(self, index).clear = { r, g, b, a }; }
 TS_API void tsTarget_setClearColor_ucC(Target *self, uint32_t index, const Color *color) { ts_target_color(self, index).clear = *color; }
 TS_API void tsTarget_setClearColor_cC(Target *self, const Color *color) { ts_target_color(self, 0).clear = *color; }
-TS_API Color tsTarget_getClearColor(const Target *self, uint32_t index) {
-	return (index < self->colors.size()) ? self->colors[index].clear : Color { 0.0f, 0.0f, 0.0f, 0.0f };
-}
+TS_API Color tsTarget_getClearColor(const Target *self, uint32_t index) { return ts_get(self->colors, index).clear; }
 TS_API void tsTarget_setColorTexture_uTTOcS(Target *self, uint32_t index, Texture *texture, uint32_t op, const Slice *slice) {
 	Target::Attachment &color = ts_target_color(self, index);
 	color.texture = texture;
@@ -638,22 +638,22 @@ TS_API void tsTarget_setColorTexture_uTTOcS(Target *self, uint32_t index, Textur
 	color.slice = *slice;
 }
 TS_API void tsTarget_setColorTexture_TTOcS(Target *self, Texture *texture, uint32_t op, const Slice *slice) { tsTarget_setColorTexture_uTTOcS(self, 0, texture, op, slice); }
-TS_API Texture *tsTarget_getColorTexture(const Target *self, uint32_t index) { return (index < self->colors.size()) ? self->colors[index].texture : nullptr; }
+TS_API Texture *tsTarget_getColorTexture(const Target *self, uint32_t index) { return ts_get(self->colors, index).texture; }
 TS_API uint32_t tsTarget_getNumTargets(const Target *self) { return (uint32_t)self->colors.size(); }
 TS_API uint32_t tsTarget_getColorFormat(const Target *self, uint32_t index) {
 	const Texture *texture = tsTarget_getColorTexture(self, index);
 	return (texture != nullptr) ? texture->image.format : FormatUnknown;
 }
-TS_API uint32_t tsTarget_getColorOp(const Target *self, uint32_t index) { return (index < self->colors.size()) ? self->colors[index].op : 0; }
-TS_API Slice tsTarget_getColorTextureSlice(const Target *self, uint32_t index) { return (index < self->colors.size()) ? self->colors[index].slice : Slice {}; }
+TS_API uint32_t tsTarget_getColorOp(const Target *self, uint32_t index) { return ts_get(self->colors, index).op; }
+TS_API Slice tsTarget_getColorTextureSlice(const Target *self, uint32_t index) { return ts_get(self->colors, index).slice; }
 TS_API void tsTarget_setColorResolve_uTcS(Target *self, uint32_t index, Texture *texture, const Slice *slice) {
 	Target::Attachment &color = ts_target_color(self, index);
 	color.resolve = texture;
 	color.resolve_slice = *slice;
 }
 TS_API void tsTarget_setColorResolve_TcS(Target *self, Texture *texture, const Slice *slice) { tsTarget_setColorResolve_uTcS(self, 0, texture, slice); }
-TS_API Texture *tsTarget_getColorResolve(const Target *self, uint32_t index) { return (index < self->colors.size()) ? self->colors[index].resolve : nullptr; }
-TS_API Slice tsTarget_getColorResolveSlice(const Target *self, uint32_t index) { return (index < self->colors.size()) ? self->colors[index].resolve_slice : Slice {}; }
+TS_API Texture *tsTarget_getColorResolve(const Target *self, uint32_t index) { return ts_get(self->colors, index).resolve; }
+TS_API Slice tsTarget_getColorResolveSlice(const Target *self, uint32_t index) { return ts_get(self->colors, index).resolve_slice; }
 
 TS_API void tsTarget_setClearDepth(Target *self, float depth, uint32_t stencil) { self->clear_depth = depth; self->clear_stencil = stencil; }
 TS_API float tsTarget_getClearDepth(const Target *self) { return self->clear_depth; }
@@ -764,15 +764,9 @@ TS_API uint32_t tsCommand_getPlatform(const Command *self) { return self->platfo
 TS_API const char *tsCommand_getPlatformName(const Command *self) { return ts_platform_name(self->platform); }
 TS_API uint32_t tsCommand_getIndex(const Command *self) { return ts_index(self); }
 
-TS_API void tsCommand_setViewport(Command *self, uint32_t index, const Command::Viewport *viewport) {
-	if(index >= self->viewports.size()) self->viewports.resize(index + 1, Command::Viewport {});
-	self->viewports[index] = *viewport;
-}
+TS_API void tsCommand_setViewport(Command *self, uint32_t index, const Command::Viewport *viewport) { ts_at(self->viewports, index) = *viewport; }
 TS_API void tsCommand_setViewports(Command *self, const Command::Viewport *viewports, uint32_t num) { self->viewports.assign(viewports, viewports + num); }
-TS_API void tsCommand_setScissor(Command *self, uint32_t index, const Command::Scissor *scissor) {
-	if(index >= self->scissors.size()) self->scissors.resize(index + 1, Command::Scissor {});
-	self->scissors[index] = *scissor;
-}
+TS_API void tsCommand_setScissor(Command *self, uint32_t index, const Command::Scissor *scissor) { ts_at(self->scissors, index) = *scissor; }
 TS_API void tsCommand_setScissors(Command *self, const Command::Scissor *scissors, uint32_t num) { self->scissors.assign(scissors, scissors + num); }
 TS_API void tsCommand_setBlendColor_cC(Command *self, const Color *color) { self->blend_color = *color; }
 TS_API void tsCommand_setBlendColor_ffff(Command *self, float r, float g, float b, float a) { self->blend_color = { r, g, b, a }; }
@@ -781,11 +775,7 @@ TS_API void tsCommand_setStencilRef(Command *self, uint32_t ref) { self->stencil
 /*
  * What a command binds: objects in slots by index, or bytes kept in place of a buffer
  */
-static Command::Binding &ts_binding(Command *self, uint32_t kind, uint32_t index) {
-	std::vector<Command::Binding> &bindings = self->bindings[kind];
-	if(index >= bindings.size()) bindings.resize(index + 1);
-	return bindings[index];
-}
+static Command::Binding &ts_binding(Command *self, uint32_t kind, uint32_t index) { return ts_at(self->bindings[kind], index); }
 // an object in a slot in place of what was there
 static void ts_bind(Command::Binding &binding, void *object, uint64_t offset = 0, uint64_t size = 0, const Slice &slice = Slice {}, uint32_t format = FormatUnknown) {
 	binding = Command::Binding();
@@ -1216,14 +1206,8 @@ TS_API tsBool tsCompute_isValidPtr(const Compute *self) { return self != nullptr
 TS_API tsBool tsCompute_isOwnerPtr(const Compute *self) { return self != nullptr; }
 TS_API void tsCompute_setKernel(Compute *self, Kernel *kernel) { self->kernel = kernel; self->traversal = nullptr; }
 TS_API void tsCompute_setTraversal(Compute *self, Traversal *traversal) { self->traversal = traversal; self->kernel = nullptr; }
-TS_API void tsCompute_setStorageBuffer(Compute *self, uint32_t index, Buffer *buffer) {
-	if(index >= self->storages.size()) self->storages.resize(index + 1, nullptr);
-	self->storages[index] = buffer;
-}
-TS_API void tsCompute_setTracing(Compute *self, uint32_t index, Tracing *tracing) {
-	if(index >= self->tracings.size()) self->tracings.resize(index + 1, nullptr);
-	self->tracings[index] = tracing;
-}
+TS_API void tsCompute_setStorageBuffer(Compute *self, uint32_t index, Buffer *buffer) { ts_at(self->storages, index) = buffer; }
+TS_API void tsCompute_setTracing(Compute *self, uint32_t index, Tracing *tracing) { ts_at(self->tracings, index) = tracing; }
 
 TS_API tsBool tsCompute_beginQuery(Compute *self, Query *query) {
 	if(!ts_query_begin(query)) return false;
