@@ -34,16 +34,19 @@ static uint64_t ts_now() {
 	return (uint64_t)std::chrono::duration_cast<std::chrono::nanoseconds>(std::chrono::steady_clock::now().time_since_epoch()).count();
 }
 
-bool ts_query_begin(Query *query) {
+bool ts_query_begin(Query *query, std::vector<Query*> *queries) {
 	if(query == nullptr || !query->created || (query->began && !query->ended)) return false;
 	query->began = true;
 	query->ended = false;
 	query->statistics = {};
 	query->begin_time = query->end_time = ts_now();
+	if(queries != nullptr) queries->push_back(query);
 	return true;
 }
 
-void ts_query_end(Query *query) {
+// taken out of the queries even where it was not running
+void ts_query_end(Query *query, std::vector<Query*> *queries) {
+	if(queries != nullptr) queries->erase(std::remove(queries->begin(), queries->end(), query), queries->end());
 	if(query == nullptr || !query->began || query->ended) return;
 	query->ended = true;
 	query->end_time = ts_now();

@@ -119,9 +119,9 @@ struct Query : DeviceObject {
 };
 
 // a query begins (false if it is running) and ends; device.cpp does both for the device, the commands
-// and the computes
-bool ts_query_begin(Query *query);
-void ts_query_end(Query *query);
+// and the computes, whose queries (when given) it is added to as it begins and taken out of as it ends
+bool ts_query_begin(Query *query, std::vector<Query*> *queries = nullptr);
+void ts_query_end(Query *query, std::vector<Query*> *queries = nullptr);
 
 // a Shader, or a ShaderCompiler made by tsShaderCompiler_new (its class, which a clone copies and a cast reads)
 struct Shader : DeviceObject {

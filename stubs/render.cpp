@@ -750,15 +750,8 @@ TS_API tsBool tsCommand_isOwnerPtr(const Command *self) { return self != nullptr
 TS_API void tsCommand_setPipeline(Command *self, Pipeline *pipeline) { self->pipeline = pipeline; }
 TS_API Pipeline *tsCommand_getPipeline(const Command *self) { return self->pipeline; }
 
-TS_API tsBool tsCommand_beginQuery(Command *self, Query *query) {
-	if(!ts_query_begin(query)) return false;
-	self->queries.push_back(query);
-	return true;
-}
-TS_API void tsCommand_endQuery(Command *self, Query *query) {
-	ts_query_end(query);
-	self->queries.erase(std::remove(self->queries.begin(), self->queries.end(), query), self->queries.end());
-}
+TS_API tsBool tsCommand_beginQuery(Command *self, Query *query) { return ts_query_begin(query, &self->queries); }
+TS_API void tsCommand_endQuery(Command *self, Query *query) { ts_query_end(query, &self->queries); }
 
 TS_API uint32_t tsCommand_getPlatform(const Command *self) { return self->platform; }
 TS_API const char *tsCommand_getPlatformName(const Command *self) { return ts_platform_name(self->platform); }
@@ -1209,15 +1202,8 @@ TS_API void tsCompute_setTraversal(Compute *self, Traversal *traversal) { self->
 TS_API void tsCompute_setStorageBuffer(Compute *self, uint32_t index, Buffer *buffer) { ts_at(self->storages, index) = buffer; }
 TS_API void tsCompute_setTracing(Compute *self, uint32_t index, Tracing *tracing) { ts_at(self->tracings, index) = tracing; }
 
-TS_API tsBool tsCompute_beginQuery(Compute *self, Query *query) {
-	if(!ts_query_begin(query)) return false;
-	self->queries.push_back(query);
-	return true;
-}
-TS_API void tsCompute_endQuery(Compute *self, Query *query) {
-	ts_query_end(query);
-	self->queries.erase(std::remove(self->queries.begin(), self->queries.end(), query), self->queries.end());
-}
+TS_API tsBool tsCompute_beginQuery(Compute *self, Query *query) { return ts_query_begin(query, &self->queries); }
+TS_API void tsCompute_endQuery(Compute *self, Query *query) { ts_query_end(query, &self->queries); }
 
 // the first num of the bound objects are there
 template <class Type> static bool ts_bound(const std::vector<Type*> &objects, uint32_t num) {
