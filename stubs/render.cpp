@@ -18,6 +18,9 @@
 #include <map>
 #include <sstream>
 
+// served in device.cpp: a target's begin clears a slice of its textures with Device.clearTexture
+TS_API tsBool tsDevice_clearTexture_cTcSp(Device *self, Texture *texture, const Slice *slice, const void *src);
+
 enum : uint32_t {
 	ShaderVertex = 1, ShaderControl, ShaderEvaluate, ShaderGeometry, ShaderFragment, ShaderCompute, ShaderTask, ShaderMesh,
 	ShaderRayGen, ShaderRayMiss, ShaderClosest, ShaderFirstHit, ShaderIntersection, ShaderCallable,
@@ -596,15 +599,14 @@ static void ts_set_component(uint8_t *dest, const ImageFormatInfo &info, float v
 	memcpy(dest, &i, info.component_size);	// the low bytes (little endian)
 }
 
+// all of a slice of a created texture becomes the texel of a clear color
 static void ts_clear_texture(Texture *texture, const Slice &slice, const Color &color) {
-	Image &image = texture->image;
-	ImageFormatInfo info = image.getFormatInfo();
-	if(info.components == 0 || !image.hasSlice(slice)) return;
+	ImageFormatInfo info = texture->image.getFormatInfo();
+	if(info.components == 0) return;
 	const float values[4] = { color.r, color.g, color.b, color.a };
 	std::vector<uint8_t> texel(info.getPixelSize());
 	for(uint32_t i = 0; i < info.components; i++) ts_set_component(texel.data() + info.component_size * i, info, values[i]);
-	uint8_t *dest = image.getSlice(slice.face, slice.layer, slice.mipmap);
-	for(size_t offset = 0; offset < image.getSliceSize(slice.mipmap); offset += texel.size()) memcpy(dest + offset, texel.data(), texel.size());
+	tsDevice_clearTexture_cTcSp(texture->device, texture, &slice, texel.data());
 }
 
 TS_API Target *tsDevice_createTarget_c(Device *self) { return self->created ? ts_device_object(self, new Target()) : nullptr; }
