@@ -34,16 +34,19 @@ static uint64_t ts_now() {
 	return (uint64_t)std::chrono::duration_cast<std::chrono::nanoseconds>(std::chrono::steady_clock::now().time_since_epoch()).count();
 }
 
-bool ts_query_begin(Query *query) {
+bool ts_query_begin(Query *query, std::vector<Query*> *queries) {
 	if(query == nullptr || !query->created || (query->began && !query->ended)) return false;
 	query->began = true;
 	query->ended = false;
 	query->statistics = {};
 	query->begin_time = query->end_time = ts_now();
+	if(queries != nullptr) queries->push_back(query);
 	return true;
 }
 
-void ts_query_end(Query *query) {
+// taken out of the queries even where it was not running
+void ts_query_end(Query *query, std::vector<Query*> *queries) {
+	if(queries != nullptr) queries->erase(std::remove(queries->begin(), queries->end(), query), queries->end());
 	if(query == nullptr || !query->began || query->ended) return;
 	query->ended = true;
 	query->end_time = ts_now();
@@ -319,11 +322,6 @@ TS_API Texture *tsDevice_loadTexture_cStTFIFuA(Device *self, Stream *stream, uin
 static const Origin ts_origin0 = { 0, 0, 0 };
 static const Slice ts_slice0 = { 0, 0, 0 };
 
-// copies a slice of src, all of its mipmap, into a slice of dest at an origin
-static bool ts_copy_slice(Image *dest, const Origin &origin, const Slice &dest_slice, Image *src, const Slice &src_slice) {
-	return src != nullptr && copy_region(dest, src, origin, src->getRegion(src_slice.mipmap), dest_slice, src_slice);
-}
-
 // the texels of a created texture, with its mipmaps (null for a texture not created)
 static Image *ts_texels(Texture *texture) { return (texture != nullptr && texture->created) ? &texture->image : nullptr; }
 
@@ -372,10 +370,7 @@ TS_API tsBool tsDevice_copyTexture_cTcOcSTcRcS(Device *self, Texture *texture, c
 TS_API tsBool tsDevice_copyTexture_cTcOTcR(Device *self, Texture *texture, const Origin *dest_origin, Texture *src, const Region *src_region) { return tsDevice_copyTexture_cTcOcSTcRcS(self, texture, dest_origin, &ts_slice0, src, src_region, &ts_slice0); }
 // all of a slice of src
 TS_API tsBool tsDevice_copyTexture_cTcSTcS(Device *self, Texture *texture, const Slice *dest_slice, Texture *src, const Slice *src_slice) {
-	const Image *image = ts_texels(src);
-	if(image == nullptr || !image->hasSlice(*src_slice)) return false;
-	const Region region = image->getRegion(src_slice->mipmap);
-	return tsDevice_copyTexture_cTcOcSTcRcS(self, texture, &ts_origin0, dest_slice, src, &region, src_slice);
+	return ts_copy_slice(ts_texels(texture), ts_origin0, *dest_slice, ts_texels(src), *src_slice);
 }
 
 // the mipmaps of a texture down to one texel, made (cleared) the first time they are asked for
@@ -418,7 +413,7 @@ TS_API tsBool tsDevice_clearTexture_cTcRp(Device *self, Texture *texture, const 
 // all of a slice
 TS_API tsBool tsDevice_clearTexture_cTcSp(Device *self, Texture *texture, const Slice *slice, const void *src) {
 	const Image *image = ts_texels(texture);
-	if(image == nullptr || !image->hasSlice(*slice)) return false;
+	if(image == nullptr) return false;
 	const Region region = image->getRegion(slice->mipmap);
 	return tsDevice_clearTexture_cTcRcSp(self, texture, &region, slice, src);
 }

@@ -18,6 +18,9 @@
 #include <map>
 #include <sstream>
 
+// served in device.cpp: a target's begin clears a slice of its textures with Device.clearTexture
+TS_API tsBool tsDevice_clearTexture_cTcSp(Device *self, Texture *texture, const Slice *slice, const void *src);
+
 enum : uint32_t {
 	ShaderVertex = 1, ShaderControl, ShaderEvaluate, ShaderGeometry, ShaderFragment, ShaderCompute, ShaderTask, ShaderMesh,
 	ShaderRayGen, ShaderRayMiss, ShaderClosest, ShaderFirstHit, ShaderIntersection, ShaderCallable,
@@ -502,6 +505,11 @@ TS_API tsBool tsKernel_loadShaderSPIRV(Kernel *self, const char *name) {
 template <class Type> static uint32_t ts_add(std::vector<Type> &bindings, const Type &binding) { bindings.push_back(binding); return (uint32_t)bindings.size() - 1; }
 template <class Type> static Type ts_get(const std::vector<Type> &bindings, uint32_t index) { return (index < bindings.size()) ? bindings[index] : Type(); }
 template <class Type> static void ts_set(std::vector<Type> &bindings, uint32_t index, const Type &binding) { if(index < bindings.size()) bindings[index] = binding; }
+// the element of an index, the vector grown to it (with default elements) when it is past the end
+template <class Type> static Type &ts_at(std::vector<Type> &bindings, uint32_t index) {
+	if(index >= bindings.size()) bindings.resize(index + 1);
+	return bindings[index];
+}
 
 // an array binding keeps its size (the array flag is not kept)
 TS_API uint32_t tsKernel_addSampler(Kernel *self) { return ts_add(self->sampler_arrays, 0u); }
@@ -591,15 +599,14 @@ static void ts_set_component(uint8_t *dest, const ImageFormatInfo &info, float v
 	memcpy(dest, &i, info.component_size);	// the low bytes (little endian)
 }
 
+// all of a slice of a created texture becomes the texel of a clear color
 static void ts_clear_texture(Texture *texture, const Slice &slice, const Color &color) {
-	Image &image = texture->image;
-	ImageFormatInfo info = image.getFormatInfo();
-	if(info.components == 0 || !image.hasSlice(slice)) return;
+	ImageFormatInfo info = texture->image.getFormatInfo();
+	if(info.components == 0) return;
 	const float values[4] = { color.r, color.g, color.b, color.a };
 	std::vector<uint8_t> texel(info.getPixelSize());
 	for(uint32_t i = 0; i < info.components; i++) ts_set_component(texel.data() + info.component_size * i, info, values[i]);
-	uint8_t *dest = image.getSlice(slice.face, slice.layer, slice.mipmap);
-	for(size_t offset = 0; offset < image.getSliceSize(slice.mipmap); offset += texel.size()) memcpy(dest + offset, texel.data(), texel.size());
+	tsDevice_clearTexture_cTcSp(texture->device, texture, &slice, texel.data());
 }
 
 TS_API Target *tsDevice_createTarget_c(Device *self) { return self->created ? ts_device_object(self, new Target()) : nullptr; }
@@ -620,17 +627,12 @@ TS_API uint32_t tsTarget_getPlatform(const Target *self) { return self->platform
 TS_API const char *tsTarget_getPlatformName(const Target *self) { return ts_platform_name(self->platform); }
 TS_API uint32_t tsTarget_getIndex(const Target *self) { return ts_index(self); }
 
-static Target::Attachment &ts_target_color(Target *self, uint32_t index) {
-	if(index >= self->colors.size()) self->colors.resize(index + 1);
-	return self->colors[index];
-}
+static Target::Attachment &ts_target_color(Target *self, uint32_t index) { return ts_at(self->colors, index); }
 TS_API void tsTarget_setClearColor_ffff(Target *self, float r, float g, float b, float a) { ts_target_color(self, 0).clear = { r, g, b, a }; }
 TS_API void tsTarget_setClearColor_uffff(Target *self, uint32_t index, float r, float g, float b, float a) { ts_target_color(self, index).clear = { r, g, b, a }; }
 TS_API void tsTarget_setClearColor_ucC(Target *self, uint32_t index, const Color *color) { ts_target_color(self, index).clear = *color; }
 TS_API void tsTarget_setClearColor_cC(Target *self, const Color *color) { ts_target_color(self, 0).clear = *color; }
-TS_API Color tsTarget_getClearColor(const Target *self, uint32_t index) {
-	return (index < self->colors.size()) ? self->colors[index].clear : Color { 0.0f, 0.0f, 0.0f, 0.0f };
-}
+TS_API Color tsTarget_getClearColor(const Target *self, uint32_t index) { return ts_get(self->colors, index).clear; }
 TS_API void tsTarget_setColorTexture_uTTOcS(Target *self, uint32_t index, Texture *texture, uint32_t op, const Slice *slice) {
 	Target::Attachment &color = ts_target_color(self, index);
 	color.texture = texture;
@@ -638,22 +640,22 @@ TS_API void tsTarget_setColorTexture_uTTOcS(Target *self, uint32_t index, Textur
 	color.slice = *slice;
 }
 TS_API void tsTarget_setColorTexture_TTOcS(Target *self, Texture *texture, uint32_t op, const Slice *slice) { tsTarget_setColorTexture_uTTOcS(self, 0, texture, op, slice); }
-TS_API Texture *tsTarget_getColorTexture(const Target *self, uint32_t index) { return (index < self->colors.size()) ? self->colors[index].texture : nullptr; }
+TS_API Texture *tsTarget_getColorTexture(const Target *self, uint32_t index) { return ts_get(self->colors, index).texture; }
 TS_API uint32_t tsTarget_getNumTargets(const Target *self) { return (uint32_t)self->colors.size(); }
 TS_API uint32_t tsTarget_getColorFormat(const Target *self, uint32_t index) {
 	const Texture *texture = tsTarget_getColorTexture(self, index);
 	return (texture != nullptr) ? texture->image.format : FormatUnknown;
 }
-TS_API uint32_t tsTarget_getColorOp(const Target *self, uint32_t index) { return (index < self->colors.size()) ? self->colors[index].op : 0; }
-TS_API Slice tsTarget_getColorTextureSlice(const Target *self, uint32_t index) { return (index < self->colors.size()) ? self->colors[index].slice : Slice {}; }
+TS_API uint32_t tsTarget_getColorOp(const Target *self, uint32_t index) { return ts_get(self->colors, index).op; }
+TS_API Slice tsTarget_getColorTextureSlice(const Target *self, uint32_t index) { return ts_get(self->colors, index).slice; }
 TS_API void tsTarget_setColorResolve_uTcS(Target *self, uint32_t index, Texture *texture, const Slice *slice) {
 	Target::Attachment &color = ts_target_color(self, index);
 	color.resolve = texture;
 	color.resolve_slice = *slice;
 }
 TS_API void tsTarget_setColorResolve_TcS(Target *self, Texture *texture, const Slice *slice) { tsTarget_setColorResolve_uTcS(self, 0, texture, slice); }
-TS_API Texture *tsTarget_getColorResolve(const Target *self, uint32_t index) { return (index < self->colors.size()) ? self->colors[index].resolve : nullptr; }
-TS_API Slice tsTarget_getColorResolveSlice(const Target *self, uint32_t index) { return (index < self->colors.size()) ? self->colors[index].resolve_slice : Slice {}; }
+TS_API Texture *tsTarget_getColorResolve(const Target *self, uint32_t index) { return ts_get(self->colors, index).resolve; }
+TS_API Slice tsTarget_getColorResolveSlice(const Target *self, uint32_t index) { return ts_get(self->colors, index).resolve_slice; }
 
 TS_API void tsTarget_setClearDepth(Target *self, float depth, uint32_t stencil) { self->clear_depth = depth; self->clear_stencil = stencil; }
 TS_API float tsTarget_getClearDepth(const Target *self) { return self->clear_depth; }
@@ -720,8 +722,7 @@ TS_API tsBool tsTarget_begin(Target *self) {
 // an EndResolve attachment is copied to its resolve texture slice (the stand-in's textures have one sample)
 static void ts_resolve(const Target::Attachment &attachment) {
 	if(!(attachment.op & 16) || attachment.texture == nullptr || attachment.resolve == nullptr) return;	// Target.Operation.EndResolve
-	Image &src = attachment.texture->image;
-	copy_region(&attachment.resolve->image, &src, Origin {}, src.getRegion(attachment.slice.mipmap), attachment.resolve_slice, attachment.slice);
+	ts_copy_slice(&attachment.resolve->image, Origin {}, attachment.resolve_slice, &attachment.texture->image, attachment.slice);
 }
 TS_API void tsTarget_end(Target *self) {
 	if(!self->enabled) return;
@@ -751,29 +752,16 @@ TS_API tsBool tsCommand_isOwnerPtr(const Command *self) { return self != nullptr
 TS_API void tsCommand_setPipeline(Command *self, Pipeline *pipeline) { self->pipeline = pipeline; }
 TS_API Pipeline *tsCommand_getPipeline(const Command *self) { return self->pipeline; }
 
-TS_API tsBool tsCommand_beginQuery(Command *self, Query *query) {
-	if(!ts_query_begin(query)) return false;
-	self->queries.push_back(query);
-	return true;
-}
-TS_API void tsCommand_endQuery(Command *self, Query *query) {
-	ts_query_end(query);
-	self->queries.erase(std::remove(self->queries.begin(), self->queries.end(), query), self->queries.end());
-}
+TS_API tsBool tsCommand_beginQuery(Command *self, Query *query) { return ts_query_begin(query, &self->queries); }
+TS_API void tsCommand_endQuery(Command *self, Query *query) { ts_query_end(query, &self->queries); }
 
 TS_API uint32_t tsCommand_getPlatform(const Command *self) { return self->platform; }
 TS_API const char *tsCommand_getPlatformName(const Command *self) { return ts_platform_name(self->platform); }
 TS_API uint32_t tsCommand_getIndex(const Command *self) { return ts_index(self); }
 
-TS_API void tsCommand_setViewport(Command *self, uint32_t index, const Command::Viewport *viewport) {
-	if(index >= self->viewports.size()) self->viewports.resize(index + 1, Command::Viewport {});
-	self->viewports[index] = *viewport;
-}
+TS_API void tsCommand_setViewport(Command *self, uint32_t index, const Command::Viewport *viewport) { ts_at(self->viewports, index) = *viewport; }
 TS_API void tsCommand_setViewports(Command *self, const Command::Viewport *viewports, uint32_t num) { self->viewports.assign(viewports, viewports + num); }
-TS_API void tsCommand_setScissor(Command *self, uint32_t index, const Command::Scissor *scissor) {
-	if(index >= self->scissors.size()) self->scissors.resize(index + 1, Command::Scissor {});
-	self->scissors[index] = *scissor;
-}
+TS_API void tsCommand_setScissor(Command *self, uint32_t index, const Command::Scissor *scissor) { ts_at(self->scissors, index) = *scissor; }
 TS_API void tsCommand_setScissors(Command *self, const Command::Scissor *scissors, uint32_t num) { self->scissors.assign(scissors, scissors + num); }
 TS_API void tsCommand_setBlendColor_cC(Command *self, const Color *color) { self->blend_color = *color; }
 TS_API void tsCommand_setBlendColor_ffff(Command *self, float r, float g, float b, float a) { self->blend_color = { r, g, b, a }; }
@@ -782,11 +770,7 @@ TS_API void tsCommand_setStencilRef(Command *self, uint32_t ref) { self->stencil
 /*
  * What a command binds: objects in slots by index, or bytes kept in place of a buffer
  */
-static Command::Binding &ts_binding(Command *self, uint32_t kind, uint32_t index) {
-	std::vector<Command::Binding> &bindings = self->bindings[kind];
-	if(index >= bindings.size()) bindings.resize(index + 1);
-	return bindings[index];
-}
+static Command::Binding &ts_binding(Command *self, uint32_t kind, uint32_t index) { return ts_at(self->bindings[kind], index); }
 // an object in a slot in place of what was there
 static void ts_bind(Command::Binding &binding, void *object, uint64_t offset = 0, uint64_t size = 0, const Slice &slice = Slice {}, uint32_t format = FormatUnknown) {
 	binding = Command::Binding();
@@ -1217,24 +1201,11 @@ TS_API tsBool tsCompute_isValidPtr(const Compute *self) { return self != nullptr
 TS_API tsBool tsCompute_isOwnerPtr(const Compute *self) { return self != nullptr; }
 TS_API void tsCompute_setKernel(Compute *self, Kernel *kernel) { self->kernel = kernel; self->traversal = nullptr; }
 TS_API void tsCompute_setTraversal(Compute *self, Traversal *traversal) { self->traversal = traversal; self->kernel = nullptr; }
-TS_API void tsCompute_setStorageBuffer(Compute *self, uint32_t index, Buffer *buffer) {
-	if(index >= self->storages.size()) self->storages.resize(index + 1, nullptr);
-	self->storages[index] = buffer;
-}
-TS_API void tsCompute_setTracing(Compute *self, uint32_t index, Tracing *tracing) {
-	if(index >= self->tracings.size()) self->tracings.resize(index + 1, nullptr);
-	self->tracings[index] = tracing;
-}
+TS_API void tsCompute_setStorageBuffer(Compute *self, uint32_t index, Buffer *buffer) { ts_at(self->storages, index) = buffer; }
+TS_API void tsCompute_setTracing(Compute *self, uint32_t index, Tracing *tracing) { ts_at(self->tracings, index) = tracing; }
 
-TS_API tsBool tsCompute_beginQuery(Compute *self, Query *query) {
-	if(!ts_query_begin(query)) return false;
-	self->queries.push_back(query);
-	return true;
-}
-TS_API void tsCompute_endQuery(Compute *self, Query *query) {
-	ts_query_end(query);
-	self->queries.erase(std::remove(self->queries.begin(), self->queries.end(), query), self->queries.end());
-}
+TS_API tsBool tsCompute_beginQuery(Compute *self, Query *query) { return ts_query_begin(query, &self->queries); }
+TS_API void tsCompute_endQuery(Compute *self, Query *query) { ts_query_end(query, &self->queries); }
 
 // the first num of the bound objects are there
 template <class Type> static bool ts_bound(const std::vector<Type*> &objects, uint32_t num) {
