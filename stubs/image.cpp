@@ -46,12 +46,10 @@ static bool flip_region(Image *self, const Region *region, const Slice *slice, b
 	uint32_t mipmap = (slice != nullptr) ? slice->mipmap : 0;
 	if(region != nullptr && !self->hasRegion(*region, mipmap)) return false;
 	size_t pixel_size = self->getPixelSize();
-	std::vector<uint8_t> row;
 	for(uint32_t m = 0; m < self->mipmaps; m++) {
 		if(m != mipmap && (region != nullptr || slice != nullptr)) continue;
 		Region r = (region != nullptr) ? *region : self->getRegion(m);
 		size_t row_size = (size_t)r.width * pixel_size;
-		row.resize(row_size);
 		for(uint32_t layer = 0; layer < self->layers; layer++) {
 			for(uint32_t face = 0; face < self->faces; face++) {
 				if(slice && (face != slice->face || layer != slice->layer)) continue;
@@ -64,10 +62,7 @@ static bool flip_region(Image *self, const Region *region, const Slice *slice, b
 					}
 					for(uint32_t y = 0; !columns && y < r.height / 2; y++) {
 						uint8_t *top = self->getPixel(r.x, r.y + y, z, face, layer, m);
-						uint8_t *bottom = self->getPixel(r.x, r.y + r.height - 1 - y, z, face, layer, m);
-						memcpy(row.data(), top, row_size);
-						memcpy(top, bottom, row_size);
-						memcpy(bottom, row.data(), row_size);
+						std::swap_ranges(top, top + row_size, self->getPixel(r.x, r.y + r.height - 1 - y, z, face, layer, m));
 					}
 				}
 			}
