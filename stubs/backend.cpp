@@ -78,7 +78,6 @@ static const void *ts_device_key(const Device *device) {
 static uintptr_t ts_device_handle(const Device *device) { return ts_handle(ts_device_key(device), HandleDevice); }
 
 // a format as each API names it
-enum : uint32_t { FormatRu32 = 42 };
 enum : uint32_t { APIDXGI, APIVK, APIMTL, APIGL };
 static const uint32_t ts_native_formats[][5] = {
 	// Format         DXGI  VK   MTL  GL

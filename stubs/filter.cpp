@@ -12,8 +12,6 @@
 #include <cmath>
 #include <complex>
 
-static const uint32_t FilterFormatRf32 = 43;
-
 // the components of a texel as floats (image.h's get_normalized and set_normalized): f32 components as they
 // are, 8-bit unsigned ones normalized
 static bool filter_format(const ImageFormatInfo &info) {
@@ -147,7 +145,7 @@ struct Tensor {
 	uint64_t getBatches() const { return (uint64_t)depth * layers; }
 	// its values in the buffer; nullptr where it is not an Rf32 tensor that fits in its buffer
 	float *getData() const {
-		if(buffer == nullptr || format != FilterFormatRf32 || getSize() == 0) return nullptr;
+		if(buffer == nullptr || format != FormatRf32 || getSize() == 0) return nullptr;
 		if(offset % 4 != 0 || offset + getSize() * 4 > buffer->data.size()) return nullptr;
 		return (float*)(buffer->data.data() + offset);
 	}

@@ -19,7 +19,15 @@ enum {
 	FormatRGu8n = 8,
 	FormatRGBu8n = 12,
 	FormatRGBAu8n = 17,
+	FormatRGBAu8ns = 18,
+	FormatRu16 = 22,
+	FormatRGBAf16 = 40,
+	FormatRu32 = 42,
+	FormatRf32 = 43,
+	FormatRGf32 = 46,
 	FormatRGBAf32 = 52,
+	FormatRGBu10Au2n = 69,
+	FormatDf32 = 126,
 	NumFormats = 128,
 };
 

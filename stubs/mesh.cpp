@@ -23,7 +23,6 @@ using namespace ixmesh;
 namespace ixmesh {
 	
 	// the binding's enums that the work below names
-	enum { FormatRGf32 = 46 };
 	enum { AttributeBasis = 2, AttributeNormal, AttributeTangent, AttributeBinormal, AttributeTexCoord, AttributeWeights, AttributeJoints, AttributeColor, AttributeCrease, AttributeIndex };
 	enum { IndicesPoint = 1, IndicesLine = 2, IndicesQuadrilateral = 4, IndicesMaterial = 6, IndicesIsland, IndicesGroup, IndicesJoint, IndicesEdge };
 	enum { AxisUnknown = 0, NumAxes = 7, NumBases = 8 };

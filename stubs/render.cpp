@@ -872,8 +872,6 @@ TS_API void tsCommand_setIndirectOffset(Command *self, uint64_t offset, tsBool r
 /*
  * Command draws
  */
-enum : uint32_t { FormatRu16 = 22, FormatRu32 = 42 };
-
 // a draw needs a created pipeline whose color format is the target's, inside begin and end, and no
 // condition that read zero
 static bool ts_draw(const Command *self) {

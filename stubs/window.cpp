@@ -22,9 +22,6 @@ enum : uint32_t {
 	FlagColorRGBAf16 = 131072u,
 };
 
-// the Formats of a window's surface
-enum : uint32_t { FormatRGBAu8ns = 18, FormatRGBAf16 = 40, FormatRGBu10Au2n = 69, FormatDf32 = 126 };
-
 // Window::Axis, and Window::NumTouches
 enum : uint32_t { NumAxes = 4, NumTouches = 16 };
 
@@ -161,7 +158,7 @@ TS_API tsBool tsWindow_create_sWF(Window *self, const char *title, uint32_t flag
 	self->flags = flags;
 	Surface *surface = self->surface;
 	surface->multisample = (flags & FlagMultisample8) ? 8 : (flags & FlagMultisample4) ? 4 : (flags & FlagMultisample2) ? 2 : 1;
-	surface->color_format = (flags & FlagColorRGBAf16) ? FormatRGBAf16 : (flags & FlagColorRGBu10Au2n) ? FormatRGBu10Au2n : (flags & FlagColorRGBAu8ns) ? FormatRGBAu8ns : (uint32_t)FormatRGBAu8n;
+	surface->color_format = (flags & FlagColorRGBAf16) ? FormatRGBAf16 : (flags & FlagColorRGBu10Au2n) ? FormatRGBu10Au2n : (flags & FlagColorRGBAu8ns) ? FormatRGBAu8ns : FormatRGBAu8n;
 	surface->depth_format = FormatDf32;
 	if(self->handle == 0) {
 		windows.push_back(self);
