@@ -187,7 +187,7 @@ TS_API tsBool tsWindow_grab(const Window *self, Image *image) {
 	const float color[4] = { self->clear.r, self->clear.g, self->clear.b, self->clear.a };
 	ImageFormatInfo info = image->getFormatInfo();
 	std::vector<uint8_t> texel(info.getPixelSize());
-	for(uint32_t i = 0; i < 4; i++) set_component(texel.data(), info, i, color[i] * 255.0);
+	for(uint32_t i = 0; i < 4; i++) set_normalized(texel.data(), info, i, color[i]);
 	for(size_t offset = 0; offset < image->data.size(); offset += texel.size()) memcpy(image->data.data() + offset, texel.data(), texel.size());
 	return true;
 }
