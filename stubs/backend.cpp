@@ -314,12 +314,10 @@ TS_API tsBool tsGLContext_check() { return false; }
 TS_API tsBool tsGLESContext_check() { return false; }
 TS_API tsBool tsWGContext_open(void *instance, void *adapter, void *device) { return false; }
 
-// the extensions and features the next Vulkan contexts are made with
-static std::vector<std::string> ts_vk_context_extensions, ts_vk_adapter_extensions;
-static std::vector<void*> ts_vk_adapter_features;
-TS_API void tsVKContext_addContextExtension(const char *name) { ts_vk_context_extensions.push_back(ts_str(name)); }
-TS_API void tsVKContext_addAdapterExtension(const char *name) { ts_vk_adapter_extensions.push_back(ts_str(name)); }
-TS_API void tsVKContext_addAdapterFeatures(void *features) { ts_vk_adapter_features.push_back(features); }
+// no Vulkan instance or device is made (no graphics API is called): the extensions and features asked for are not kept
+TS_API void tsVKContext_addContextExtension(const char *name) { }
+TS_API void tsVKContext_addAdapterExtension(const char *name) { }
+TS_API void tsVKContext_addAdapterFeatures(void *features) { }
 
 // the Metal encoder in use: a compute, tracing or blit encoder goes on while one of its kind is asked for,
 // a render encoder (a new pass) and one of another kind end it and begin a new one
