@@ -65,8 +65,6 @@ struct Window {
 	UpdateCallback touch_func = nullptr; void *touch_data = nullptr;
 	FlagCallback focus_func = nullptr; void *focus_data = nullptr;
 	FlagCallback pause_func = nullptr; void *pause_data = nullptr;
-	UpdateCallback close_func = nullptr; void *close_data = nullptr;
-	FileDroppedCallback file_func = nullptr; void *file_data = nullptr;
 	UpdateCallback update_func = nullptr; void *update_data = nullptr;
 	UpdateCallback present_func = nullptr; void *present_data = nullptr;
 };
@@ -399,7 +397,7 @@ TS_API void tsWindow_clearTouches(Window *self) {
 }
 
 // callbacks: no title bar and no file manager are shown, so the close and file-dropped callbacks are
-// kept and not called
+// never called and not kept
 TS_API void tsWindow_setSizeChangedCallback(Window *self, SizeChangedCallback func, void *data) { self->size_func = func; self->size_data = data; }
 TS_API void tsWindow_setKeyboardPressedCallback(Window *self, KeyboardPressedCallback func, void *data) { self->key_func = func; self->key_data = data; }
 TS_API void tsWindow_setKeyboardReleasedCallback(Window *self, KeyboardReleasedCallback func, void *data) { self->key_released_func = func; self->key_released_data = data; }
@@ -410,8 +408,8 @@ TS_API void tsWindow_setMouseRotatedCallback(Window *self, MouseRotatedCallback 
 TS_API void tsWindow_setTouchChangedCallback(Window *self, UpdateCallback func, void *data) { self->touch_func = func; self->touch_data = data; }
 TS_API void tsWindow_setFocusChangedCallback(Window *self, FlagCallback func, void *data) { self->focus_func = func; self->focus_data = data; }
 TS_API void tsWindow_setPauseChangedCallback(Window *self, FlagCallback func, void *data) { self->pause_func = func; self->pause_data = data; }
-TS_API void tsWindow_setCloseClickedCallback(Window *self, UpdateCallback func, void *data) { self->close_func = func; self->close_data = data; }
-TS_API void tsWindow_setFileDroppedCallback(Window *self, FileDroppedCallback func, void *data) { self->file_func = func; self->file_data = data; }
+TS_API void tsWindow_setCloseClickedCallback(Window *self, UpdateCallback func, void *data) { (void)self; (void)func; (void)data; }
+TS_API void tsWindow_setFileDroppedCallback(Window *self, FileDroppedCallback func, void *data) { (void)self; (void)func; (void)data; }
 TS_API void tsWindow_setUpdateCallback(Window *self, UpdateCallback func, void *data) { self->update_func = func; self->update_data = data; }
 TS_API void tsWindow_setPresentCallback(Window *self, UpdateCallback func, void *data) { self->present_func = func; self->present_data = data; }
 
