@@ -22,9 +22,6 @@ enum : uint32_t {
 	FlagColorRGBAf16 = 131072u,
 };
 
-// the Formats of a window's surface
-enum : uint32_t { FormatRGBAu8ns = 18, FormatRGBAf16 = 40, FormatRGBu10Au2n = 69, FormatDf32 = 126 };
-
 // Window::Axis, and Window::NumTouches
 enum : uint32_t { NumAxes = 4, NumTouches = 16 };
 
@@ -68,8 +65,6 @@ struct Window {
 	UpdateCallback touch_func = nullptr; void *touch_data = nullptr;
 	FlagCallback focus_func = nullptr; void *focus_data = nullptr;
 	FlagCallback pause_func = nullptr; void *pause_data = nullptr;
-	UpdateCallback close_func = nullptr; void *close_data = nullptr;
-	FileDroppedCallback file_func = nullptr; void *file_data = nullptr;
 	UpdateCallback update_func = nullptr; void *update_data = nullptr;
 	UpdateCallback present_func = nullptr; void *present_data = nullptr;
 };
@@ -161,7 +156,7 @@ TS_API tsBool tsWindow_create_sWF(Window *self, const char *title, uint32_t flag
 	self->flags = flags;
 	Surface *surface = self->surface;
 	surface->multisample = (flags & FlagMultisample8) ? 8 : (flags & FlagMultisample4) ? 4 : (flags & FlagMultisample2) ? 2 : 1;
-	surface->color_format = (flags & FlagColorRGBAf16) ? FormatRGBAf16 : (flags & FlagColorRGBu10Au2n) ? FormatRGBu10Au2n : (flags & FlagColorRGBAu8ns) ? FormatRGBAu8ns : (uint32_t)FormatRGBAu8n;
+	surface->color_format = (flags & FlagColorRGBAf16) ? FormatRGBAf16 : (flags & FlagColorRGBu10Au2n) ? FormatRGBu10Au2n : (flags & FlagColorRGBAu8ns) ? FormatRGBAu8ns : FormatRGBAu8n;
 	surface->depth_format = FormatDf32;
 	if(self->handle == 0) {
 		windows.push_back(self);
@@ -190,7 +185,7 @@ TS_API tsBool tsWindow_grab(const Window *self, Image *image) {
 	const float color[4] = { self->clear.r, self->clear.g, self->clear.b, self->clear.a };
 	ImageFormatInfo info = image->getFormatInfo();
 	std::vector<uint8_t> texel(info.getPixelSize());
-	for(uint32_t i = 0; i < 4; i++) set_component(texel.data(), info, i, color[i] * 255.0);
+	for(uint32_t i = 0; i < 4; i++) set_normalized(texel.data(), info, i, color[i]);
 	for(size_t offset = 0; offset < image->data.size(); offset += texel.size()) memcpy(image->data.data() + offset, texel.data(), texel.size());
 	return true;
 }
@@ -402,7 +397,7 @@ TS_API void tsWindow_clearTouches(Window *self) {
 }
 
 // callbacks: no title bar and no file manager are shown, so the close and file-dropped callbacks are
-// kept and not called
+// never called and not kept
 TS_API void tsWindow_setSizeChangedCallback(Window *self, SizeChangedCallback func, void *data) { self->size_func = func; self->size_data = data; }
 TS_API void tsWindow_setKeyboardPressedCallback(Window *self, KeyboardPressedCallback func, void *data) { self->key_func = func; self->key_data = data; }
 TS_API void tsWindow_setKeyboardReleasedCallback(Window *self, KeyboardReleasedCallback func, void *data) { self->key_released_func = func; self->key_released_data = data; }
@@ -413,8 +408,8 @@ TS_API void tsWindow_setMouseRotatedCallback(Window *self, MouseRotatedCallback 
 TS_API void tsWindow_setTouchChangedCallback(Window *self, UpdateCallback func, void *data) { self->touch_func = func; self->touch_data = data; }
 TS_API void tsWindow_setFocusChangedCallback(Window *self, FlagCallback func, void *data) { self->focus_func = func; self->focus_data = data; }
 TS_API void tsWindow_setPauseChangedCallback(Window *self, FlagCallback func, void *data) { self->pause_func = func; self->pause_data = data; }
-TS_API void tsWindow_setCloseClickedCallback(Window *self, UpdateCallback func, void *data) { self->close_func = func; self->close_data = data; }
-TS_API void tsWindow_setFileDroppedCallback(Window *self, FileDroppedCallback func, void *data) { self->file_func = func; self->file_data = data; }
+TS_API void tsWindow_setCloseClickedCallback(Window *self, UpdateCallback func, void *data) { (void)self; (void)func; (void)data; }
+TS_API void tsWindow_setFileDroppedCallback(Window *self, FileDroppedCallback func, void *data) { (void)self; (void)func; (void)data; }
 TS_API void tsWindow_setUpdateCallback(Window *self, UpdateCallback func, void *data) { self->update_func = func; self->update_data = data; }
 TS_API void tsWindow_setPresentCallback(Window *self, UpdateCallback func, void *data) { self->present_func = func; self->present_data = data; }
 
