@@ -1826,8 +1826,7 @@ static const char *get_type(const Parameters &parameters, uint32_t index) { retu
 TS_API MeshMaterial *tsMeshMaterial_new_s(const char *name) { MeshMaterial *ret = new MeshMaterial(); ret->name = ts_str(name); return ret; }
 TS_API MeshMaterial *tsMeshMaterial_new_MGs(MeshGeometry *geometry, const char *name) {
 	MeshMaterial *ret = tsMeshMaterial_new_s(name);
-	ret->geometry = geometry;
-	geometry->materials.push_back(ret);
+	tsMeshGeometry_addMaterial_MMb(geometry, ret, 0);
 	return ret;
 }
 TS_DELETE(MeshMaterial)
@@ -1980,10 +1979,8 @@ TS_API uint64_t tsMeshAttachment_getMemory(const MeshAttachment *self) { return 
 
 TS_API MeshJoint *tsMeshJoint_new_s(const char *name) { MeshJoint *ret = new MeshJoint(); ret->name = ts_str(name); return ret; }
 TS_API MeshJoint *tsMeshJoint_new_MGs(MeshGeometry *geometry, const char *name) {
-	MeshJoint *ret = new MeshJoint();
-	ret->name = ts_str(name);
-	ret->geometry = geometry;
-	geometry->joints.push_back(ret);
+	MeshJoint *ret = tsMeshJoint_new_s(name);
+	tsMeshGeometry_addJoint_MJb(geometry, ret, 0);
 	return ret;
 }
 TS_DELETE(MeshJoint)
@@ -2026,10 +2023,8 @@ TS_API uint64_t tsMeshJoint_getMemory(const MeshJoint *self) { return memory(sel
 
 TS_API MeshAnimation *tsMeshAnimation_new_s(const char *name) { MeshAnimation *ret = new MeshAnimation(); ret->name = ts_str(name); return ret; }
 TS_API MeshAnimation *tsMeshAnimation_new_Ms(Mesh *mesh, const char *name) {
-	MeshAnimation *ret = new MeshAnimation();
-	ret->name = ts_str(name);
-	ret->mesh = mesh;
-	mesh->animations.push_back(ret);
+	MeshAnimation *ret = tsMeshAnimation_new_s(name);
+	tsMesh_addAnimation(mesh, ret, 0);
 	return ret;
 }
 TS_DELETE(MeshAnimation)
