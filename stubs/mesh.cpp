@@ -1342,16 +1342,8 @@ TS_API tsBool tsMeshGeometry_isOwnerPtr(const MeshGeometry *self) { (void)self; 
 TS_API void tsMeshGeometry_setName(MeshGeometry *self, const char *name) { self->name = ts_str(name); }
 TS_API const char *tsMeshGeometry_getName(const MeshGeometry *self) { return ts_ret(self->name); }
 
-TS_API uint32_t tsMeshGeometry_addAttribute_MAb(MeshGeometry *self, MeshAttribute *attribute, tsBool check) {
-	attribute->geometry = self;
-	return add_ptr(self->attributes, attribute, check);
-}
-TS_API uint32_t tsMeshGeometry_addAttribute_MAMIb(MeshGeometry *self, MeshAttribute *attribute, MeshIndices *indices, tsBool check) {
-	attribute->indices = indices;
-	attribute->geometry = self;
-	self->add_indices(indices);
-	return add_ptr(self->attributes, attribute, check);
-}
+TS_API uint32_t tsMeshGeometry_addAttribute_MAb(MeshGeometry *self, MeshAttribute *attribute, tsBool check) { return self->add_attribute(attribute, nullptr, check); }
+TS_API uint32_t tsMeshGeometry_addAttribute_MAMIb(MeshGeometry *self, MeshAttribute *attribute, MeshIndices *indices, tsBool check) { return self->add_attribute(attribute, indices, check); }
 TS_API uint32_t tsMeshGeometry_getNumAttributes_c(const MeshGeometry *self) { return (uint32_t)self->attributes.size(); }
 TS_API uint32_t tsMeshGeometry_getNumAttributes_cMAT(const MeshGeometry *self, uint32_t type) { return count_type(self, type); }
 TS_API uint32_t tsMeshGeometry_getNumAttributes_ccMI(const MeshGeometry *self, const MeshIndices *indices) {
@@ -1403,7 +1395,7 @@ TS_API MeshGeometry *tsMeshGeometry_getChild_cu(const MeshGeometry *self, uint32
 
 TS_API void tsMeshGeometry_clearIndices(MeshGeometry *self) { clear_owned(self->indices, &MeshIndices::geometry); }
 TS_API void tsMeshGeometry_reserveIndices(MeshGeometry *self, uint32_t num_indices) { self->indices.reserve(num_indices); }
-TS_API uint32_t tsMeshGeometry_addIndices(MeshGeometry *self, MeshIndices *indices, tsBool check) { indices->geometry = self; return add_ptr(self->indices, indices, check); }
+TS_API uint32_t tsMeshGeometry_addIndices(MeshGeometry *self, MeshIndices *indices, tsBool check) { return self->add_indices(indices, check); }
 TS_API tsBool tsMeshGeometry_removeIndices(MeshGeometry *self, MeshIndices *indices) { return remove_owned(self->indices, indices, &MeshIndices::geometry); }
 TS_API tsBool tsMeshGeometry_replaceIndices(MeshGeometry *self, MeshIndices *old_indices, MeshIndices *indices) { return replace_owned(self->indices, old_indices, indices, &MeshIndices::geometry, self); }
 TS_API uint32_t tsMeshGeometry_findIndices_ccMI(const MeshGeometry *self, const MeshIndices *indices) { return find_ptr(self->indices, indices); }

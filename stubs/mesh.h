@@ -128,11 +128,12 @@ namespace ixmesh {
 		Matrix4x3f joint_itransform = transform;
 		float min_visibility = 0.0f, max_visibility = std::numeric_limits<float>::max(), visibility_error = 0.0f;
 		
-		uint32_t add_indices(MeshIndices *ptr) { ptr->geometry = this; return add_ptr(indices, ptr, 1); }
-		uint32_t add_attribute(MeshAttribute *ptr, MeshIndices *ptr_indices) {
+		uint32_t add_indices(MeshIndices *ptr, tsBool check = 1) { ptr->geometry = this; return add_ptr(indices, ptr, check); }
+		// check is for the attribute: the indices are added once
+		uint32_t add_attribute(MeshAttribute *ptr, MeshIndices *ptr_indices, tsBool check = 1) {
 			ptr->geometry = this;
 			if(ptr_indices) { ptr->indices = ptr_indices; add_indices(ptr_indices); }
-			return add_ptr(attributes, ptr, 1);
+			return add_ptr(attributes, ptr, check);
 		}
 		// the attribute at an index, else the first attribute of a type (~0u: the first of the type)
 		MeshAttribute *get_attribute(uint32_t index, uint32_t type) const {
