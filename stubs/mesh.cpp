@@ -59,11 +59,7 @@ namespace ixmesh {
 		return ~0u;
 	}
 	
-	// vectors
-	inline Vector3f operator+(const Vector3f &a, const Vector3f &b) { return Vector3f { a.x + b.x, a.y + b.y, a.z + b.z }; }
-	inline Vector3f operator-(const Vector3f &a, const Vector3f &b) { return Vector3f { a.x - b.x, a.y - b.y, a.z - b.z }; }
-	inline Vector3f operator*(const Vector3f &a, float k) { return Vector3f { a.x * k, a.y * k, a.z * k }; }
-	inline float dot(const Vector3f &a, const Vector3f &b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
+	// vectors (mesh.h has +, -, * and dot)
 	inline Vector3f cross(const Vector3f &a, const Vector3f &b) { return Vector3f { a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x }; }
 	inline Vector3f normalize(const Vector3f &a) { float length = std::sqrt(dot(a, a)); return (length > 0.0f) ? a * (1.0f / length) : a; }
 	inline Vector3f xyz(const Vector4f &v) { return Vector3f { v.x, v.y, v.z }; }
@@ -191,7 +187,6 @@ namespace ixmesh {
 	// the values of a primitive (Point, Line, Triangle, Quadrilateral, Tetrahedron), of an element of the others
 	inline bool is_primitive(uint32_t type) { return type >= IndicesPoint && type <= IndicesTetrahedron; }
 	inline uint32_t primitive_size(uint32_t type) { static const uint32_t sizes[] = { 0, 1, 2, 3, 4, 4, 1, 1, 1, 1, 2 }; return (type < 11) ? sizes[type] : 0; }
-	inline bool valid_indices(const MeshIndices *indices, uint32_t size) { return std::all_of(indices->data.begin(), indices->data.end(), [&](uint32_t index) { return index < size; }); }
 	inline int compare(const MeshIndices *self, const MeshIndices *indices) { return order(std::tie(self->type, self->data), std::tie(indices->type, indices->data)); }
 	// the values of indices after those of self, plus an offset; expand widens the format to hold them
 	inline void add_indices(MeshIndices *self, const MeshIndices *indices, uint32_t offset, bool expand) {

@@ -63,6 +63,12 @@ namespace ixmesh {
 		return index != ~0u;
 	}
 	
+	// vectors
+	inline Vector3f operator+(const Vector3f &a, const Vector3f &b) { return Vector3f { a.x + b.x, a.y + b.y, a.z + b.z }; }
+	inline Vector3f operator-(const Vector3f &a, const Vector3f &b) { return Vector3f { a.x - b.x, a.y - b.y, a.z - b.z }; }
+	inline Vector3f operator*(const Vector3f &a, float k) { return Vector3f { a.x * k, a.y * k, a.z * k }; }
+	inline float dot(const Vector3f &a, const Vector3f &b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
+	
 	// the bound box and sphere of positions (the sphere around the box center)
 	inline bool get_bounds(const std::vector<Vector3f> &positions, BoundBoxf &box, BoundSpheref &sphere) {
 		if(positions.empty()) return false;
@@ -87,6 +93,8 @@ namespace ixmesh {
 		std::vector<uint32_t> data;
 		MeshGeometry *geometry = nullptr;
 	};
+	// all the values of indices are under a size
+	inline bool valid_indices(const MeshIndices *indices, uint32_t size) { return std::all_of(indices->data.begin(), indices->data.end(), [&](uint32_t index) { return index < size; }); }
 	
 	struct MeshAttribute {
 		std::string name;

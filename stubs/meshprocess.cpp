@@ -27,8 +27,7 @@ namespace {
 			name = attribute->name;
 			positions = attribute->get_vectors();
 			indices = triangles->data;
-			for(uint32_t index : indices) if(index >= positions.size()) return false;
-			return !positions.empty();
+			return valid_indices(triangles, (uint32_t)positions.size()) && !positions.empty();
 		}
 		// keeps only the positions the triangles use
 		void compact() {
@@ -42,14 +41,6 @@ namespace {
 		}
 	};
 	
-	Vector3f midpoint(const Vector3f &a, const Vector3f &b) {
-		return Vector3f { (a.x + b.x) * 0.5f, (a.y + b.y) * 0.5f, (a.z + b.z) * 0.5f };
-	}
-	float distance2(const Vector3f &a, const Vector3f &b) {
-		float x = a.x - b.x, y = a.y - b.y, z = a.z - b.z;
-		return x * x + y * y + z * z;
-	}
-	
 	// one subdivision step: each triangle in four, the edge midpoints shared by the triangles of an edge
 	void subdiv(Triangles &mesh) {
 		std::map<std::pair<uint32_t, uint32_t>, uint32_t> edges;
@@ -57,7 +48,7 @@ namespace {
 			auto key = std::make_pair(std::min(a, b), std::max(a, b));
 			auto it = edges.find(key);
 			if(it != edges.end()) return it->second;
-			mesh.positions.push_back(midpoint(mesh.positions[a], mesh.positions[b]));
+			mesh.positions.push_back((mesh.positions[a] + mesh.positions[b]) * 0.5f);
 			return edges[key] = (uint32_t)mesh.positions.size() - 1;
 		};
 		std::vector<uint32_t> indices;
@@ -118,12 +109,13 @@ TS_API tsBool tsMeshReduce_collapse_MGcMGffcMRPCu(MeshGeometry *dest, const Mesh
 		float length = 0.0f;
 		for(size_t i = 0; i < mesh.indices.size(); i++) {
 			uint32_t i0 = mesh.indices[i], i1 = mesh.indices[(i % 3 == 2) ? i - 2 : i + 1];
-			float l = distance2(mesh.positions[i0], mesh.positions[i1]);
+			Vector3f d = mesh.positions[i0] - mesh.positions[i1];
+			float l = dot(d, d);
 			if(a == ~0u || l < length) { a = std::min(i0, i1); b = std::max(i0, i1); length = l; }
 		}
 		if(a == ~0u) break;
 		// b goes to a at the edge midpoint; the triangles of the edge are gone
-		mesh.positions[a] = midpoint(mesh.positions[a], mesh.positions[b]);
+		mesh.positions[a] = (mesh.positions[a] + mesh.positions[b]) * 0.5f;
 		std::vector<uint32_t> indices;
 		for(size_t i = 0; i + 2 < mesh.indices.size(); i += 3) {
 			uint32_t t[3] = { mesh.indices[i], mesh.indices[i + 1], mesh.indices[i + 2] };
