@@ -58,11 +58,7 @@ namespace ixmesh {
 		return ~0u;
 	}
 	
-	// vectors
-	inline Vector3f operator+(const Vector3f &a, const Vector3f &b) { return Vector3f { a.x + b.x, a.y + b.y, a.z + b.z }; }
-	inline Vector3f operator-(const Vector3f &a, const Vector3f &b) { return Vector3f { a.x - b.x, a.y - b.y, a.z - b.z }; }
-	inline Vector3f operator*(const Vector3f &a, float k) { return Vector3f { a.x * k, a.y * k, a.z * k }; }
-	inline float dot(const Vector3f &a, const Vector3f &b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
+	// vectors (mesh.h has +, -, * and dot)
 	inline Vector3f cross(const Vector3f &a, const Vector3f &b) { return Vector3f { a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x }; }
 	inline Vector3f normalize(const Vector3f &a) { float length = std::sqrt(dot(a, a)); return (length > 0.0f) ? a * (1.0f / length) : a; }
 	inline Vector3f xyz(const Vector4f &v) { return Vector3f { v.x, v.y, v.z }; }
@@ -190,7 +186,6 @@ namespace ixmesh {
 	// the values of a primitive (Point, Line, Triangle, Quadrilateral, Tetrahedron), of an element of the others
 	inline bool is_primitive(uint32_t type) { return type >= IndicesPoint && type <= IndicesTetrahedron; }
 	inline uint32_t primitive_size(uint32_t type) { static const uint32_t sizes[] = { 0, 1, 2, 3, 4, 4, 1, 1, 1, 1, 2 }; return (type < 11) ? sizes[type] : 0; }
-	inline bool valid_indices(const MeshIndices *indices, uint32_t size) { return std::all_of(indices->data.begin(), indices->data.end(), [&](uint32_t index) { return index < size; }); }
 	inline int compare(const MeshIndices *self, const MeshIndices *indices) { return order(std::tie(self->type, self->data), std::tie(indices->type, indices->data)); }
 	// the values of indices after those of self, plus an offset; expand widens the format to hold them
 	inline void add_indices(MeshIndices *self, const MeshIndices *indices, uint32_t offset, bool expand) {
@@ -1341,16 +1336,8 @@ TS_API tsBool tsMeshGeometry_isOwnerPtr(const MeshGeometry *self) { (void)self; 
 TS_API void tsMeshGeometry_setName(MeshGeometry *self, const char *name) { self->name = ts_str(name); }
 TS_API const char *tsMeshGeometry_getName(const MeshGeometry *self) { return ts_ret(self->name); }
 
-TS_API uint32_t tsMeshGeometry_addAttribute_MAb(MeshGeometry *self, MeshAttribute *attribute, tsBool check) {
-	attribute->geometry = self;
-	return add_ptr(self->attributes, attribute, check);
-}
-TS_API uint32_t tsMeshGeometry_addAttribute_MAMIb(MeshGeometry *self, MeshAttribute *attribute, MeshIndices *indices, tsBool check) {
-	attribute->indices = indices;
-	attribute->geometry = self;
-	self->add_indices(indices);
-	return add_ptr(self->attributes, attribute, check);
-}
+TS_API uint32_t tsMeshGeometry_addAttribute_MAb(MeshGeometry *self, MeshAttribute *attribute, tsBool check) { return self->add_attribute(attribute, nullptr, check); }
+TS_API uint32_t tsMeshGeometry_addAttribute_MAMIb(MeshGeometry *self, MeshAttribute *attribute, MeshIndices *indices, tsBool check) { return self->add_attribute(attribute, indices, check); }
 TS_API uint32_t tsMeshGeometry_getNumAttributes_c(const MeshGeometry *self) { return (uint32_t)self->attributes.size(); }
 TS_API uint32_t tsMeshGeometry_getNumAttributes_cMAT(const MeshGeometry *self, uint32_t type) { return count_type(self, type); }
 TS_API uint32_t tsMeshGeometry_getNumAttributes_ccMI(const MeshGeometry *self, const MeshIndices *indices) {
@@ -1402,7 +1389,7 @@ TS_API MeshGeometry *tsMeshGeometry_getChild_cu(const MeshGeometry *self, uint32
 
 TS_API void tsMeshGeometry_clearIndices(MeshGeometry *self) { clear_owned(self->indices, &MeshIndices::geometry); }
 TS_API void tsMeshGeometry_reserveIndices(MeshGeometry *self, uint32_t num_indices) { self->indices.reserve(num_indices); }
-TS_API uint32_t tsMeshGeometry_addIndices(MeshGeometry *self, MeshIndices *indices, tsBool check) { indices->geometry = self; return add_ptr(self->indices, indices, check); }
+TS_API uint32_t tsMeshGeometry_addIndices(MeshGeometry *self, MeshIndices *indices, tsBool check) { return self->add_indices(indices, check); }
 TS_API tsBool tsMeshGeometry_removeIndices(MeshGeometry *self, MeshIndices *indices) { return remove_owned(self->indices, indices, &MeshIndices::geometry); }
 TS_API tsBool tsMeshGeometry_replaceIndices(MeshGeometry *self, MeshIndices *old_indices, MeshIndices *indices) { return replace_owned(self->indices, old_indices, indices, &MeshIndices::geometry, self); }
 TS_API uint32_t tsMeshGeometry_findIndices_ccMI(const MeshGeometry *self, const MeshIndices *indices) { return find_ptr(self->indices, indices); }
@@ -1825,8 +1812,7 @@ static const char *get_type(const Parameters &parameters, uint32_t index) { retu
 TS_API MeshMaterial *tsMeshMaterial_new_s(const char *name) { MeshMaterial *ret = new MeshMaterial(); ret->name = ts_str(name); return ret; }
 TS_API MeshMaterial *tsMeshMaterial_new_MGs(MeshGeometry *geometry, const char *name) {
 	MeshMaterial *ret = tsMeshMaterial_new_s(name);
-	ret->geometry = geometry;
-	geometry->materials.push_back(ret);
+	tsMeshGeometry_addMaterial_MMb(geometry, ret, 0);
 	return ret;
 }
 TS_DELETE(MeshMaterial)
@@ -1979,10 +1965,8 @@ TS_API uint64_t tsMeshAttachment_getMemory(const MeshAttachment *self) { return 
 
 TS_API MeshJoint *tsMeshJoint_new_s(const char *name) { MeshJoint *ret = new MeshJoint(); ret->name = ts_str(name); return ret; }
 TS_API MeshJoint *tsMeshJoint_new_MGs(MeshGeometry *geometry, const char *name) {
-	MeshJoint *ret = new MeshJoint();
-	ret->name = ts_str(name);
-	ret->geometry = geometry;
-	geometry->joints.push_back(ret);
+	MeshJoint *ret = tsMeshJoint_new_s(name);
+	tsMeshGeometry_addJoint_MJb(geometry, ret, 0);
 	return ret;
 }
 TS_DELETE(MeshJoint)
@@ -2025,10 +2009,8 @@ TS_API uint64_t tsMeshJoint_getMemory(const MeshJoint *self) { return memory(sel
 
 TS_API MeshAnimation *tsMeshAnimation_new_s(const char *name) { MeshAnimation *ret = new MeshAnimation(); ret->name = ts_str(name); return ret; }
 TS_API MeshAnimation *tsMeshAnimation_new_Ms(Mesh *mesh, const char *name) {
-	MeshAnimation *ret = new MeshAnimation();
-	ret->name = ts_str(name);
-	ret->mesh = mesh;
-	mesh->animations.push_back(ret);
+	MeshAnimation *ret = tsMeshAnimation_new_s(name);
+	tsMesh_addAnimation(mesh, ret, 0);
 	return ret;
 }
 TS_DELETE(MeshAnimation)

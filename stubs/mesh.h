@@ -63,6 +63,12 @@ namespace ixmesh {
 		return index != ~0u;
 	}
 	
+	// vectors
+	inline Vector3f operator+(const Vector3f &a, const Vector3f &b) { return Vector3f { a.x + b.x, a.y + b.y, a.z + b.z }; }
+	inline Vector3f operator-(const Vector3f &a, const Vector3f &b) { return Vector3f { a.x - b.x, a.y - b.y, a.z - b.z }; }
+	inline Vector3f operator*(const Vector3f &a, float k) { return Vector3f { a.x * k, a.y * k, a.z * k }; }
+	inline float dot(const Vector3f &a, const Vector3f &b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
+	
 	// the bound box and sphere of positions (the sphere around the box center)
 	inline bool get_bounds(const std::vector<Vector3f> &positions, BoundBoxf &box, BoundSpheref &sphere) {
 		if(positions.empty()) return false;
@@ -87,6 +93,8 @@ namespace ixmesh {
 		std::vector<uint32_t> data;
 		MeshGeometry *geometry = nullptr;
 	};
+	// all the values of indices are under a size
+	inline bool valid_indices(const MeshIndices *indices, uint32_t size) { return std::all_of(indices->data.begin(), indices->data.end(), [&](uint32_t index) { return index < size; }); }
 	
 	struct MeshAttribute {
 		std::string name;
@@ -128,11 +136,12 @@ namespace ixmesh {
 		Matrix4x3f joint_itransform = transform;
 		float min_visibility = 0.0f, max_visibility = std::numeric_limits<float>::max(), visibility_error = 0.0f;
 		
-		uint32_t add_indices(MeshIndices *ptr) { ptr->geometry = this; return add_ptr(indices, ptr, 1); }
-		uint32_t add_attribute(MeshAttribute *ptr, MeshIndices *ptr_indices) {
+		uint32_t add_indices(MeshIndices *ptr, tsBool check = 1) { ptr->geometry = this; return add_ptr(indices, ptr, check); }
+		// check is for the attribute: the indices are added once
+		uint32_t add_attribute(MeshAttribute *ptr, MeshIndices *ptr_indices, tsBool check = 1) {
 			ptr->geometry = this;
 			if(ptr_indices) { ptr->indices = ptr_indices; add_indices(ptr_indices); }
-			return add_ptr(attributes, ptr, 1);
+			return add_ptr(attributes, ptr, check);
 		}
 		// the attribute at an index, else the first attribute of a type (~0u: the first of the type)
 		MeshAttribute *get_attribute(uint32_t index, uint32_t type) const {
