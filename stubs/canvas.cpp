@@ -183,7 +183,6 @@ struct Canvas {
 	CreateCallback create_func = nullptr; void *create_data = nullptr;
 	CommandCallback begin_func = nullptr; void *begin_data = nullptr;
 	CommandCallback draw_func = nullptr; void *draw_data = nullptr;
-	PipelineCallback pipeline_func = nullptr; void *pipeline_data = nullptr;
 	uint32_t add(CanvasElement *element) {
 		elements.push_back(element);
 		return (uint32_t)elements.size() - 1;
@@ -514,7 +513,7 @@ TS_API Rect tsCanvas_getRect(Canvas *self) {
 
 // a draw is reported to the callbacks, not drawn: the begin callback (false draws nothing), the draw
 // callback, then the subcanvases by order; the stand-in makes no pipelines, so the pipeline callback is
-// kept and not called
+// never called
 TS_API void tsCanvas_draw_C(Canvas *self, Command *command) {
 	if(!self->enabled) return;
 	if(self->begin_func && !self->begin_func(command, self, self->begin_data)) return;
@@ -527,7 +526,7 @@ TS_API void tsCanvas_draw_CcT(Canvas *self, Command *command, const Target *targ
 TS_API void tsCanvas_setCreateCallback(Canvas *self, CreateCallback func, void *data) { self->create_func = func; self->create_data = data; }
 TS_API void tsCanvas_setBeginCallback(Canvas *self, CommandCallback func, void *data) { self->begin_func = func; self->begin_data = data; }
 TS_API void tsCanvas_setDrawCallback(Canvas *self, CommandCallback func, void *data) { self->draw_func = func; self->draw_data = data; }
-TS_API void tsCanvas_setPipelineCallback(Canvas *self, PipelineCallback func, void *data) { self->pipeline_func = func; self->pipeline_data = data; }
+TS_API void tsCanvas_setPipelineCallback(Canvas *self, PipelineCallback func, void *data) { (void)self; (void)func; (void)data; }
 
 /*
  */

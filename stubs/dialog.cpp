@@ -34,7 +34,7 @@ namespace {
 	struct DialogMessage : Dialog { std::string message; };
 	struct DialogFile : Dialog { std::string filter, file; };
 	struct DialogDirectory : Dialog { std::string directory; };
-	struct DialogProgress : Dialog { std::string message; uint32_t progress = 0; bool opened = false; };
+	struct DialogProgress : Dialog { std::string message; uint32_t progress = 0; };
 	
 	typedef void (*ColorChangedCallback)(Color color, void *data);
 	struct DialogColor : Dialog {
@@ -343,7 +343,7 @@ TS_API uint32_t tsDialogMenu_run(DialogMenu *self, uint32_t flags) {
 	return 0;
 }
 
-// DialogProgress: Result Cancel 0, Ok 1; run shows it, close takes it down
+// DialogProgress: Result Cancel 0, Ok 1; run answers Ok, and with nothing shown close has nothing to take down
 TS_API DialogProgress *tsDialogProgress_new_ss(const char *title, const char *message) {
 	DialogProgress *self = new DialogProgress();
 	self->title = ts_str(title);
@@ -365,8 +365,8 @@ TS_API const char *tsDialogProgress_getMessage(const DialogProgress *self) { ret
 TS_API void tsDialogProgress_setProgress(DialogProgress *self, uint32_t progress) { self->progress = progress; }
 TS_API uint32_t tsDialogProgress_getProgress(const DialogProgress *self) { return self->progress; }
 TS_API uint32_t tsDialogProgress_run(DialogProgress *self, uint32_t flags) {
+	(void)self;
 	(void)flags;
-	self->opened = true;
 	return 1;
 }
-TS_API void tsDialogProgress_close(DialogProgress *self) { self->opened = false; }
+TS_API void tsDialogProgress_close(DialogProgress *self) { (void)self; }
