@@ -1116,12 +1116,12 @@ TS_CONTROL_CANVAS(ControlEdit, Mesh)
 
 // ControlSlider
 TS_API ControlSlider *tsControlSlider_new() { return new ControlSlider(); }
+TS_API void tsControlSlider_setRange(ControlSlider *self, double min, double max, tsBool exponent);
 TS_API ControlSlider *tsControlSlider_new_Csuf64f64f64(Control **parent, const char *text, uint32_t digits, double value, double min, double max) {
 	ControlSlider *ret = create(parent, new ControlSlider(text));
 	ret->digits = digits;
-	ret->min = std::min(min, max);
-	ret->max = std::max(min, max);
-	ret->value = std::max(ret->min, std::min(value, ret->max));
+	ret->value = value;
+	tsControlSlider_setRange(ret, min, max, 0);
 	return ret;
 }
 TS_API ControlSlider *tsControlSlider_new_C(Control **parent) { return tsControlSlider_new_Csuf64f64f64(parent, nullptr, 0, 0.0, 0.0, 1.0); }
@@ -1463,10 +1463,11 @@ TS_API void tsControlArea_setScalable(ControlArea *self, tsBool scalable) { self
 TS_API tsBool tsControlArea_isScalable(ControlArea *self) { return self->scalable; }
 TS_API void tsControlArea_setScrollable(ControlArea *self, tsBool scrollable) { self->scrollable = (scrollable != 0); }
 TS_API tsBool tsControlArea_isScrollable(ControlArea *self) { return self->scrollable; }
+TS_API void tsControlArea_setScale(ControlArea *self, float scale);
 TS_API void tsControlArea_setScaleRange(ControlArea *self, float min, float max) {
 	self->min_scale = std::min(min, max);
 	self->max_scale = std::max(min, max);
-	self->scale = std::max(self->min_scale, std::min(self->scale, self->max_scale));
+	tsControlArea_setScale(self, self->scale);
 }
 TS_API float tsControlArea_getMinScale(ControlArea *self) { return self->min_scale; }
 TS_API float tsControlArea_getMaxScale(ControlArea *self) { return self->max_scale; }
