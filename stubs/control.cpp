@@ -1520,7 +1520,8 @@ TS_CONTROL_LAYOUT(ControlArea)
 // the controls move back by the scrolls' values; the view is the part of them the frames show, unscaled
 TS_API Vector2f tsControlArea_getControlsOffset(ControlArea *self) { return self->controlsOffset(); }
 TS_API Rect tsControlArea_getViewRect(ControlArea *self) {
-	ControlScroll &h = self->scroll(false), &v = self->scroll(true);
+	Vector2f controls = self->controlsSize();
+	ControlScroll &h = self->scroll(false, controls), &v = self->scroll(true, controls);
 	float scale = self->scale;
 	return Rect { (float)h.value / scale, (float)(h.value + h.frame) / scale, (float)v.value / scale, (float)(v.value + v.frame) / scale };
 }
