@@ -129,7 +129,7 @@ TS_API tsBool tsDecoderJPEG_dispatch_cCDJMTTcScS(DecoderJPEG *self, Compute *com
 	Image image;
 	Size size;
 	FILE *file = fmemopen(bytes.getSlice(src_slice->face, src_slice->layer, src_slice->mipmap), bytes.getSliceSize(src_slice->mipmap), "rb");
-	if(!decoder_jpeg_load(file, &image, mode, &size) || !copy_region(&dest->image, &image, Origin { 0, 0, 0 }, Region { 0, 0, 0, size.width, size.height, 1 }, *dest_slice)) return false;
+	if(!decoder_jpeg_load(file, &image, mode, &size) || !ts_copy_slice(&dest->image, Origin { 0, 0, 0 }, *dest_slice, &image, Slice {})) return false;
 	compute->num_dispatches++;
 	return true;
 }
