@@ -152,7 +152,7 @@ struct Tensor {
 };
 
 struct TensorGraph {
-	uint32_t flags = 0, masks = 0;
+	uint32_t masks = 0;
 	bool created = false;
 };
 
@@ -168,10 +168,10 @@ TS_API tsBool tsTensorGraph_isOwnerPtr(const TensorGraph *self) { return self !=
 TS_API void tsTensorGraph_clear(TensorGraph *self) { *self = TensorGraph(); }
 TS_API tsBool tsTensorGraph_isCreated(const TensorGraph *self) { return self->created; }
 
-// masks are the operations it can dispatch (a bit for each Operation)
+// masks are the operations it can dispatch (a bit for each Operation); the flags are not kept
 TS_API tsBool tsTensorGraph_create(TensorGraph *self, Device *device, uint32_t flags, uint32_t masks, void **async) {
 	if(device == nullptr || !device->created) return false;
-	self->flags = flags; self->masks = masks;
+	self->masks = masks;
 	self->created = true;
 	ts_async_task((Async**)async);
 	return true;
