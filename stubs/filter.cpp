@@ -70,7 +70,7 @@ TS_API tsBool tsFourierTransform_create_cDFTFuuA(FourierTransform *self, Device 
 TS_API tsBool tsFourierTransform_dispatch_cCFTMFTOTTcScS(FourierTransform *self, Compute *compute, uint32_t mode, uint32_t op, Texture *dest, Texture *src, const Slice *dest_slice, const Slice *src_slice) {
 	if(compute == nullptr || dest == nullptr || src == nullptr || !dest->created || !src->created || op > FourierBackwardCtoR) return false;
 	if(!filter_slice(dest, *dest_slice) || !filter_slice(src, *src_slice)) return false;
-	if(mode >= 8 || (self->modes & (1u << mode)) == 0) return false;
+	if(!tsFourierTransform_isCreated_cFTM(self, mode)) return false;
 	uint32_t channels = (mode == FourierRf32i) ? 1 : (mode == FourierRGf32i) ? 2 : 0;
 	Image &src_image = src->image, &dest_image = dest->image;
 	ImageFormatInfo src_info = src_image.getFormatInfo(), dest_info = dest_image.getFormatInfo();
@@ -304,7 +304,7 @@ template <class Function> static void cube_each(Image &image, uint32_t layer, Fu
 // a created cube filter, a cube texture (and a slice it has) of a size it takes and a buffer with room
 // for the coefficients
 static bool cube_check(const CubeFilter *self, const Compute *compute, const Buffer *buffer, uint32_t offset, const Texture *texture, const Slice &slice) {
-	if((self->modes & (1u << CubeFilterCube)) == 0 || compute == nullptr || buffer == nullptr || texture == nullptr || !texture->created) return false;
+	if(!tsCubeFilter_isCreated(self, CubeFilterCube) || compute == nullptr || buffer == nullptr || texture == nullptr || !texture->created) return false;
 	if(!filter_slice(texture, slice)) return false;
 	const Image &image = texture->image;
 	if(image.type != Texture::TypeCube || image.width != image.height || image.width > self->size || !filter_format(image.getFormatInfo())) return false;
