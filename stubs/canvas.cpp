@@ -93,6 +93,12 @@ bool ts_size(const Font *font, const FontStyle *style) {
 	return FT_Set_Pixel_Sizes(font->face, 0, std::max(size, 1u)) == 0;
 }
 
+// the glyph's advance at the face's size, with the style's spacing (0 for a glyph that does not load)
+float ts_advance(const Font *font, FT_UInt glyph, const FontStyle *style) {
+	if(FT_Load_Glyph(font->face, glyph, FT_LOAD_DEFAULT) != 0) return 0.0f;
+	return font->face->glyph->advance.x / 64.0f + style->spacing.x;
+}
+
 // the text's lines: as wide as the widest line's glyph advances, a line height each
 Rect ts_rect(const Font *self, const Vector3f *position, const FontStyle *style, const std::vector<uint32_t> &codes) {
 	Rect ret = { position->x, position->x, position->y, position->y };
@@ -114,7 +120,7 @@ Rect ts_rect(const Font *self, const Vector3f *position, const FontStyle *style,
 			FT_Vector delta;
 			if(FT_Get_Kerning(self->face, last, glyph, FT_KERNING_DEFAULT, &delta) == 0) line += delta.x / 64.0f;
 		}
-		if(FT_Load_Glyph(self->face, glyph, FT_LOAD_DEFAULT) == 0) line += self->face->glyph->advance.x / 64.0f + style->spacing.x;
+		line += ts_advance(self, glyph, style);
 		last = glyph;
 	}
 	width = std::max(width, line);
@@ -980,8 +986,7 @@ TS_API tsBool tsFont_load_St(Font *self, Stream *stream) {
 }
 // the glyph's advance at the style's size, with the style's spacing, as getRect adds them up
 TS_API float tsFont_getAdvance(Font *self, const FontStyle *style, uint32_t code) {
-	if(!ts_size(self, style) || FT_Load_Glyph(self->face, FT_Get_Char_Index(self->face, code), FT_LOAD_DEFAULT) != 0) return 0.0f;
-	return self->face->glyph->advance.x / 64.0f + style->spacing.x;
+	return ts_size(self, style) ? ts_advance(self, FT_Get_Char_Index(self->face, code), style) : 0.0f;
 }
 TS_API Rect tsFont_getRect_cV3cFSs(Font *self, const Vector3f *position, const FontStyle *style, const char *str) { return ts_rect(self, position, style, ts_codes(str)); }
 // a text of code points ends at a zero
