@@ -144,7 +144,6 @@ struct ShaderCompiler : Shader {
 struct Pipeline : DeviceObject {
 	std::vector<Shader*> shaders;
 	std::vector<uint32_t> color_formats;
-	uint32_t depth_format = FormatUnknown;
 	uint32_t blend_op = 0, blend_src = 0, blend_dest = 0;	// Pipeline.BlendOp, BlendFunc
 	uint32_t depth_func = 0, depth_mask = 0;	// Pipeline.DepthFunc, DepthMask
 	bool created = false;
@@ -210,24 +209,19 @@ struct Command : DeviceObject {
 	Target *target = nullptr;
 	Pipeline *pipeline = nullptr;
 	std::vector<Query*> queries;
-	uint32_t num_draws = 0;
-	// a slot keeps its object (or the bytes set in its place), its offset and size, its slice and format
+	// a slot keeps its object (or the bytes set in its place), its offset and format
 	struct Binding {
 		void *object = nullptr;
-		uint64_t offset = 0, size = 0;
-		Slice slice = {};
+		uint64_t offset = 0;
 		uint32_t format = 0;
 		std::vector<uint8_t> data;
 	};
 	enum : uint32_t { Samplers, Textures, Surfaces, Uniforms, Storages, Tracings, Texels, TextureTables, StorageTables, Vertices, NumBindings };
 	std::vector<Binding> bindings[NumBindings];
 	Binding indices, indirect;
+	// what setViewport and setScissor take, laid out as the C# structs (nothing is rasterized, so they are not kept)
 	struct Viewport { float x, y, width, height, znear, zfar; };
 	struct Scissor { int32_t x, y, width, height; };
-	std::vector<Viewport> viewports;
-	std::vector<Scissor> scissors;
-	Color blend_color = { 0.0f, 0.0f, 0.0f, 0.0f };
-	uint32_t stencil_ref = 0;
 	bool condition = true;	// false between a beginConditional that read zero and its end
 };
 
@@ -237,12 +231,10 @@ struct Compute : DeviceObject {
 	std::vector<Buffer*> storages;
 	std::vector<Tracing*> tracings;
 	std::vector<Query*> queries;
-	uint32_t num_dispatches = 0;
 };
 
 // tasks given to an Async are run at once by the stand-in; it counts them
 struct Async {
-	uint32_t num_threads = 0;
 	uint32_t num_tasks = 0;
 	bool running = false;
 };

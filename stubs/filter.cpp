@@ -117,7 +117,6 @@ TS_API tsBool tsFourierTransform_dispatch_cCFTMFTOTTcScS(FourierTransform *self,
 			}
 		}
 	}
-	compute->num_dispatches++;
 	return true;
 }
 TS_API tsBool tsFourierTransform_dispatch_cCFTMFTOTTcS(FourierTransform *self, Compute *compute, uint32_t mode, uint32_t op, Texture *dest, Texture *src, const Slice *src_slice) {
@@ -207,7 +206,6 @@ TS_API tsBool tsTensorGraph_dispatch_cCTGOTcTcTTGF(TensorGraph *self, Compute *c
 	}
 	if(flags & TensorFlagReLU) for(float &v : result) v = std::fmax(v, 0.0f);
 	memcpy(d, result.data(), result.size() * 4);
-	compute->num_dispatches++;
 	return true;
 }
 // the forms with fewer sources pass a tensor in no buffer for each one missing, so Add and MatMul
@@ -330,7 +328,6 @@ TS_API tsBool tsCubeFilter_dispatch_cCBuTcS(CubeFilter *self, Compute *compute, 
 	double scale = 4.0 * 3.14159265358979323846 / total;
 	float *dest = (float*)(buffer->data.data() + offset);
 	for(uint32_t i = 0; i < harmonics; i++) for(uint32_t c = 0; c < 4; c++) dest[i * 4 + c] = (float)(sums[i][c] * scale);
-	compute->num_dispatches++;
 	return true;
 }
 TS_API tsBool tsCubeFilter_dispatch_cCBuT(CubeFilter *self, Compute *compute, Buffer *buffer, uint32_t offset, Texture *texture) {
@@ -354,7 +351,6 @@ TS_API tsBool tsCubeFilter_dispatch_cCTcSBu(CubeFilter *self, Compute *compute, 
 			set_normalized(pixel, info, c, value);
 		}
 	});
-	compute->num_dispatches++;
 	return true;
 }
 TS_API tsBool tsCubeFilter_dispatch_cCTBu(CubeFilter *self, Compute *compute, Texture *texture, Buffer *buffer, uint32_t offset) {

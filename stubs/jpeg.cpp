@@ -130,7 +130,6 @@ TS_API tsBool tsDecoderJPEG_dispatch_cCDJMTTcScS(DecoderJPEG *self, Compute *com
 	Size size;
 	FILE *file = fmemopen(bytes.getSlice(src_slice->face, src_slice->layer, src_slice->mipmap), bytes.getSliceSize(src_slice->mipmap), "rb");
 	if(!decoder_jpeg_load(file, &image, mode, &size) || !copy_region(&dest->image, &image, Origin { 0, 0, 0 }, Region { 0, 0, 0, size.width, size.height, 1 }, *dest_slice)) return false;
-	compute->num_dispatches++;
 	return true;
 }
 TS_API tsBool tsDecoderJPEG_dispatch_cCDJMTTcS(DecoderJPEG *self, Compute *compute, uint32_t mode, Texture *dest, Texture *src, const Slice *src_slice) {

@@ -759,22 +759,23 @@ TS_API uint32_t tsCommand_getPlatform(const Command *self) { return self->platfo
 TS_API const char *tsCommand_getPlatformName(const Command *self) { return ts_platform_name(self->platform); }
 TS_API uint32_t tsCommand_getIndex(const Command *self) { return ts_index(self); }
 
-TS_API void tsCommand_setViewport(Command *self, uint32_t index, const Command::Viewport *viewport) { ts_at(self->viewports, index) = *viewport; }
-TS_API void tsCommand_setViewports(Command *self, const Command::Viewport *viewports, uint32_t num) { self->viewports.assign(viewports, viewports + num); }
-TS_API void tsCommand_setScissor(Command *self, uint32_t index, const Command::Scissor *scissor) { ts_at(self->scissors, index) = *scissor; }
-TS_API void tsCommand_setScissors(Command *self, const Command::Scissor *scissors, uint32_t num) { self->scissors.assign(scissors, scissors + num); }
-TS_API void tsCommand_setBlendColor_cC(Command *self, const Color *color) { self->blend_color = *color; }
-TS_API void tsCommand_setBlendColor_ffff(Command *self, float r, float g, float b, float a) { self->blend_color = { r, g, b, a }; }
-TS_API void tsCommand_setStencilRef(Command *self, uint32_t ref) { self->stencil_ref = ref; }
+// nothing is rasterized: the viewports, scissors, blend color and stencil reference are not kept
+TS_API void tsCommand_setViewport(Command *self, uint32_t index, const Command::Viewport *viewport) { (void)self; (void)index; (void)viewport; }
+TS_API void tsCommand_setViewports(Command *self, const Command::Viewport *viewports, uint32_t num) { (void)self; (void)viewports; (void)num; }
+TS_API void tsCommand_setScissor(Command *self, uint32_t index, const Command::Scissor *scissor) { (void)self; (void)index; (void)scissor; }
+TS_API void tsCommand_setScissors(Command *self, const Command::Scissor *scissors, uint32_t num) { (void)self; (void)scissors; (void)num; }
+TS_API void tsCommand_setBlendColor_cC(Command *self, const Color *color) { (void)self; (void)color; }
+TS_API void tsCommand_setBlendColor_ffff(Command *self, float r, float g, float b, float a) { (void)self; (void)r; (void)g; (void)b; (void)a; }
+TS_API void tsCommand_setStencilRef(Command *self, uint32_t ref) { (void)self; (void)ref; }
 
 /*
  * What a command binds: objects in slots by index, or bytes kept in place of a buffer
  */
 static Command::Binding &ts_binding(Command *self, uint32_t kind, uint32_t index) { return ts_at(self->bindings[kind], index); }
 // an object in a slot in place of what was there
-static void ts_bind(Command::Binding &binding, void *object, uint64_t offset = 0, uint64_t size = 0, const Slice &slice = Slice {}, uint32_t format = FormatUnknown) {
+static void ts_bind(Command::Binding &binding, void *object, uint64_t offset = 0, uint32_t format = FormatUnknown) {
 	binding = Command::Binding();
-	binding.object = object; binding.offset = offset; binding.size = size; binding.slice = slice; binding.format = format;
+	binding.object = object; binding.offset = offset; binding.format = format;
 }
 template <class Type> static void ts_bind(Command *self, uint32_t kind, uint32_t index, Type **objects, uint32_t num, const uint64_t *offsets = nullptr, uint32_t num_offsets = 0) {
 	for(uint32_t i = 0; i < num; i++) ts_bind(ts_binding(self, kind, index + i), objects[i], (i < num_offsets) ? offsets[i] : 0);
@@ -785,7 +786,6 @@ static void *ts_bind_data(Command::Binding &binding, const void *src, uint64_t s
 	binding = Command::Binding();
 	binding.format = format;
 	binding.data.resize(size);
-	binding.size = size;
 	if(src != nullptr && size != 0) memcpy(binding.data.data(), src, size);
 	return binding.data.data();
 }
@@ -801,19 +801,21 @@ static const uint8_t *ts_binding_bytes(const Command::Binding &binding, uint64_t
 
 TS_API void tsCommand_setSampler(Command *self, uint32_t index, Sampler *sampler) { ts_bind(ts_binding(self, Command::Samplers, index), sampler); }
 TS_API void tsCommand_setSamplers_ucAS(Command *self, uint32_t index, Sampler **samplers, uint32_t num) { ts_bind(self, Command::Samplers, index, samplers, num); }
-TS_API void tsCommand_setTexture_uTcS(Command *self, uint32_t index, Texture *texture, const Slice *slice) { ts_bind(ts_binding(self, Command::Textures, index), texture, 0, 0, *slice); }
+// a texture is bound whole: the slice given is not kept
+TS_API void tsCommand_setTexture_uTcS(Command *self, uint32_t index, Texture *texture, const Slice *slice) { (void)slice; ts_bind(ts_binding(self, Command::Textures, index), texture); }
 TS_API void tsCommand_setTexture_uT(Command *self, uint32_t index, Texture *texture) { ts_bind(ts_binding(self, Command::Textures, index), texture); }
 TS_API void tsCommand_setTextures_ucAT(Command *self, uint32_t index, Texture **textures, uint32_t num) { ts_bind(self, Command::Textures, index, textures, num); }
 TS_API void tsCommand_setSurfaceTexture_uTcSF(Command *self, uint32_t index, Texture *texture, const Slice *slice, uint32_t format) {
-	ts_bind(ts_binding(self, Command::Surfaces, index), texture, 0, 0, *slice, format);
+	(void)slice;
+	ts_bind(ts_binding(self, Command::Surfaces, index), texture, 0, format);
 }
 TS_API void tsCommand_setSurfaceTexture_uT(Command *self, uint32_t index, Texture *texture) { ts_bind(ts_binding(self, Command::Surfaces, index), texture); }
 TS_API void tsCommand_setSurfaceTextures_ucAT(Command *self, uint32_t index, Texture **textures, uint32_t num) { ts_bind(self, Command::Surfaces, index, textures, num); }
 
-// a size of zero binds a buffer from its offset to its end
+// a buffer is bound from its offset to its end, as a size of zero asks; another size is not kept
 TS_API void *tsCommand_getUniformData(Command *self, uint32_t index, uint64_t size) { return ts_bind_data(ts_binding(self, Command::Uniforms, index), nullptr, size); }
 TS_API void tsCommand_setUniformData(Command *self, uint32_t index, const void *src, uint64_t size) { ts_bind_data(ts_binding(self, Command::Uniforms, index), src, size); }
-TS_API void tsCommand_setUniformBuffer(Command *self, uint32_t index, Buffer *buffer, uint64_t offset, uint64_t size) { ts_bind(ts_binding(self, Command::Uniforms, index), buffer, offset, size); }
+TS_API void tsCommand_setUniformBuffer(Command *self, uint32_t index, Buffer *buffer, uint64_t offset, uint64_t size) { (void)size; ts_bind(ts_binding(self, Command::Uniforms, index), buffer, offset); }
 TS_API void tsCommand_setUniformOffset(Command *self, uint32_t index, uint64_t offset, tsBool relative) { ts_bind_offset(ts_binding(self, Command::Uniforms, index), offset, relative); }
 TS_API void tsCommand_setUniformBuffers_ucAB(Command *self, uint32_t index, Buffer **buffers, uint32_t num) { ts_bind(self, Command::Uniforms, index, buffers, num); }
 TS_API void tsCommand_setUniformBuffers_ucABcA(Command *self, uint32_t index, Buffer **buffers, uint32_t num, const uint64_t *offsets, uint32_t num_offsets) {
@@ -821,7 +823,7 @@ TS_API void tsCommand_setUniformBuffers_ucABcA(Command *self, uint32_t index, Bu
 }
 TS_API void *tsCommand_getStorageData(Command *self, uint32_t index, uint64_t size) { return ts_bind_data(ts_binding(self, Command::Storages, index), nullptr, size); }
 TS_API void tsCommand_setStorageData(Command *self, uint32_t index, const void *src, uint64_t size) { ts_bind_data(ts_binding(self, Command::Storages, index), src, size); }
-TS_API void tsCommand_setStorageBuffer(Command *self, uint32_t index, Buffer *buffer, uint64_t offset, uint64_t size) { ts_bind(ts_binding(self, Command::Storages, index), buffer, offset, size); }
+TS_API void tsCommand_setStorageBuffer(Command *self, uint32_t index, Buffer *buffer, uint64_t offset, uint64_t size) { (void)size; ts_bind(ts_binding(self, Command::Storages, index), buffer, offset); }
 TS_API void tsCommand_setStorageOffset(Command *self, uint32_t index, uint64_t offset, tsBool relative) { ts_bind_offset(ts_binding(self, Command::Storages, index), offset, relative); }
 TS_API void tsCommand_setStorageBuffers_ucAB(Command *self, uint32_t index, Buffer **buffers, uint32_t num) { ts_bind(self, Command::Storages, index, buffers, num); }
 TS_API void tsCommand_setStorageBuffers_ucABcA(Command *self, uint32_t index, Buffer **buffers, uint32_t num, const uint64_t *offsets, uint32_t num_offsets) {
@@ -846,7 +848,7 @@ TS_API void tsCommand_setVertexBuffers_ucABcA(Command *self, uint32_t index, Buf
 }
 TS_API void *tsCommand_getIndexData(Command *self, uint32_t format, uint64_t size) { self->indices.format = format; return ts_bind_data(self->indices, nullptr, size); }
 TS_API void tsCommand_setIndexData(Command *self, uint32_t format, const void *src, uint64_t size) { self->indices.format = format; ts_bind_data(self->indices, src, size); }
-TS_API void tsCommand_setIndexBuffer(Command *self, uint32_t format, Buffer *buffer, uint64_t offset) { ts_bind(self->indices, buffer, offset, 0, Slice {}, format); }
+TS_API void tsCommand_setIndexBuffer(Command *self, uint32_t format, Buffer *buffer, uint64_t offset) { ts_bind(self->indices, buffer, offset, format); }
 TS_API void tsCommand_setIndexOffset(Command *self, uint64_t offset, tsBool relative) { ts_bind_offset(self->indices, offset, relative); }
 TS_API void *tsCommand_getIndirectData(Command *self, uint64_t size) { return ts_bind_data(self->indirect, nullptr, size); }
 TS_API void tsCommand_setIndirectData(Command *self, const void *src, uint64_t size) { ts_bind_data(self->indirect, src, size); }
@@ -867,7 +869,6 @@ static bool ts_draw(const Command *self) {
 
 // a draw is counted into the queries: its vertices, the vertex shader invocations and its triangles, for each instance
 static void ts_count(Command *self, uint64_t num_vertices, uint64_t invocations, uint64_t num_instances) {
-	self->num_draws++;
 	for(Query *query : self->queries) {
 		query->statistics.num_vertices += num_vertices * num_instances;
 		query->statistics.vertex_invocations += invocations * num_instances;
@@ -1233,7 +1234,6 @@ TS_API void tsCompute_dispatch(Compute *self, uint32_t width, uint32_t height, u
 	} else {
 		return;
 	}
-	self->num_dispatches++;
 	for(Query *query : self->queries) query->statistics.compute_invocations += threads;
 }
 
@@ -1245,8 +1245,8 @@ TS_DELETE(Async)
 TS_API tsBool tsAsync_isValidPtr(const Async *self) { return self != nullptr; }
 TS_API tsBool tsAsync_isOwnerPtr(const Async *self) { return self != nullptr; }
 TS_API tsBool tsAsync_init(Async *self, uint32_t num_threads) {
+	(void)num_threads;	// the stand-in runs each task at once, on no threads
 	if(self->running) return false;
-	self->num_threads = (num_threads == 0) ? 1 : num_threads;
 	self->running = true;
 	return true;
 }
