@@ -143,7 +143,7 @@ struct ShaderCompiler : Shader {
 
 struct Pipeline : DeviceObject {
 	std::vector<Shader*> shaders;
-	std::vector<uint32_t> color_formats;
+	uint32_t color_format = FormatUnknown;
 	uint32_t blend_op = 0, blend_src = 0, blend_dest = 0;	// Pipeline.BlendOp, BlendFunc
 	uint32_t depth_func = 0, depth_mask = 0;	// Pipeline.DepthFunc, DepthMask
 	bool created = false;

@@ -409,8 +409,8 @@ TS_API void tsPipeline_setShader(Pipeline *self, Shader *shader, tsBool owner) {
 }
 TS_API Shader *tsPipeline_getVertexShader(const Pipeline *self) { return ts_pipeline_shader(self, ShaderVertex); }
 
-TS_API void tsPipeline_setColorFormat(Pipeline *self, uint32_t format) { self->color_formats.assign(1, format); }
-TS_API uint32_t tsPipeline_getColorFormat(const Pipeline *self) { return self->color_formats.empty() ? FormatUnknown : self->color_formats[0]; }
+TS_API void tsPipeline_setColorFormat(Pipeline *self, uint32_t format) { self->color_format = format; }
+TS_API uint32_t tsPipeline_getColorFormat(const Pipeline *self) { return self->color_format; }
 TS_API void tsPipeline_setBlend(Pipeline *self, uint32_t op, uint32_t src, uint32_t dest) { self->blend_op = op; self->blend_src = src; self->blend_dest = dest; }
 TS_API uint32_t tsPipeline_getBlendOp(const Pipeline *self) { return self->blend_op; }
 TS_API uint32_t tsPipeline_getBlendSrcFunc(const Pipeline *self) { return self->blend_src; }
