@@ -947,16 +947,18 @@ TS_API void tsCommand_endConditional(Command *self) { self->condition = true; }
 /*
  * Tracing
  */
+// a create fills its new structure with the add and set forms below
+TS_API uint32_t tsTracing_addVertexBuffer(Tracing *self, uint32_t num_vertices, uint32_t format, uint64_t stride, Buffer *buffer, uint64_t offset);
+TS_API uint32_t tsTracing_addIndexBuffer(Tracing *self, uint32_t num_indices, uint32_t format, Buffer *buffer, uint64_t offset);
+TS_API uint32_t tsTracing_addBoundBuffer(Tracing *self, uint32_t num_bounds, uint64_t stride, Buffer *buffer, uint64_t offset);
+TS_API void tsTracing_setInstanceBuffer_uBz(Tracing *self, uint32_t num_instances, Buffer *buffer, uint64_t offset);
 TS_API Tracing *tsDevice_createTracing_cuFzuFTF(Device *self, uint32_t num_vertices, uint32_t vertex_format, uint64_t vertex_stride, uint32_t num_indices, uint32_t index_format, uint32_t flags) {
 	if(!self->created || num_vertices == 0 || vertex_stride == 0) return nullptr;
 	Tracing *tracing = ts_device_object(self, new Tracing());
 	tracing->type = Tracing::Triangle;
 	tracing->flags = flags;
-	Tracing::Geometry vertices, indices;
-	vertices.num = num_vertices; vertices.format = vertex_format; vertices.stride = vertex_stride;
-	indices.num = num_indices; indices.format = index_format; indices.stride = ts_image_format(index_format).getPixelSize();
-	tracing->vertices.push_back(vertices);
-	tracing->indices.push_back(indices);
+	tsTracing_addVertexBuffer(tracing, num_vertices, vertex_format, vertex_stride, nullptr, 0);
+	tsTracing_addIndexBuffer(tracing, num_indices, index_format, nullptr, 0);
 	return tracing;
 }
 // an empty structure, for Tracing.create
@@ -968,7 +970,7 @@ TS_API Tracing *tsDevice_createTracing_cuBzTF(Device *self, uint32_t num_instanc
 	Tracing *tracing = ts_device_object(self, new Tracing());
 	tracing->type = Tracing::Instance;
 	tracing->flags = flags;
-	tracing->instances.num = num_instances; tracing->instances.buffer = instance_buffer; tracing->instances.offset = instance_offset;
+	tsTracing_setInstanceBuffer_uBz(tracing, num_instances, instance_buffer, instance_offset);
 	return tracing;
 }
 TS_API Tracing *tsDevice_createTracing_cuzBzTF(Device *self, uint32_t num_bounds, uint64_t bound_stride, Buffer *bound_buffer, uint64_t bound_offset, uint32_t flags) {
@@ -976,9 +978,7 @@ TS_API Tracing *tsDevice_createTracing_cuzBzTF(Device *self, uint32_t num_bounds
 	Tracing *tracing = ts_device_object(self, new Tracing());
 	tracing->type = Tracing::Bound;
 	tracing->flags = flags;
-	Tracing::Geometry bounds;
-	bounds.num = num_bounds; bounds.stride = bound_stride; bounds.buffer = bound_buffer; bounds.offset = bound_offset;
-	tracing->bounds.push_back(bounds);
+	tsTracing_addBoundBuffer(tracing, num_bounds, bound_stride, bound_buffer, bound_offset);
 	return tracing;
 }
 
@@ -1117,7 +1117,7 @@ TS_API void tsTracing_setIndexBuffer_uBz(Tracing *self, uint32_t index, Buffer *
 	if(index < self->indices.size()) { self->indices[index].buffer = buffer; self->indices[index].offset = offset; self->built = false; }
 }
 TS_API void tsTracing_setIndexBuffer_uuBz(Tracing *self, uint32_t index, uint32_t num_indices, Buffer *buffer, uint64_t offset) {
-	if(index < self->indices.size()) self->indices[index].num = num_indices;
+	tsTracing_setNumIndices(self, index, num_indices);
 	tsTracing_setIndexBuffer_uBz(self, index, buffer, offset);
 }
 TS_API Buffer *tsTracing_getIndexBuffer(const Tracing *self, uint32_t index) { return (index < self->indices.size()) ? self->indices[index].buffer : nullptr; }
