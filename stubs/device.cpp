@@ -499,10 +499,8 @@ TS_API Shader *tsDevice_createShaderSPIRV(Device *self, uint32_t type, const uin
 	return tsShader_createSPIRV(shader, type, data, size) ? shader : nullptr;
 }
 TS_API Shader *tsDevice_loadShaderSPIRV(Device *self, uint32_t type, const char *name) {
-	std::string data;
-	if(!ts_read_file(name, data) || data.size() % 4 != 0) return nullptr;
-	std::vector<uint32_t> words(data.size() / 4);
-	memcpy(words.data(), data.data(), data.size());
+	std::vector<uint32_t> words;
+	if(!ts_read_spirv(name, words)) return nullptr;
 	return tsDevice_createShaderSPIRV(self, type, words.data(), (uint32_t)words.size());
 }
 

@@ -123,6 +123,9 @@ struct Query : DeviceObject {
 bool ts_query_begin(Query *query, std::vector<Query*> *queries = nullptr);
 void ts_query_end(Query *query, std::vector<Query*> *queries = nullptr);
 
+// the words of a SPIR-V file (render.cpp): false when it cannot be read or its size is not a multiple of 4
+bool ts_read_spirv(const char *name, std::vector<uint32_t> &words);
+
 // a Shader, or a ShaderCompiler made by tsShaderCompiler_new (its class, which a clone copies and a cast reads)
 struct Shader : DeviceObject {
 	virtual ~Shader() { }

@@ -201,12 +201,18 @@ static bool ts_shader_create_spirv(Shader *shader, uint32_t type, const uint32_t
 	return true;
 }
 
-static bool ts_shader_load_spirv(Shader *shader, uint32_t type, const char *name) {
+bool ts_read_spirv(const char *name, std::vector<uint32_t> &words) {
 	std::string data;
-	shader->created = false;
 	if(!ts_read_file(name, data) || data.size() % 4 != 0) return false;
-	std::vector<uint32_t> words(data.size() / 4);
+	words.resize(data.size() / 4);
 	memcpy(words.data(), data.data(), data.size());
+	return true;
+}
+
+static bool ts_shader_load_spirv(Shader *shader, uint32_t type, const char *name) {
+	std::vector<uint32_t> words;
+	shader->created = false;
+	if(!ts_read_spirv(name, words)) return false;
 	if(!ts_shader_create_spirv(shader, type, words.data(), (uint32_t)words.size())) return false;
 	shader->name = name;
 	return true;
