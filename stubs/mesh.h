@@ -77,12 +77,9 @@ namespace ixmesh {
 			box.min.x = std::min(box.min.x, p.x); box.min.y = std::min(box.min.y, p.y); box.min.z = std::min(box.min.z, p.z);
 			box.max.x = std::max(box.max.x, p.x); box.max.y = std::max(box.max.y, p.y); box.max.z = std::max(box.max.z, p.z);
 		}
-		sphere.center = { (box.min.x + box.max.x) * 0.5f, (box.min.y + box.max.y) * 0.5f, (box.min.z + box.max.z) * 0.5f };
+		sphere.center = (box.min + box.max) * 0.5f;
 		sphere.radius = 0.0f;
-		for(const Vector3f &p : positions) {
-			float dx = p.x - sphere.center.x, dy = p.y - sphere.center.y, dz = p.z - sphere.center.z;
-			sphere.radius = std::max(sphere.radius, std::sqrt(dx * dx + dy * dy + dz * dz));
-		}
+		for(const Vector3f &p : positions) sphere.radius = std::max(sphere.radius, std::sqrt(dot(p - sphere.center, p - sphere.center)));
 		return true;
 	}
 	

@@ -146,9 +146,8 @@ TS_API tsBool tsMeshSolid_create_MGcMGffcMSPCu(MeshGeometry *dest, const MeshGeo
 	Triangles mesh;
 	if(!mesh.get(src, position)) return 0;
 	Vector3f center = { 0.0f, 0.0f, 0.0f };
-	for(const Vector3f &p : mesh.positions) { center.x += p.x; center.y += p.y; center.z += p.z; }
-	float k = 1.0f / mesh.positions.size();
-	mesh.positions.push_back(Vector3f { center.x * k, center.y * k, center.z * k });
+	for(const Vector3f &p : mesh.positions) center = center + p;
+	mesh.positions.push_back(center * (1.0f / mesh.positions.size()));
 	uint32_t apex = (uint32_t)mesh.positions.size() - 1;
 	std::vector<uint32_t> tetrahedra;
 	size_t num_triangles = mesh.indices.size() / 3;
