@@ -479,7 +479,7 @@ namespace ixmesh {
 			locals.resize(num); globals.resize(num); morphs.resize(num);
 			for(size_t i = 0; i < num; i++) {
 				const MeshNode *node = mesh ? mesh->nodes[i] : nullptr;
-				const MeshTransform *keys = (i < transforms.size()) ? transforms[i] : nullptr;
+				const MeshTransform *keys = at(transforms, (uint32_t)i);
 				locals[i] = node ? node->local : identity<Matrix4x3d>();
 				if(keys && keys->has_transform()) {
 					MeshTransform own;
@@ -683,12 +683,17 @@ namespace ixmesh {
 		return put_attribute(geometry, append ? ~0u : index, AttributeBasis, FormatRGBAf32, basis, indices[1]);
 	}
 	
+	// the indices at an index, else the triangles of the position attribute at position
+	inline const MeshIndices *get_triangles(const MeshGeometry *geometry, uint32_t index, uint32_t position) {
+		return (index < geometry->indices.size()) ? geometry->indices[index] : geometry->get_indices(geometry->get_position(position), IndicesTriangle);
+	}
+	
 	// islands: for each triangle, its island number; triangles in order, a new island when one would pass
 	// max_attributes vertices or max_primitives triangles
 	inline uint32_t create_islands(MeshGeometry *geometry, uint32_t max_attributes, uint32_t max_primitives, bool force, uint32_t index, uint32_t position, bool append) {
 		uint32_t islands = find_indices(geometry, IndicesIsland);
 		if(islands != ~0u && !force && !append) return islands;
-		const MeshIndices *triangles = (index < geometry->indices.size()) ? geometry->indices[index] : geometry->get_indices(geometry->get_position(position), IndicesTriangle);
+		const MeshIndices *triangles = get_triangles(geometry, index, position);
 		if(!triangles || max_attributes < 3 || max_primitives == 0) return ~0u;
 		MeshIndices *ret = (islands != ~0u && !append) ? geometry->indices[islands] : new MeshIndices();
 		ret->type = IndicesIsland;
@@ -709,7 +714,7 @@ namespace ixmesh {
 	// the triangles sorted by their smallest vertex (stably; transparent ones keep their order), each turned to
 	// begin there with its winding kept; the triangle and island lists of as many triangles follow
 	inline bool optimize_indices(MeshGeometry *geometry, bool transparent, uint32_t index, uint32_t position) {
-		const MeshIndices *triangles = (index < geometry->indices.size()) ? geometry->indices[index] : geometry->get_indices(geometry->get_position(position), IndicesTriangle);
+		const MeshIndices *triangles = get_triangles(geometry, index, position);
 		if(!triangles || triangles->type != IndicesTriangle || triangles->data.size() % 3) return false;
 		size_t num = triangles->data.size() / 3;
 		std::vector<uint32_t> order(num), turn(num), first(num);
