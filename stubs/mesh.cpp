@@ -2046,8 +2046,10 @@ TS_API const char *tsMeshAnimation_getName(const MeshAnimation *self) { return t
 TS_API uint32_t tsMeshAnimation_getIndex(const MeshAnimation *self) { return self->mesh ? find_ptr(self->mesh->animations, self) : ~0u; }
 TS_API void tsMeshAnimation_setMesh(MeshAnimation *self, Mesh *mesh, tsBool check) { set_owner(self, &MeshAnimation::mesh, &Mesh::animations, mesh, check); }
 TS_API Mesh *tsMeshAnimation_getMesh_c(const MeshAnimation *self) { return self->mesh; }
-TS_API double tsMeshAnimation_getMinTime(const MeshAnimation *self) { double min = 1e300, max = -1e300; self->times(min, max); return (min > max) ? 0.0 : min; }
-TS_API double tsMeshAnimation_getMaxTime(const MeshAnimation *self) { double min = 1e300, max = -1e300; self->times(min, max); return (min > max) ? 0.0 : max; }
+// the first (or last) key time of an animation or transform, 0 without keys
+template <class Type> static double key_time(const Type *self, bool last) { double min = 1e300, max = -1e300; self->times(min, max); return (min > max) ? 0.0 : last ? max : min; }
+TS_API double tsMeshAnimation_getMinTime(const MeshAnimation *self) { return key_time(self, false); }
+TS_API double tsMeshAnimation_getMaxTime(const MeshAnimation *self) { return key_time(self, true); }
 TS_API void tsMeshAnimation_setTime_f64cM43bf64f64(MeshAnimation *self, double time, const Matrix4x3d *transform, tsBool loop, double from, double to) { self->set_time(time, *transform, loop, from, to); }
 TS_API void tsMeshAnimation_setTime_f64bf64f64(MeshAnimation *self, double time, tsBool loop, double from, double to) { self->set_time(time, identity<Matrix4x3d>(), loop, from, to); }
 TS_API Matrix4x3d tsMeshAnimation_getLocalTransform_cu(const MeshAnimation *self, uint32_t node) { return self->get_transform(node, false); }
@@ -2100,8 +2102,8 @@ TS_API Vector3d tsMeshTransform_getTranslate(const MeshTransform *self, double t
 TS_API Quaternionf tsMeshTransform_getRotate(const MeshTransform *self, double time) { return self->get_rotate(time); }
 TS_API Vector3f tsMeshTransform_getScale(const MeshTransform *self, double time) { return self->get_scale(time); }
 TS_API Matrix4x3d tsMeshTransform_getTransform(const MeshTransform *self, double time) { return self->get_transform(time); }
-TS_API double tsMeshTransform_getMinTime(const MeshTransform *self) { double min = 1e300, max = -1e300; self->times(min, max); return (min > max) ? 0.0 : min; }
-TS_API double tsMeshTransform_getMaxTime(const MeshTransform *self) { double min = 1e300, max = -1e300; self->times(min, max); return (min > max) ? 0.0 : max; }
+TS_API double tsMeshTransform_getMinTime(const MeshTransform *self) { return key_time(self, false); }
+TS_API double tsMeshTransform_getMaxTime(const MeshTransform *self) { return key_time(self, true); }
 // the translate keys scaled
 TS_API void tsMeshTransform_setTransform_cV3(MeshTransform *self, const Vector3d *scale) {
 	for(auto &key : self->translate.keys) key.value = Vector3d { key.value.x * scale->x, key.value.y * scale->y, key.value.z * scale->z };
