@@ -325,7 +325,8 @@ namespace ixmesh {
 		// the global transform above the node), and the global ones from the local ones
 		void create_local(const Matrix4x3d &itransform) {
 			local = mul(itransform, global);
-			for(MeshNode *child : children) child->create_local(inverse(global));
+			Matrix4x3d iglobal = inverse(global);
+			for(MeshNode *child : children) child->create_local(iglobal);
 		}
 		void create_global(const Matrix4x3d &transform) {
 			global = mul(transform, local);
