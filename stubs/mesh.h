@@ -46,8 +46,10 @@ namespace ixmesh {
 	}
 	// adds a pointer to a list (once when check is set) and returns its index
 	template <class Type> uint32_t add_ptr(std::vector<Type*> &list, Type *ptr, tsBool check) {
-		uint32_t index = find_ptr(list, ptr);
-		if(check && index != ~0u) return index;
+		if(check) {
+			uint32_t index = find_ptr(list, ptr);
+			if(index != ~0u) return index;
+		}
 		list.push_back(ptr);
 		return (uint32_t)list.size() - 1;
 	}
