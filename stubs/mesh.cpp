@@ -325,7 +325,8 @@ namespace ixmesh {
 		// the global transform above the node), and the global ones from the local ones
 		void create_local(const Matrix4x3d &itransform) {
 			local = mul(itransform, global);
-			for(MeshNode *child : children) child->create_local(inverse(global));
+			Matrix4x3d iglobal = inverse(global);
+			for(MeshNode *child : children) child->create_local(iglobal);
 		}
 		void create_global(const Matrix4x3d &transform) {
 			global = mul(transform, local);
@@ -479,7 +480,7 @@ namespace ixmesh {
 			locals.resize(num); globals.resize(num); morphs.resize(num);
 			for(size_t i = 0; i < num; i++) {
 				const MeshNode *node = mesh ? mesh->nodes[i] : nullptr;
-				const MeshTransform *keys = (i < transforms.size()) ? transforms[i] : nullptr;
+				const MeshTransform *keys = at(transforms, (uint32_t)i);
 				locals[i] = node ? node->local : identity<Matrix4x3d>();
 				if(keys && keys->has_transform()) {
 					MeshTransform own;
@@ -683,12 +684,17 @@ namespace ixmesh {
 		return put_attribute(geometry, append ? ~0u : index, AttributeBasis, FormatRGBAf32, basis, indices[1]);
 	}
 	
+	// the indices at an index, else the triangles of the position attribute at position
+	inline const MeshIndices *get_triangles(const MeshGeometry *geometry, uint32_t index, uint32_t position) {
+		return (index < geometry->indices.size()) ? geometry->indices[index] : geometry->get_indices(geometry->get_position(position), IndicesTriangle);
+	}
+	
 	// islands: for each triangle, its island number; triangles in order, a new island when one would pass
 	// max_attributes vertices or max_primitives triangles
 	inline uint32_t create_islands(MeshGeometry *geometry, uint32_t max_attributes, uint32_t max_primitives, bool force, uint32_t index, uint32_t position, bool append) {
 		uint32_t islands = find_indices(geometry, IndicesIsland);
 		if(islands != ~0u && !force && !append) return islands;
-		const MeshIndices *triangles = (index < geometry->indices.size()) ? geometry->indices[index] : geometry->get_indices(geometry->get_position(position), IndicesTriangle);
+		const MeshIndices *triangles = get_triangles(geometry, index, position);
 		if(!triangles || max_attributes < 3 || max_primitives == 0) return ~0u;
 		MeshIndices *ret = (islands != ~0u && !append) ? geometry->indices[islands] : new MeshIndices();
 		ret->type = IndicesIsland;
@@ -709,7 +715,7 @@ namespace ixmesh {
 	// the triangles sorted by their smallest vertex (stably; transparent ones keep their order), each turned to
 	// begin there with its winding kept; the triangle and island lists of as many triangles follow
 	inline bool optimize_indices(MeshGeometry *geometry, bool transparent, uint32_t index, uint32_t position) {
-		const MeshIndices *triangles = (index < geometry->indices.size()) ? geometry->indices[index] : geometry->get_indices(geometry->get_position(position), IndicesTriangle);
+		const MeshIndices *triangles = get_triangles(geometry, index, position);
 		if(!triangles || triangles->type != IndicesTriangle || triangles->data.size() % 3) return false;
 		size_t num = triangles->data.size() / 3;
 		std::vector<uint32_t> order(num), turn(num), first(num);
@@ -2041,8 +2047,10 @@ TS_API const char *tsMeshAnimation_getName(const MeshAnimation *self) { return t
 TS_API uint32_t tsMeshAnimation_getIndex(const MeshAnimation *self) { return self->mesh ? find_ptr(self->mesh->animations, self) : ~0u; }
 TS_API void tsMeshAnimation_setMesh(MeshAnimation *self, Mesh *mesh, tsBool check) { set_owner(self, &MeshAnimation::mesh, &Mesh::animations, mesh, check); }
 TS_API Mesh *tsMeshAnimation_getMesh_c(const MeshAnimation *self) { return self->mesh; }
-TS_API double tsMeshAnimation_getMinTime(const MeshAnimation *self) { double min = 1e300, max = -1e300; self->times(min, max); return (min > max) ? 0.0 : min; }
-TS_API double tsMeshAnimation_getMaxTime(const MeshAnimation *self) { double min = 1e300, max = -1e300; self->times(min, max); return (min > max) ? 0.0 : max; }
+// the first (or last) key time of an animation or transform, 0 without keys
+template <class Type> static double key_time(const Type *self, bool last) { double min = 1e300, max = -1e300; self->times(min, max); return (min > max) ? 0.0 : last ? max : min; }
+TS_API double tsMeshAnimation_getMinTime(const MeshAnimation *self) { return key_time(self, false); }
+TS_API double tsMeshAnimation_getMaxTime(const MeshAnimation *self) { return key_time(self, true); }
 TS_API void tsMeshAnimation_setTime_f64cM43bf64f64(MeshAnimation *self, double time, const Matrix4x3d *transform, tsBool loop, double from, double to) { self->set_time(time, *transform, loop, from, to); }
 TS_API void tsMeshAnimation_setTime_f64bf64f64(MeshAnimation *self, double time, tsBool loop, double from, double to) { self->set_time(time, identity<Matrix4x3d>(), loop, from, to); }
 TS_API Matrix4x3d tsMeshAnimation_getLocalTransform_cu(const MeshAnimation *self, uint32_t node) { return self->get_transform(node, false); }
@@ -2095,8 +2103,8 @@ TS_API Vector3d tsMeshTransform_getTranslate(const MeshTransform *self, double t
 TS_API Quaternionf tsMeshTransform_getRotate(const MeshTransform *self, double time) { return self->get_rotate(time); }
 TS_API Vector3f tsMeshTransform_getScale(const MeshTransform *self, double time) { return self->get_scale(time); }
 TS_API Matrix4x3d tsMeshTransform_getTransform(const MeshTransform *self, double time) { return self->get_transform(time); }
-TS_API double tsMeshTransform_getMinTime(const MeshTransform *self) { double min = 1e300, max = -1e300; self->times(min, max); return (min > max) ? 0.0 : min; }
-TS_API double tsMeshTransform_getMaxTime(const MeshTransform *self) { double min = 1e300, max = -1e300; self->times(min, max); return (min > max) ? 0.0 : max; }
+TS_API double tsMeshTransform_getMinTime(const MeshTransform *self) { return key_time(self, false); }
+TS_API double tsMeshTransform_getMaxTime(const MeshTransform *self) { return key_time(self, true); }
 // the translate keys scaled
 TS_API void tsMeshTransform_setTransform_cV3(MeshTransform *self, const Vector3d *scale) {
 	for(auto &key : self->translate.keys) key.value = Vector3d { key.value.x * scale->x, key.value.y * scale->y, key.value.z * scale->z };
