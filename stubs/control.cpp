@@ -134,7 +134,7 @@ namespace {
 		}
 		// the child leaves its parent and goes last under this control
 		uint32_t adopt(Control *child) {
-			if(child->parent != nullptr) child->parent->children.erase(child->parent->children.begin() + child->parent->find(child));
+			if(child->parent != nullptr) child->parent->remove(child);
 			child->parent = this;
 			children.push_back(child);
 			return (uint32_t)children.size() - 1;
