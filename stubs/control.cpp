@@ -414,9 +414,11 @@ namespace {
 		float handle_size = 0.0f;
 		ControlCallback changed, pressed, released, clicked, clicked2, clicked_right;
 		explicit ControlSlider(const char *str = nullptr) : ControlText(Slider, str) { }
-		// the value stays in the range; a changed value set with its callback calls it
+		// the value stays in the range
+		double clamp(double v) const { return std::max(min, std::min(v, max)); }
+		// a changed value set with its callback calls it
 		void set(double v, bool callback) {
-			v = std::max(min, std::min(v, max));
+			v = clamp(v);
 			if(v == value) return;
 			value = v;
 			if(callback) changed_event(this, changed);
@@ -1168,7 +1170,7 @@ TS_API void tsControlSlider_setRange(ControlSlider *self, double min, double max
 	(void)exponent;
 	self->min = std::min(min, max);
 	self->max = std::max(min, max);
-	self->value = std::max(self->min, std::min(self->value, self->max));
+	self->value = self->clamp(self->value);
 }
 TS_API double tsControlSlider_getMinRange(ControlSlider *self, tsBool exponent) { (void)exponent; return self->min; }
 TS_API double tsControlSlider_getMaxRange(ControlSlider *self, tsBool exponent) { (void)exponent; return self->max; }
