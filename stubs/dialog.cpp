@@ -71,8 +71,7 @@ namespace {
 			item->checked = checked;
 			if(callback && item->changed_func) item->changed_func(checked, item->data);
 		}
-		uint32_t add(MenuItem item, const void *image = nullptr) {
-			item.image = image;
+		uint32_t add(const MenuItem &item) {
 			items.push_back(item);
 			return (uint32_t)items.size() - 1;
 		}
@@ -304,9 +303,10 @@ TS_API uint32_t tsDialogMenu_addItem_scIcDMCCs(DialogMenu *self, const char *tex
 	MenuItem item;
 	item.text = ts_str(text);
 	item.key = ts_str(key);
+	item.image = image;
 	item.clicked_func = func;
 	item.data = data;
-	return self->add(item, image);
+	return self->add(item);
 }
 TS_API uint32_t tsDialogMenu_addItem_scDMCCs(DialogMenu *self, const char *text, ClickedCallback func, const char *key, void *data) { return tsDialogMenu_addItem_scIcDMCCs(self, text, nullptr, func, key, data); }
 TS_API uint32_t tsDialogMenu_addItem_cScDMCCs(DialogMenu *self, const String *text, ClickedCallback func, const char *key, void *data) { return tsDialogMenu_addItem_scDMCCs(self, ts_cstr(text), func, key, data); }
@@ -316,15 +316,14 @@ TS_API uint32_t tsDialogMenu_addItem_cSs(DialogMenu *self, const String *text, c
 TS_API uint32_t tsDialogMenu_addItem_scIs(DialogMenu *self, const char *text, const void *image, const char *key) { return tsDialogMenu_addItem_scIcDMCCs(self, text, image, nullptr, key, nullptr); }
 TS_API uint32_t tsDialogMenu_addItem_cScIs(DialogMenu *self, const String *text, const void *image, const char *key) { return tsDialogMenu_addItem_scIcDMCCs(self, ts_cstr(text), image, nullptr, key, nullptr); }
 TS_API uint32_t tsDialogMenu_addItem_cScIcDMCCs(DialogMenu *self, const String *text, const void *image, ClickedCallback func, const char *key, void *data) { return tsDialogMenu_addItem_scIcDMCCs(self, ts_cstr(text), image, func, key, data); }
+// a check item is a plain item without a clicked callback that also has a check, its state and a changed callback
 TS_API uint32_t tsDialogMenu_addItem_scIbcDMCCs(DialogMenu *self, const char *text, const void *image, tsBool checked, ChangedCallback func, const char *key, void *data) {
-	MenuItem item;
-	item.text = ts_str(text);
-	item.key = ts_str(key);
+	uint32_t index = tsDialogMenu_addItem_scIcDMCCs(self, text, image, nullptr, key, data);
+	MenuItem &item = self->items[index];
 	item.check = true;
 	item.checked = (checked != 0);
 	item.changed_func = func;
-	item.data = data;
-	return self->add(item, image);
+	return index;
 }
 TS_API uint32_t tsDialogMenu_addItem_sbcDMCCs(DialogMenu *self, const char *text, tsBool checked, ChangedCallback func, const char *key, void *data) { return tsDialogMenu_addItem_scIbcDMCCs(self, text, nullptr, checked, func, key, data); }
 TS_API uint32_t tsDialogMenu_addItem_cSbcDMCCs(DialogMenu *self, const String *text, tsBool checked, ChangedCallback func, const char *key, void *data) { return tsDialogMenu_addItem_scIbcDMCCs(self, ts_cstr(text), nullptr, checked, func, key, data); }
