@@ -17,6 +17,7 @@
 
 struct Xml;
 TS_API void tsXml_releaseChildren(Xml *self);
+TS_API uint32_t tsXml_addChild_Xb(Xml *self, Xml *child, tsBool check);
 
 struct Xml {
 	std::string name;
@@ -104,8 +105,7 @@ static void ts_from_node(Xml *self, xmlDocPtr doc, xmlNodePtr node) {
 		if(child->type == XML_ELEMENT_NODE) {
 			Xml *xml = new Xml();
 			ts_from_node(xml, doc, child);
-			xml->parent = self;
-			self->children.push_back(xml);
+			tsXml_addChild_Xb(self, xml, false);
 		} else if((child->type == XML_TEXT_NODE || child->type == XML_CDATA_SECTION_NODE) && child->content) {
 			self->data += (const char*)child->content;
 		}
@@ -166,10 +166,7 @@ static Xml *ts_new(Xml *parent, const std::string &name, const char *attributes)
 	Xml *ret = new Xml();
 	ret->name = name;
 	ts_set_attributes(ret, attributes);
-	if(parent) {
-		ret->parent = parent;
-		parent->children.push_back(ret);
-	}
+	if(parent) tsXml_addChild_Xb(parent, ret, false);
 	return ret;
 }
 TS_API Xml *tsXml_new() { return new Xml(); }
