@@ -88,10 +88,11 @@ static size_t image_slice_size(const Image *self, uint32_t mipmap, uint32_t alig
 
 TS_API Image *tsImage_new() { return new Image(); }
 
-// a new image created as create would create it (not created for a size of zero or a Format that is not plain)
+TS_API tsBool tsImage_create_ITFcSuIF(Image *self, uint32_t type, uint32_t format, const Size *size, uint32_t layers, uint32_t flags);
+// a new image created by create (not created for a size of zero or a Format that is not plain)
 TS_API Image *tsImage_new_ITFcSuIF(uint32_t type, uint32_t format, const Size *size, uint32_t layers, uint32_t flags) {
 	Image *ret = new Image();
-	ret->create(type, format, size->width, size->height, std::max(size->depth, 1u), layers, image_mipmaps(flags));
+	tsImage_create_ITFcSuIF(ret, type, format, size, layers, flags);
 	return ret;
 }
 TS_API Image *tsImage_new_ITFcSIF(uint32_t type, uint32_t format, const Size *size, uint32_t flags) { return tsImage_new_ITFcSuIF(type, format, size, 1, flags); }
