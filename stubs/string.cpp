@@ -175,6 +175,11 @@ static size_t ts_slash(const String &str) {
 	size_t pos = str.find_last_of("/\\");
 	return (pos == String::npos) ? 0 : pos + 1;
 }
+// the last "." after the last slash, or npos
+static size_t ts_dot(const String &str) {
+	size_t dot = str.rfind('.');
+	return (dot == String::npos || dot < ts_slash(str)) ? String::npos : dot;
+}
 TS_API const char *tsString_dirname(const String *self) { return ts_ret(self->substr(0, ts_slash(*self))); }
 TS_API const char *tsString_basename(const String *self) {
 	String name = self->substr(ts_slash(*self));
@@ -182,8 +187,8 @@ TS_API const char *tsString_basename(const String *self) {
 	return ts_ret((dot == String::npos) ? name : name.substr(0, dot));
 }
 TS_API const char *tsString_extension_c(const String *self) {
-	size_t slash = ts_slash(*self), dot = self->rfind('.');
-	return ts_ret((dot == String::npos || dot < slash) ? String() : self->substr(dot + 1));
+	size_t dot = ts_dot(*self);
+	return ts_ret((dot == String::npos) ? String() : self->substr(dot + 1));
 }
 // the path with its "." parts dropped and each "name/.." part removed
 TS_API const char *tsString_pathname(const String *self) {
@@ -216,8 +221,8 @@ TS_API const char *tsString_relname_ss(const char *path, const char *str) {
 TS_API const char *tsString_relname_cScS(const String *path, const String *str) { return tsString_relname_ss(ts_cstr(path), ts_cstr(str)); }
 // the path with that extension in place of its own; an empty one removes it
 TS_API const char *tsString_extension_cs(const String *self, const char *extension) {
-	size_t slash = ts_slash(*self), dot = self->rfind('.');
-	String ret = (dot == String::npos || dot < slash) ? *self : self->substr(0, dot);
+	size_t dot = ts_dot(*self);
+	String ret = (dot == String::npos) ? *self : self->substr(0, dot);
 	if(extension && *extension) ret += String(".") + extension;
 	return ts_ret(ret);
 }
