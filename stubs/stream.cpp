@@ -686,8 +686,7 @@ TS_API void *tsSource_getCallbackData() { return source_data; }
 // the bytes of the file (or of the stream that the open callback gives, with callback) read from the start;
 // a Source is not written (write: false)
 TS_API tsBool tsSource_open_sbb(Source *self, const char *name, tsBool callback, tsBool write) {
-	self->position = 0;
-	self->data.clear();
+	tsBlob_clear(self);
 	if(write || name == nullptr) return self->opened = false;
 	self->name = name;
 	Stream *stream = (callback && source_open_func) ? source_open_func(name, source_data) : nullptr;
@@ -699,8 +698,7 @@ TS_API tsBool tsSource_open_sbb(Source *self, const char *name, tsBool callback,
 TS_API tsBool tsSource_open_cSbb(Source *self, const String *name, tsBool callback, tsBool write) { return tsSource_open_sbb(self, ts_cstr(name), callback, write); }
 TS_API void tsSource_close(Source *self) {
 	self->opened = false;
-	self->data.clear();
-	self->position = 0;
+	tsBlob_clear(self);
 	self->name.clear();
 }
 // the part of a file, size bytes from offset
