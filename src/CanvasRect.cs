@@ -31,10 +31,6 @@ namespace Ixtevio {
 			if(owner) tsCanvasRect_delete(self);
 		}
 		
-		public new HandleRef getSelf() { return self; }
-		public new IntPtr getSelfPtr() { return self.Handle; }
-		public new bool isValidPtr() { return tsCanvasRect_isValidPtr(self); }
-		
 		[DllImport(Base.LIBRARY)] private static extern void tsCanvasRect_setSize_ff(HandleRef self, float width, float height);
 		public void setSize(float width, float height) { tsCanvasRect_setSize_ff(self, width, height); }
 		

@@ -28,10 +28,6 @@ namespace Ixtevio {
 			if(owner) tsControlRoot_delete(self);
 		}
 		
-		public new HandleRef getSelf() { return self; }
-		public new IntPtr getSelfPtr() { return self.Handle; }
-		public new bool isValidPtr() { return tsControlRoot_isValidPtr(self); }
-		
 		public void setMouse(int x, int y, Control.Button buttons) { tsControlRoot_setMouse(self, x, y, buttons); }
 		public bool update() { return tsControlRoot_update(self); }
 		

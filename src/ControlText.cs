@@ -34,10 +34,6 @@ namespace Ixtevio {
 			if(owner) tsControlText_delete(self);
 		}
 		
-		public new HandleRef getSelf() { return self; }
-		public new IntPtr getSelfPtr() { return self.Handle; }
-		public new bool isValidPtr() { return tsControlText_isValidPtr(self); }
-		
 		public void setText(string text) { tsControlText_setText_s(self, text); }
 		public string getText() { return Base.getString(tsControlText_getText(self)); }
 		
