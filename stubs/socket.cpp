@@ -263,6 +263,17 @@ struct SocketSSL : Socket {
 		return connected;
 	}
 	
+	// a loaded server context: freed when the load failed, else it takes the old one's place
+	bool set_server_context(SSL_CTX *context, bool ok) {
+		if(!ok) {
+			SSL_CTX_free(context);
+			return false;
+		}
+		if(server_context) SSL_CTX_free(server_context);
+		server_context = context;
+		return true;
+	}
+	
 	size_t read(void *dest, size_t size) override {
 		if(ssl == nullptr) return Socket::read(dest, size);
 		size_t done = 0;
@@ -304,14 +315,9 @@ TS_API tsBool tsSocketSSL_isOwnerPtr(const SocketSSL *self) { return self != nul
 TS_API tsBool tsSocketSSL_load_s(SocketSSL *self, const char *name) {
 	if(name == nullptr) return false;
 	SSL_CTX *context = SSL_CTX_new(TLS_server_method());
-	if(SSL_CTX_use_certificate_chain_file(context, name) != 1 || SSL_CTX_use_PrivateKey_file(context, name, SSL_FILETYPE_PEM) != 1 || SSL_CTX_check_private_key(context) != 1) {
-		ERR_clear_error();
-		SSL_CTX_free(context);
-		return false;
-	}
-	if(self->server_context) SSL_CTX_free(self->server_context);
-	self->server_context = context;
-	return true;
+	bool ok = SSL_CTX_use_certificate_chain_file(context, name) == 1 && SSL_CTX_use_PrivateKey_file(context, name, SSL_FILETYPE_PEM) == 1 && SSL_CTX_check_private_key(context) == 1;
+	if(!ok) ERR_clear_error();
+	return self->set_server_context(context, ok);
 }
 TS_API tsBool tsSocketSSL_load_cS(SocketSSL *self, const String *name) { return tsSocketSSL_load_s(self, ts_cstr(name)); }
 
@@ -330,13 +336,7 @@ TS_API tsBool tsSocketSSL_load_St(SocketSSL *self, Stream *stream) {
 	EVP_PKEY_free(key);
 	BIO_free(bio);
 	ERR_clear_error();
-	if(!ret) {
-		SSL_CTX_free(context);
-		return false;
-	}
-	if(self->server_context) SSL_CTX_free(self->server_context);
-	self->server_context = context;
-	return true;
+	return self->set_server_context(context, ret);
 }
 
 // the server: a connection accepted into the socket given and the server's handshake on it
