@@ -158,10 +158,7 @@ public class FilterTests {
 		Compute compute = device.createCompute();
 		Image image = new Image();
 		Assert.True(image.createCube(Format.RGBAu8n, 4));
-		for(uint face = 0; face < 6; face++) {
-			ImageSampler sampler = new ImageSampler(image, new Slice(face, 0, 0));
-			for(uint i = 0; i < 16; i++) sampler.set2D(i % 4, i / 4, new ImageColor(200u, 100u, 0u, 255u));
-		}
+		for(uint face = 0; face < 6; face++) new ImageSampler(image, new Slice(face, 0, 0)).clear(new ImageColor(200u, 100u, 0u, 255u));
 		Texture cube = device.createTexture(image);
 		CubeFilter filter = new CubeFilter();
 		Assert.True(filter.create(device, CubeFilter.Mode.Cube, 2, 16));
