@@ -5,11 +5,7 @@ using Xunit;
 
 public class DialogTests {
 	
-	static string folder() {
-		string path = Path.Combine(Path.GetTempPath(), "ixtevio_dialog_" + System.Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(path);
-		return path;
-	}
+	static string folder() { return Directory.CreateTempSubdirectory("ixtevio_dialog_").FullName; }
 	
 	[Fact]
 	public void DialogsAnswerWithWhatWasSet() {
