@@ -5,8 +5,8 @@ using Xunit;
 
 public class BackendTests {
 	
-	// a device of a created context of the platform
-	internal static Device device(Platform platform, uint index = 0) {
+	// a device of a created context of the platform, Vulkan by default
+	internal static Device device(Platform platform = Platform.VK, uint index = 0) {
 		Context context = new Context(platform, index);
 		Assert.True(context.create());
 		return new Device(context);

@@ -43,7 +43,7 @@ public class CanvasTests {
 		Assert.InRange(measure.right - measure.left, 40.0f, 90.0f);
 		
 		// created for a target: the formats of its color and depth textures, the multisample of its surface
-		Device device = BackendTests.device(Platform.VK);
+		Device device = BackendTests.device();
 		Target target = device.createTarget();
 		target.setColorTexture(device.createTexture2D(Format.RGBAu8n, 4, 4, Texture.Flags.Target), Target.Operation.OpClearStore, new Slice());
 		target.setDepthTexture(device.createTexture2D(Format.Rf32, 4, 4, Texture.Flags.Target), Target.Operation.OpClearStore, new Slice());

@@ -5,8 +5,6 @@ using Xunit;
 
 public class DeviceTests {
 	
-	static Device device() { return BackendTests.device(Platform.VK); }
-	
 	internal static uint[] read(Device device, Buffer buffer, int size) {
 		uint[] data = new uint[size];
 		Assert.True(device.getBuffer(buffer, ref data));
@@ -15,7 +13,7 @@ public class DeviceTests {
 	
 	[Fact]
 	public void MovesDataThroughBuffersAndTextures() {
-		Device device = DeviceTests.device();
+		Device device = BackendTests.device();
 		Assert.True(device);
 		Assert.Equal(Platform.VK, device.getPlatform());
 		Buffer buffer = device.createBuffer(Buffer.Flags.Storage, new uint[] { 1, 2, 3, 4 });
@@ -39,7 +37,7 @@ public class DeviceTests {
 	
 	[Fact]
 	public void BufferRangesStayInsideTheBuffers() {
-		Device device = DeviceTests.device();
+		Device device = BackendTests.device();
 		Buffer buffer = device.createBuffer(Buffer.Flags.Storage, new uint[] { 1, 2, 3, 4 });
 		Assert.False(device.setBuffer(buffer, 12, new uint[] { 8, 9 }));
 		Assert.False(device.copyBuffer(buffer, 0, buffer, 12, 8));
@@ -53,7 +51,7 @@ public class DeviceTests {
 	
 	[Fact]
 	public void ClearFillsWholeTexelsOfTheFormat() {
-		Device device = DeviceTests.device();
+		Device device = BackendTests.device();
 		Buffer buffer = device.createBuffer(Buffer.Flags.Storage, new uint[] { 1, 2, 3, 4 });
 		Assert.True(device.clearBuffer(buffer, Format.RGu16, 4, new ushort[] { 5, 6, 0, 0 }));
 		Assert.Equal(new uint[] { 1, 0x60005, 0x60005, 4 }, read(device, buffer, 4));
@@ -65,7 +63,7 @@ public class DeviceTests {
 	
 	[Fact]
 	public void TexturesTakeAndGiveImagesOfTheirFormatAndSize() {
-		Device device = DeviceTests.device();
+		Device device = BackendTests.device();
 		Texture texture = device.createTexture2D(Format.RGBAu8n, 3, 2);
 		Assert.False(device.setTexture(texture, ImageTests.rgba(2, 3, out _)));
 		Image hdr = new Image();
@@ -93,22 +91,22 @@ public class DeviceTests {
 		Assert.False(device.createBufferTable(2));
 		Assert.False(device.createTextureTable(Texture.Type._2D, 2));
 		Assert.False(new Buffer());
-		Assert.False(DeviceTests.device().createBuffer(Buffer.Flags.Storage, 0));
-		Assert.False(DeviceTests.device().createTextureTable(Texture.Type.Unknown, 2));
+		Assert.False(BackendTests.device().createBuffer(Buffer.Flags.Storage, 0));
+		Assert.False(BackendTests.device().createTextureTable(Texture.Type.Unknown, 2));
 		// a sampler made from another keeps all its parameters
 		Sampler sampler = new Sampler();
 		sampler.setLod(1.0f, 5.0f, 0.5f);
 		sampler.setBorderColor(0.0f, 0.2f, 0.0f, 1.0f);
 		sampler.setCompareFunc(Sampler.CompareFunc.Less);
 		sampler.setReductionMode(Sampler.ReductionMode.Max);
-		Sampler copy = DeviceTests.device().createSampler(sampler);
+		Sampler copy = BackendTests.device().createSampler(sampler);
 		Assert.Equal((1.0f, 5.0f, 0.5f, 0.2f), (copy.getLodMin(), copy.getLodMax(), copy.getLodBias(), copy.getBorderColor().g));
 		Assert.Equal((Sampler.CompareFunc.Less, Sampler.ReductionMode.Max), (copy.getCompareFunc(), copy.getReductionMode()));
 	}
 	
 	[Fact]
 	public void OffsetsOriginsSlicesAndIndicesPlaceTheData() {
-		Device device = DeviceTests.device();
+		Device device = BackendTests.device();
 		Buffer buffer = device.createBuffer(Buffer.Flags.Storage, new uint[] { 1, 2, 3, 4 });
 		uint[] data = new uint[2];
 		Assert.True(device.getBuffer(buffer, 8, ref data));
@@ -137,7 +135,7 @@ public class DeviceTests {
 	
 	[Fact]
 	public void TablesFencesAndQueriesKeepTheirRules() {
-		Device device = DeviceTests.device();
+		Device device = BackendTests.device();
 		Texture texture = device.createTexture2D(Format.RGBAu8n, 2, 2);
 		TextureTable cubes = device.createTextureTable(Texture.Type.Cube, 2);
 		Assert.False(device.setTextureTable(cubes, 0, texture));
@@ -174,7 +172,7 @@ public class DeviceTests {
 	
 	[Fact]
 	public void MapsClearsCopiesMipmapsAndCopiesQueriesOnTheDevice() {
-		Device device = DeviceTests.device();
+		Device device = BackendTests.device();
 		// a mapped range is the buffer's own bytes
 		Buffer buffer = device.createBuffer(Buffer.Flags.Storage, new uint[] { 1, 2, 3, 4 });
 		System.IntPtr mapped = device.mapBuffer(buffer, 4, 8);

@@ -7,8 +7,6 @@ using File = System.IO.File;
 
 public class FilterTests {
 	
-	static Device device() { return BackendTests.device(Platform.VK); }
-	
 	// a texture of the format made from rows of values, one value a component
 	static Texture texture(Device device, Format format, uint width, uint components, float[] values) {
 		Image image = new Image();
@@ -37,7 +35,7 @@ public class FilterTests {
 	
 	[Fact]
 	public void TransformsMultipliesAndDecodes() {
-		Device device = FilterTests.device();
+		Device device = BackendTests.device();
 		Compute compute = device.createCompute();
 		Texture signal = texture(device, Format.RGf32, 2, 2, new float[] { 1, 0, 3, 0 });
 		Texture spectrum = device.createTexture2D(Format.RGf32, 2, 1);
@@ -70,7 +68,7 @@ public class FilterTests {
 	
 	[Fact]
 	public void BackwardTransformGivesTheInputBack() {
-		Device device = FilterTests.device();
+		Device device = BackendTests.device();
 		Compute compute = device.createCompute();
 		float[] input = { 0.5f, -1, 2, 7, 3, 0.25f };
 		Texture real = texture(device, Format.Rf32, 3, 1, input);
@@ -90,7 +88,7 @@ public class FilterTests {
 	
 	[Fact]
 	public void TransformTakesOnlyItsSizesAndFormats() {
-		Device device = FilterTests.device();
+		Device device = BackendTests.device();
 		Compute compute = device.createCompute();
 		FourierTransform transform = new FourierTransform();
 		Assert.True(transform.create(device, FourierTransform.Mode.Rf32i, 2, 2));
@@ -103,7 +101,7 @@ public class FilterTests {
 	
 	[Fact]
 	public void TransformKeepsTheLargestSizeOfItsModes() {
-		Device device = FilterTests.device();
+		Device device = BackendTests.device();
 		Compute compute = device.createCompute();
 		FourierTransform transform = new FourierTransform();
 		Assert.True(transform.create(device, FourierTransform.Mode.Rf32i, 3, 2));
@@ -116,7 +114,7 @@ public class FilterTests {
 	
 	[Fact]
 	public void MatMulMultipliesEachBatch() {
-		Device device = FilterTests.device();
+		Device device = BackendTests.device();
 		// two 2x2 batches: [1 2; 3 4] x [0 1; 1 0] and [1 0; 0 1] x [5 6; 7 8]
 		Buffer buffer = device.createBuffer(Buffer.Flags.Storage, new float[] { 1, 2, 3, 4, 1, 0, 0, 1, 0, 1, 1, 0, 5, 6, 7, 8, 0, 0, 0, 0, 0, 0, 0, 0 });
 		Tensor a = new Tensor(buffer.getSelfPtr(), 0, Format.Rf32, 2, 2, 2, 1);
@@ -132,7 +130,7 @@ public class FilterTests {
 	
 	[Fact]
 	public void TensorOperationsCheckTheirTensors() {
-		Device device = FilterTests.device();
+		Device device = BackendTests.device();
 		Compute compute = device.createCompute();
 		Buffer buffer = device.createBuffer(Buffer.Flags.Storage, new float[] { -1, 2, 3, -4 });
 		Tensor two = new Tensor(buffer.getSelfPtr(), 0, Format.Rf32, 2, 1, 1, 1);
@@ -154,7 +152,7 @@ public class FilterTests {
 	
 	[Fact]
 	public void CubeFilterKeepsAConstantCube() {
-		Device device = FilterTests.device();
+		Device device = BackendTests.device();
 		Compute compute = device.createCompute();
 		Image image = new Image();
 		Assert.True(image.createCube(Format.RGBAu8n, 4));
@@ -177,7 +175,7 @@ public class FilterTests {
 	
 	[Fact]
 	public void CubeFilterTakesCubesItsBufferHoldsTheHarmonicsOf() {
-		Device device = FilterTests.device();
+		Device device = BackendTests.device();
 		Compute compute = device.createCompute();
 		CubeFilter filter = new CubeFilter();
 		Assert.False(filter.create(device, CubeFilter.Mode.Cube, 4, 16));
@@ -193,7 +191,7 @@ public class FilterTests {
 	
 	[Fact]
 	public void FiltersNeverCreatedAreFalse() {
-		Device device = FilterTests.device();
+		Device device = BackendTests.device();
 		FourierTransform transform = new FourierTransform();
 		TensorGraph graph = new TensorGraph();
 		CubeFilter filter = new CubeFilter();
@@ -207,7 +205,7 @@ public class FilterTests {
 	
 	[Fact]
 	public void FormsTakeTheirSlicesAndStreams() {
-		Device device = FilterTests.device();
+		Device device = BackendTests.device();
 		Compute compute = device.createCompute();
 		Texture signal = texture(device, Format.RGf32, 2, 2, new float[] { 1, 0, 3, 0 });
 		Texture spectrum = device.createTexture2D(Format.RGf32, 2, 1);
@@ -264,7 +262,7 @@ public class FilterTests {
 	// a decoder made for RGBA loads a JPEG file into a texture, and decodes the JPEG whose bytes a texture holds
 	[Fact]
 	public void DecoderLoadsAndDecodesIntoTextures() {
-		Device device = FilterTests.device();
+		Device device = BackendTests.device();
 		DecoderJPEG decoder = new DecoderJPEG();
 		Assert.True(decoder.create(device, DecoderJPEG.Mode.RGBA));
 		string name = jpeg();

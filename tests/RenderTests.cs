@@ -4,8 +4,6 @@ using Xunit;
 
 public class RenderTests {
 	
-	static Device device() { return BackendTests.device(Platform.VK); }
-	
 	static Pipeline pipeline(Device device, Format format) {
 		Pipeline pipeline = device.createPipeline();
 		pipeline.setShader(device.createShader(Shader.Type.Vertex, "void main() {}", ""));
@@ -38,7 +36,7 @@ public class RenderTests {
 	
 	[Fact]
 	public void ClearsATargetAndCountsItsDraws() {
-		Device device = RenderTests.device();
+		Device device = BackendTests.device();
 		Texture texture = device.createTexture2D(Format.RGBAu8n, 4, 4, Texture.Flags.Target);
 		Target target = create(device, texture, Target.Operation.OpClearStore, 1.0f, 0.5f, 0.0f, 1.0f);
 		Assert.Equal(9ul, draw(device, target, pipeline(device, Format.RGBAu8n), 3, 6));
@@ -49,7 +47,7 @@ public class RenderTests {
 	
 	[Fact]
 	public void ClearColorsTakeTheTextureFormat() {
-		Device device = RenderTests.device();
+		Device device = BackendTests.device();
 		Texture hdr = device.createTexture2D(Format.RGBAf32, 2, 2);
 		create(device, hdr, Target.Operation.OpClearStore, 1.5f, -0.25f, 0.125f, 1.0f).begin();
 		ImageColor f = texel(device, hdr, 1, 1);
@@ -82,7 +80,7 @@ public class RenderTests {
 	
 	[Fact]
 	public void DrawsNeedACreatedPipelineOfTheTargetFormatInsideBeginAndEnd() {
-		Device device = RenderTests.device();
+		Device device = BackendTests.device();
 		Texture texture = device.createTexture2D(Format.RGBAu8n, 2, 2);
 		Target target = create(device, texture, Target.Operation.OpClearStore, 0.0f, 0.0f, 0.0f, 1.0f);
 		Assert.Equal(0ul, draw(device, target, pipeline(device, Format.RGBAf32), 3));
@@ -92,7 +90,7 @@ public class RenderTests {
 	
 	[Fact]
 	public void PipelineStateComesBack() {
-		Device device = RenderTests.device();
+		Device device = BackendTests.device();
 		Pipeline pipeline = device.createPipeline();
 		pipeline.setShader(device.createShader(Shader.Type.Fragment, "void main() {}", ""));
 		Assert.False(pipeline.create());
@@ -149,7 +147,7 @@ public class RenderTests {
 	
 	[Fact]
 	public void BuildsATracingFromAnOffsetOfItsBuffer() {
-		Device device = RenderTests.device();
+		Device device = BackendTests.device();
 		Tracing tracing = device.createTracing(3, Format.RGBf32, 12, 3, Format.Ru32);
 		tracing.setVertexBuffer(0, device.createBuffer(Buffer.Flags.Tracing, 36));
 		tracing.setIndexBuffer(0, device.createBuffer(Buffer.Flags.Tracing, 12));
@@ -160,7 +158,7 @@ public class RenderTests {
 	
 	[Fact]
 	public void DispatchesRunWholeGroupsOverWhatIsBound() {
-		Device device = RenderTests.device();
+		Device device = BackendTests.device();
 		Kernel kernel = device.createKernel().setStorages(1);
 		Assert.False(kernel.create());
 		Assert.True(kernel.createShader("void main() {}", "GROUP_SIZE=8"));
@@ -211,7 +209,7 @@ public class RenderTests {
 		Shader.removeInclude("tint.h");
 		System.IO.Directory.Delete(dir, true);
 		
-		Device device = RenderTests.device();
+		Device device = BackendTests.device();
 		Texture texture = device.createTexture2D(Format.RGBAu8n, 2, 2);
 		Texture resolve = device.createTexture2D(Format.RGBAu8n, 2, 2);
 		Target target = create(device, texture, Target.Operation.BeginClear | Target.Operation.EndResolve, 0.0f, 1.0f, 0.0f, 1.0f);

@@ -10,7 +10,7 @@ public class SortTests {
 	PrefixScan scan = new PrefixScan();
 	
 	public SortTests() {
-		device = BackendTests.device(Platform.VK);
+		device = BackendTests.device();
 		compute = device.createCompute();
 		Assert.True(scan.create(device, PrefixScan.Mode.Single));
 	}
