@@ -129,8 +129,7 @@ TS_API tsBool tsDecoderJPEG_dispatch_cCDJMTTcScS(DecoderJPEG *self, Compute *com
 	Image image;
 	Size size;
 	FILE *file = fmemopen(bytes.getSlice(src_slice->face, src_slice->layer, src_slice->mipmap), bytes.getSliceSize(src_slice->mipmap), "rb");
-	if(!decoder_jpeg_load(file, &image, mode, &size) || !ts_copy_slice(&dest->image, Origin { 0, 0, 0 }, *dest_slice, &image, Slice {})) return false;
-	return true;
+	return decoder_jpeg_load(file, &image, mode, &size) && ts_copy_slice(&dest->image, Origin { 0, 0, 0 }, *dest_slice, &image, Slice {});
 }
 TS_API tsBool tsDecoderJPEG_dispatch_cCDJMTTcS(DecoderJPEG *self, Compute *compute, uint32_t mode, Texture *dest, Texture *src, const Slice *src_slice) {
 	const Slice first = {};
