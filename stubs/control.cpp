@@ -62,6 +62,13 @@ namespace {
 		control->events.changed = true;
 		changed(control);
 	}
+	// a slider's or scroll's value stays in its range, and a changed value set with its callback calls it
+	template <class T> void set_value(T *control, double v, bool callback) {
+		v = control->clamp(v);
+		if(v == control->value) return;
+		control->value = v;
+		if(callback) changed_event(control, control->changed);
+	}
 	
 	struct ControlRoot;
 	struct Control {
@@ -416,13 +423,7 @@ namespace {
 		explicit ControlSlider(const char *str = nullptr) : ControlText(Slider, str) { }
 		// the value stays in the range
 		double clamp(double v) const { return std::max(min, std::min(v, max)); }
-		// a changed value set with its callback calls it
-		void set(double v, bool callback) {
-			v = clamp(v);
-			if(v == value) return;
-			value = v;
-			if(callback) changed_event(this, changed);
-		}
+		void set(double v, bool callback) { set_value(this, v, callback); }
 		void press(float x, float y) override { pressed(this); drag(x, y); }
 		void drag(float x, float y) override { double t = along(this, x, y, false); if(t >= 0.0) set(min + (max - min) * t, true); }
 		void release(float x, float y) override { (void)x; (void)y; released(this); }
@@ -442,12 +443,7 @@ namespace {
 		ControlScroll() : ControlText(Scroll) { }
 		// the frame stays inside the range
 		double clamp(double v) const { return std::max(0.0, std::min(v, range - frame)); }
-		void set(double v, bool callback) {
-			v = clamp(v);
-			if(v == value) return;
-			value = v;
-			if(callback) changed_event(this, changed);
-		}
+		void set(double v, bool callback) { set_value(this, v, callback); }
 		// the frame's middle goes under the mouse
 		void press(float x, float y) override { drag(x, y); }
 		void drag(float x, float y) override { double t = along(this, x, y, vertical); if(t >= 0.0) set(range * t - frame * 0.5, true); }
