@@ -90,13 +90,16 @@ namespace {
 #define TS_DIALOG_UPDATE(CLASS, TYPE) \
 	TS_API void ts##CLASS##_setUpdateCallback(TYPE *self, UpdateCallback func, void *data) { self->update_func = func; self->update_data = data; }
 
-// DialogMessage: Flags Yes 1, No 2, Ok 4, Cancel 8; Result Close 0, Cancel 1, Ok 2, No 3, Yes 4
-TS_API DialogMessage *tsDialogMessage_new_ss(const char *title, const char *message) {
-	DialogMessage *self = new DialogMessage();
+// a new dialog with its title and its one text (the message, file or directory)
+template <class T> static T *ts_dialog(const char *title, std::string T::*text, const char *str) {
+	T *self = new T();
 	self->title = ts_str(title);
-	self->message = ts_str(message);
+	self->*text = ts_str(str);
 	return self;
 }
+
+// DialogMessage: Flags Yes 1, No 2, Ok 4, Cancel 8; Result Close 0, Cancel 1, Ok 2, No 3, Yes 4
+TS_API DialogMessage *tsDialogMessage_new_ss(const char *title, const char *message) { return ts_dialog(title, &DialogMessage::message, message); }
 TS_API DialogMessage *tsDialogMessage_new_cSs(const String *title, const char *message) { return tsDialogMessage_new_ss(ts_cstr(title), message); }
 TS_API DialogMessage *tsDialogMessage_new_scS(const char *title, const String *message) { return tsDialogMessage_new_ss(title, ts_cstr(message)); }
 TS_API DialogMessage *tsDialogMessage_new_cScS(const String *title, const String *message) { return tsDialogMessage_new_ss(ts_cstr(title), ts_cstr(message)); }
@@ -120,12 +123,7 @@ TS_API uint32_t tsDialogMessage_run(DialogMessage *self, uint32_t flags) {
 }
 
 // DialogFileOpen and DialogFileSave: Result Cancel 0, Ok 1
-static DialogFile *ts_dialog_file(const char *title, const char *name) {
-	DialogFile *self = new DialogFile();
-	self->title = ts_str(title);
-	self->file = ts_str(name);
-	return self;
-}
+static DialogFile *ts_dialog_file(const char *title, const char *name) { return ts_dialog(title, &DialogFile::file, name); }
 TS_API DialogFile *tsDialogFileOpen_new_ss(const char *title, const char *name) { return ts_dialog_file(title, name); }
 TS_API DialogFile *tsDialogFileOpen_new_cSs(const String *title, const char *name) { return ts_dialog_file(ts_cstr(title), name); }
 TS_API DialogFile *tsDialogFileOpen_new_scS(const char *title, const String *name) { return ts_dialog_file(title, ts_cstr(name)); }
@@ -176,12 +174,7 @@ TS_API uint32_t tsDialogFileSave_run(DialogFile *self, uint32_t flags) {
 }
 
 // DialogDirectory: Result Cancel 0, Ok 1
-TS_API DialogDirectory *tsDialogDirectory_new_ss(const char *title, const char *name) {
-	DialogDirectory *self = new DialogDirectory();
-	self->title = ts_str(title);
-	self->directory = ts_str(name);
-	return self;
-}
+TS_API DialogDirectory *tsDialogDirectory_new_ss(const char *title, const char *name) { return ts_dialog(title, &DialogDirectory::directory, name); }
 TS_API DialogDirectory *tsDialogDirectory_new_cSs(const String *title, const char *name) { return tsDialogDirectory_new_ss(ts_cstr(title), name); }
 TS_API DialogDirectory *tsDialogDirectory_new_scS(const char *title, const String *name) { return tsDialogDirectory_new_ss(title, ts_cstr(name)); }
 TS_API DialogDirectory *tsDialogDirectory_new_cScS(const String *title, const String *name) { return tsDialogDirectory_new_ss(ts_cstr(title), ts_cstr(name)); }
@@ -343,12 +336,7 @@ TS_API uint32_t tsDialogMenu_run(DialogMenu *self, uint32_t flags) {
 }
 
 // DialogProgress: Result Cancel 0, Ok 1; run answers Ok, and with nothing shown close has nothing to take down
-TS_API DialogProgress *tsDialogProgress_new_ss(const char *title, const char *message) {
-	DialogProgress *self = new DialogProgress();
-	self->title = ts_str(title);
-	self->message = ts_str(message);
-	return self;
-}
+TS_API DialogProgress *tsDialogProgress_new_ss(const char *title, const char *message) { return ts_dialog(title, &DialogProgress::message, message); }
 TS_API DialogProgress *tsDialogProgress_new_cSs(const String *title, const char *message) { return tsDialogProgress_new_ss(ts_cstr(title), message); }
 TS_API DialogProgress *tsDialogProgress_new_scS(const char *title, const String *message) { return tsDialogProgress_new_ss(title, ts_cstr(message)); }
 TS_API DialogProgress *tsDialogProgress_new_cScS(const String *title, const String *message) { return tsDialogProgress_new_ss(ts_cstr(title), ts_cstr(message)); }
