@@ -214,19 +214,16 @@ TS_API tsBool tsWindow_setHidden(Window *self, tsBool hidden) {
 	return true;
 }
 TS_API tsBool tsWindow_isHidden(const Window *self) { return self->hidden; }
-TS_API tsBool tsWindow_setFocused(Window *self, tsBool focused) {
-	if(self->focused == (focused != 0)) return true;
-	self->focused = focused;
-	if(self->focus_func) self->focus_func(focused != 0, self->focus_data);
+// a changed focus or minimized flag calls its callback
+static bool ts_set_flag(bool &flag, tsBool value, FlagCallback func, void *data) {
+	if(flag == (value != 0)) return true;
+	flag = value;
+	if(func) func(value != 0, data);
 	return true;
 }
+TS_API tsBool tsWindow_setFocused(Window *self, tsBool focused) { return ts_set_flag(self->focused, focused, self->focus_func, self->focus_data); }
 TS_API tsBool tsWindow_isFocused(const Window *self) { return self->focused; }
-TS_API tsBool tsWindow_setMinimized(Window *self, tsBool minimized) {
-	if(self->minimized == (minimized != 0)) return true;
-	self->minimized = minimized;
-	if(self->pause_func) self->pause_func(minimized != 0, self->pause_data);
-	return true;
-}
+TS_API tsBool tsWindow_setMinimized(Window *self, tsBool minimized) { return ts_set_flag(self->minimized, minimized, self->pause_func, self->pause_data); }
 TS_API tsBool tsWindow_isMinimized(const Window *self) { return self->minimized; }
 TS_API tsBool tsWindow_setFullscreen(Window *self, tsBool fullscreen) {
 	self->flags = fullscreen ? (self->flags | FlagFullscreen) : (self->flags & ~FlagFullscreen);
