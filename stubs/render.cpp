@@ -1047,10 +1047,6 @@ TS_API void tsTracing_setParameters(Tracing *self, const Tracing *tracing) {
 }
 TS_API uint32_t tsTracing_getNumGeometries(const Tracing *self) { return (uint32_t)((self->type == Tracing::Bound) ? self->bounds.size() : self->vertices.size()); }
 
-// a geometry by index, or null
-template <class Geometries> static auto ts_geometry(Geometries &geometries, uint32_t index) -> decltype(&geometries[0]) {
-	return (index < geometries.size()) ? &geometries[index] : nullptr;
-}
 static uint32_t ts_add_geometry(Tracing *self, std::vector<Tracing::Geometry> &geometries, uint32_t num, uint32_t format, uint64_t stride, Buffer *buffer, uint64_t offset) {
 	Tracing::Geometry geometry;
 	geometry.num = num; geometry.format = format; geometry.stride = stride; geometry.buffer = buffer; geometry.offset = offset;
@@ -1075,9 +1071,9 @@ TS_API uint64_t tsTracing_getIndirectOffset(const Tracing *self) { return self->
 TS_API uint32_t tsTracing_addVertexBuffer(Tracing *self, uint32_t num_vertices, uint32_t format, uint64_t stride, Buffer *buffer, uint64_t offset) {
 	return ts_add_geometry(self, self->vertices, num_vertices, format, stride, buffer, offset);
 }
-TS_API uint32_t tsTracing_getVertexFormat(const Tracing *self, uint32_t index) { auto g = ts_geometry(self->vertices, index); return (g != nullptr) ? g->format : FormatUnknown; }
-TS_API uint32_t tsTracing_getVertexStride(const Tracing *self, uint32_t index) { auto g = ts_geometry(self->vertices, index); return (g != nullptr) ? (uint32_t)g->stride : 0; }
-TS_API uint64_t tsTracing_getVertexOffset(const Tracing *self, uint32_t index) { auto g = ts_geometry(self->vertices, index); return (g != nullptr) ? g->offset : 0; }
+TS_API uint32_t tsTracing_getVertexFormat(const Tracing *self, uint32_t index) { return ts_get(self->vertices, index).format; }
+TS_API uint32_t tsTracing_getVertexStride(const Tracing *self, uint32_t index) { return (uint32_t)ts_get(self->vertices, index).stride; }
+TS_API uint64_t tsTracing_getVertexOffset(const Tracing *self, uint32_t index) { return ts_get(self->vertices, index).offset; }
 
 // an index geometry's stride is the size of its format
 TS_API uint32_t tsTracing_addIndexBuffer(Tracing *self, uint32_t num_indices, uint32_t format, Buffer *buffer, uint64_t offset) {
@@ -1086,9 +1082,9 @@ TS_API uint32_t tsTracing_addIndexBuffer(Tracing *self, uint32_t num_indices, ui
 TS_API void tsTracing_setNumIndices(Tracing *self, uint32_t index, uint32_t num_indices) {
 	if(index < self->indices.size()) { self->indices[index].num = num_indices; self->built = false; }
 }
-TS_API uint32_t tsTracing_getNumIndices(const Tracing *self, uint32_t index) { auto g = ts_geometry(self->indices, index); return (g != nullptr) ? g->num : 0; }
-TS_API uint32_t tsTracing_getIndexFormat(const Tracing *self, uint32_t index) { auto g = ts_geometry(self->indices, index); return (g != nullptr) ? g->format : FormatUnknown; }
-TS_API uint64_t tsTracing_getIndexOffset(const Tracing *self, uint32_t index) { auto g = ts_geometry(self->indices, index); return (g != nullptr) ? g->offset : 0; }
+TS_API uint32_t tsTracing_getNumIndices(const Tracing *self, uint32_t index) { return ts_get(self->indices, index).num; }
+TS_API uint32_t tsTracing_getIndexFormat(const Tracing *self, uint32_t index) { return ts_get(self->indices, index).format; }
+TS_API uint64_t tsTracing_getIndexOffset(const Tracing *self, uint32_t index) { return ts_get(self->indices, index).offset; }
 
 TS_API uint32_t tsTracing_addBoundBuffer(Tracing *self, uint32_t num_bounds, uint64_t stride, Buffer *buffer, uint64_t offset) {
 	return ts_add_geometry(self, self->bounds, num_bounds, FormatUnknown, stride, buffer, offset);
@@ -1103,11 +1099,11 @@ TS_API void tsTracing_setBoundBuffer_uuBz(Tracing *self, uint32_t index, uint32_
 	tsTracing_setNumBounds(self, index, num_bounds);
 	tsTracing_setBoundBuffer_uBz(self, index, buffer, offset);
 }
-TS_API uint32_t tsTracing_getNumBounds(const Tracing *self, uint32_t index) { auto g = ts_geometry(self->bounds, index); return (g != nullptr) ? g->num : 0; }
-TS_API uint32_t tsTracing_getBoundStride(const Tracing *self, uint32_t index) { auto g = ts_geometry(self->bounds, index); return (g != nullptr) ? (uint32_t)g->stride : 0; }
-TS_API Buffer *tsTracing_getBoundBuffer(const Tracing *self, uint32_t index) { auto g = ts_geometry(self->bounds, index); return (g != nullptr) ? g->buffer : nullptr; }
-TS_API uint64_t tsTracing_getBoundOffset(const Tracing *self, uint32_t index) { auto g = ts_geometry(self->bounds, index); return (g != nullptr) ? g->offset : 0; }
-TS_API uint32_t tsTracing_getNumVertices(const Tracing *self, uint32_t index) { return (index < self->vertices.size()) ? self->vertices[index].num : 0; }
+TS_API uint32_t tsTracing_getNumBounds(const Tracing *self, uint32_t index) { return ts_get(self->bounds, index).num; }
+TS_API uint32_t tsTracing_getBoundStride(const Tracing *self, uint32_t index) { return (uint32_t)ts_get(self->bounds, index).stride; }
+TS_API Buffer *tsTracing_getBoundBuffer(const Tracing *self, uint32_t index) { return ts_get(self->bounds, index).buffer; }
+TS_API uint64_t tsTracing_getBoundOffset(const Tracing *self, uint32_t index) { return ts_get(self->bounds, index).offset; }
+TS_API uint32_t tsTracing_getNumVertices(const Tracing *self, uint32_t index) { return ts_get(self->vertices, index).num; }
 TS_API void tsTracing_setNumVertices(Tracing *self, uint32_t index, uint32_t num_vertices) {
 	if(index < self->vertices.size()) { self->vertices[index].num = num_vertices; self->built = false; }
 }
@@ -1118,7 +1114,7 @@ TS_API void tsTracing_setVertexBuffer_uuBz(Tracing *self, uint32_t index, uint32
 	tsTracing_setNumVertices(self, index, num_vertices);
 	tsTracing_setVertexBuffer_uBz(self, index, buffer, offset);
 }
-TS_API Buffer *tsTracing_getVertexBuffer(const Tracing *self, uint32_t index) { return (index < self->vertices.size()) ? self->vertices[index].buffer : nullptr; }
+TS_API Buffer *tsTracing_getVertexBuffer(const Tracing *self, uint32_t index) { return ts_get(self->vertices, index).buffer; }
 TS_API void tsTracing_setIndexBuffer_uBz(Tracing *self, uint32_t index, Buffer *buffer, uint64_t offset) {
 	if(index < self->indices.size()) { self->indices[index].buffer = buffer; self->indices[index].offset = offset; self->built = false; }
 }
@@ -1126,7 +1122,7 @@ TS_API void tsTracing_setIndexBuffer_uuBz(Tracing *self, uint32_t index, uint32_
 	tsTracing_setNumIndices(self, index, num_indices);
 	tsTracing_setIndexBuffer_uBz(self, index, buffer, offset);
 }
-TS_API Buffer *tsTracing_getIndexBuffer(const Tracing *self, uint32_t index) { return (index < self->indices.size()) ? self->indices[index].buffer : nullptr; }
+TS_API Buffer *tsTracing_getIndexBuffer(const Tracing *self, uint32_t index) { return ts_get(self->indices, index).buffer; }
 
 // the stand-in's structure is a copy of the geometry: the bytes of its vertices and indices
 TS_API uint64_t tsTracing_getBuildSize(const Tracing *self) {
