@@ -1150,9 +1150,9 @@ TS_API const char *tsTracing_getDescription(const Tracing *self) {
 	return ts_ret(ret.str());
 }
 
-// every geometry's buffer holds its data, and the build buffer holds the build size
-TS_API tsBool tsDevice_buildTracing_cTBTF(Device *self, Tracing *tracing, Buffer *buffer, uint32_t flags) {
-	if(tracing == nullptr || buffer == nullptr || buffer->data.size() < tsTracing_getBuildSize(tracing)) return false;
+// every geometry's buffer holds its data, and the build buffer holds the build size from the offset (0 without one)
+TS_API tsBool tsDevice_buildTracing_cTBzTF(Device *self, Tracing *tracing, Buffer *buffer, uint64_t offset, uint32_t flags) {
+	if(tracing == nullptr || !ts_buffer_range(buffer, offset, tsTracing_getBuildSize(tracing))) return false;
 	for(const auto *geometries : { &tracing->vertices, &tracing->indices }) {
 		for(const auto &g : *geometries) {
 			if(g.num == 0) continue;
@@ -1162,12 +1162,7 @@ TS_API tsBool tsDevice_buildTracing_cTBTF(Device *self, Tracing *tracing, Buffer
 	tracing->built = true;
 	return true;
 }
-
-// the build buffer holds the build size from the offset
-TS_API tsBool tsDevice_buildTracing_cTBzTF(Device *self, Tracing *tracing, Buffer *buffer, uint64_t offset, uint32_t flags) {
-	if(tracing == nullptr || !ts_buffer_range(buffer, offset, tsTracing_getBuildSize(tracing))) return false;
-	return tsDevice_buildTracing_cTBTF(self, tracing, buffer, flags);
-}
+TS_API tsBool tsDevice_buildTracing_cTBTF(Device *self, Tracing *tracing, Buffer *buffer, uint32_t flags) { return tsDevice_buildTracing_cTBzTF(self, tracing, buffer, 0, flags); }
 
 /*
  * Traversal
