@@ -953,39 +953,34 @@ TS_API void tsCommand_endConditional(Command *self) { self->condition = true; }
 /*
  * Tracing
  */
-// a create fills its new structure with the add and set forms below
+// a create fills its new structure with the add and set forms below, and creates it with Tracing.create
 TS_API uint32_t tsTracing_addVertexBuffer(Tracing *self, uint32_t num_vertices, uint32_t format, uint64_t stride, Buffer *buffer, uint64_t offset);
 TS_API uint32_t tsTracing_addIndexBuffer(Tracing *self, uint32_t num_indices, uint32_t format, Buffer *buffer, uint64_t offset);
 TS_API uint32_t tsTracing_addBoundBuffer(Tracing *self, uint32_t num_bounds, uint64_t stride, Buffer *buffer, uint64_t offset);
 TS_API void tsTracing_setInstanceBuffer_uBz(Tracing *self, uint32_t num_instances, Buffer *buffer, uint64_t offset);
-TS_API Tracing *tsDevice_createTracing_cuFzuFTF(Device *self, uint32_t num_vertices, uint32_t vertex_format, uint64_t vertex_stride, uint32_t num_indices, uint32_t index_format, uint32_t flags) {
-	if(!self->created || num_vertices == 0 || vertex_stride == 0) return nullptr;
-	Tracing *tracing = ts_device_object(self, new Tracing());
-	tracing->type = Tracing::Triangle;
-	tracing->flags = flags;
-	tsTracing_addVertexBuffer(tracing, num_vertices, vertex_format, vertex_stride, nullptr, 0);
-	tsTracing_addIndexBuffer(tracing, num_indices, index_format, nullptr, 0);
-	return tracing;
-}
+TS_API tsBool tsTracing_create(Tracing *self, uint32_t type, uint32_t flags);
 // an empty structure, for Tracing.create
 TS_API Tracing *tsDevice_createTracing_c(Device *self) { return self->created ? ts_device_object(self, new Tracing()) : nullptr; }
+TS_API Tracing *tsDevice_createTracing_cuFzuFTF(Device *self, uint32_t num_vertices, uint32_t vertex_format, uint64_t vertex_stride, uint32_t num_indices, uint32_t index_format, uint32_t flags) {
+	Tracing *tracing = tsDevice_createTracing_c(self);
+	if(tracing == nullptr) return nullptr;
+	tsTracing_addVertexBuffer(tracing, num_vertices, vertex_format, vertex_stride, nullptr, 0);
+	tsTracing_addIndexBuffer(tracing, num_indices, index_format, nullptr, 0);
+	return tsTracing_create(tracing, Tracing::Triangle, flags) ? tracing : nullptr;
+}
 
 // an instance structure and a bound structure keep their one geometry as the triangle one keeps its own
 TS_API Tracing *tsDevice_createTracing_cuBzTF(Device *self, uint32_t num_instances, Buffer *instance_buffer, uint64_t instance_offset, uint32_t flags) {
-	if(!self->created || num_instances == 0) return nullptr;
-	Tracing *tracing = ts_device_object(self, new Tracing());
-	tracing->type = Tracing::Instance;
-	tracing->flags = flags;
+	Tracing *tracing = tsDevice_createTracing_c(self);
+	if(tracing == nullptr) return nullptr;
 	tsTracing_setInstanceBuffer_uBz(tracing, num_instances, instance_buffer, instance_offset);
-	return tracing;
+	return tsTracing_create(tracing, Tracing::Instance, flags) ? tracing : nullptr;
 }
 TS_API Tracing *tsDevice_createTracing_cuzBzTF(Device *self, uint32_t num_bounds, uint64_t bound_stride, Buffer *bound_buffer, uint64_t bound_offset, uint32_t flags) {
-	if(!self->created || num_bounds == 0 || bound_stride == 0) return nullptr;
-	Tracing *tracing = ts_device_object(self, new Tracing());
-	tracing->type = Tracing::Bound;
-	tracing->flags = flags;
+	Tracing *tracing = tsDevice_createTracing_c(self);
+	if(tracing == nullptr) return nullptr;
 	tsTracing_addBoundBuffer(tracing, num_bounds, bound_stride, bound_buffer, bound_offset);
-	return tracing;
+	return tsTracing_create(tracing, Tracing::Bound, flags) ? tracing : nullptr;
 }
 
 // a copy is a new structure: it is not built
