@@ -953,39 +953,34 @@ TS_API void tsCommand_endConditional(Command *self) { self->condition = true; }
 /*
  * Tracing
  */
-// a create fills its new structure with the add and set forms below
+// a create fills its new structure with the add and set forms below, and creates it with Tracing.create
 TS_API uint32_t tsTracing_addVertexBuffer(Tracing *self, uint32_t num_vertices, uint32_t format, uint64_t stride, Buffer *buffer, uint64_t offset);
 TS_API uint32_t tsTracing_addIndexBuffer(Tracing *self, uint32_t num_indices, uint32_t format, Buffer *buffer, uint64_t offset);
 TS_API uint32_t tsTracing_addBoundBuffer(Tracing *self, uint32_t num_bounds, uint64_t stride, Buffer *buffer, uint64_t offset);
 TS_API void tsTracing_setInstanceBuffer_uBz(Tracing *self, uint32_t num_instances, Buffer *buffer, uint64_t offset);
-TS_API Tracing *tsDevice_createTracing_cuFzuFTF(Device *self, uint32_t num_vertices, uint32_t vertex_format, uint64_t vertex_stride, uint32_t num_indices, uint32_t index_format, uint32_t flags) {
-	if(!self->created || num_vertices == 0 || vertex_stride == 0) return nullptr;
-	Tracing *tracing = ts_device_object(self, new Tracing());
-	tracing->type = Tracing::Triangle;
-	tracing->flags = flags;
-	tsTracing_addVertexBuffer(tracing, num_vertices, vertex_format, vertex_stride, nullptr, 0);
-	tsTracing_addIndexBuffer(tracing, num_indices, index_format, nullptr, 0);
-	return tracing;
-}
+TS_API tsBool tsTracing_create(Tracing *self, uint32_t type, uint32_t flags);
 // an empty structure, for Tracing.create
 TS_API Tracing *tsDevice_createTracing_c(Device *self) { return self->created ? ts_device_object(self, new Tracing()) : nullptr; }
+TS_API Tracing *tsDevice_createTracing_cuFzuFTF(Device *self, uint32_t num_vertices, uint32_t vertex_format, uint64_t vertex_stride, uint32_t num_indices, uint32_t index_format, uint32_t flags) {
+	Tracing *tracing = tsDevice_createTracing_c(self);
+	if(tracing == nullptr) return nullptr;
+	tsTracing_addVertexBuffer(tracing, num_vertices, vertex_format, vertex_stride, nullptr, 0);
+	tsTracing_addIndexBuffer(tracing, num_indices, index_format, nullptr, 0);
+	return tsTracing_create(tracing, Tracing::Triangle, flags) ? tracing : nullptr;
+}
 
 // an instance structure and a bound structure keep their one geometry as the triangle one keeps its own
 TS_API Tracing *tsDevice_createTracing_cuBzTF(Device *self, uint32_t num_instances, Buffer *instance_buffer, uint64_t instance_offset, uint32_t flags) {
-	if(!self->created || num_instances == 0) return nullptr;
-	Tracing *tracing = ts_device_object(self, new Tracing());
-	tracing->type = Tracing::Instance;
-	tracing->flags = flags;
+	Tracing *tracing = tsDevice_createTracing_c(self);
+	if(tracing == nullptr) return nullptr;
 	tsTracing_setInstanceBuffer_uBz(tracing, num_instances, instance_buffer, instance_offset);
-	return tracing;
+	return tsTracing_create(tracing, Tracing::Instance, flags) ? tracing : nullptr;
 }
 TS_API Tracing *tsDevice_createTracing_cuzBzTF(Device *self, uint32_t num_bounds, uint64_t bound_stride, Buffer *bound_buffer, uint64_t bound_offset, uint32_t flags) {
-	if(!self->created || num_bounds == 0 || bound_stride == 0) return nullptr;
-	Tracing *tracing = ts_device_object(self, new Tracing());
-	tracing->type = Tracing::Bound;
-	tracing->flags = flags;
+	Tracing *tracing = tsDevice_createTracing_c(self);
+	if(tracing == nullptr) return nullptr;
 	tsTracing_addBoundBuffer(tracing, num_bounds, bound_stride, bound_buffer, bound_offset);
-	return tracing;
+	return tsTracing_create(tracing, Tracing::Bound, flags) ? tracing : nullptr;
 }
 
 // a copy is a new structure: it is not built
@@ -1047,10 +1042,6 @@ TS_API void tsTracing_setParameters(Tracing *self, const Tracing *tracing) {
 }
 TS_API uint32_t tsTracing_getNumGeometries(const Tracing *self) { return (uint32_t)((self->type == Tracing::Bound) ? self->bounds.size() : self->vertices.size()); }
 
-// a geometry by index, or null
-template <class Geometries> static auto ts_geometry(Geometries &geometries, uint32_t index) -> decltype(&geometries[0]) {
-	return (index < geometries.size()) ? &geometries[index] : nullptr;
-}
 static uint32_t ts_add_geometry(Tracing *self, std::vector<Tracing::Geometry> &geometries, uint32_t num, uint32_t format, uint64_t stride, Buffer *buffer, uint64_t offset) {
 	Tracing::Geometry geometry;
 	geometry.num = num; geometry.format = format; geometry.stride = stride; geometry.buffer = buffer; geometry.offset = offset;
@@ -1075,9 +1066,9 @@ TS_API uint64_t tsTracing_getIndirectOffset(const Tracing *self) { return self->
 TS_API uint32_t tsTracing_addVertexBuffer(Tracing *self, uint32_t num_vertices, uint32_t format, uint64_t stride, Buffer *buffer, uint64_t offset) {
 	return ts_add_geometry(self, self->vertices, num_vertices, format, stride, buffer, offset);
 }
-TS_API uint32_t tsTracing_getVertexFormat(const Tracing *self, uint32_t index) { auto g = ts_geometry(self->vertices, index); return (g != nullptr) ? g->format : FormatUnknown; }
-TS_API uint32_t tsTracing_getVertexStride(const Tracing *self, uint32_t index) { auto g = ts_geometry(self->vertices, index); return (g != nullptr) ? (uint32_t)g->stride : 0; }
-TS_API uint64_t tsTracing_getVertexOffset(const Tracing *self, uint32_t index) { auto g = ts_geometry(self->vertices, index); return (g != nullptr) ? g->offset : 0; }
+TS_API uint32_t tsTracing_getVertexFormat(const Tracing *self, uint32_t index) { return ts_get(self->vertices, index).format; }
+TS_API uint32_t tsTracing_getVertexStride(const Tracing *self, uint32_t index) { return (uint32_t)ts_get(self->vertices, index).stride; }
+TS_API uint64_t tsTracing_getVertexOffset(const Tracing *self, uint32_t index) { return ts_get(self->vertices, index).offset; }
 
 // an index geometry's stride is the size of its format
 TS_API uint32_t tsTracing_addIndexBuffer(Tracing *self, uint32_t num_indices, uint32_t format, Buffer *buffer, uint64_t offset) {
@@ -1086,9 +1077,9 @@ TS_API uint32_t tsTracing_addIndexBuffer(Tracing *self, uint32_t num_indices, ui
 TS_API void tsTracing_setNumIndices(Tracing *self, uint32_t index, uint32_t num_indices) {
 	if(index < self->indices.size()) { self->indices[index].num = num_indices; self->built = false; }
 }
-TS_API uint32_t tsTracing_getNumIndices(const Tracing *self, uint32_t index) { auto g = ts_geometry(self->indices, index); return (g != nullptr) ? g->num : 0; }
-TS_API uint32_t tsTracing_getIndexFormat(const Tracing *self, uint32_t index) { auto g = ts_geometry(self->indices, index); return (g != nullptr) ? g->format : FormatUnknown; }
-TS_API uint64_t tsTracing_getIndexOffset(const Tracing *self, uint32_t index) { auto g = ts_geometry(self->indices, index); return (g != nullptr) ? g->offset : 0; }
+TS_API uint32_t tsTracing_getNumIndices(const Tracing *self, uint32_t index) { return ts_get(self->indices, index).num; }
+TS_API uint32_t tsTracing_getIndexFormat(const Tracing *self, uint32_t index) { return ts_get(self->indices, index).format; }
+TS_API uint64_t tsTracing_getIndexOffset(const Tracing *self, uint32_t index) { return ts_get(self->indices, index).offset; }
 
 TS_API uint32_t tsTracing_addBoundBuffer(Tracing *self, uint32_t num_bounds, uint64_t stride, Buffer *buffer, uint64_t offset) {
 	return ts_add_geometry(self, self->bounds, num_bounds, FormatUnknown, stride, buffer, offset);
@@ -1103,11 +1094,11 @@ TS_API void tsTracing_setBoundBuffer_uuBz(Tracing *self, uint32_t index, uint32_
 	tsTracing_setNumBounds(self, index, num_bounds);
 	tsTracing_setBoundBuffer_uBz(self, index, buffer, offset);
 }
-TS_API uint32_t tsTracing_getNumBounds(const Tracing *self, uint32_t index) { auto g = ts_geometry(self->bounds, index); return (g != nullptr) ? g->num : 0; }
-TS_API uint32_t tsTracing_getBoundStride(const Tracing *self, uint32_t index) { auto g = ts_geometry(self->bounds, index); return (g != nullptr) ? (uint32_t)g->stride : 0; }
-TS_API Buffer *tsTracing_getBoundBuffer(const Tracing *self, uint32_t index) { auto g = ts_geometry(self->bounds, index); return (g != nullptr) ? g->buffer : nullptr; }
-TS_API uint64_t tsTracing_getBoundOffset(const Tracing *self, uint32_t index) { auto g = ts_geometry(self->bounds, index); return (g != nullptr) ? g->offset : 0; }
-TS_API uint32_t tsTracing_getNumVertices(const Tracing *self, uint32_t index) { return (index < self->vertices.size()) ? self->vertices[index].num : 0; }
+TS_API uint32_t tsTracing_getNumBounds(const Tracing *self, uint32_t index) { return ts_get(self->bounds, index).num; }
+TS_API uint32_t tsTracing_getBoundStride(const Tracing *self, uint32_t index) { return (uint32_t)ts_get(self->bounds, index).stride; }
+TS_API Buffer *tsTracing_getBoundBuffer(const Tracing *self, uint32_t index) { return ts_get(self->bounds, index).buffer; }
+TS_API uint64_t tsTracing_getBoundOffset(const Tracing *self, uint32_t index) { return ts_get(self->bounds, index).offset; }
+TS_API uint32_t tsTracing_getNumVertices(const Tracing *self, uint32_t index) { return ts_get(self->vertices, index).num; }
 TS_API void tsTracing_setNumVertices(Tracing *self, uint32_t index, uint32_t num_vertices) {
 	if(index < self->vertices.size()) { self->vertices[index].num = num_vertices; self->built = false; }
 }
@@ -1118,7 +1109,7 @@ TS_API void tsTracing_setVertexBuffer_uuBz(Tracing *self, uint32_t index, uint32
 	tsTracing_setNumVertices(self, index, num_vertices);
 	tsTracing_setVertexBuffer_uBz(self, index, buffer, offset);
 }
-TS_API Buffer *tsTracing_getVertexBuffer(const Tracing *self, uint32_t index) { return (index < self->vertices.size()) ? self->vertices[index].buffer : nullptr; }
+TS_API Buffer *tsTracing_getVertexBuffer(const Tracing *self, uint32_t index) { return ts_get(self->vertices, index).buffer; }
 TS_API void tsTracing_setIndexBuffer_uBz(Tracing *self, uint32_t index, Buffer *buffer, uint64_t offset) {
 	if(index < self->indices.size()) { self->indices[index].buffer = buffer; self->indices[index].offset = offset; self->built = false; }
 }
@@ -1126,7 +1117,7 @@ TS_API void tsTracing_setIndexBuffer_uuBz(Tracing *self, uint32_t index, uint32_
 	tsTracing_setNumIndices(self, index, num_indices);
 	tsTracing_setIndexBuffer_uBz(self, index, buffer, offset);
 }
-TS_API Buffer *tsTracing_getIndexBuffer(const Tracing *self, uint32_t index) { return (index < self->indices.size()) ? self->indices[index].buffer : nullptr; }
+TS_API Buffer *tsTracing_getIndexBuffer(const Tracing *self, uint32_t index) { return ts_get(self->indices, index).buffer; }
 
 // the stand-in's structure is a copy of the geometry: the bytes of its vertices and indices
 TS_API uint64_t tsTracing_getBuildSize(const Tracing *self) {
@@ -1154,9 +1145,9 @@ TS_API const char *tsTracing_getDescription(const Tracing *self) {
 	return ts_ret(ret.str());
 }
 
-// every geometry's buffer holds its data, and the build buffer holds the build size
-TS_API tsBool tsDevice_buildTracing_cTBTF(Device *self, Tracing *tracing, Buffer *buffer, uint32_t flags) {
-	if(tracing == nullptr || buffer == nullptr || buffer->data.size() < tsTracing_getBuildSize(tracing)) return false;
+// every geometry's buffer holds its data, and the build buffer holds the build size from the offset (0 without one)
+TS_API tsBool tsDevice_buildTracing_cTBzTF(Device *self, Tracing *tracing, Buffer *buffer, uint64_t offset, uint32_t flags) {
+	if(tracing == nullptr || !ts_buffer_range(buffer, offset, tsTracing_getBuildSize(tracing))) return false;
 	for(const auto *geometries : { &tracing->vertices, &tracing->indices }) {
 		for(const auto &g : *geometries) {
 			if(g.num == 0) continue;
@@ -1166,12 +1157,7 @@ TS_API tsBool tsDevice_buildTracing_cTBTF(Device *self, Tracing *tracing, Buffer
 	tracing->built = true;
 	return true;
 }
-
-// the build buffer holds the build size from the offset
-TS_API tsBool tsDevice_buildTracing_cTBzTF(Device *self, Tracing *tracing, Buffer *buffer, uint64_t offset, uint32_t flags) {
-	if(tracing == nullptr || !ts_buffer_range(buffer, offset, tsTracing_getBuildSize(tracing))) return false;
-	return tsDevice_buildTracing_cTBTF(self, tracing, buffer, flags);
-}
+TS_API tsBool tsDevice_buildTracing_cTBTF(Device *self, Tracing *tracing, Buffer *buffer, uint32_t flags) { return tsDevice_buildTracing_cTBzTF(self, tracing, buffer, 0, flags); }
 
 /*
  * Traversal
