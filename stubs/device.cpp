@@ -13,7 +13,7 @@
 struct Stream;
 
 // served in render.cpp (J11) and image.cpp (J6): the Device functions here that make shaders and textures,
-// and build tracing structures together, forward to them
+// and build tracing structures together, forward to them, and a texture table names its type as an image does
 TS_API Shader *tsDevice_createShader_cSTss(Device *self, uint32_t type, const char *src, const char *format);
 TS_API Texture *tsDevice_createTexture_ccITFA(Device *self, const Image *image, uint32_t flags, void **async);
 TS_API Texture *tsDevice_createTexture_cTTFcSuTF(Device *self, uint32_t type, uint32_t format, const Size *size, uint32_t layers, uint32_t flags);
@@ -22,6 +22,7 @@ TS_API uint64_t tsTracing_getBuildSize(const Tracing *self);
 TS_API tsBool tsShader_createSPIRV(Shader *self, uint32_t type, const uint32_t *data, uint32_t size);
 TS_API tsBool tsImage_load_sIFuA(Image *self, const char *name, uint32_t flags, uint32_t offset, void **async);
 TS_API tsBool tsImage_load_StIFuA(Image *self, Stream *stream, uint32_t flags, uint32_t offset, void **async);
+TS_API const char *tsImage_getTypeName_IT(uint32_t type);
 
 // served below: what the Device functions that make a buffer, table, query or sampler call on the device's empty one
 TS_API tsBool tsBuffer_create(Buffer *self, uint32_t flags, uint64_t size, uint32_t format);
@@ -800,10 +801,7 @@ TS_API const char *tsTextureTable_getName(const TextureTable *self) { return ts_
 TS_API void tsTextureTable_clear(TextureTable *self) { ts_clear(self); }
 TS_API tsBool tsTextureTable_isCreated(const TextureTable *self) { return self->created; }
 TS_API uint32_t tsTextureTable_getType(const TextureTable *self) { return self->type; }
-TS_API const char *tsTextureTable_getTypeName(const TextureTable *self) {
-	static const char *names[] = { "Unknown", "2D", "3D", "Cube" };
-	return (self->type <= Texture::TypeCube) ? names[self->type] : names[0];
-}
+TS_API const char *tsTextureTable_getTypeName(const TextureTable *self) { return tsImage_getTypeName_IT(self->type); }
 TS_API uint32_t tsTextureTable_getSize(const TextureTable *self) { return (uint32_t)self->textures.size(); }
 TS_API tsBool tsTextureTable_isOwner(const TextureTable *self, uint32_t index) { return index < self->owners.size() && self->owners[index]; }
 // the table's own memory: a texture pointer a slot

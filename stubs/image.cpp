@@ -107,13 +107,12 @@ TS_API void tsImage_clear(Image *self) { *self = Image(); }
 TS_API tsBool tsImage_isLoaded(const Image *self) { return self->type != Image::Unknown; }
 TS_API tsBool tsImage_isAllocated(const Image *self) { return !self->data.empty(); }
 
-static const char *image_type_name(uint32_t type) {
+TS_API uint32_t tsImage_getType(const Image *self) { return self->type; }
+TS_API const char *tsImage_getTypeName_IT(uint32_t type) {
 	static const char *names[] = { "Unknown", "2D", "3D", "Cube" };
 	return names[(type <= Image::TypeCube) ? type : 0];
 }
-TS_API uint32_t tsImage_getType(const Image *self) { return self->type; }
-TS_API const char *tsImage_getTypeName_IT(uint32_t type) { return image_type_name(type); }
-TS_API const char *tsImage_getTypeName_c(const Image *self) { return image_type_name(self->type); }
+TS_API const char *tsImage_getTypeName_c(const Image *self) { return tsImage_getTypeName_IT(self->type); }
 TS_API tsBool tsImage_is2DType(const Image *self) { return self->type == Image::Type2D; }
 TS_API tsBool tsImage_is3DType(const Image *self) { return self->type == Image::Type3D; }
 TS_API tsBool tsImage_isCubeType(const Image *self) { return self->type == Image::TypeCube; }
@@ -206,7 +205,7 @@ TS_API void tsImage_setMetaInfo(Image *self, const String *str) { self->meta = t
 TS_API const char *tsImage_getMetaInfo(const Image *self) { return ts_ret(self->meta); }
 // its type, format, size, and its layers and mipmaps where it has more than one
 TS_API const char *tsImage_getDescription(const Image *self) {
-	std::string ret = std::string(image_type_name(self->type)) + " " + self->getFormatInfo().name + " " + std::to_string(self->width) + "x" + std::to_string(self->height);
+	std::string ret = std::string(tsImage_getTypeName_IT(self->type)) + " " + self->getFormatInfo().name + " " + std::to_string(self->width) + "x" + std::to_string(self->height);
 	if(self->type == Image::Type3D) ret += "x" + std::to_string(self->depth);
 	if(self->layers > 1) ret += " " + std::to_string(self->layers) + " layers";
 	if(self->mipmaps > 1) ret += " " + std::to_string(self->mipmaps) + " mipmaps";
