@@ -24,10 +24,11 @@ TS_API tsBool tsImage_load_sIFuA(Image *self, const char *name, uint32_t flags, 
 TS_API tsBool tsImage_load_StIFuA(Image *self, Stream *stream, uint32_t flags, uint32_t offset, void **async);
 TS_API const char *tsImage_getTypeName_IT(uint32_t type);
 
-// served below: what the Device functions that make a buffer, table, query or sampler call on the device's empty one
+// served below: what the Device functions that make a buffer, table, fence, query or sampler call on the device's empty one
 TS_API tsBool tsBuffer_create(Buffer *self, uint32_t flags, uint64_t size, uint32_t format);
 TS_API tsBool tsBufferTable_create(BufferTable *self, uint32_t size);
 TS_API tsBool tsTextureTable_create(TextureTable *self, uint32_t type, uint32_t size);
+TS_API tsBool tsFence_create(Fence *self, uint32_t flags);
 TS_API tsBool tsQuery_create(Query *self, uint32_t type);
 TS_API void tsSampler_setParameters(Sampler *self, const Sampler *sampler);
 
@@ -633,17 +634,11 @@ TS_API TextureTable *tsDevice_createTextureTable_ccATb(Device *self, Texture **t
 }
 TS_API void tsDevice_releaseTextureTable(Device *self, TextureTable *table) { if(table != nullptr) ts_clear(table); }
 
-TS_API Fence *tsDevice_createFence_c(Device *self) {
-	if(!self->created) return nullptr;
-	Fence *fence = ts_device_object(self, new Fence());
-	fence->created = true;
-	return fence;
-}
 TS_API Fence *tsDevice_createFence_cFF(Device *self, uint32_t flags) {
-	Fence *fence = tsDevice_createFence_c(self);
-	if(fence != nullptr) fence->flags = flags;
-	return fence;
+	Fence *fence = self->created ? ts_device_object(self, new Fence()) : nullptr;
+	return (fence != nullptr && tsFence_create(fence, flags)) ? fence : nullptr;
 }
+TS_API Fence *tsDevice_createFence_c(Device *self) { return tsDevice_createFence_cFF(self, 0); }
 // the stand-in shares nothing between devices: a fence made from a shared one is a copy of its flags
 TS_API Fence *tsDevice_createFence_cF(Device *self, const Fence *shared) { return (shared != nullptr) ? tsDevice_createFence_cFF(self, shared->flags) : nullptr; }
 
