@@ -30,6 +30,7 @@ TS_API tsBool tsBufferTable_create(BufferTable *self, uint32_t size);
 TS_API tsBool tsTextureTable_create(TextureTable *self, uint32_t type, uint32_t size);
 TS_API tsBool tsFence_create(Fence *self, uint32_t flags);
 TS_API tsBool tsQuery_create(Query *self, uint32_t type);
+TS_API void tsSampler_setAnisotropy(Sampler *self, uint32_t anisotropy);
 TS_API void tsSampler_setParameters(Sampler *self, const Sampler *sampler);
 
 static uint64_t ts_now() {
@@ -566,7 +567,7 @@ TS_API Sampler *tsDevice_createSampler_cSFSWMu(Device *self, uint32_t filter, ui
 	Sampler *sampler = ts_device_object(self, new Sampler());
 	sampler->filter = filter;
 	sampler->wrap_s = sampler->wrap_t = sampler->wrap_r = mode;
-	sampler->anisotropy = std::min(std::max(anisotropy, 1u), 16u);
+	tsSampler_setAnisotropy(sampler, anisotropy);
 	sampler->created = true;
 	return sampler;
 }
@@ -826,7 +827,7 @@ TS_API void tsSampler_setWrapMode_SWMSWMSWM(Sampler *self, uint32_t mode_s, uint
 }
 TS_API void tsSampler_setWrapMode_SWM(Sampler *self, uint32_t mode) { tsSampler_setWrapMode_SWMSWMSWM(self, mode, mode, mode); }
 TS_API void tsSampler_setFilter(Sampler *self, uint32_t filter) { self->filter = filter; }
-TS_API void tsSampler_setAnisotropy(Sampler *self, uint32_t anisotropy) { self->anisotropy = std::min(std::max(anisotropy, 1u), 16u); }	// as createSampler keeps it
+TS_API void tsSampler_setAnisotropy(Sampler *self, uint32_t anisotropy) { self->anisotropy = std::min(std::max(anisotropy, 1u), 16u); }	// 1 to 16, createSampler's too
 TS_API void tsSampler_setWrapModeS(Sampler *self, uint32_t mode) { self->wrap_s = mode; }
 TS_API void tsSampler_setWrapModeT(Sampler *self, uint32_t mode) { self->wrap_t = mode; }
 TS_API void tsSampler_setWrapModeR(Sampler *self, uint32_t mode) { self->wrap_r = mode; }
