@@ -503,7 +503,7 @@ TS_API tsBool tsImage_setData(Image *self, const void *src, const Slice *slice, 
 // marshal, so they hand back a pointer to the image's bytes (null where the image has no such pixel)
 TS_API uint8_t *tsImage_getData_ccOcS(Image *self, const Origin *origin, const Slice *slice) {
 	if(!self->isCreated() || !self->hasSlice(*slice)) return nullptr;
-	if(origin->x >= self->getWidth(slice->mipmap) || origin->y >= self->getHeight(slice->mipmap) || origin->z >= self->getDepth(slice->mipmap)) return nullptr;
+	if(!self->hasRegion(Region { origin->x, origin->y, origin->z, 1, 1, 1 }, slice->mipmap)) return nullptr;
 	return self->getPixel(origin->x, origin->y, origin->z, slice->face, slice->layer, slice->mipmap);
 }
 TS_API uint8_t *tsImage_getData_ccS(Image *self, const Slice *slice) {
