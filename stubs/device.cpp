@@ -13,7 +13,7 @@
 struct Stream;
 
 // served in render.cpp (J11) and image.cpp (J6): the Device functions here that make shaders and textures,
-// and build tracing structures together, forward to them
+// and build tracing structures together, forward to them, and a texture table names its type as an image does
 TS_API Shader *tsDevice_createShader_cSTss(Device *self, uint32_t type, const char *src, const char *format);
 TS_API Texture *tsDevice_createTexture_ccITFA(Device *self, const Image *image, uint32_t flags, void **async);
 TS_API Texture *tsDevice_createTexture_cTTFcSuTF(Device *self, uint32_t type, uint32_t format, const Size *size, uint32_t layers, uint32_t flags);
@@ -22,12 +22,15 @@ TS_API uint64_t tsTracing_getBuildSize(const Tracing *self);
 TS_API tsBool tsShader_createSPIRV(Shader *self, uint32_t type, const uint32_t *data, uint32_t size);
 TS_API tsBool tsImage_load_sIFuA(Image *self, const char *name, uint32_t flags, uint32_t offset, void **async);
 TS_API tsBool tsImage_load_StIFuA(Image *self, Stream *stream, uint32_t flags, uint32_t offset, void **async);
+TS_API const char *tsImage_getTypeName_IT(uint32_t type);
 
-// served below: what the Device functions that make a buffer, table, query or sampler call on the device's empty one
+// served below: what the Device functions that make a buffer, table, fence, query or sampler call on the device's empty one
 TS_API tsBool tsBuffer_create(Buffer *self, uint32_t flags, uint64_t size, uint32_t format);
 TS_API tsBool tsBufferTable_create(BufferTable *self, uint32_t size);
 TS_API tsBool tsTextureTable_create(TextureTable *self, uint32_t type, uint32_t size);
+TS_API tsBool tsFence_create(Fence *self, uint32_t flags);
 TS_API tsBool tsQuery_create(Query *self, uint32_t type);
+TS_API void tsSampler_setAnisotropy(Sampler *self, uint32_t anisotropy);
 TS_API void tsSampler_setParameters(Sampler *self, const Sampler *sampler);
 
 static uint64_t ts_now() {
@@ -564,7 +567,7 @@ TS_API Sampler *tsDevice_createSampler_cSFSWMu(Device *self, uint32_t filter, ui
 	Sampler *sampler = ts_device_object(self, new Sampler());
 	sampler->filter = filter;
 	sampler->wrap_s = sampler->wrap_t = sampler->wrap_r = mode;
-	sampler->anisotropy = std::min(std::max(anisotropy, 1u), 16u);
+	tsSampler_setAnisotropy(sampler, anisotropy);
 	sampler->created = true;
 	return sampler;
 }
@@ -632,17 +635,11 @@ TS_API TextureTable *tsDevice_createTextureTable_ccATb(Device *self, Texture **t
 }
 TS_API void tsDevice_releaseTextureTable(Device *self, TextureTable *table) { if(table != nullptr) ts_clear(table); }
 
-TS_API Fence *tsDevice_createFence_c(Device *self) {
-	if(!self->created) return nullptr;
-	Fence *fence = ts_device_object(self, new Fence());
-	fence->created = true;
-	return fence;
-}
 TS_API Fence *tsDevice_createFence_cFF(Device *self, uint32_t flags) {
-	Fence *fence = tsDevice_createFence_c(self);
-	if(fence != nullptr) fence->flags = flags;
-	return fence;
+	Fence *fence = self->created ? ts_device_object(self, new Fence()) : nullptr;
+	return (fence != nullptr && tsFence_create(fence, flags)) ? fence : nullptr;
 }
+TS_API Fence *tsDevice_createFence_c(Device *self) { return tsDevice_createFence_cFF(self, 0); }
 // the stand-in shares nothing between devices: a fence made from a shared one is a copy of its flags
 TS_API Fence *tsDevice_createFence_cF(Device *self, const Fence *shared) { return (shared != nullptr) ? tsDevice_createFence_cFF(self, shared->flags) : nullptr; }
 
@@ -800,10 +797,7 @@ TS_API const char *tsTextureTable_getName(const TextureTable *self) { return ts_
 TS_API void tsTextureTable_clear(TextureTable *self) { ts_clear(self); }
 TS_API tsBool tsTextureTable_isCreated(const TextureTable *self) { return self->created; }
 TS_API uint32_t tsTextureTable_getType(const TextureTable *self) { return self->type; }
-TS_API const char *tsTextureTable_getTypeName(const TextureTable *self) {
-	static const char *names[] = { "Unknown", "2D", "3D", "Cube" };
-	return (self->type <= Texture::TypeCube) ? names[self->type] : names[0];
-}
+TS_API const char *tsTextureTable_getTypeName(const TextureTable *self) { return tsImage_getTypeName_IT(self->type); }
 TS_API uint32_t tsTextureTable_getSize(const TextureTable *self) { return (uint32_t)self->textures.size(); }
 TS_API tsBool tsTextureTable_isOwner(const TextureTable *self, uint32_t index) { return index < self->owners.size() && self->owners[index]; }
 // the table's own memory: a texture pointer a slot
@@ -833,7 +827,7 @@ TS_API void tsSampler_setWrapMode_SWMSWMSWM(Sampler *self, uint32_t mode_s, uint
 }
 TS_API void tsSampler_setWrapMode_SWM(Sampler *self, uint32_t mode) { tsSampler_setWrapMode_SWMSWMSWM(self, mode, mode, mode); }
 TS_API void tsSampler_setFilter(Sampler *self, uint32_t filter) { self->filter = filter; }
-TS_API void tsSampler_setAnisotropy(Sampler *self, uint32_t anisotropy) { self->anisotropy = std::min(std::max(anisotropy, 1u), 16u); }	// as createSampler keeps it
+TS_API void tsSampler_setAnisotropy(Sampler *self, uint32_t anisotropy) { self->anisotropy = std::min(std::max(anisotropy, 1u), 16u); }	// 1 to 16, createSampler's too
 TS_API void tsSampler_setWrapModeS(Sampler *self, uint32_t mode) { self->wrap_s = mode; }
 TS_API void tsSampler_setWrapModeT(Sampler *self, uint32_t mode) { self->wrap_t = mode; }
 TS_API void tsSampler_setWrapModeR(Sampler *self, uint32_t mode) { self->wrap_r = mode; }
