@@ -42,12 +42,10 @@ TS_DELETE(PrefixScan)
 TS_API tsBool tsPrefixScan_isValidPtr(const PrefixScan *self) { return self != nullptr && self->created; }
 TS_API tsBool tsPrefixScan_isOwnerPtr(const PrefixScan *self) { return self != nullptr; }
 
+// groups and regions must not be zero; the mode, groups and regions are not kept
 TS_API tsBool tsPrefixScan_create_cDPSMuuA(PrefixScan *self, Device *device, uint32_t mode, uint32_t groups, uint32_t regions, Async **async) {
 	if(device == nullptr || !device->created || groups == 0 || regions == 0) return false;
 	ts_device_object(device, self);
-	self->flags = ts_mode_flags(mode);
-	self->groups = groups;
-	self->regions = regions;
 	self->created = true;
 	ts_async_task(async);
 	return true;

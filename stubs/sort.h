@@ -36,7 +36,6 @@ template <class Type> inline Type *ts_elements(Buffer *buffer, uint32_t offset, 
 }
 
 struct PrefixScan : DeviceObject {
-	uint32_t flags = 0, groups = 0, regions = 0;
 	bool created = false;
 };
 
