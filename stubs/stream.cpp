@@ -236,16 +236,25 @@ TS_API tsBool tsStream_writeu64e(Stream *self, uint64_t value) { return ts_write
 TS_API tsBool tsStream_writei32e(Stream *self, int32_t value) { return ts_write_encoded(self, ts_zigzag(value)); }
 TS_API tsBool tsStream_writei64e(Stream *self, int64_t value) { return ts_write_encoded(self, ts_zigzag(value)); }
 
-// strings: a u32 length and the bytes
+// strings and packed blocks: a u32 length and the bytes; a write answers whether both were written, a read
+// fills a std::string or a byte vector and answers whether both were read
+static bool ts_write_block(Stream *self, const void *data, size_t size) {
+	return ts_write(self, (uint32_t)size) && self->write(data, size) == size;
+}
+template <class Type> static bool ts_read_block(Stream *self, Type &block) {
+	uint8_t ok = 1;
+	block.resize(ts_read<uint32_t>(self, &ok));
+	return ok && self->read(block.data(), block.size()) == block.size();
+}
+
 TS_API tsBool tsStream_writeString_s(Stream *self, const char *str) {
 	std::string s = ts_str(str);
-	return ts_write(self, (uint32_t)s.size()) && self->write(s.data(), s.size()) == s.size();
+	return ts_write_block(self, s.data(), s.size());
 }
 TS_API tsBool tsStream_writeString_cS(Stream *self, const String *str) { return tsStream_writeString_s(self, ts_cstr(str)); }
 TS_API const char *tsStream_readString_br(Stream *self, uint8_t *status) {
-	uint8_t ok = 1;
-	std::string ret(ts_read<uint32_t>(self, &ok), '\0');
-	if(!ok || self->read(&ret[0], ret.size()) != ret.size()) {
+	std::string ret;
+	if(!ts_read_block(self, ret)) {
 		if(status) *status = 0;
 		return ts_ret(std::string());
 	}
@@ -333,16 +342,7 @@ TS_API tsBool tsStream_readToken_Sb(Stream *self, String *dest, tsBool clear) {
 	return status;
 }
 
-// packed blocks: a u32 packed size and the packed bytes
-static uint64_t ts_write_block(Stream *self, const std::vector<uint8_t> &block) {
-	if(!ts_write(self, (uint32_t)block.size()) || self->write(block.data(), block.size()) != block.size()) return 0;
-	return block.size();
-}
-static bool ts_read_block(Stream *self, std::vector<uint8_t> &block) {
-	uint8_t ok = 1;
-	block.resize(ts_read<uint32_t>(self, &ok));
-	return ok && self->read(block.data(), block.size()) == block.size();
-}
+// packed blocks are written and read as strings are (ts_write_block, ts_read_block): a u32 packed size and the packed bytes
 
 // size bytes of src packed by zlib (compress2) into data at the level (the default one for a negative level, at most 9); false where zlib fails
 static bool ts_compress(std::vector<uint8_t> &data, const void *src, uint64_t size, int32_t level) {
@@ -356,7 +356,7 @@ static bool ts_compress(std::vector<uint8_t> &data, const void *src, uint64_t si
 TS_API uint64_t tsStream_writeZip(Stream *self, const void *src, uint64_t size, int32_t level) {
 	std::vector<uint8_t> block;
 	if(!ts_compress(block, src, size, level)) return 0;
-	return ts_write_block(self, block);
+	return ts_write_block(self, block.data(), block.size()) ? block.size() : 0;
 }
 TS_API uint64_t tsStream_readZip(Stream *self, void *dest, uint64_t size) {
 	std::vector<uint8_t> block;
@@ -372,7 +372,7 @@ TS_API uint64_t tsStream_writeLz4(Stream *self, const void *src, uint64_t size, 
 		: LZ4_compress_default((const char*)src, (char*)block.data(), (int)size, (int)block.size());
 	if(length <= 0) return 0;
 	block.resize(length);
-	return ts_write_block(self, block);
+	return ts_write_block(self, block.data(), block.size()) ? block.size() : 0;
 }
 TS_API uint64_t tsStream_writeZipFast(Stream *self, const void *src, uint64_t size) { return tsStream_writeZip(self, src, size, Z_BEST_SPEED); }
 TS_API uint64_t tsStream_writeZipBest(Stream *self, const void *src, uint64_t size) { return tsStream_writeZip(self, src, size, Z_BEST_COMPRESSION); }
