@@ -72,9 +72,8 @@ namespace Example {
 			Image cube = new Image();
 			cube.createCube(Format.RGBAf32, 8);
 			for(uint face = 0; face < 6; face++) {
-				ImageSampler side = new ImageSampler(cube, new Slice(face, 0, 0));
 				float v = (face == 0) ? 1.0f : 0.25f;
-				for(uint y = 0; y < 8; y++) for(uint x = 0; x < 8; x++) side.set2D(x, y, new ImageColor(v, v, v, 1.0f));
+				new ImageSampler(cube, new Slice(face, 0, 0)).clear(new ImageColor(v, v, v, 1.0f));
 			}
 			Texture texture = device.createTexture(cube);
 			Texture filtered = device.createTexture(cube);
