@@ -25,10 +25,10 @@ public class RenderTests {
 		return query.getStatistics(true).num_vertices;
 	}
 	
-	static Target create(Device device, Texture texture, Target.Operation op, float r, float g, float b, float a) {
+	static Target create(Device device, Texture texture, Target.Operation op, float r, float g, float b, float a, Slice slice = default) {
 		Target target = device.createTarget();
 		target.setClearColor(r, g, b, a);
-		target.setColorTexture(texture, op, new Slice());
+		target.setColorTexture(texture, op, slice);
 		return target;
 	}
 	
@@ -67,9 +67,7 @@ public class RenderTests {
 		// a target over mipmap 1 of a texture with 3 clears that mipmap
 		Texture mipmapped = device.createTexture2D(Format.RGBAu8n, 4, 4);
 		Assert.True(device.createMipmaps(mipmapped));
-		Target target = device.createTarget();
-		target.setClearColor(0.25f, 0.5f, 0.75f, 1.0f);
-		target.setColorTexture(mipmapped, Target.Operation.BeginClear, new Slice(0, 0, 1));
+		Target target = create(device, mipmapped, Target.Operation.BeginClear, 0.25f, 0.5f, 0.75f, 1.0f, new Slice(0, 0, 1));
 		Assert.Equal(3u, target.getMipmaps());
 		Assert.True(target.begin());
 		Image mipmap = new Image();
@@ -235,9 +233,7 @@ public class RenderTests {
 		Texture mipmapped = device.createTexture2D(Format.RGBAu8n, 4, 4);
 		Assert.True(device.createMipmaps(mipmapped));
 		Texture small = device.createTexture2D(Format.RGBAu8n, 2, 2);
-		Target lower = device.createTarget();
-		lower.setClearColor(0.0f, 0.0f, 1.0f, 1.0f);
-		lower.setColorTexture(mipmapped, Target.Operation.BeginClear | Target.Operation.EndResolve, new Slice(0, 0, 1));
+		Target lower = create(device, mipmapped, Target.Operation.BeginClear | Target.Operation.EndResolve, 0.0f, 0.0f, 1.0f, 1.0f, new Slice(0, 0, 1));
 		lower.setColorResolve(small, new Slice());
 		Assert.True(lower.begin());
 		lower.end();
