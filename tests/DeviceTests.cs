@@ -24,9 +24,7 @@ public class DeviceTests {
 		Assert.Equal(new uint[] { 0, 1, 20, 7 }, read(device, copy, 4));
 		Texture texture = device.createTexture2D(Format.RGBAu8n, 3, 2);
 		Assert.True(device.setTexture(texture, ImageTests.rgba(3, 2, out _)));
-		Image back = new Image();
-		Assert.True(device.getTexture(texture, back));
-		Assert.Equal(21u, ImageTests.code(back, 2, 1));
+		Assert.Equal(21u, FilterTests.texel(device, texture, 0, 2, 1).b);
 		Assert.Equal(Platform.VK, texture.getPlatform());
 		// the empty creates give an empty object of the device, which its own create makes
 		Buffer empty = device.createBuffer();
@@ -115,9 +113,7 @@ public class DeviceTests {
 		Texture texture = device.createTexture2D(Format.RGBAu8n, 3, 2);
 		Assert.True(device.setTexture(texture, new Origin(1, 1, 0), ImageTests.rgba(2, 1, out _)));
 		Assert.False(device.setTexture(texture, new Origin(2, 1, 0), ImageTests.rgba(2, 1, out _)));
-		Image back = new Image();
-		Assert.True(device.getTexture(texture, back));
-		Assert.Equal(10u, ImageTests.code(back, 2, 1));
+		Assert.Equal(10u, FilterTests.texel(device, texture, 0, 2, 1).b);
 		Texture cube = device.createTexture(Texture.Type.Cube, Format.RGBAu8n, new Size(2, 2, 1));
 		Assert.True(device.setTexture(cube, new Slice(3, 0, 0), ImageTests.rgba(2, 2, out _)));
 		Assert.False(device.setTexture(cube, new Slice(6, 0, 0), ImageTests.rgba(2, 2, out _)));
