@@ -15,6 +15,7 @@
 // Format values of the binding's Format enum (002_Evaluator/src/IxtevioCS.cs) that the stand-ins name
 enum {
 	FormatUnknown = 0,
+	FormatRu8 = 2,
 	FormatRu8n = 4,
 	FormatRGu8n = 8,
 	FormatRGBu8n = 12,
@@ -25,6 +26,7 @@ enum {
 	FormatRu32 = 42,
 	FormatRf32 = 43,
 	FormatRGf32 = 46,
+	FormatRGBf32 = 49,
 	FormatRGBAf32 = 52,
 	FormatRGBu10Au2n = 69,
 	FormatDf32 = 126,

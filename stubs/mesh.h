@@ -28,7 +28,6 @@ namespace ixmesh {
 	struct BoundSpheref { Vector3f center; float radius; };
 	
 	// the binding's enums
-	enum { FormatRu8 = 2, FormatRGBf32 = 49, FormatRGBAf32 = 52 };
 	enum { AttributePosition = 1 };
 	enum { IndicesTriangle = 3, IndicesTetrahedron = 5 };
 	
