@@ -1669,12 +1669,11 @@ TS_API Matrix4x3f tsMeshAttribute_getMinTransform(const MeshAttribute *self) {
 	for(int i = 0; i < 3; i++) row(ret, i) = Vector4f { (float)v[i][0], (float)v[i][1], (float)v[i][2], 0.0f };
 	std::vector<Vector3f> points = get_points(self);
 	Matrix4x3f itransform = inverse(ret);
-	Vector3f min = {}, max = {};
-	for(size_t i = 0; i < points.size(); i++) {
-		Vector3f p = point(itransform, points[i]);
-		for(int j = 0; j < 3; j++) { (&min.x)[j] = i ? std::min((&min.x)[j], (&p.x)[j]) : (&p.x)[j]; (&max.x)[j] = i ? std::max((&max.x)[j], (&p.x)[j]) : (&p.x)[j]; }
-	}
-	Vector3f center = point(ret, (min + max) * 0.5f);
+	for(Vector3f &p : points) p = point(itransform, p);
+	// the center of the points' bound box in that frame (zero without points)
+	BoundBoxf box = {}; BoundSpheref sphere = {};
+	get_bounds(points, box, sphere);
+	Vector3f center = point(ret, sphere.center);
 	ret.row_0.w = center.x; ret.row_1.w = center.y; ret.row_2.w = center.z;
 	return ret;
 }
