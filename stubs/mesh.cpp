@@ -20,6 +20,9 @@
 
 using namespace ixmesh;
 
+// the unit quaternion of a rotation matrix's rows (math.cpp), through its C function
+TS_API void tsQuaterniond_set(Quaterniond *q, const Vector4d *row_0, const Vector4d *row_1, const Vector4d *row_2);
+
 namespace ixmesh {
 	
 	// the binding's enums that the work below names
@@ -108,14 +111,13 @@ namespace ixmesh {
 		return ret;
 	}
 	
-	// the unit quaternion of a rotation matrix, and the rotation matrix of a unit quaternion
+	// the unit quaternion of a rotation matrix (tsQuaterniond_set on its rows), and the rotation matrix of a unit quaternion
 	inline Quaternionf to_quaternion(const double m[3][3]) {
-		double x, y, z, w, trace = m[0][0] + m[1][1] + m[2][2];
-		if(trace > 0.0) { double k = std::sqrt(trace + 1.0) * 2.0; w = 0.25 * k; x = (m[2][1] - m[1][2]) / k; y = (m[0][2] - m[2][0]) / k; z = (m[1][0] - m[0][1]) / k; }
-		else if(m[0][0] > m[1][1] && m[0][0] > m[2][2]) { double k = std::sqrt(1.0 + m[0][0] - m[1][1] - m[2][2]) * 2.0; w = (m[2][1] - m[1][2]) / k; x = 0.25 * k; y = (m[0][1] + m[1][0]) / k; z = (m[0][2] + m[2][0]) / k; }
-		else if(m[1][1] > m[2][2]) { double k = std::sqrt(1.0 + m[1][1] - m[0][0] - m[2][2]) * 2.0; w = (m[0][2] - m[2][0]) / k; x = (m[0][1] + m[1][0]) / k; y = 0.25 * k; z = (m[1][2] + m[2][1]) / k; }
-		else { double k = std::sqrt(1.0 + m[2][2] - m[0][0] - m[1][1]) * 2.0; w = (m[1][0] - m[0][1]) / k; x = (m[0][2] + m[2][0]) / k; y = (m[1][2] + m[2][1]) / k; z = 0.25 * k; }
-		return Quaternionf { (float)x, (float)y, (float)z, (float)w };
+		Vector4d rows[3];
+		for(int i = 0; i < 3; i++) rows[i] = Vector4d { m[i][0], m[i][1], m[i][2], 0.0 };
+		Quaterniond q;
+		tsQuaterniond_set(&q, &rows[0], &rows[1], &rows[2]);
+		return Quaternionf { (float)q.x, (float)q.y, (float)q.z, (float)q.w };
 	}
 	inline void to_matrix(const Quaternionf &q, double r[3][3]) {
 		double x = q.x, y = q.y, z = q.z, w = q.w;

@@ -19,6 +19,7 @@ namespace ixmesh {
 	struct Vector3d { double x, y, z; };
 	struct Vector4d { double x, y, z, w; };
 	struct Quaternionf { float x, y, z, w; };
+	struct Quaterniond { double x, y, z, w; };
 	struct Color { float r, g, b, a; };
 	struct Matrix3x2f { Vector3f row_0, row_1; };
 	struct Matrix4x3f { Vector4f row_0, row_1, row_2; };
