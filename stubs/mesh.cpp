@@ -363,9 +363,11 @@ namespace ixmesh {
 	
 	// interpolation of each key kind (slerp on the shorter arc for rotations), and the largest difference of
 	// two values' components (a quaternion and its negation are one rotation)
-	inline Vector3d lerp(const Vector3d &a, const Vector3d &b, float k) { return Vector3d { a.x + (b.x - a.x) * k, a.y + (b.y - a.y) * k, a.z + (b.z - a.z) * k }; }
-	inline Vector3f lerp(const Vector3f &a, const Vector3f &b, float k) { return Vector3f { a.x + (b.x - a.x) * k, a.y + (b.y - a.y) * k, a.z + (b.z - a.z) * k }; }
-	inline Vector4f lerp(const Vector4f &a, const Vector4f &b, float k) { return Vector4f { a.x + (b.x - a.x) * k, a.y + (b.y - a.y) * k, a.z + (b.z - a.z) * k, a.w + (b.w - a.w) * k }; }
+	template <class Type> Type lerp(const Type &a, const Type &b, float k) {
+		Type ret;
+		for(size_t i = 0; i < sizeof(Type) / sizeof(a.x); i++) (&ret.x)[i] = (&a.x)[i] + ((&b.x)[i] - (&a.x)[i]) * k;
+		return ret;
+	}
 	inline Quaternionf lerp(const Quaternionf &a, Quaternionf b, float k) {
 		float c = a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
 		if(c < 0.0f) { b = Quaternionf { -b.x, -b.y, -b.z, -b.w }; c = -c; }
