@@ -878,8 +878,10 @@ namespace ixmesh {
 		bool ret = false;
 		for(MeshAttribute *normal : std::vector<MeshAttribute*>(geometry->attributes)) {
 			uint32_t index = (normal->type == AttributeNormal) ? find_attribute(geometry, AttributeTangent, normal->index) : ~0u;
-			MeshAttribute *tangent = (index != ~0u) ? geometry->attributes[index] : nullptr, *basis = new MeshAttribute();
-			if(!tangent || tangent->indices != normal->indices || !pack_attributes(basis, normal, tangent, FormatRGBAf32)) continue;
+			MeshAttribute *tangent = (index != ~0u) ? geometry->attributes[index] : nullptr;
+			if(!tangent || tangent->indices != normal->indices) continue;
+			MeshAttribute *basis = new MeshAttribute();
+			if(!pack_attributes(basis, normal, tangent, FormatRGBAf32)) continue;
 			basis->index = normal->index;
 			geometry->add_attribute(basis, basis->indices);
 			if(remove) { remove_owned(geometry->attributes, normal, &MeshAttribute::geometry); remove_owned(geometry->attributes, tangent, &MeshAttribute::geometry); }
@@ -890,8 +892,9 @@ namespace ixmesh {
 	inline bool unpack_attributes(MeshGeometry *geometry, bool remove) {
 		bool ret = false;
 		for(MeshAttribute *basis : std::vector<MeshAttribute*>(geometry->attributes)) {
+			if(basis->type != AttributeBasis) continue;
 			MeshAttribute *normal = new MeshAttribute(), *tangent = new MeshAttribute();
-			if(basis->type != AttributeBasis || !unpack_attributes(basis, normal, tangent)) continue;
+			if(!unpack_attributes(basis, normal, tangent)) continue;
 			normal->index = tangent->index = basis->index;
 			geometry->add_attribute(normal, normal->indices);
 			geometry->add_attribute(tangent, tangent->indices);
