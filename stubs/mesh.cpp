@@ -20,6 +20,9 @@
 
 using namespace ixmesh;
 
+// the unit quaternion of a rotation matrix's rows (math.cpp), through its C function
+TS_API void tsQuaterniond_set(Quaterniond *q, const Vector4d *row_0, const Vector4d *row_1, const Vector4d *row_2);
+
 namespace ixmesh {
 	
 	// the binding's enums that the work below names
@@ -108,14 +111,13 @@ namespace ixmesh {
 		return ret;
 	}
 	
-	// the unit quaternion of a rotation matrix, and the rotation matrix of a unit quaternion
+	// the unit quaternion of a rotation matrix (tsQuaterniond_set on its rows), and the rotation matrix of a unit quaternion
 	inline Quaternionf to_quaternion(const double m[3][3]) {
-		double x, y, z, w, trace = m[0][0] + m[1][1] + m[2][2];
-		if(trace > 0.0) { double k = std::sqrt(trace + 1.0) * 2.0; w = 0.25 * k; x = (m[2][1] - m[1][2]) / k; y = (m[0][2] - m[2][0]) / k; z = (m[1][0] - m[0][1]) / k; }
-		else if(m[0][0] > m[1][1] && m[0][0] > m[2][2]) { double k = std::sqrt(1.0 + m[0][0] - m[1][1] - m[2][2]) * 2.0; w = (m[2][1] - m[1][2]) / k; x = 0.25 * k; y = (m[0][1] + m[1][0]) / k; z = (m[0][2] + m[2][0]) / k; }
-		else if(m[1][1] > m[2][2]) { double k = std::sqrt(1.0 + m[1][1] - m[0][0] - m[2][2]) * 2.0; w = (m[0][2] - m[2][0]) / k; x = (m[0][1] + m[1][0]) / k; y = 0.25 * k; z = (m[1][2] + m[2][1]) / k; }
-		else { double k = std::sqrt(1.0 + m[2][2] - m[0][0] - m[1][1]) * 2.0; w = (m[1][0] - m[0][1]) / k; x = (m[0][2] + m[2][0]) / k; y = (m[1][2] + m[2][1]) / k; z = 0.25 * k; }
-		return Quaternionf { (float)x, (float)y, (float)z, (float)w };
+		Vector4d rows[3];
+		for(int i = 0; i < 3; i++) rows[i] = Vector4d { m[i][0], m[i][1], m[i][2], 0.0 };
+		Quaterniond q;
+		tsQuaterniond_set(&q, &rows[0], &rows[1], &rows[2]);
+		return Quaternionf { (float)q.x, (float)q.y, (float)q.z, (float)q.w };
 	}
 	inline void to_matrix(const Quaternionf &q, double r[3][3]) {
 		double x = q.x, y = q.y, z = q.z, w = q.w;
@@ -361,9 +363,11 @@ namespace ixmesh {
 	
 	// interpolation of each key kind (slerp on the shorter arc for rotations), and the largest difference of
 	// two values' components (a quaternion and its negation are one rotation)
-	inline Vector3d lerp(const Vector3d &a, const Vector3d &b, float k) { return Vector3d { a.x + (b.x - a.x) * k, a.y + (b.y - a.y) * k, a.z + (b.z - a.z) * k }; }
-	inline Vector3f lerp(const Vector3f &a, const Vector3f &b, float k) { return Vector3f { a.x + (b.x - a.x) * k, a.y + (b.y - a.y) * k, a.z + (b.z - a.z) * k }; }
-	inline Vector4f lerp(const Vector4f &a, const Vector4f &b, float k) { return Vector4f { a.x + (b.x - a.x) * k, a.y + (b.y - a.y) * k, a.z + (b.z - a.z) * k, a.w + (b.w - a.w) * k }; }
+	template <class Type> Type lerp(const Type &a, const Type &b, float k) {
+		Type ret;
+		for(size_t i = 0; i < sizeof(Type) / sizeof(a.x); i++) (&ret.x)[i] = (&a.x)[i] + ((&b.x)[i] - (&a.x)[i]) * k;
+		return ret;
+	}
 	inline Quaternionf lerp(const Quaternionf &a, Quaternionf b, float k) {
 		float c = a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
 		if(c < 0.0f) { b = Quaternionf { -b.x, -b.y, -b.z, -b.w }; c = -c; }
@@ -874,8 +878,10 @@ namespace ixmesh {
 		bool ret = false;
 		for(MeshAttribute *normal : std::vector<MeshAttribute*>(geometry->attributes)) {
 			uint32_t index = (normal->type == AttributeNormal) ? find_attribute(geometry, AttributeTangent, normal->index) : ~0u;
-			MeshAttribute *tangent = (index != ~0u) ? geometry->attributes[index] : nullptr, *basis = new MeshAttribute();
-			if(!tangent || tangent->indices != normal->indices || !pack_attributes(basis, normal, tangent, FormatRGBAf32)) continue;
+			MeshAttribute *tangent = (index != ~0u) ? geometry->attributes[index] : nullptr;
+			if(!tangent || tangent->indices != normal->indices) continue;
+			MeshAttribute *basis = new MeshAttribute();
+			if(!pack_attributes(basis, normal, tangent, FormatRGBAf32)) continue;
 			basis->index = normal->index;
 			geometry->add_attribute(basis, basis->indices);
 			if(remove) { remove_owned(geometry->attributes, normal, &MeshAttribute::geometry); remove_owned(geometry->attributes, tangent, &MeshAttribute::geometry); }
@@ -886,8 +892,9 @@ namespace ixmesh {
 	inline bool unpack_attributes(MeshGeometry *geometry, bool remove) {
 		bool ret = false;
 		for(MeshAttribute *basis : std::vector<MeshAttribute*>(geometry->attributes)) {
+			if(basis->type != AttributeBasis) continue;
 			MeshAttribute *normal = new MeshAttribute(), *tangent = new MeshAttribute();
-			if(basis->type != AttributeBasis || !unpack_attributes(basis, normal, tangent)) continue;
+			if(!unpack_attributes(basis, normal, tangent)) continue;
 			normal->index = tangent->index = basis->index;
 			geometry->add_attribute(normal, normal->indices);
 			geometry->add_attribute(tangent, tangent->indices);
@@ -1669,12 +1676,11 @@ TS_API Matrix4x3f tsMeshAttribute_getMinTransform(const MeshAttribute *self) {
 	for(int i = 0; i < 3; i++) row(ret, i) = Vector4f { (float)v[i][0], (float)v[i][1], (float)v[i][2], 0.0f };
 	std::vector<Vector3f> points = get_points(self);
 	Matrix4x3f itransform = inverse(ret);
-	Vector3f min = {}, max = {};
-	for(size_t i = 0; i < points.size(); i++) {
-		Vector3f p = point(itransform, points[i]);
-		for(int j = 0; j < 3; j++) { (&min.x)[j] = i ? std::min((&min.x)[j], (&p.x)[j]) : (&p.x)[j]; (&max.x)[j] = i ? std::max((&max.x)[j], (&p.x)[j]) : (&p.x)[j]; }
-	}
-	Vector3f center = point(ret, (min + max) * 0.5f);
+	for(Vector3f &p : points) p = point(itransform, p);
+	// the center of the points' bound box in that frame (zero without points)
+	BoundBoxf box = {}; BoundSpheref sphere = {};
+	get_bounds(points, box, sphere);
+	Vector3f center = point(ret, sphere.center);
 	ret.row_0.w = center.x; ret.row_1.w = center.y; ret.row_2.w = center.z;
 	return ret;
 }
