@@ -99,7 +99,7 @@ public unsafe sealed class ControlEdit : ControlText {
 	static extern uint tsControlEdit_getNumCodes(HandleRef self);
 	/// imported
 	[DllImport("libIxtevioC_arm64.dylib", EntryPoint = "tsControlEdit_getCodes")]
-	static extern uint[] tsControlEdit_getCodes(HandleRef self);
+	static extern uint* tsControlEdit_getCodes(HandleRef self);
 	/// imported
 	[DllImport("libIxtevioC_arm64.dylib", EntryPoint = "tsControlEdit_setCurrentIndex")]
 	static extern void tsControlEdit_setCurrentIndex(HandleRef self, uint index, uint selection_index);
@@ -282,7 +282,11 @@ public unsafe sealed class ControlEdit : ControlText {
 	}
 	/// method
 	public uint[] getCodes() {
-		return tsControlEdit_getCodes(self);
+		uint num = tsControlEdit_getNumCodes(self);
+		uint* codes = tsControlEdit_getCodes(self);
+		uint[] ret = new uint[num];
+		for(uint i = 0; i < num; i++) ret[i] = codes[i];
+		return ret;
 	}
 	/// method
 	public void setCurrentIndex(uint index, uint selection_index=~0u) {
