@@ -142,7 +142,7 @@ namespace Ixtevio {
 
 		public ImageSampler(ImageSampler ptr)
 		{
-			self = new HandleRef(this, ptr.getSelfPtr());
+			self = new HandleRef(ptr, ptr.getSelfPtr());
 		}
 
 		public ImageSampler(IntPtr ptr)
