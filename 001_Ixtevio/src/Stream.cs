@@ -58,7 +58,7 @@ namespace Ixtevio {
 		[DllImport(Library, EntryPoint = "tsStream_seekCur")]
 		private static extern bool tsStream_seekCur(HandleRef self, long offset);
 		[DllImport(Library, EntryPoint = "tsStream_getData")]
-		private static extern byte[] tsStream_getData(HandleRef self);
+		private static extern nint tsStream_getData(HandleRef self);
 		[DllImport(Library, EntryPoint = "tsStream_read")]
 		private static extern ulong tsStream_read(HandleRef self, nint dest, ulong size);
 		[DllImport(Library, EntryPoint = "tsStream_write")]
@@ -230,7 +230,13 @@ namespace Ixtevio {
 		public bool seekBack(ulong offset) { return tsStream_seekBack(self, offset); }
 		public bool seekCur(long offset) { return tsStream_seekCur(self, offset); }
 
-		public byte[] getData() { return tsStream_getData(self); }
+		public byte[] getData() {
+			nint data = tsStream_getData(self);
+			if(data == 0) return null;
+			byte[] ret = new byte[getSize()];
+			Marshal.Copy(data, ret, 0, ret.Length);
+			return ret;
+		}
 
 		public ulong read(nint dest, ulong size) { return tsStream_read(self, dest, size); }
 		public ulong read<Type>(ref Type[] dest) {

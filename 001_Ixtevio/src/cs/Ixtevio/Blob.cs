@@ -35,7 +35,7 @@ public sealed class Blob : Stream {
 	[DllImport("libIxtevioC_arm64.dylib")] private static extern bool tsBlob_setData_u8pz(HandleRef self, byte[] data, UInt64 size);
 	[DllImport("libIxtevioC_arm64.dylib")] private static extern bool tsBlob_setData_bl(HandleRef self, byte[] blob);
 	[DllImport("libIxtevioC_arm64.dylib")] private static extern bool tsBlob_setData_cB(HandleRef self, HandleRef blob);
-	[DllImport("libIxtevioC_arm64.dylib")] private static extern byte[] tsBlob_getData_c(HandleRef self);
+	[DllImport("libIxtevioC_arm64.dylib")] private static extern IntPtr tsBlob_getData_c(HandleRef self);
 	[DllImport("libIxtevioC_arm64.dylib")] private static extern IntPtr tsBlob_encodeBase64(HandleRef self, UInt64 size);
 	[DllImport("libIxtevioC_arm64.dylib")] private static extern bool tsBlob_decodeBase64(HandleRef self, string src);
 	[DllImport("libIxtevioC_arm64.dylib")] private static extern void tsBlob_getMD5_urz(HandleRef self, UInt32[] hash, UInt64 size);
@@ -67,7 +67,13 @@ public sealed class Blob : Stream {
 	public bool setData(byte[] data, UInt64 size) { return tsBlob_setData_u8pz(self, data, size); }
 	public bool setData(byte[] blob) { return tsBlob_setData_bl(self, blob); }
 	public bool setData(Blob blob) { return tsBlob_setData_cB(self, blob.getSelf()); }
-	public byte[] getData() { return tsBlob_getData_c(self); }
+	public byte[] getData() {
+		IntPtr data = tsBlob_getData_c(self);
+		if(data == IntPtr.Zero) return null;
+		byte[] ret = new byte[getSize()];
+		Marshal.Copy(data, ret, 0, ret.Length);
+		return ret;
+	}
 	public string encodeBase64(UInt64 size = 0) { return Base.getString(tsBlob_encodeBase64(self, size)); }
 	public bool decodeBase64(string src) { return tsBlob_decodeBase64(self, src); }
 	public void getMD5(UInt32[] hash, UInt64 size = 0) { tsBlob_getMD5_urz(self, hash, size); }
