@@ -169,6 +169,10 @@ public class Target {
 		owner = tsTarget_isOwnerPtr(self);
 	}
 
+	protected Target(bool owner){
+		this.owner = owner;
+	}
+
 	~Target(){
 		if(owner) tsTarget_delete(self);
 	}
@@ -473,22 +477,22 @@ public sealed class D3D12Target : Target {
 	[DllImport("libIxtevioC_arm64.dylib")]
 	private static extern ulong tsD3D12Target_getDepthStencilView(HandleRef self);
 
-	public D3D12Target(){
+	public D3D12Target() : base(true){
 		self = new HandleRef(this,tsD3D12Target_new());
 		owner = true;
 	}
 
-	public D3D12Target(D3D12Target ptr){
+	public D3D12Target(D3D12Target ptr) : base(true){
 		self = new HandleRef(this,tsD3D12Target_copyPtr(ptr.getSelf()));
 		owner = true;
 	}
 
-	public D3D12Target(IntPtr ptr){
+	public D3D12Target(IntPtr ptr) : base(false){
 		self = new HandleRef(this,ptr);
 		owner = tsD3D12Target_isOwnerPtr(self);
 	}
 
-	public D3D12Target(Target ptr){
+	public D3D12Target(Target ptr) : base(false){
 		self = new HandleRef(this,tsD3D12Target_castTargetPtr(ptr.getSelf()));
 	}
 
