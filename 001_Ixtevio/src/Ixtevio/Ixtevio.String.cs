@@ -24,7 +24,7 @@ public sealed class String {
 		owner = true;
 	}
 	public String(String ptr) {
-		self = new HandleRef(this, ptr.getSelfPtr());
+		self = new HandleRef(ptr, ptr.getSelfPtr());
 	}
 	public String(IntPtr ptr) {
 		self = new HandleRef(this, ptr);

@@ -270,7 +270,7 @@ namespace Ixtevio {
 			owner = true;
 		}
 		public String(String ptr) {
-			self = new System.Runtime.InteropServices.HandleRef(this,ptr.getSelfPtr());
+			self = new System.Runtime.InteropServices.HandleRef(ptr,ptr.getSelfPtr());
 		}
 		public String(System.IntPtr ptr) {
 			self = new System.Runtime.InteropServices.HandleRef(this,ptr);
