@@ -22,7 +22,7 @@ public sealed class FUTarget : Target {
 
 	public FUTarget() { self = new System.Runtime.InteropServices.HandleRef(this, tsFUTarget_new()); owner = true; }
 
-	public FUTarget(Target[] targets, bool owner = false) { self = new System.Runtime.InteropServices.HandleRef(this, tsFUTarget_new_cATb(System.Array.ConvertAll<Target, System.IntPtr>(targets, target => target.getSelfPtr()), (uint)targets.Length, owner)); owner = true; }
+	public FUTarget(Target[] targets, bool owner = false) { self = new System.Runtime.InteropServices.HandleRef(this, tsFUTarget_new_cATb(System.Array.ConvertAll<Target, System.IntPtr>(targets, target => target.getSelfPtr()), (uint)targets.Length, owner)); this.owner = true; }
 
 	/*************************************************************************\
 	 * API Pointer
