@@ -68,7 +68,7 @@ namespace Ixtevio {
 		[System.Runtime.InteropServices.DllImport("libIxtevioC_arm64d.dylib", EntryPoint = "tsControlEdit_getNumCodes")]
 		private static extern uint tsControlEdit_getNumCodes(System.Runtime.InteropServices.HandleRef self);
 		[System.Runtime.InteropServices.DllImport("libIxtevioC_arm64d.dylib", EntryPoint = "tsControlEdit_getCodes")]
-		private static extern uint[] tsControlEdit_getCodes(System.Runtime.InteropServices.HandleRef self);
+		private static extern System.IntPtr tsControlEdit_getCodes(System.Runtime.InteropServices.HandleRef self);
 		[System.Runtime.InteropServices.DllImport("libIxtevioC_arm64d.dylib", EntryPoint = "tsControlEdit_setCurrentIndex")]
 		private static extern void tsControlEdit_setCurrentIndex(System.Runtime.InteropServices.HandleRef self, uint index, uint selection_index);
 		[System.Runtime.InteropServices.DllImport("libIxtevioC_arm64d.dylib", EntryPoint = "tsControlEdit_getCurrentIndex")]
@@ -172,7 +172,10 @@ namespace Ixtevio {
 			return tsControlEdit_getNumCodes(self);
 		}
 		public uint[] getCodes() {
-			return tsControlEdit_getCodes(self);
+			System.IntPtr codes_ = tsControlEdit_getCodes(self);
+			uint[] codes = new uint[getNumCodes()];
+			for(int i = 0; i < codes.Length; i++) codes[i] = (uint)System.Runtime.InteropServices.Marshal.ReadInt32(codes_, i * sizeof(uint));
+			return codes;
 		}
 		public void setCurrentIndex(uint index, uint selection_index = uint.MaxValue) {
 			tsControlEdit_setCurrentIndex(self, index, selection_index);
