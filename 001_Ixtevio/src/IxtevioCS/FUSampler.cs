@@ -118,25 +118,25 @@ public sealed class FUSampler : Sampler {
 	/** @} */
 
 
-	public FUSampler() {
+	public FUSampler() : base(true) {
 		self = new HandleRef(this,tsFUSampler_new());
 		owner = true;
 	}
-	public FUSampler(Sampler[] samplers,bool owner = false) {
+	public FUSampler(Sampler[] samplers,bool owner = false) : base(true) {
 		IntPtr[] samplers_p = new IntPtr[samplers.Length];
 		for(int samplers_i = 0;samplers_i < samplers.Length;++samplers_i) samplers_p[samplers_i] = samplers[samplers_i].getSelfPtr();
 		self = new HandleRef(this,tsFUSampler_new_cASb(samplers_p, (UInt32)samplers.Length, owner));
 		this.owner = true;
 	}
-	public FUSampler(FUSampler ptr) {
+	public FUSampler(FUSampler ptr) : base(true) {
 		self = new HandleRef(this,tsFUSampler_copyPtr(ptr.getSelf()));
 		owner = true;
 	}
-	public FUSampler(IntPtr ptr) {
+	public FUSampler(IntPtr ptr) : base(false) {
 		self = new HandleRef(this,ptr);
 		owner = tsFUSampler_isOwnerPtr(self);
 	}
-	public FUSampler(Sampler ptr) {
+	public FUSampler(Sampler ptr) : base(false) {
 		self = new HandleRef(this,tsFUSampler_castSamplerPtr(ptr.getSelf()));
 	}
 	public Sampler toSampler() {

@@ -102,19 +102,19 @@ public sealed class MTLSampler : Sampler {
 	/** @} */
 
 
-	public MTLSampler() {
+	public MTLSampler() : base(true) {
 		self = new HandleRef(this,tsMTLSampler_new());
 		owner = true;
 	}
-	public MTLSampler(MTLSampler ptr) {
+	public MTLSampler(MTLSampler ptr) : base(true) {
 		self = new HandleRef(this,tsMTLSampler_copyPtr(ptr.getSelf()));
 		owner = true;
 	}
-	public MTLSampler(IntPtr ptr) {
+	public MTLSampler(IntPtr ptr) : base(false) {
 		self = new HandleRef(this,ptr);
 		owner = tsMTLSampler_isOwnerPtr(self);
 	}
-	public MTLSampler(Sampler ptr) {
+	public MTLSampler(Sampler ptr) : base(false) {
 		self = new HandleRef(this,tsMTLSampler_castSamplerPtr(ptr.getSelf()));
 	}
 	public Sampler toSampler() {

@@ -110,6 +110,10 @@ namespace Ixtevio {
 			owner = tsSampler_isOwnerPtr(this.self);
 		}
 
+		protected Sampler(bool owner) {
+			this.owner = owner;
+		}
+
 		~Sampler() {
 			if(owner) tsSampler_delete(self);
 		}

@@ -58,6 +58,7 @@ public class Sampler {
 	public Sampler() { self = new HandleRef(this, tsSampler_new()); owner = true; }
 	public Sampler(Sampler ptr) { self = new HandleRef(this, tsSampler_copyPtr(ptr.getSelf())); owner = true; }
 	public Sampler(IntPtr ptr) { self = new HandleRef(this, ptr); owner = tsSampler_isOwnerPtr(self); }
+	protected Sampler(HandleRef ptr) { self = ptr; }
 
 	/* Destructor
 	 */
@@ -247,10 +248,10 @@ public sealed class MTLSampler : Sampler {
 
 	/* MTL Sampler management
 	 */
-	public MTLSampler() { self = new HandleRef(this, tsMTLSampler_new()); owner = true; }
-	public MTLSampler(MTLSampler ptr) { self = new HandleRef(this, tsMTLSampler_copyPtr(ptr.getSelf())); owner = true; }
-	public MTLSampler(IntPtr ptr) { self = new HandleRef(this, ptr); owner = tsMTLSampler_isOwnerPtr(self); }
-	public MTLSampler(Sampler ptr) { self = new HandleRef(this, tsMTLSampler_castSamplerPtr(ptr.getSelf())); }
+	public MTLSampler() : base(new HandleRef()) { self = new HandleRef(this, tsMTLSampler_new()); owner = true; }
+	public MTLSampler(MTLSampler ptr) : base(new HandleRef()) { self = new HandleRef(this, tsMTLSampler_copyPtr(ptr.getSelf())); owner = true; }
+	public MTLSampler(IntPtr ptr) : base(new HandleRef()) { self = new HandleRef(this, ptr); owner = tsMTLSampler_isOwnerPtr(self); }
+	public MTLSampler(Sampler ptr) : base(new HandleRef()) { self = new HandleRef(this, tsMTLSampler_castSamplerPtr(ptr.getSelf())); }
 
 	/* Base Sampler conversion
 	 */
