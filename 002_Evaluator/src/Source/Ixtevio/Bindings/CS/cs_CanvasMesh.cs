@@ -42,6 +42,7 @@ public sealed class CanvasMesh : CanvasElement {
 	[DllImport("libIxtevioC_arm64d.dylib")] static extern void tsCanvasMesh_setVertices(HandleRef self, [Out][In] CanvasVertex[] vertices, uint num_vertices);
 	[DllImport("libIxtevioC_arm64d.dylib")] static extern void tsCanvasMesh_addVertices(HandleRef self, [Out][In] CanvasVertex[] vertices, uint num_vertices);
 	[DllImport("libIxtevioC_arm64d.dylib")] static extern CanvasVertex[] tsCanvasMesh_getVertices_c(HandleRef self);
+	[DllImport("libIxtevioC_arm64d.dylib", EntryPoint = "tsCanvasMesh_getVertices_c")] static extern IntPtr tsCanvasMesh_getVerticesPtr_c(HandleRef self);
 	[DllImport("libIxtevioC_arm64d.dylib")] static extern void tsCanvasMesh_setVertex(HandleRef self, uint index, in CanvasVertex vertex);
 	[DllImport("libIxtevioC_arm64d.dylib")] static extern CanvasVertex tsCanvasMesh_getVertex_cu(HandleRef self, uint index);
 	
@@ -72,6 +73,7 @@ public sealed class CanvasMesh : CanvasElement {
 	[DllImport("libIxtevioC_arm64d.dylib")] static extern void tsCanvasMesh_setIndices(HandleRef self, uint[] indices, uint num_indices);
 	[DllImport("libIxtevioC_arm64d.dylib")] static extern void tsCanvasMesh_addIndices_upu(HandleRef self, uint[] indices, uint num_indices);
 	[DllImport("libIxtevioC_arm64d.dylib")] static extern uint[] tsCanvasMesh_getIndices_c(HandleRef self);
+	[DllImport("libIxtevioC_arm64d.dylib", EntryPoint = "tsCanvasMesh_getIndices_c")] static extern IntPtr tsCanvasMesh_getIndicesPtr_c(HandleRef self);
 	[DllImport("libIxtevioC_arm64d.dylib")] static extern void tsCanvasMesh_setIndex(HandleRef self, uint index, uint value);
 	[DllImport("libIxtevioC_arm64d.dylib")] static extern uint tsCanvasMesh_getIndex(HandleRef self, uint index);
 	[DllImport("libIxtevioC_arm64d.dylib")] static extern void tsCanvasMesh_addIndex(HandleRef self, uint i0);
@@ -106,7 +108,15 @@ public sealed class CanvasMesh : CanvasElement {
 	public uint getNumVertices() { return tsCanvasMesh_getNumVertices(self); }
 	public void setVertices(CanvasVertex[] vertices) { tsCanvasMesh_setVertices(self, vertices, (uint)vertices.Length); }
 	public void addVertices(CanvasVertex[] vertices) { tsCanvasMesh_addVertices(self, vertices, (uint)vertices.Length); }
-	public CanvasVertex[] getVertices() { return tsCanvasMesh_getVertices_c(self); }
+	public CanvasVertex[] getVertices() {
+		int num = (int)tsCanvasMesh_getNumVertices(self);
+		CanvasVertex[] ret = new CanvasVertex[num];
+		if(num == 0) return ret;
+		IntPtr ptr = tsCanvasMesh_getVerticesPtr_c(self);
+		int size = Marshal.SizeOf(typeof(CanvasVertex));
+		for(int i = 0; i < num; i++) ret[i] = (CanvasVertex)Marshal.PtrToStructure(IntPtr.Add(ptr, i * size), typeof(CanvasVertex));
+		return ret;
+	}
 	public void setVertex(uint index, in CanvasVertex vertex) { tsCanvasMesh_setVertex(self, index, in vertex); }
 	public CanvasVertex getVertex(uint index) { return tsCanvasMesh_getVertex_cu(self, index); }
 	
@@ -136,7 +146,15 @@ public sealed class CanvasMesh : CanvasElement {
 	public uint getNumIndices() { return tsCanvasMesh_getNumIndices(self); }
 	public void setIndices(uint[] indices, uint num_indices) { tsCanvasMesh_setIndices(self, indices, num_indices); }
 	public void addIndices(uint[] indices, uint num_indices) { tsCanvasMesh_addIndices_upu(self, indices, num_indices); }
-	public uint[] getIndices() { return tsCanvasMesh_getIndices_c(self); }
+	public uint[] getIndices() {
+		int num = (int)tsCanvasMesh_getNumIndices(self);
+		uint[] ret = new uint[num];
+		if(num == 0) return ret;
+		int[] tmp = new int[num];
+		Marshal.Copy(tsCanvasMesh_getIndicesPtr_c(self), tmp, 0, num);
+		System.Buffer.BlockCopy(tmp, 0, ret, 0, num * sizeof(uint));
+		return ret;
+	}
 	public void setIndex(uint index, uint value) { tsCanvasMesh_setIndex(self, index, value); }
 	public uint getIndex(uint index) { return tsCanvasMesh_getIndex(self, index); }
 	public void addIndex(uint i0) { tsCanvasMesh_addIndex(self, i0); }
