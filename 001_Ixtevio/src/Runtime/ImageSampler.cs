@@ -75,7 +75,7 @@ namespace Ixtevio {
 		private static extern uint tsImageSampler_getComponents(HandleRef self);
 
 		[DllImport("libIxtevioC_arm64.dylib", EntryPoint = "tsImageSampler_getData_c")]
-		private static extern byte[] tsImageSampler_getData_c(HandleRef self);
+		private static extern IntPtr tsImageSampler_getData_c(HandleRef self);
 
 		[DllImport("libIxtevioC_arm64.dylib", EntryPoint = "tsImageSampler_create_IcS")]
 		private static extern bool tsImageSampler_create_IcS(HandleRef self, HandleRef image, in Slice slice);
@@ -265,7 +265,12 @@ namespace Ixtevio {
 
 		public byte[] getData()
 		{
-			return tsImageSampler_getData_c(self);
+			IntPtr data = tsImageSampler_getData_c(self);
+			if(data == IntPtr.Zero) return null;
+			ulong layers = is3DType() ? getDepth() : (isCubeType() ? getFaces() : 1u);
+			byte[] ret = new byte[getLayerSize() * layers];
+			Marshal.Copy(data, ret, 0, ret.Length);
+			return ret;
 		}
 
 		public bool create(Image image, in Slice slice)

@@ -30,7 +30,7 @@ namespace Ixtevio
         [DllImport("libIxtevioC_arm64d.dylib")] private static extern ulong tsImageSampler_getLayerSize(HandleRef self);
         [DllImport("libIxtevioC_arm64d.dylib")] private static extern uint tsImageSampler_getPixelSize(HandleRef self);
         [DllImport("libIxtevioC_arm64d.dylib")] private static extern uint tsImageSampler_getComponents(HandleRef self);
-        [DllImport("libIxtevioC_arm64d.dylib")] private static extern byte[] tsImageSampler_getData_c(HandleRef self);
+        [DllImport("libIxtevioC_arm64d.dylib")] private static extern IntPtr tsImageSampler_getData_c(HandleRef self);
         [DllImport("libIxtevioC_arm64d.dylib")] private static extern bool tsImageSampler_create_IcS(HandleRef self, HandleRef image, in Slice slice);
         [DllImport("libIxtevioC_arm64d.dylib")] private static extern bool tsImageSampler_create_ITFcSzpr(HandleRef self, Image.Type type, Format format, in Size size, ulong stride, IntPtr data);
         [DllImport("libIxtevioC_arm64d.dylib")] private static extern bool tsImageSampler_create_ITFcSzzpr(HandleRef self, Image.Type type, Format format, in Size size, ulong stride, ulong layer_size, IntPtr data);
@@ -181,7 +181,12 @@ namespace Ixtevio
 
         public byte[] getData()
         {
-            return tsImageSampler_getData_c(self);
+            IntPtr data = tsImageSampler_getData_c(self);
+            if(data == IntPtr.Zero) return null;
+            ulong layers = is3DType() ? getDepth() : (isCubeType() ? getFaces() : 1u);
+            byte[] ret = new byte[getLayerSize() * layers];
+            Marshal.Copy(data, ret, 0, ret.Length);
+            return ret;
         }
 
         public bool create(Image image, in Slice slice)
