@@ -94,13 +94,13 @@ public sealed class FUFence : Fence
 	// constructor
 	#region Constructor
 
-	public FUFence()
+	public FUFence() : base(true)
 	{
 		this.self = new HandleRef(this, tsFUFence_new());
 		this.owner = true;
 	}
 
-	public FUFence(Fence[] fences, bool owner = false)
+	public FUFence(Fence[] fences, bool owner = false) : base(true)
 	{
 		IntPtr[] self_fences = new IntPtr[fences.Length];
 		for(int i = 0; i < fences.Length; i++) self_fences[i] = fences[i].getSelfPtr();
@@ -110,7 +110,7 @@ public sealed class FUFence : Fence
 
 	/*
 	 */
-	public FUFence(FUFence ptr)
+	public FUFence(FUFence ptr) : base(true)
 	{
 		this.self = new HandleRef(this, tsFUFence_copyPtr(ptr.getSelf()));
 		this.owner = true;
@@ -119,7 +119,7 @@ public sealed class FUFence : Fence
 	/*
 	 *  implicit constructor
 	 */
-	public FUFence(IntPtr ptr)
+	public FUFence(IntPtr ptr) : base(false)
 	{
 		this.self = new HandleRef(this, ptr);
 		this.owner = tsFUFence_isOwnerPtr(this.self);
@@ -127,7 +127,7 @@ public sealed class FUFence : Fence
 
 	/*
 	 */
-	public FUFence(Fence ptr)
+	public FUFence(Fence ptr) : base(false)
 	{
 		this.self = new HandleRef(this, tsFUFence_castFencePtr(ptr.getSelf()));
 	}

@@ -162,6 +162,14 @@ public class Fence
 	}
 
 	/*
+	 *  constructor of a derived fence, which makes its own object
+	 */
+	protected Fence(bool owner)
+	{
+		this.owner = owner;
+	}
+
+	/*
 	 *  destructor
 	 */
 	~Fence()

@@ -85,7 +85,7 @@ public sealed class VKFence : Fence
 
 	/*
 	 */
-	public VKFence()
+	public VKFence() : base(true)
 	{
 		this.self = new HandleRef(this, tsVKFence_new());
 		this.owner = true;
@@ -93,7 +93,7 @@ public sealed class VKFence : Fence
 
 	/*
 	 */
-	public VKFence(VKFence ptr)
+	public VKFence(VKFence ptr) : base(true)
 	{
 		this.self = new HandleRef(this, tsVKFence_copyPtr(ptr.getSelf()));
 		this.owner = true;
@@ -102,7 +102,7 @@ public sealed class VKFence : Fence
 	/*
 	 *  implicit constructor
 	 */
-	public VKFence(IntPtr ptr)
+	public VKFence(IntPtr ptr) : base(false)
 	{
 		this.self = new HandleRef(this, ptr);
 		this.owner = tsVKFence_isOwnerPtr(this.self);
@@ -110,7 +110,7 @@ public sealed class VKFence : Fence
 
 	/*
 	 */
-	public VKFence(Fence ptr)
+	public VKFence(Fence ptr) : base(false)
 	{
 		this.self = new HandleRef(this, tsVKFence_castFencePtr(ptr.getSelf()));
 	}

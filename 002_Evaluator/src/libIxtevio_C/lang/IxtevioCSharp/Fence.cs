@@ -36,6 +36,9 @@ namespace Ixtevio {
 			self = new HandleRef(this, tsFence_new());
 			owner = true;
 		}
+		protected Fence(bool owner) {
+			this.owner = owner;
+		}
 
 		// destructor
 		[DllImport("libIxtevioC_arm64d.dylib")]
@@ -250,7 +253,7 @@ namespace Ixtevio {
 		// constructor
 		[DllImport("libIxtevioC_arm64d.dylib")]
 		private static extern System.IntPtr tsVKFence_new();
-		public VKFence() {
+		public VKFence() : base(false) {
 			self = new HandleRef(this, tsVKFence_new());
 			owner = true;
 		}
@@ -268,7 +271,7 @@ namespace Ixtevio {
 		// copy constructor
 		[DllImport("libIxtevioC_arm64d.dylib")]
 		private static extern System.IntPtr tsVKFence_copyPtr(HandleRef self);
-		public VKFence(VKFence ptr) {
+		public VKFence(VKFence ptr) : base(false) {
 			self = new HandleRef(this, tsVKFence_copyPtr(ptr.getSelf()));
 			owner = true;
 		}
@@ -324,7 +327,7 @@ namespace Ixtevio {
 		// cast constructor
 		[DllImport("libIxtevioC_arm64d.dylib")]
 		private static extern System.IntPtr tsVKFence_castFencePtr(HandleRef self);
-		public VKFence(Fence ptr) {
+		public VKFence(Fence ptr) : base(false) {
 			self = new HandleRef(this, tsVKFence_castFencePtr(ptr.getSelf()));
 		}
 
@@ -361,7 +364,7 @@ namespace Ixtevio {
 		////////////////////////////////////////////////////////////////////////////////
 
 		// pointer constructor
-		public VKFence(System.IntPtr ptr) {
+		public VKFence(System.IntPtr ptr) : base(false) {
 			self = new HandleRef(this, ptr);
 			owner = tsVKFence_isOwnerPtr(self);
 		}
@@ -390,7 +393,7 @@ namespace Ixtevio {
 		// constructor
 		[DllImport("libIxtevioC_arm64d.dylib")]
 		private static extern System.IntPtr tsFUFence_new();
-		public FUFence() {
+		public FUFence() : base(false) {
 			self = new HandleRef(this, tsFUFence_new());
 			owner = true;
 		}
@@ -398,11 +401,11 @@ namespace Ixtevio {
 		// array constructor
 		[DllImport("libIxtevioC_arm64d.dylib")]
 		private static extern System.IntPtr tsFUFence_new_cAFb(System.IntPtr [] fences, uint fences_size, bool owner);
-		public FUFence(Fence[] fences, bool owner = false) {
+		public FUFence(Fence[] fences, bool owner = false) : base(false) {
 			System.IntPtr [] _fences_ = new System.IntPtr[fences.Length];
 			for(int i = 0; i < fences.Length; i++) _fences_[i] = fences[i].getSelfPtr();
 			self = new HandleRef(this, tsFUFence_new_cAFb(_fences_, (uint)fences.Length, owner));
-			owner = true;
+			this.owner = true;
 		}
 
 		// destructor
@@ -418,7 +421,7 @@ namespace Ixtevio {
 		// copy constructor
 		[DllImport("libIxtevioC_arm64d.dylib")]
 		private static extern System.IntPtr tsFUFence_copyPtr(HandleRef self);
-		public FUFence(FUFence ptr) {
+		public FUFence(FUFence ptr) : base(false) {
 			self = new HandleRef(this, tsFUFence_copyPtr(ptr.getSelf()));
 			owner = true;
 		}
@@ -474,7 +477,7 @@ namespace Ixtevio {
 		// cast constructor
 		[DllImport("libIxtevioC_arm64d.dylib")]
 		private static extern System.IntPtr tsFUFence_castFencePtr(HandleRef self);
-		public FUFence(Fence ptr) {
+		public FUFence(Fence ptr) : base(false) {
 			self = new HandleRef(this, tsFUFence_castFencePtr(ptr.getSelf()));
 		}
 
@@ -516,7 +519,7 @@ namespace Ixtevio {
 		////////////////////////////////////////////////////////////////////////////////
 
 		// pointer constructor
-		public FUFence(System.IntPtr ptr) {
+		public FUFence(System.IntPtr ptr) : base(false) {
 			self = new HandleRef(this, ptr);
 			owner = tsFUFence_isOwnerPtr(self);
 		}
