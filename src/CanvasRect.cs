@@ -29,6 +29,7 @@ namespace Ixtevio {
 		}
 		~CanvasRect() {
 			if(owner) tsCanvasRect_delete(self);
+			owner = false;
 		}
 		
 		[DllImport(Base.LIBRARY)] private static extern void tsCanvasRect_setSize_ff(HandleRef self, float width, float height);

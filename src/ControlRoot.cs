@@ -26,6 +26,7 @@ namespace Ixtevio {
 		}
 		~ControlRoot() {
 			if(owner) tsControlRoot_delete(self);
+			owner = false;
 		}
 		
 		public void setMouse(int x, int y, Control.Button buttons) { tsControlRoot_setMouse(self, x, y, buttons); }

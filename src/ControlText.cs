@@ -32,6 +32,7 @@ namespace Ixtevio {
 		}
 		~ControlText() {
 			if(owner) tsControlText_delete(self);
+			owner = false;
 		}
 		
 		public void setText(string text) { tsControlText_setText_s(self, text); }
