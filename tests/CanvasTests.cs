@@ -24,6 +24,8 @@ public class CanvasTests {
 		mesh.addVertex(64.0f, 0.0f);
 		mesh.addVertex(0.0f, 64.0f);
 		mesh.addIndices(0, 1, 2);
+		Assert.Equal(new float[] { 0.0f, 64.0f, 0.0f }, Array.ConvertAll(mesh.getVertices(), vertex => vertex.position.x));
+		Assert.Equal(new uint[] { 0, 1, 2 }, mesh.getIndices());
 		CanvasRect rect = new CanvasRect(canvas, 4.0f);
 		rect.setPosition(-20.0f, -10.0f);
 		rect.setSize(200.0f, 150.0f);

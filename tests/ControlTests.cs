@@ -97,6 +97,7 @@ public class ControlTests {
 	[Fact]
 	public void EditSelectsBetweenItsIndicesInCodePoints() {
 		ControlEdit edit = new ControlEdit(new ControlRoot(), "h\u00e9llo");
+		Assert.Equal(new uint[] { 'h', 0xe9, 'l', 'l', 'o' }, edit.getCodes());
 		edit.setCurrentIndex(3, 1);
 		Assert.Equal("\u00e9l", edit.getSelectedText());
 		edit.setCurrentIndex(2);

@@ -205,6 +205,9 @@ public class ImageTests {
 		Assert.True(cube.createCube(Format.Ru8n, 2));
 		for(uint face = 0; face < 6; face++) new ImageSampler(cube, new Slice(face, 0, 0)).clear(new ImageColor(face * 10, 0, 0, 0));
 		ImageSampler faces = new ImageSampler(cube, new Slice());
+		byte[] texels = new byte[6 * 4];
+		for(int i = 0; i < texels.Length; i++) texels[i] = (byte)(i / 4 * 10);
+		Assert.Equal(texels, faces.getData());
 		Assert.Equal(new uint[] { 0, 30, 50 }, new uint[] { faces.getCube(1, 0.2f, 0, Image.Filter.Point).r, faces.getCube(0, -1, 0).r, faces.getCube(0.1f, 0, -1).r });
 		float tx = 0, ty = 0;
 		Assert.Equal(4u, faces.getCubeFace(0.5f, -0.5f, 1, ref tx, ref ty));

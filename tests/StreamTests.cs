@@ -97,6 +97,7 @@ public class StreamTests {
 	public void EncodesAndHashesABlob() {
 		byte[] data = Encoding.UTF8.GetBytes("Hello, Ixtevio!");
 		Blob blob = new Blob(data, (ulong)data.Length);
+		Assert.Equal(data, ((Ixtevio.Stream)blob).getData());
 		Assert.Equal(Convert.ToBase64String(data), blob.encodeBase64());
 		Assert.Equal(Convert.ToBase64String(data, 0, 4), blob.encodeBase64(4));
 		Assert.Equal(Convert.ToHexString(MD5.HashData(data)).ToLowerInvariant(), blob.getMD5());
@@ -105,6 +106,7 @@ public class StreamTests {
 		Blob decoded = new Blob();
 		Assert.True(decoded.decodeBase64("SGk="));
 		Assert.Equal(2ul, decoded.getSize());
+		Assert.Equal(Encoding.UTF8.GetBytes("Hi"), decoded.getData());
 		Assert.False(new Blob().decodeBase64("SGk"));
 		Assert.False(new Blob().decodeBase64("S!k="));
 	}
