@@ -889,7 +889,7 @@ TS_API void tsCanvasMesh_reserveVertices(CanvasMesh *self, uint32_t num_vertices
 TS_API uint32_t tsCanvasMesh_getNumVertices(CanvasMesh *self) { return (uint32_t)self->vertices.size(); }
 TS_API void tsCanvasMesh_setVertices(CanvasMesh *self, const CanvasVertex *vertices, uint32_t num_vertices) { self->vertices.assign(vertices, vertices + num_vertices); }
 TS_API void tsCanvasMesh_addVertices(CanvasMesh *self, const CanvasVertex *vertices, uint32_t num_vertices) { self->vertices.insert(self->vertices.end(), vertices, vertices + num_vertices); }
-// the vertices themselves: .NET cannot marshal the CanvasVertex[] the binding declares as its return
+// the vertices themselves, which the binding copies
 TS_API const CanvasVertex *tsCanvasMesh_getVertices_c(CanvasMesh *self) { return self->vertices.data(); }
 TS_API void tsCanvasMesh_setVertex(CanvasMesh *self, uint32_t index, const CanvasVertex *vertex) {
 	if(index < self->vertices.size()) self->vertices[index] = *vertex;
@@ -921,7 +921,7 @@ TS_API void tsCanvasMesh_setVertexColor_ucC(CanvasMesh *self, uint32_t index, co
 TS_API uint32_t tsCanvasMesh_getVertexColor(CanvasMesh *self, uint32_t index) { return tsCanvasMesh_getVertex_cu(self, index).color; }
 TS_API void tsCanvasMesh_clearIndices(CanvasMesh *self) { self->indices.clear(); }
 TS_API void tsCanvasMesh_setIndices(CanvasMesh *self, const uint32_t *indices, uint32_t num_indices) { self->indices.assign(indices, indices + num_indices); }
-// the indices themselves: .NET cannot marshal the uint[] the binding declares as its return
+// the indices themselves, which the binding copies
 TS_API const uint32_t *tsCanvasMesh_getIndices_c(CanvasMesh *self) { return self->indices.data(); }
 TS_API void tsCanvasMesh_setIndex(CanvasMesh *self, uint32_t index, uint32_t value) {
 	if(index < self->indices.size()) self->indices[index] = value;

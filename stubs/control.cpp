@@ -1075,7 +1075,7 @@ TS_API void tsControlEdit_setEditMode(ControlEdit *self, uint32_t mode) { self->
 TS_API uint32_t tsControlEdit_getEditMode(ControlEdit *self) { return self->mode; }
 TS_API void tsControlEdit_setPasswordCode(ControlEdit *self, uint32_t code) { self->password_code = code; }
 TS_API uint32_t tsControlEdit_getPasswordCode(ControlEdit *self) { return self->password_code; }
-// the text's code points (a uint[] that .NET cannot marshal as a return value: the pointer to them)
+// the text's code points, which the binding copies
 TS_API uint32_t tsControlEdit_getNumCodes(ControlEdit *self) { return utf8_length(self->text); }
 TS_API const uint32_t *tsControlEdit_getCodes(ControlEdit *self) {
 	self->codes = utf8_codes(self->text);

@@ -724,7 +724,7 @@ TS_API uint64_t tsImageSampler_getStride(ImageSampler *self) { self->update(); r
 TS_API uint64_t tsImageSampler_getLayerSize(ImageSampler *self) { self->update(); return self->layer_size; }
 TS_API uint32_t tsImageSampler_getPixelSize(ImageSampler *self) { self->update(); return self->getInfo().getPixelSize(); }
 TS_API uint32_t tsImageSampler_getComponents(ImageSampler *self) { self->update(); return self->getInfo().components; }
-// the binding declares it as returning byte[], which .NET cannot marshal: a pointer to the first texel
+// a pointer to the first texel, from which the binding copies the texels
 TS_API uint8_t *tsImageSampler_getData_c(ImageSampler *self) { self->update(); return self->data; }
 
 // every texel of the slice's face given a value

@@ -130,7 +130,7 @@ TS_API Stream *tsStream_move(Stream *self) {
 }
 
 TS_API tsBool tsStream_isOpened(Stream *self) { return self->isOpened(); }
-// a Blob and a Source hold their bytes in memory: getData gives them (a byte[] return, which .NET cannot marshal)
+// a Blob and a Source hold their bytes in memory: getData gives them, and the binding copies them
 TS_API tsBool tsStream_isMapped(Stream *self) { return dynamic_cast<Blob*>(self) != nullptr; }
 TS_API uint8_t *tsStream_getData(Stream *self) { Blob *blob = dynamic_cast<Blob*>(self); return blob ? blob->data.data() : nullptr; }
 TS_API tsBool tsStream_isAvailable(Stream *self) { return self->isAvailable(); }
@@ -514,7 +514,7 @@ TS_API uint64_t tsBlob_getCapacity(Blob *self) { return self->data.capacity(); }
 TS_API void tsBlob_setSize(Blob *self, uint64_t size) { self->data.resize(size); self->position = std::min<size_t>(self->position, size); }
 TS_API void tsBlob_setName_s(Blob *self, const char *name) { self->name = ts_str(name); }
 TS_API void tsBlob_setName_cS(Blob *self, const String *name) { tsBlob_setName_s(self, ts_cstr(name)); }
-// a byte[] return, which .NET cannot marshal
+// the bytes, which the binding copies
 TS_API uint8_t *tsBlob_getData_c(Blob *self) { return self->data.data(); }
 
 // a copy of the bytes, read from the start; a byte[] without its length cannot be copied (false)
