@@ -263,7 +263,7 @@ namespace Ixtevio {
 			self = new HandleRef(this, tsWindow_new());
 			owner = true;
 		}
-		public Window(Platform platform, uint index = 4294967295) {
+		public Window(Platform platform, uint index = uint.MaxValue) {
 			self = new HandleRef(this, tsWindow_new_Pu(platform, index));
 			owner = true;
 		}
