@@ -1,4 +1,4 @@
-// The calls on the pointer that every class answers (../shared/STANDIN-REST.md part 1): printing, copies and
+// The calls on the pointer that every class answers: printing, copies and
 // clones, and casts of controls and backend objects
 using System;
 using Ixtevio;
