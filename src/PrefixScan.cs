@@ -50,7 +50,7 @@ namespace Ixtevio {
 		[DllImport(Base.LIBRARY)] private static extern bool tsPrefixScan_create_cDPSMuuA(HandleRef self, HandleRef device, Mode mode, UInt32 groups, UInt32 regions, ref IntPtr async);
 		[DllImport(Base.LIBRARY)] private static extern bool tsPrefixScan_dispatch_CBuuPSF(HandleRef self, HandleRef compute, HandleRef data, UInt32 offset, UInt32 size, Flags flags);
 		
-		public bool create(Device device, Mode mode, UInt32 groups = 256, UInt32 regions = 1, in Async async = null) { IntPtr sync = async != null ? async.getSelfPtr() : IntPtr.Zero; return tsPrefixScan_create_cDPSMuuA(self, device.getSelf(), mode, groups, regions, ref sync); }
+		public bool create(Device device, Mode mode, UInt32 groups = 256, UInt32 regions = 1, in Async async = null) { IntPtr async_ptr = async != null ? async.getSelfPtr() : IntPtr.Zero; return tsPrefixScan_create_cDPSMuuA(self, device.getSelf(), mode, groups, regions, ref async_ptr); }
 		public bool dispatch(Compute compute, Buffer data, UInt32 offset, UInt32 size, Flags flags = Flags.None) { return tsPrefixScan_dispatch_CBuuPSF(self, compute.getSelf(), data.getSelf(), offset, size, flags); }
 		
 		public static implicit operator bool(PrefixScan ptr) { return ptr != null && tsPrefixScan_isValidPtr(ptr.getSelf()); }
