@@ -64,24 +64,24 @@ static bool ts_tobool(const std::string &str) {
 
 // arrays: the values joined by the delimiter, or by a space when there is none, with a new line after each wrap values
 template <class Type, class Func> static std::string ts_join(const Type *values, uint32_t size, const char *delimiter, uint32_t wrap, Func func) {
-	std::string ret, space = (delimiter && *delimiter) ? delimiter : " ";
+	std::string ret, separator = (delimiter && *delimiter) ? delimiter : " ";
 	for(uint32_t i = 0; values && i < size; i++) {
-		if(i) ret += (wrap && i % wrap == 0) ? std::string("\n") : space;
+		if(i) ret += (wrap && i % wrap == 0) ? std::string("\n") : separator;
 		ret += func(values[i]);
 	}
 	return ret;
 }
 // the text split at the delimiter, or at white space when there is none, into at most size values; the number read
 template <class Type, class Func> static uint32_t ts_split(const std::string &str, const char *delimiter, Type *values, uint32_t size, Func func) {
-	std::string space = ts_str(delimiter);
+	std::string separator = ts_str(delimiter);
 	const char *blank = " \t\r\n";
 	uint32_t ret = 0;
-	size_t begin = space.empty() ? str.find_first_not_of(blank) : 0;
+	size_t begin = separator.empty() ? str.find_first_not_of(blank) : 0;
 	while(values && ret < size && begin < str.size()) {
-		size_t end = space.empty() ? str.find_first_of(blank, begin) : str.find(space, begin);
+		size_t end = separator.empty() ? str.find_first_of(blank, begin) : str.find(separator, begin);
 		if(end == std::string::npos) end = str.size();
 		func(values[ret++], str.substr(begin, end - begin));
-		begin = space.empty() ? str.find_first_not_of(blank, end) : end + space.size();
+		begin = separator.empty() ? str.find_first_not_of(blank, end) : end + separator.size();
 	}
 	return ret;
 }
