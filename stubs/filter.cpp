@@ -325,7 +325,7 @@ TS_API tsBool tsCubeFilter_dispatch_cCBuTcS(CubeFilter *self, Compute *compute, 
 		total += weight;
 	});
 	// the texels' solid angles add up to 4 pi
-	double scale = 4.0 * 3.14159265358979323846 / total;
+	double scale = 4.0 * M_PI / total;
 	float *dest = (float*)(buffer->data.data() + offset);
 	for(uint32_t i = 0; i < harmonics; i++) for(uint32_t c = 0; c < 4; c++) dest[i * 4 + c] = (float)(sums[i][c] * scale);
 	return true;
