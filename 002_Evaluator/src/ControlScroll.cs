@@ -20,7 +20,7 @@ public sealed class ControlScroll : ControlText {
 	public ControlScroll(ControlScroll ptr) { self = new HandleRef(this, tsControlScroll_copyPtr(ptr.getSelf())); owner = true; }
 	public ControlScroll(IntPtr ptr) { self = new HandleRef(this, ptr); owner = tsControlScroll_isOwnerPtr(getSelf()); }
 	public ControlScroll(ControlText ptr) { self = new HandleRef(this, tsControlScroll_castControlTextPtr(ptr.getSelf())); }
-	public ControlText toControlText() { return new ControlText((IntPtr)tsControlScroll_baseControlTextPtr(getSelf())); }
+	public ControlText toControlText() { return new ControlText(tsControlScroll_baseControlTextPtr(getSelf())); }
 
 #if TS_ARM64
 	public void setVertical(bool vertical, bool text = true) { 
@@ -249,14 +249,14 @@ public sealed class ControlScroll : ControlText {
 #if TS_ARM64
 	public void setClickedCallback(ControlScroll.ClickedCallback func, IntPtr data = default) {
 		ClickedCallback_ func_ = null;
-		if(func != null) func_ = new ClickedCallback_((IntPtr a0_, IntPtr data_) => { func(new ControlScroll((IntPtr)a0_), data_); });
+		if(func != null) func_ = new ClickedCallback_((IntPtr a0_, IntPtr data_) => { func(new ControlScroll(a0_), data_); });
 		if(func_ != null) ClickedCallback_29 = GCHandle.Alloc(func_);
 		tsControlScroll_setClickedCallback(getSelf(), Base.getFunc(func_), data);
 	}
 #else
 	public void setClickedCallback(ControlScroll.ClickedCallback func, IntPtr data = default) {
 		ClickedCallback_ func_ = null;
-		if(func != null) func_ = new ClickedCallback_((IntPtr a0_, IntPtr data_) => { func(new ControlScroll((IntPtr)a0_), data_); });
+		if(func != null) func_ = new ClickedCallback_((IntPtr a0_, IntPtr data_) => { func(new ControlScroll(a0_), data_); });
 		if(func_ != null) ClickedCallback_29 = GCHandle.Alloc(func_);
 		tsControlScroll_setClickedCallback(getSelf(), Base.getFunc(func_), data);
 	}
@@ -277,14 +277,14 @@ public sealed class ControlScroll : ControlText {
 #if TS_ARM64
 	public void setChangedCallback(ControlScroll.ChangedCallback func, IntPtr data = default) {
 		ChangedCallback_ func_ = null;
-		if(func != null) func_ = new ChangedCallback_((IntPtr a0_, IntPtr data_) => { func(new ControlScroll((IntPtr)a0_), data_); });
+		if(func != null) func_ = new ChangedCallback_((IntPtr a0_, IntPtr data_) => { func(new ControlScroll(a0_), data_); });
 		if(func_ != null) ChangedCallback_32 = GCHandle.Alloc(func_);
 		tsControlScroll_setChangedCallback(getSelf(), Base.getFunc(func_), data);
 	}
 #else
 	public void setChangedCallback(ControlScroll.ChangedCallback func, IntPtr data = default) {
 		ChangedCallback_ func_ = null;
-		if(func != null) func_ = new ChangedCallback_((IntPtr a0_, IntPtr data_) => { func(new ControlScroll((IntPtr)a0_), data_); });
+		if(func != null) func_ = new ChangedCallback_((IntPtr a0_, IntPtr data_) => { func(new ControlScroll(a0_), data_); });
 		if(func_ != null) ChangedCallback_32 = GCHandle.Alloc(func_);
 		tsControlScroll_setChangedCallback(getSelf(), Base.getFunc(func_), data);
 	}
@@ -304,11 +304,11 @@ public sealed class ControlScroll : ControlText {
 	//
 #if TS_ARM64
 	public CanvasMesh getCanvasMesh() { 
-		return new CanvasMesh((IntPtr)tsControlScroll_getCanvasMesh(getSelf())); 
+		return new CanvasMesh(tsControlScroll_getCanvasMesh(getSelf())); 
 	}
 #else
 	public CanvasMesh getCanvasMesh() { 
-		return new CanvasMesh((IntPtr)tsControlScroll_getCanvasMesh(getSelf())); 
+		return new CanvasMesh(tsControlScroll_getCanvasMesh(getSelf())); 
 	}
 #endif
 	public override string ToString() { return "Ixtevio.ControlScroll: Valid: " + tsControlScroll_isValidPtr(getSelf()) + "; Owner: " + tsControlScroll_isOwnerPtr(getSelf()) + "; Const: " + tsControlScroll_isConstPtr(getSelf()) + "; Count: " + tsControlScroll_getCountPtr(getSelf()) + "; Internal: 0x" + tsControlScroll_getInternalPtr(getSelf()).ToString("x8") + "; Self: 0x" + getSelf().Handle.ToString("x8") + "; Owner: " + owner; }
