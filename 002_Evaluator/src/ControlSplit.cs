@@ -14,7 +14,7 @@ public sealed class ControlSplit : Control {
 	public ControlSplit(ControlSplit ptr) { self = new HandleRef(this, tsControlSplit_copyPtr(ptr.getSelf())); owner = true; }
 	public ControlSplit(IntPtr ptr) { self = new HandleRef(this, ptr); owner = tsControlSplit_isOwnerPtr(getSelf()); }
 	public ControlSplit(Control ptr) { self = new HandleRef(this, tsControlSplit_castControlPtr(ptr.getSelf())); }
-	public Control toControl() { return new Control((IntPtr)tsControlSplit_baseControlPtr(getSelf())); }
+	public Control toControl() { return new Control(tsControlSplit_baseControlPtr(getSelf())); }
 
 #if TS_ARM64
 	public void setAbsolute(bool absolute) { 
