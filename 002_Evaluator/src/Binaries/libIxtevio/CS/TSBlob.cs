@@ -224,10 +224,10 @@ public sealed class Blob : Stream {
 	public static string getMD5<Type>(Type[] src) {
 		int type_size = Marshal.SizeOf<Type>(src[0]);
 		int size = type_size * src.Length;
-		IntPtr src1 = Marshal.AllocHGlobal(size);
-		Base.getData(src, src1, type_size);
-		string md5 = Blob.getMD5(src1, (ulong)size);
-		Marshal.FreeHGlobal(src1);
+		IntPtr ptr = Marshal.AllocHGlobal(size);
+		Base.getData(src, ptr, type_size);
+		string md5 = Blob.getMD5(ptr, (ulong)size);
+		Marshal.FreeHGlobal(ptr);
 		return md5;
 	}
 
@@ -259,10 +259,10 @@ public sealed class Blob : Stream {
 	public static string getSHA1<Type>(Type[] src) {
 		int type_size = Marshal.SizeOf<Type>(src[0]);
 		int size = type_size * src.Length;
-		IntPtr src1 = Marshal.AllocHGlobal(size);
-		Base.getData(src, src1, type_size);
-		string sha1 = Blob.getSHA1(src1, (ulong)size);
-		Marshal.FreeHGlobal(src1);
+		IntPtr ptr = Marshal.AllocHGlobal(size);
+		Base.getData(src, ptr, type_size);
+		string sha1 = Blob.getSHA1(ptr, (ulong)size);
+		Marshal.FreeHGlobal(ptr);
 		return sha1;
 	}
 
