@@ -212,7 +212,7 @@ public sealed class GLSurface : Surface
 		       (tsGLSurface_isOwnerPtr(self) ? "True" : "False") + "; Const: " +
 		       (tsGLSurface_isConstPtr(self) ? "True" : "False") + "; Count: " +
 		       tsGLSurface_getCountPtr(self) + "; Internal: 0x" + tsGLSurface_getInternalPtr(self).ToString("x8") +
-		       "; Self: 0x" + ((IntPtr)self.Handle).ToString("x8") + "; Owner: " + owner;
+		       "; Self: 0x" + self.Handle.ToString("x8") + "; Owner: " + owner;
 	}
 
 	public static implicit operator Boolean(GLSurface ptr)
