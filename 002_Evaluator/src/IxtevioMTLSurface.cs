@@ -192,7 +192,7 @@ public sealed class MTLSurface : Surface
 		       (tsMTLSurface_isOwnerPtr(self) ? "True" : "False") + "; Const: " +
 		       (tsMTLSurface_isConstPtr(self) ? "True" : "False") + "; Count: " +
 		       tsMTLSurface_getCountPtr(self) + "; Internal: 0x" + tsMTLSurface_getInternalPtr(self).ToString("x8") +
-		       "; Self: 0x" + ((IntPtr)self.Handle).ToString("x8") + "; Owner: " + owner;
+		       "; Self: 0x" + self.Handle.ToString("x8") + "; Owner: " + owner;
 	}
 
 	public static implicit operator Boolean(MTLSurface ptr)
