@@ -322,7 +322,7 @@ public sealed class VKSurface : Surface
 		       (tsVKSurface_isOwnerPtr(self) ? "True" : "False") + "; Const: " +
 		       (tsVKSurface_isConstPtr(self) ? "True" : "False") + "; Count: " +
 		       tsVKSurface_getCountPtr(self) + "; Internal: 0x" + tsVKSurface_getInternalPtr(self).ToString("x8") +
-		       "; Self: 0x" + ((IntPtr)self.Handle).ToString("x8") + "; Owner: " + owner;
+		       "; Self: 0x" + self.Handle.ToString("x8") + "; Owner: " + owner;
 	}
 
 	public static implicit operator Boolean(VKSurface ptr)
