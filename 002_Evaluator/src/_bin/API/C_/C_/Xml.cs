@@ -68,8 +68,7 @@ public sealed class Xml {
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern bool tsXml_equalPtr(HandleRef self, HandleRef ptr);
 	public bool equalPtr(Xml ptr) {
-		bool result = tsXml_equalPtr(self, ptr.getSelf());
-		return result;
+		return tsXml_equalPtr(self, ptr.getSelf());
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
@@ -77,8 +76,7 @@ public sealed class Xml {
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern IntPtr tsXml_clonePtr(HandleRef self);
 	public Xml clonePtr() {
-		Xml result = new Xml(tsXml_clonePtr(self));
-		return result;
+		return new Xml(tsXml_clonePtr(self));
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
@@ -108,36 +106,31 @@ public sealed class Xml {
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern bool tsXml_isValidPtr(HandleRef self);
 	public bool isValidPtr() {
-		bool result = tsXml_isValidPtr(self);
-		return result;
+		return tsXml_isValidPtr(self);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern bool tsXml_isOwnerPtr(HandleRef self);
 	public bool isOwnerPtr() {
-		bool result = tsXml_isOwnerPtr(self);
-		return result;
+		return tsXml_isOwnerPtr(self);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern bool tsXml_isConstPtr(HandleRef self);
 	public bool isConstPtr() {
-		bool result = tsXml_isConstPtr(self);
-		return result;
+		return tsXml_isConstPtr(self);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern uint tsXml_getCountPtr(HandleRef self);
 	public uint getCountPtr() {
-		uint result = tsXml_getCountPtr(self);
-		return result;
+		return tsXml_getCountPtr(self);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern IntPtr tsXml_getInternalPtr(HandleRef self);
 	public IntPtr getInternalPtr() {
-		IntPtr result = tsXml_getInternalPtr(self);
-		return result;
+		return tsXml_getInternalPtr(self);
 	}
 
 	public HandleRef getSelf() {
@@ -157,99 +150,85 @@ public sealed class Xml {
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
 	private static extern bool tsXml_create_szb(HandleRef self, string str, ulong size, bool owner);
 	public bool create(string str, ulong size = 0, bool owner = false) {
-		bool result = tsXml_create_szb(self, str, size, owner);
-		return result;
+		return tsXml_create_szb(self, str, size, owner);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern bool tsXml_create_cSzb(HandleRef self, HandleRef str, ulong size, bool owner);
 	public bool create(String str, ulong size = 0, bool owner = false) {
-		bool result = tsXml_create_cSzb(self, str.getSelf(), size, owner);
-		return result;
+		return tsXml_create_cSzb(self, str.getSelf(), size, owner);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
 	private static extern bool tsXml_load_s(HandleRef self, string name);
 	public bool load(string name) {
-		bool result = tsXml_load_s(self, name);
-		return result;
+		return tsXml_load_s(self, name);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern bool tsXml_load_cS(HandleRef self, HandleRef name);
 	public bool load(String name) {
-		bool result = tsXml_load_cS(self, name.getSelf());
-		return result;
+		return tsXml_load_cS(self, name.getSelf());
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern bool tsXml_load_St(HandleRef self, HandleRef stream);
 	public bool load(Stream stream) {
-		bool result = tsXml_load_St(self, stream.getSelf());
-		return result;
+		return tsXml_load_St(self, stream.getSelf());
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
 	private static extern bool tsXml_save_csb(HandleRef self, string name, bool compact);
 	public bool save(string name, bool compact = false) {
-		bool result = tsXml_save_csb(self, name, compact);
-		return result;
+		return tsXml_save_csb(self, name, compact);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern bool tsXml_save_ccSb(HandleRef self, HandleRef name, bool compact);
 	public bool save(String name, bool compact = false) {
-		bool result = tsXml_save_ccSb(self, name.getSelf(), compact);
-		return result;
+		return tsXml_save_ccSb(self, name.getSelf(), compact);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern bool tsXml_save_cStb(HandleRef self, HandleRef stream, bool compact);
 	public bool save(Stream stream, bool compact = false) {
-		bool result = tsXml_save_cStb(self, stream.getSelf(), compact);
-		return result;
+		return tsXml_save_cStb(self, stream.getSelf(), compact);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern IntPtr tsXml_getRoot_c(HandleRef self);
 	public Xml getRoot() {
-		Xml result = new Xml(tsXml_getRoot_c(self));
-		return result;
+		return new Xml(tsXml_getRoot_c(self));
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern uint tsXml_setParent(HandleRef self, HandleRef parent, bool check);
 	public uint setParent(Xml parent, bool check = true) {
-		uint result = tsXml_setParent(self, parent.getSelf(), check);
-		return result;
+		return tsXml_setParent(self, parent.getSelf(), check);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern IntPtr tsXml_getParent_c(HandleRef self);
 	public Xml getParent() {
-		Xml result = new Xml(tsXml_getParent_c(self));
-		return result;
+		return new Xml(tsXml_getParent_c(self));
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
 	private static extern IntPtr tsXml_addChild_sb(HandleRef self, string name, bool check);
 	public Xml addChild(string name, bool check = true) {
-		Xml result = new Xml(tsXml_addChild_sb(self, name, check));
-		return result;
+		return new Xml(tsXml_addChild_sb(self, name, check));
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern uint tsXml_addChild_Xb(HandleRef self, HandleRef child, bool check);
 	public uint addChild(Xml child, bool check = true) {
-		uint result = tsXml_addChild_Xb(self, child.getSelf(), check);
-		return result;
+		return tsXml_addChild_Xb(self, child.getSelf(), check);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern bool tsXml_removeChild(HandleRef self, HandleRef child);
 	public bool removeChild(Xml child) {
-		bool result = tsXml_removeChild(self, child.getSelf());
-		return result;
+		return tsXml_removeChild(self, child.getSelf());
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
@@ -261,43 +240,37 @@ public sealed class Xml {
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
 	private static extern uint tsXml_findChild(HandleRef self, string name);
 	public uint findChild(string name) {
-		uint result = tsXml_findChild(self, name);
-		return result;
+		return tsXml_findChild(self, name);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
 	private static extern bool tsXml_isChild(HandleRef self, string name);
 	public bool isChild(string name) {
-		bool result = tsXml_isChild(self, name);
-		return result;
+		return tsXml_isChild(self, name);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
 	private static extern IntPtr tsXml_getChild_cs(HandleRef self, string name);
 	public Xml getChild(string name) {
-		Xml result = new Xml(tsXml_getChild_cs(self, name));
-		return result;
+		return new Xml(tsXml_getChild_cs(self, name));
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern uint tsXml_getNumChildren(HandleRef self);
 	public uint getNumChildren() {
-		uint result = tsXml_getNumChildren(self);
-		return result;
+		return tsXml_getNumChildren(self);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern IntPtr tsXml_getChild_cu(HandleRef self, uint index);
 	public Xml getChild(uint index) {
-		Ixtevio.Xml result = new Ixtevio.Xml(tsXml_getChild_cu(self, index));
-		return result;
+		return new Ixtevio.Xml(tsXml_getChild_cu(self, index));
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern IntPtr tsXml_getPathName(HandleRef self);
 	public string getPathName() {
-		string result = Ixtevio.Base.getString(tsXml_getPathName(self));
-		return result;
+		return Ixtevio.Base.getString(tsXml_getPathName(self));
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
@@ -315,8 +288,7 @@ public sealed class Xml {
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern IntPtr tsXml_getName(HandleRef self);
 	public string getName() {
-		string result = Ixtevio.Base.getString(tsXml_getName(self));
-		return result;
+		return Ixtevio.Base.getString(tsXml_getName(self));
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
@@ -370,99 +342,85 @@ public sealed class Xml {
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern IntPtr tsXml_getData_c(HandleRef self);
 	public string getData() {
-		string result = Ixtevio.Base.getString(tsXml_getData_c(self));
-		return result;
+		return Ixtevio.Base.getString(tsXml_getData_c(self));
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern bool tsXml_getDataBool(HandleRef self);
 	public bool getDataBool() {
-		bool result = tsXml_getDataBool(self);
-		return result;
+		return tsXml_getDataBool(self);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern int tsXml_getDatai32(HandleRef self, uint radix);
 	public int getDatai32(uint radix = 10) {
-		int result = tsXml_getDatai32(self, radix);
-		return result;
+		return tsXml_getDatai32(self, radix);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern uint tsXml_getDatau32(HandleRef self, uint radix);
 	public uint getDatau32(uint radix = 10) {
-		uint result = tsXml_getDatau32(self, radix);
-		return result;
+		return tsXml_getDatau32(self, radix);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern ulong tsXml_getDatau64(HandleRef self, uint radix);
 	public ulong getDatau64(uint radix = 10) {
-		ulong result = tsXml_getDatau64(self, radix);
-		return result;
+		return tsXml_getDatau64(self, radix);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern float tsXml_getDataf32(HandleRef self);
 	public float getDataf32() {
-		float result = tsXml_getDataf32(self);
-		return result;
+		return tsXml_getDataf32(self);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern double tsXml_getDataf64(HandleRef self);
 	public double getDataf64() {
-		double result = tsXml_getDataf64(self);
-		return result;
+		return tsXml_getDataf64(self);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
 	private static extern IntPtr tsXml_getData_cscS(HandleRef self, string name, HandleRef value);
 	public string getData(string name, String value = null) {
-		string result = Ixtevio.Base.getString(tsXml_getData_cscS(self, name, (value != null) ? value.getSelf() : Base.Null));
-		return result;
+		return Ixtevio.Base.getString(tsXml_getData_cscS(self, name, (value != null) ? value.getSelf() : Base.Null));
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
 	private static extern bool tsXml_getData_csb(HandleRef self, string name, bool value);
 	public bool getData(string name, bool value) {
-		bool result = tsXml_getData_csb(self, name, value);
-		return result;
+		return tsXml_getData_csb(self, name, value);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
 	private static extern int tsXml_getData_csiu(HandleRef self, string name, int value, uint radix);
 	public int getData(string name, int value, uint radix = 10) {
-		int result = tsXml_getData_csiu(self, name, value, radix);
-		return result;
+		return tsXml_getData_csiu(self, name, value, radix);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
 	private static extern uint tsXml_getData_csuu(HandleRef self, string name, uint value, uint radix);
 	public uint getData(string name, uint value, uint radix = 10) {
-		uint result = tsXml_getData_csuu(self, name, value, radix);
-		return result;
+		return tsXml_getData_csuu(self, name, value, radix);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
 	private static extern ulong tsXml_getData_csu64u(HandleRef self, string name, ulong value, uint radix);
 	public ulong getData(string name, ulong value, uint radix = 10) {
-		ulong result = tsXml_getData_csu64u(self, name, value, radix);
-		return result;
+		return tsXml_getData_csu64u(self, name, value, radix);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
 	private static extern float tsXml_getData_csf(HandleRef self, string name, float value);
 	public float getData(string name, float value) {
-		float result = tsXml_getData_csf(self, name, value);
-		return result;
+		return tsXml_getData_csf(self, name, value);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
 	private static extern double tsXml_getData_csf64(HandleRef self, string name, double value);
 	public double getData(string name, double value) {
-		double result = tsXml_getData_csf64(self, name, value);
-		return result;
+		return tsXml_getData_csf64(self, name, value);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
@@ -506,64 +464,55 @@ public sealed class Xml {
 	private static extern uint tsXml_getData_cSu(HandleRef self, ref IntPtr values, uint size);
 	public uint getData(in String values, uint size) {
 		IntPtr values_ptr = (values != null) ? values.getSelfPtr() : IntPtr.Zero;
-		uint result = tsXml_getData_cSu(self, ref values_ptr, size);
-		return result;
+		return tsXml_getData_cSu(self, ref values_ptr, size);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern uint tsXml_getData_ciruu(HandleRef self, [MarshalAs(UnmanagedType.LPArray), In][Out] int[] values, uint size, uint radix);
 	public uint getData(int[] values, uint size, uint radix = 10) {
-		uint result = tsXml_getData_ciruu(self, values, size, radix);
-		return result;
+		return tsXml_getData_ciruu(self, values, size, radix);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern uint tsXml_getData_curuu(HandleRef self, [MarshalAs(UnmanagedType.LPArray), In][Out] uint[] values, uint size, uint radix);
 	public uint getData(uint[] values, uint size, uint radix = 10) {
-		uint result = tsXml_getData_curuu(self, values, size, radix);
-		return result;
+		return tsXml_getData_curuu(self, values, size, radix);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern uint tsXml_getData_cfru(HandleRef self, [MarshalAs(UnmanagedType.LPArray), In][Out] float[] values, uint size);
 	public uint getData(float[] values, uint size) {
-		uint result = tsXml_getData_cfru(self, values, size);
-		return result;
+		return tsXml_getData_cfru(self, values, size);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern uint tsXml_getData_cf64ru(HandleRef self, [MarshalAs(UnmanagedType.LPArray), In][Out] double[] values, uint size);
 	public uint getData(double[] values, uint size) {
-		uint result = tsXml_getData_cf64ru(self, values, size);
-		return result;
+		return tsXml_getData_cf64ru(self, values, size);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
 	private static extern uint tsXml_addAttribute(HandleRef self, string name);
 	public uint addAttribute(string name) {
-		uint result = tsXml_addAttribute(self, name);
-		return result;
+		return tsXml_addAttribute(self, name);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
 	private static extern bool tsXml_removeAttribute(HandleRef self, string name);
 	public bool removeAttribute(string name) {
-		bool result = tsXml_removeAttribute(self, name);
-		return result;
+		return tsXml_removeAttribute(self, name);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
 	private static extern uint tsXml_findAttribute(HandleRef self, string name);
 	public uint findAttribute(string name) {
-		uint result = tsXml_findAttribute(self, name);
-		return result;
+		return tsXml_findAttribute(self, name);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
 	private static extern bool tsXml_isAttribute(HandleRef self, string name);
 	public bool isAttribute(string name) {
-		bool result = tsXml_isAttribute(self, name);
-		return result;
+		return tsXml_isAttribute(self, name);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
@@ -575,22 +524,19 @@ public sealed class Xml {
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern uint tsXml_getNumAttributes(HandleRef self);
 	public uint getNumAttributes() {
-		uint result = tsXml_getNumAttributes(self);
-		return result;
+		return tsXml_getNumAttributes(self);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern IntPtr tsXml_getAttributeName(HandleRef self, uint index);
 	public string getAttributeName(uint index) {
-		string result = Ixtevio.Base.getString(tsXml_getAttributeName(self, index));
-		return result;
+		return Ixtevio.Base.getString(tsXml_getAttributeName(self, index));
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
 	private static extern bool tsXml_setAttributes(HandleRef self, string str);
 	public bool setAttributes(string str) {
-		bool result = tsXml_setAttributes(self, str);
-		return result;
+		return tsXml_setAttributes(self, str);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
@@ -644,92 +590,79 @@ public sealed class Xml {
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern IntPtr tsXml_getAttribute_cu(HandleRef self, uint index);
 	public string getAttribute(uint index) {
-		string result = Ixtevio.Base.getString(tsXml_getAttribute_cu(self, index));
-		return result;
+		return Ixtevio.Base.getString(tsXml_getAttribute_cu(self, index));
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern int tsXml_getAttributei32(HandleRef self, uint index, uint radix);
 	public int getAttributei32(uint index, uint radix = 10) {
-		int result = tsXml_getAttributei32(self, index, radix);
-		return result;
+		return tsXml_getAttributei32(self, index, radix);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern uint tsXml_getAttributeu32(HandleRef self, uint index, uint radix);
 	public uint getAttributeu32(uint index, uint radix = 10) {
-		uint result = tsXml_getAttributeu32(self, index, radix);
-		return result;
+		return tsXml_getAttributeu32(self, index, radix);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern ulong tsXml_getAttributeu64(HandleRef self, uint index, uint radix);
 	public ulong getAttributeu64(uint index, uint radix = 10) {
-		ulong result = tsXml_getAttributeu64(self, index, radix);
-		return result;
+		return tsXml_getAttributeu64(self, index, radix);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern float tsXml_getAttributef32(HandleRef self, uint index);
 	public float getAttributef32(uint index) {
-		float result = tsXml_getAttributef32(self, index);
-		return result;
+		return tsXml_getAttributef32(self, index);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern double tsXml_getAttributef64(HandleRef self, uint index);
 	public double getAttributef64(uint index) {
-		double result = tsXml_getAttributef64(self, index);
-		return result;
+		return tsXml_getAttributef64(self, index);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
 	private static extern IntPtr tsXml_getAttribute_cscS(HandleRef self, string name, HandleRef value);
 	public string getAttribute(string name, String value = null) {
-		string result = Ixtevio.Base.getString(tsXml_getAttribute_cscS(self, name, (value != null) ? value.getSelf() : Base.Null));
-		return result;
+		return Ixtevio.Base.getString(tsXml_getAttribute_cscS(self, name, (value != null) ? value.getSelf() : Base.Null));
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
 	private static extern bool tsXml_getAttribute_csb(HandleRef self, string name, bool value);
 	public bool getAttribute(string name, bool value) {
-		bool result = tsXml_getAttribute_csb(self, name, value);
-		return result;
+		return tsXml_getAttribute_csb(self, name, value);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
 	private static extern int tsXml_getAttribute_csiu(HandleRef self, string name, int value, uint radix);
 	public int getAttribute(string name, int value, uint radix = 10) {
-		int result = tsXml_getAttribute_csiu(self, name, value, radix);
-		return result;
+		return tsXml_getAttribute_csiu(self, name, value, radix);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
 	private static extern uint tsXml_getAttribute_csuu(HandleRef self, string name, uint value, uint radix);
 	public uint getAttribute(string name, uint value, uint radix = 10) {
-		uint result = tsXml_getAttribute_csuu(self, name, value, radix);
-		return result;
+		return tsXml_getAttribute_csuu(self, name, value, radix);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
 	private static extern ulong tsXml_getAttribute_csu64u(HandleRef self, string name, ulong value, uint radix);
 	public ulong getAttribute(string name, ulong value, uint radix = 10) {
-		ulong result = tsXml_getAttribute_csu64u(self, name, value, radix);
-		return result;
+		return tsXml_getAttribute_csu64u(self, name, value, radix);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
 	private static extern float tsXml_getAttribute_csf(HandleRef self, string name, float value);
 	public float getAttribute(string name, float value) {
-		float result = tsXml_getAttribute_csf(self, name, value);
-		return result;
+		return tsXml_getAttribute_csf(self, name, value);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
 	private static extern double tsXml_getAttribute_csf64(HandleRef self, string name, double value);
 	public double getAttribute(string name, double value) {
-		double result = tsXml_getAttribute_csf64(self, name, value);
-		return result;
+		return tsXml_getAttribute_csf64(self, name, value);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
@@ -773,36 +706,31 @@ public sealed class Xml {
 	private static extern uint tsXml_getAttribute_cuSus(HandleRef self, uint index, ref IntPtr values, uint size, [MarshalAs(UnmanagedType.LPStr), In] string delimiter);
 	public uint getAttribute(uint index, in String values, uint size, string delimiter = "") {
 		IntPtr values_ptr = (values != null) ? values.getSelfPtr() : IntPtr.Zero;
-		uint result = tsXml_getAttribute_cuSus(self, index, ref values_ptr, size, delimiter);
-		return result;
+		return tsXml_getAttribute_cuSus(self, index, ref values_ptr, size, delimiter);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern uint tsXml_getAttribute_cuiruu(HandleRef self, uint index, [MarshalAs(UnmanagedType.LPArray), In][Out] int[] values, uint size, uint radix);
 	public uint getAttribute(uint index, int[] values, uint size, uint radix = 10) {
-		uint result = tsXml_getAttribute_cuiruu(self, index, values, size, radix);
-		return result;
+		return tsXml_getAttribute_cuiruu(self, index, values, size, radix);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern uint tsXml_getAttribute_cuuruu(HandleRef self, uint index, [MarshalAs(UnmanagedType.LPArray), In][Out] uint[] values, uint size, uint radix);
 	public uint getAttribute(uint index, uint[] values, uint size, uint radix = 10) {
-		uint result = tsXml_getAttribute_cuuruu(self, index, values, size, radix);
-		return result;
+		return tsXml_getAttribute_cuuruu(self, index, values, size, radix);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern uint tsXml_getAttribute_cufru(HandleRef self, uint index, [MarshalAs(UnmanagedType.LPArray), In][Out] float[] values, uint size);
 	public uint getAttribute(uint index, float[] values, uint size) {
-		uint result = tsXml_getAttribute_cufru(self, index, values, size);
-		return result;
+		return tsXml_getAttribute_cufru(self, index, values, size);
 	}
 
 	[DllImport(library, CallingConvention = CallingConvention.Cdecl)]
 	private static extern uint tsXml_getAttribute_cuf64ru(HandleRef self, uint index, [MarshalAs(UnmanagedType.LPArray), In][Out] double[] values, uint size);
 	public uint getAttribute(uint index, double[] values, uint size) {
-		uint result = tsXml_getAttribute_cuf64ru(self, index, values, size);
-		return result;
+		return tsXml_getAttribute_cuf64ru(self, index, values, size);
 	}
 
 	public override string ToString() {
