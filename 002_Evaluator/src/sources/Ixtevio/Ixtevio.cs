@@ -330,13 +330,13 @@ public class Control {
 		owner = true;
 	}
 	public Control(in Control parent) {
-		IntPtr ref_obj_0 = (parent != null) ? parent.getSelfPtr() : System.IntPtr.Zero;
-		self = new HandleRef(this, tsControl_new_C(ref ref_obj_0));
+		IntPtr parent_ = (parent != null) ? parent.getSelfPtr() : System.IntPtr.Zero;
+		self = new HandleRef(this, tsControl_new_C(ref parent_));
 		owner = true;
 	}
 	public Control(in Control parent, float width, float height = 0.0f) {
-		IntPtr ref_obj_0 = (parent != null) ? parent.getSelfPtr() : System.IntPtr.Zero;
-		self = new HandleRef(this, tsControl_new_Cff(ref ref_obj_0, width, height));
+		IntPtr parent_ = (parent != null) ? parent.getSelfPtr() : System.IntPtr.Zero;
+		self = new HandleRef(this, tsControl_new_Cff(ref parent_, width, height));
 		owner = true;
 	}
 	
