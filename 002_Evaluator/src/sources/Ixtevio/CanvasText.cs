@@ -37,7 +37,7 @@ public sealed class CanvasText : CanvasElement {
 	[DllImport("libIxtevioC_arm64d.dylib",EntryPoint="tsCanvasText_getFontName")] private static extern System.IntPtr tsCanvasText_getFontName(HandleRef self);
 	[DllImport("libIxtevioC_arm64d.dylib",EntryPoint="tsCanvasText_setFontColor")] private static extern void tsCanvasText_setFontColor(HandleRef self,in Color color);
 	[DllImport("libIxtevioC_arm64d.dylib",EntryPoint="tsCanvasText_getFontColor")] private static extern Color tsCanvasText_getFontColor(HandleRef self);
-	[DllImport("libIxtevioC_arm64d.dylib",EntryPoint="tsCanvasText_setFontSize")] private static extern bool tsCanvasText_setFontSize(HandleRef self,uint scale);
+	[DllImport("libIxtevioC_arm64d.dylib",EntryPoint="tsCanvasText_setFontSize")] private static extern bool tsCanvasText_setFontSize(HandleRef self,uint size);
 	[DllImport("libIxtevioC_arm64d.dylib",EntryPoint="tsCanvasText_getFontSize")] private static extern uint tsCanvasText_getFontSize(HandleRef self);
 	[DllImport("libIxtevioC_arm64d.dylib",EntryPoint="tsCanvasText_setFontScale")] private static extern bool tsCanvasText_setFontScale(HandleRef self,uint scale);
 	[DllImport("libIxtevioC_arm64d.dylib",EntryPoint="tsCanvasText_getFontScale")] private static extern uint tsCanvasText_getFontScale(HandleRef self);
