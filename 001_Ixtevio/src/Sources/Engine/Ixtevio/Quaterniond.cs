@@ -28,12 +28,12 @@ public struct Quaterniond {
 	public void get(ref Matrix4x4d m) { tsQuaterniond_get(in this, ref m.row_0, ref m.row_1, ref m.row_2); }
 
 	// Quaternion rotation
-	public static Quaterniond rotateX(double angle) { var q = new Quaterniond(); tsQuaterniond_rotateX(ref q, (double)angle); return q; }
-	public static Quaterniond rotateY(double angle) { var q = new Quaterniond(); tsQuaterniond_rotateY(ref q, (double)angle); return q; }
-	public static Quaterniond rotateZ(double angle) { var q = new Quaterniond(); tsQuaterniond_rotateZ(ref q, (double)angle); return q; }
+	public static Quaterniond rotateX(double angle) { var q = new Quaterniond(); tsQuaterniond_rotateX(ref q, angle); return q; }
+	public static Quaterniond rotateY(double angle) { var q = new Quaterniond(); tsQuaterniond_rotateY(ref q, angle); return q; }
+	public static Quaterniond rotateZ(double angle) { var q = new Quaterniond(); tsQuaterniond_rotateZ(ref q, angle); return q; }
 	public static Quaterniond rotateXYZ(in Vector3d angles) { var q = new Quaterniond(); tsQuaterniond_rotateXYZ(ref q, in angles); return q; }
 	public static Quaterniond rotateZYX(in Vector3d angles) { var q = new Quaterniond(); tsQuaterniond_rotateZYX(ref q, in angles); return q; }
-	public static Quaterniond rotate(in Vector3d axis, double angle) { var q = new Quaterniond(); tsQuaterniond_rotate(ref q, in axis, (double)angle); return q; }
+	public static Quaterniond rotate(in Vector3d axis, double angle) { var q = new Quaterniond(); tsQuaterniond_rotate(ref q, in axis, angle); return q; }
 
 	// Multiplication
 	public static Vector2d operator *(in Quaterniond q, in Vector2d v) { var r = new Vector2d(); tsQuaterniond_mul2(ref r, in q, in v); return r; }
@@ -42,7 +42,7 @@ public struct Quaterniond {
 	public static Vector2d operator *(in Vector2d v, in Quaterniond q) { var r = new Vector2d(); tsQuaterniond_mul2t(ref r, in v, in q); return r; }
 	public static Vector3d operator *(in Vector3d v, in Quaterniond q) { var r = new Vector3d(); tsQuaterniond_mul3t(ref r, in v, in q); return r; }
 	public static Vector4d operator *(in Vector4d v, in Quaterniond q) { var r = new Vector4d(); tsQuaterniond_mul4t(ref r, in v, in q); return r; }
-	public static Quaterniond operator *(in Quaterniond q, double v) { var r = new Quaterniond(); tsQuaterniond_mul1(ref r, in q, (double)v); return r; }
+	public static Quaterniond operator *(in Quaterniond q, double v) { var r = new Quaterniond(); tsQuaterniond_mul1(ref r, in q, v); return r; }
 	public static Quaterniond operator *(in Quaterniond q0, in Quaterniond q1) { var q = new Quaterniond(); tsQuaterniond_mul(ref q, in q0, in q1); return q; }
 
 	// Normalization
@@ -52,8 +52,8 @@ public struct Quaterniond {
 	public Quaterniond inverse() { var r = new Quaterniond(); tsQuaterniond_inverse(ref r, in this); return r; }
 
 	// Interpolation
-	public static Quaterniond lerp(in Quaterniond q0, in Quaterniond q1, double k) { var q = new Quaterniond(); tsQuaterniond_lerp(ref q, in q0, in q1, (double)k); return q; }
-	public static Quaterniond slerp(in Quaterniond q0, in Quaterniond q1, double k) { var q = new Quaterniond(); tsQuaterniond_slerp(ref q, in q0, in q1, (double)k); return q; }
+	public static Quaterniond lerp(in Quaterniond q0, in Quaterniond q1, double k) { var q = new Quaterniond(); tsQuaterniond_lerp(ref q, in q0, in q1, k); return q; }
+	public static Quaterniond slerp(in Quaterniond q0, in Quaterniond q1, double k) { var q = new Quaterniond(); tsQuaterniond_slerp(ref q, in q0, in q1, k); return q; }
 
 
 	// Conversion to string
