@@ -255,7 +255,7 @@ public sealed class ControlCheck : ControlText {
 		               "; Const: " + tsControlCheck_isConstPtr(self).ToString() +
 		               "; Count: " + tsControlCheck_getCountPtr(self).ToString() +
 		            "; Internal: 0x" + tsControlCheck_getInternalPtr(self).ToString("x8") +
-		                "; Self: 0x" + ((IntPtr)self.Handle).ToString("x8") +
+		                "; Self: 0x" + self.Handle.ToString("x8") +
 		               "; Owner: " + owner.ToString();
 	}
 
