@@ -40,15 +40,15 @@ public sealed class ControlSlider : ControlText {
 	static extern nint tsControlSlider_new_Csiii(ref nint parent, [MarshalAs(UnmanagedType.LPStr)] string text, int value, int min, int max);
 
 	public ControlSlider() { self = new HandleRef(this, tsControlSlider_new()); owner = true; }
-	public ControlSlider(in Control parent) { nint a = parent != null ? parent.getSelfPtr() : default; self = new HandleRef(this, tsControlSlider_new_C(ref a)); owner = true; }
-	public ControlSlider(in Control parent, string text) { nint a = parent != null ? parent.getSelfPtr() : default; self = new HandleRef(this, tsControlSlider_new_Cs(ref a, text)); owner = true; }
-	public ControlSlider(in Control parent, String text) { nint a = parent != null ? parent.getSelfPtr() : default; self = new HandleRef(this, tsControlSlider_new_CcS(ref a, text.getSelf())); owner = true; }
-	public ControlSlider(in Control parent, string text, uint digits) { nint a = parent != null ? parent.getSelfPtr() : default; self = new HandleRef(this, tsControlSlider_new_Csu(ref a, text, digits)); owner = true; }
-	public ControlSlider(in Control parent, string text, uint digits, double value) { nint a = parent != null ? parent.getSelfPtr() : default; self = new HandleRef(this, tsControlSlider_new_Csuf64(ref a, text, digits, value)); owner = true; }
-	public ControlSlider(in Control parent, string text, uint digits, double value, double min, double max) { nint a = parent != null ? parent.getSelfPtr() : default; self = new HandleRef(this, tsControlSlider_new_Csuf64f64f64(ref a, text, digits, value, min, max)); owner = true; }
-	public ControlSlider(in Control parent, string text, double value, double min, double max) { nint a = parent != null ? parent.getSelfPtr() : default; self = new HandleRef(this, tsControlSlider_new_Csf64f64f64(ref a, text, value, min, max)); owner = true; }
-	public ControlSlider(in Control parent, string text, uint value, uint min, uint max) { nint a = parent != null ? parent.getSelfPtr() : default; self = new HandleRef(this, tsControlSlider_new_Csuuu(ref a, text, value, min, max)); owner = true; }
-	public ControlSlider(in Control parent, string text, int value, int min, int max) { nint a = parent != null ? parent.getSelfPtr() : default; self = new HandleRef(this, tsControlSlider_new_Csiii(ref a, text, value, min, max)); owner = true; }
+	public ControlSlider(in Control parent) { nint parent_ = parent != null ? parent.getSelfPtr() : default; self = new HandleRef(this, tsControlSlider_new_C(ref parent_)); owner = true; }
+	public ControlSlider(in Control parent, string text) { nint parent_ = parent != null ? parent.getSelfPtr() : default; self = new HandleRef(this, tsControlSlider_new_Cs(ref parent_, text)); owner = true; }
+	public ControlSlider(in Control parent, String text) { nint parent_ = parent != null ? parent.getSelfPtr() : default; self = new HandleRef(this, tsControlSlider_new_CcS(ref parent_, text.getSelf())); owner = true; }
+	public ControlSlider(in Control parent, string text, uint digits) { nint parent_ = parent != null ? parent.getSelfPtr() : default; self = new HandleRef(this, tsControlSlider_new_Csu(ref parent_, text, digits)); owner = true; }
+	public ControlSlider(in Control parent, string text, uint digits, double value) { nint parent_ = parent != null ? parent.getSelfPtr() : default; self = new HandleRef(this, tsControlSlider_new_Csuf64(ref parent_, text, digits, value)); owner = true; }
+	public ControlSlider(in Control parent, string text, uint digits, double value, double min, double max) { nint parent_ = parent != null ? parent.getSelfPtr() : default; self = new HandleRef(this, tsControlSlider_new_Csuf64f64f64(ref parent_, text, digits, value, min, max)); owner = true; }
+	public ControlSlider(in Control parent, string text, double value, double min, double max) { nint parent_ = parent != null ? parent.getSelfPtr() : default; self = new HandleRef(this, tsControlSlider_new_Csf64f64f64(ref parent_, text, value, min, max)); owner = true; }
+	public ControlSlider(in Control parent, string text, uint value, uint min, uint max) { nint parent_ = parent != null ? parent.getSelfPtr() : default; self = new HandleRef(this, tsControlSlider_new_Csuuu(ref parent_, text, value, min, max)); owner = true; }
+	public ControlSlider(in Control parent, string text, int value, int min, int max) { nint parent_ = parent != null ? parent.getSelfPtr() : default; self = new HandleRef(this, tsControlSlider_new_Csiii(ref parent_, text, value, min, max)); owner = true; }
 	public ControlSlider(ControlSlider ptr) { self = new HandleRef(this, tsControlSlider_copyPtr(ptr.getSelf())); owner = true; }
 	public ControlSlider(nint ptr) { self = new HandleRef(this, ptr); owner = tsControlSlider_isOwnerPtr(self); }
 	public ControlSlider(ControlText ptr) { self = new HandleRef(this, tsControlSlider_castControlTextPtr(ptr.getSelf())); }
