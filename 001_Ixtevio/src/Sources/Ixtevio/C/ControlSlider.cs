@@ -161,9 +161,9 @@ public sealed class ControlSlider : ControlText {
 	[DllImport("libIxtevioC_arm64.dylib")]
 	static extern void tsControlSlider_setFormatCallback(HandleRef self, nint func, nint data_);
 	public void setFormatCallback(FormatCallback func, nint data = default) {
-		FormatCallback_ a0_ = null; if (func != null) { a0_ = (a0, data_) => { return func(new ControlSlider(a0), data_); }; }
-		if (a0_ != null) { FormatCallback_35 = GCHandle.Alloc(a0_); }
-		tsControlSlider_setFormatCallback(self, Base.getFunc(a0_), data);
+		FormatCallback_ func_ = null; if (func != null) { func_ = (a0, data_) => { return func(new ControlSlider(a0), data_); }; }
+		if (func_ != null) { FormatCallback_35 = GCHandle.Alloc(func_); }
+		tsControlSlider_setFormatCallback(self, Base.getFunc(func_), data);
 	}
 
 	public delegate void PressedCallback(ControlSlider a0, nint data_);
@@ -172,9 +172,9 @@ public sealed class ControlSlider : ControlText {
 	[DllImport("libIxtevioC_arm64.dylib")]
 	static extern void tsControlSlider_setPressedCallback(HandleRef self, nint func, nint data_);
 	public void setPressedCallback(PressedCallback func, nint data = default) {
-		PressedCallback_ a0_ = null; if (func != null) { a0_ = (a0, data_) => { func(new ControlSlider(a0), data_); }; }
-		if (a0_ != null) { PressedCallback_37 = GCHandle.Alloc(a0_); }
-		tsControlSlider_setPressedCallback(self, Base.getFunc(a0_), data);
+		PressedCallback_ func_ = null; if (func != null) { func_ = (a0, data_) => { func(new ControlSlider(a0), data_); }; }
+		if (func_ != null) { PressedCallback_37 = GCHandle.Alloc(func_); }
+		tsControlSlider_setPressedCallback(self, Base.getFunc(func_), data);
 	}
 
 	[DllImport("libIxtevioC_arm64.dylib")]
@@ -187,9 +187,9 @@ public sealed class ControlSlider : ControlText {
 	[DllImport("libIxtevioC_arm64.dylib")]
 	static extern void tsControlSlider_setReleasedCallback(HandleRef self, nint func, nint data_);
 	public void setReleasedCallback(ReleasedCallback func, nint data = default) {
-		ReleasedCallback_ a0_ = null; if (func != null) { a0_ = (a0, data_) => { func(new ControlSlider(a0), data_); }; }
-		if (a0_ != null) { ReleasedCallback_40 = GCHandle.Alloc(a0_); }
-		tsControlSlider_setReleasedCallback(self, Base.getFunc(a0_), data);
+		ReleasedCallback_ func_ = null; if (func != null) { func_ = (a0, data_) => { func(new ControlSlider(a0), data_); }; }
+		if (func_ != null) { ReleasedCallback_40 = GCHandle.Alloc(func_); }
+		tsControlSlider_setReleasedCallback(self, Base.getFunc(func_), data);
 	}
 
 	[DllImport("libIxtevioC_arm64.dylib")]
@@ -202,25 +202,25 @@ public sealed class ControlSlider : ControlText {
 	[DllImport("libIxtevioC_arm64.dylib")]
 	static extern void tsControlSlider_setClickedCallback(HandleRef self, nint func, nint data_);
 	public void setClickedCallback(ClickedCallback func, nint data = default) {
-		ClickedCallback_ a0_ = null; if (func != null) { a0_ = (a0, data_) => { func(new ControlSlider(a0), data_); }; }
-		if (a0_ != null) { ClickedCallback_43 = GCHandle.Alloc(a0_); }
-		tsControlSlider_setClickedCallback(self, Base.getFunc(a0_), data);
+		ClickedCallback_ func_ = null; if (func != null) { func_ = (a0, data_) => { func(new ControlSlider(a0), data_); }; }
+		if (func_ != null) { ClickedCallback_43 = GCHandle.Alloc(func_); }
+		tsControlSlider_setClickedCallback(self, Base.getFunc(func_), data);
 	}
 	GCHandle ClickedCallback_44;
 	[DllImport("libIxtevioC_arm64.dylib")]
 	static extern void tsControlSlider_setClicked2Callback(HandleRef self, nint func, nint data_);
 	public void setClicked2Callback(ClickedCallback func, nint data = default) {
-		ClickedCallback_ a0_ = null; if (func != null) { a0_ = (a0, data_) => { func(new ControlSlider(a0), data_); }; }
-		if (a0_ != null) { ClickedCallback_44 = GCHandle.Alloc(a0_); }
-		tsControlSlider_setClicked2Callback(self, Base.getFunc(a0_), data);
+		ClickedCallback_ func_ = null; if (func != null) { func_ = (a0, data_) => { func(new ControlSlider(a0), data_); }; }
+		if (func_ != null) { ClickedCallback_44 = GCHandle.Alloc(func_); }
+		tsControlSlider_setClicked2Callback(self, Base.getFunc(func_), data);
 	}
 	GCHandle ClickedCallback_45;
 	[DllImport("libIxtevioC_arm64.dylib")]
 	static extern void tsControlSlider_setClickedRightCallback(HandleRef self, nint func, nint data_);
 	public void setClickedRightCallback(ClickedCallback func, nint data = default) {
-		ClickedCallback_ a0_ = null; if (func != null) { a0_ = (a0, data_) => { func(new ControlSlider(a0), data_); }; }
-		if (a0_ != null) { ClickedCallback_45 = GCHandle.Alloc(a0_); }
-		tsControlSlider_setClickedRightCallback(self, Base.getFunc(a0_), data);
+		ClickedCallback_ func_ = null; if (func != null) { func_ = (a0, data_) => { func(new ControlSlider(a0), data_); }; }
+		if (func_ != null) { ClickedCallback_45 = GCHandle.Alloc(func_); }
+		tsControlSlider_setClickedRightCallback(self, Base.getFunc(func_), data);
 	}
 
 	[DllImport("libIxtevioC_arm64.dylib")]
@@ -233,9 +233,9 @@ public sealed class ControlSlider : ControlText {
 	[DllImport("libIxtevioC_arm64.dylib")]
 	static extern void tsControlSlider_setChangedCallback(HandleRef self, nint func, nint data_);
 	public void setChangedCallback(ChangedCallback func, nint data = default) {
-		ChangedCallback_ a0_ = null; if (func != null) { a0_ = (a0, data_) => { func(new ControlSlider(a0), data_); }; }
-		if (a0_ != null) { ChangedCallback_50 = GCHandle.Alloc(a0_); }
-		tsControlSlider_setChangedCallback(self, Base.getFunc(a0_), data);
+		ChangedCallback_ func_ = null; if (func != null) { func_ = (a0, data_) => { func(new ControlSlider(a0), data_); }; }
+		if (func_ != null) { ChangedCallback_50 = GCHandle.Alloc(func_); }
+		tsControlSlider_setChangedCallback(self, Base.getFunc(func_), data);
 	}
 
 	[DllImport("libIxtevioC_arm64.dylib")]
