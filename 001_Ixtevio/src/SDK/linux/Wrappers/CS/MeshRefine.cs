@@ -16,8 +16,8 @@ public static class MeshRefine
 
 	/* Methods
 	 */
-	public static bool subdiv(Mesh dest, Mesh src, uint steps) { bool ret = __tsMeshRefine_subdiv_McMu(dest.getSelf(),src.getSelf(),steps); return ret; }
-	public static bool subdiv(MeshGeometry dest, MeshGeometry src, uint steps, uint position=0xffffffff) { bool ret = __tsMeshRefine_subdiv_MGcMGuu(dest.getSelf(),src.getSelf(),steps,position); return ret; }
+	public static bool subdiv(Mesh dest, Mesh src, uint steps) { return __tsMeshRefine_subdiv_McMu(dest.getSelf(),src.getSelf(),steps); }
+	public static bool subdiv(MeshGeometry dest, MeshGeometry src, uint steps, uint position=0xffffffff) { return __tsMeshRefine_subdiv_MGcMGuu(dest.getSelf(),src.getSelf(),steps,position); }
 };
 
 }
