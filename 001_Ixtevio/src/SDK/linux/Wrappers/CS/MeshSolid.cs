@@ -25,8 +25,8 @@ public static class MeshSolid
 
 	/* Methods
 	 */
-	public static bool create(Mesh dest, Mesh src, float ratio=1.0f, float threshold=0.9f, ProgressCallback func=null, IntPtr data=default) { { if(func != null) ProgressCallback_0 = GCHandle.Alloc(func); } 	bool ret = __tsMeshSolid_create_McMffcMSPC(dest.getSelf(),src.getSelf(),ratio,threshold,Base.getFunc(func),data); return ret; }
-	public static bool create(MeshGeometry dest, MeshGeometry src, float ratio=1.0f, float threshold=0.9f, ProgressCallback func=null, uint position=0xffffffff, IntPtr data=default) { { if(func != null) ProgressCallback_1 = GCHandle.Alloc(func); } 	bool ret = __tsMeshSolid_create_MGcMGffcMSPCu(dest.getSelf(),src.getSelf(),ratio,threshold,Base.getFunc(func),position,data); return ret; }
+	public static bool create(Mesh dest, Mesh src, float ratio=1.0f, float threshold=0.9f, ProgressCallback func=null, IntPtr data=default) { { if(func != null) ProgressCallback_0 = GCHandle.Alloc(func); } 	return __tsMeshSolid_create_McMffcMSPC(dest.getSelf(),src.getSelf(),ratio,threshold,Base.getFunc(func),data); }
+	public static bool create(MeshGeometry dest, MeshGeometry src, float ratio=1.0f, float threshold=0.9f, ProgressCallback func=null, uint position=0xffffffff, IntPtr data=default) { { if(func != null) ProgressCallback_1 = GCHandle.Alloc(func); } 	return __tsMeshSolid_create_MGcMGffcMSPCu(dest.getSelf(),src.getSelf(),ratio,threshold,Base.getFunc(func),position,data); }
 };
 
 }
