@@ -25,8 +25,8 @@ public static class MeshReduce
 
 	/* Methods
 	 */
-	public static bool collapse(Mesh dest, Mesh src, float ratio, float threshold=0.0f, ProgressCallback func=null, IntPtr data=default) { { if(func != null) ProgressCallback_0 = GCHandle.Alloc(func); } 	bool ret = __tsMeshReduce_collapse_McMffcMRPC(dest.getSelf(),src.getSelf(),ratio,threshold,Base.getFunc(func),data); return ret; }
-	public static bool collapse(MeshGeometry dest, MeshGeometry src, float ratio, float threshold=0.0f, ProgressCallback func=null, uint position=0xffffffff, IntPtr data=default) { { if(func != null) ProgressCallback_1 = GCHandle.Alloc(func); } 	bool ret = __tsMeshReduce_collapse_MGcMGffcMRPCu(dest.getSelf(),src.getSelf(),ratio,threshold,Base.getFunc(func),position,data); return ret; }
+	public static bool collapse(Mesh dest, Mesh src, float ratio, float threshold=0.0f, ProgressCallback func=null, IntPtr data=default) { { if(func != null) ProgressCallback_0 = GCHandle.Alloc(func); } 	return __tsMeshReduce_collapse_McMffcMRPC(dest.getSelf(),src.getSelf(),ratio,threshold,Base.getFunc(func),data); }
+	public static bool collapse(MeshGeometry dest, MeshGeometry src, float ratio, float threshold=0.0f, ProgressCallback func=null, uint position=0xffffffff, IntPtr data=default) { { if(func != null) ProgressCallback_1 = GCHandle.Alloc(func); } 	return __tsMeshReduce_collapse_MGcMGffcMRPCu(dest.getSelf(),src.getSelf(),ratio,threshold,Base.getFunc(func),position,data); }
 };
 
 }
