@@ -22,7 +22,7 @@ public static class MeshGraph
 
 	/* Methods
 	 */
-	public static bool create(Mesh dest, Mesh src, uint max_attributes, uint max_primitives, ProgressCallback func=null, in Async async=null, IntPtr data=default) { { if(func != null) ProgressCallback_0 = GCHandle.Alloc(func); } IntPtr @async0 = async != null ? async.getSelfPtr() : IntPtr.Zero; 	bool ret = __tsMeshGraph_create_MMuucMGPCA(dest.getSelf(),src.getSelf(),max_attributes,max_primitives,Base.getFunc(func),ref @async0,data); return ret; }
+	public static bool create(Mesh dest, Mesh src, uint max_attributes, uint max_primitives, ProgressCallback func=null, in Async async=null, IntPtr data=default) { { if(func != null) ProgressCallback_0 = GCHandle.Alloc(func); } IntPtr @async0 = async != null ? async.getSelfPtr() : IntPtr.Zero; 	return __tsMeshGraph_create_MMuucMGPCA(dest.getSelf(),src.getSelf(),max_attributes,max_primitives,Base.getFunc(func),ref @async0,data); }
 };
 
 }
