@@ -15,58 +15,58 @@ public sealed class D3D11Target : Target {
 	private static extern IntPtr tsD3D11Target_new();
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern void tsD3D11Target_delete(HandleRef ths);
+	private static extern void tsD3D11Target_delete(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern bool tsD3D11Target_equalPtr(HandleRef ths, HandleRef ptr);
+	private static extern bool tsD3D11Target_equalPtr(HandleRef self, HandleRef ptr);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern IntPtr tsD3D11Target_copyPtr(HandleRef ths);
+	private static extern IntPtr tsD3D11Target_copyPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern IntPtr tsD3D11Target_clonePtr(HandleRef ths);
+	private static extern IntPtr tsD3D11Target_clonePtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern void tsD3D11Target_clearPtr(HandleRef ths);
+	private static extern void tsD3D11Target_clearPtr(HandleRef self);
 		
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern void tsD3D11Target_destroyPtr(HandleRef ths);
+	private static extern void tsD3D11Target_destroyPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern void tsD3D11Target_acquirePtr(HandleRef ths);
+	private static extern void tsD3D11Target_acquirePtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern void tsD3D11Target_unacquirePtr(HandleRef ths);
+	private static extern void tsD3D11Target_unacquirePtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern bool tsD3D11Target_isValidPtr(HandleRef ths);
+	private static extern bool tsD3D11Target_isValidPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern bool tsD3D11Target_isOwnerPtr(HandleRef ths);
+	private static extern bool tsD3D11Target_isOwnerPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern bool tsD3D11Target_isConstPtr(HandleRef ths);
+	private static extern bool tsD3D11Target_isConstPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern uint tsD3D11Target_getCountPtr(HandleRef ths);
+	private static extern uint tsD3D11Target_getCountPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern IntPtr tsD3D11Target_getInternalPtr(HandleRef ths);
+	private static extern IntPtr tsD3D11Target_getInternalPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern bool tsD3D11Target_equalTargetPtr(HandleRef ths, HandleRef ptr);
+	private static extern bool tsD3D11Target_equalTargetPtr(HandleRef self, HandleRef ptr);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern IntPtr tsD3D11Target_castTargetPtr(HandleRef ths);
+	private static extern IntPtr tsD3D11Target_castTargetPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern IntPtr tsD3D11Target_baseTargetPtr(HandleRef ths);
+	private static extern IntPtr tsD3D11Target_baseTargetPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern IntPtr[] tsD3D11Target_getRenderTargetViews(HandleRef ths);
+	private static extern IntPtr[] tsD3D11Target_getRenderTargetViews(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern IntPtr tsD3D11Target_getDepthStencilView(HandleRef ths);
+	private static extern IntPtr tsD3D11Target_getDepthStencilView(HandleRef self);
 	
 	
 	public D3D11Target() {
@@ -123,55 +123,55 @@ public sealed class MTLTarget : Target {
 	private static extern IntPtr tsMTLTarget_new();
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern void tsMTLTarget_delete(HandleRef ths);
+	private static extern void tsMTLTarget_delete(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern bool tsMTLTarget_equalPtr(HandleRef ths, HandleRef ptr);
+	private static extern bool tsMTLTarget_equalPtr(HandleRef self, HandleRef ptr);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern IntPtr tsMTLTarget_copyPtr(HandleRef ths);
+	private static extern IntPtr tsMTLTarget_copyPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern IntPtr tsMTLTarget_clonePtr(HandleRef ths);
+	private static extern IntPtr tsMTLTarget_clonePtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern void tsMTLTarget_clearPtr(HandleRef ths);
+	private static extern void tsMTLTarget_clearPtr(HandleRef self);
 		
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern void tsMTLTarget_destroyPtr(HandleRef ths);
+	private static extern void tsMTLTarget_destroyPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern void tsMTLTarget_acquirePtr(HandleRef ths);
+	private static extern void tsMTLTarget_acquirePtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern void tsMTLTarget_unacquirePtr(HandleRef ths);
+	private static extern void tsMTLTarget_unacquirePtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern bool tsMTLTarget_isValidPtr(HandleRef ths);
+	private static extern bool tsMTLTarget_isValidPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern bool tsMTLTarget_isOwnerPtr(HandleRef ths);
+	private static extern bool tsMTLTarget_isOwnerPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern bool tsMTLTarget_isConstPtr(HandleRef ths);
+	private static extern bool tsMTLTarget_isConstPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern uint tsMTLTarget_getCountPtr(HandleRef ths);
+	private static extern uint tsMTLTarget_getCountPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern IntPtr tsMTLTarget_getInternalPtr(HandleRef ths);
+	private static extern IntPtr tsMTLTarget_getInternalPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern bool tsMTLTarget_equalTargetPtr(HandleRef ths, HandleRef ptr);
+	private static extern bool tsMTLTarget_equalTargetPtr(HandleRef self, HandleRef ptr);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern IntPtr tsMTLTarget_castTargetPtr(HandleRef ths);
+	private static extern IntPtr tsMTLTarget_castTargetPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern IntPtr tsMTLTarget_baseTargetPtr(HandleRef ths);
+	private static extern IntPtr tsMTLTarget_baseTargetPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern IntPtr tsMTLTarget_getDescriptor(HandleRef ths);
+	private static extern IntPtr tsMTLTarget_getDescriptor(HandleRef self);
 	
 	
 	public MTLTarget() {
@@ -226,58 +226,58 @@ public sealed class VKTarget : Target {
 	private static extern IntPtr tsVKTarget_new();
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern void tsVKTarget_delete(HandleRef ths);
+	private static extern void tsVKTarget_delete(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern bool tsVKTarget_equalPtr(HandleRef ths, HandleRef ptr);
+	private static extern bool tsVKTarget_equalPtr(HandleRef self, HandleRef ptr);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern IntPtr tsVKTarget_copyPtr(HandleRef ths);
+	private static extern IntPtr tsVKTarget_copyPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern IntPtr tsVKTarget_clonePtr(HandleRef ths);
+	private static extern IntPtr tsVKTarget_clonePtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern void tsVKTarget_clearPtr(HandleRef ths);
+	private static extern void tsVKTarget_clearPtr(HandleRef self);
 		
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern void tsVKTarget_destroyPtr(HandleRef ths);
+	private static extern void tsVKTarget_destroyPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern void tsVKTarget_acquirePtr(HandleRef ths);
+	private static extern void tsVKTarget_acquirePtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern void tsVKTarget_unacquirePtr(HandleRef ths);
+	private static extern void tsVKTarget_unacquirePtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern bool tsVKTarget_isValidPtr(HandleRef ths);
+	private static extern bool tsVKTarget_isValidPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern bool tsVKTarget_isOwnerPtr(HandleRef ths);
+	private static extern bool tsVKTarget_isOwnerPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern bool tsVKTarget_isConstPtr(HandleRef ths);
+	private static extern bool tsVKTarget_isConstPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern uint tsVKTarget_getCountPtr(HandleRef ths);
+	private static extern uint tsVKTarget_getCountPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern IntPtr tsVKTarget_getInternalPtr(HandleRef ths);
+	private static extern IntPtr tsVKTarget_getInternalPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern bool tsVKTarget_equalTargetPtr(HandleRef ths, HandleRef ptr);
+	private static extern bool tsVKTarget_equalTargetPtr(HandleRef self, HandleRef ptr);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern IntPtr tsVKTarget_castTargetPtr(HandleRef ths);
+	private static extern IntPtr tsVKTarget_castTargetPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern IntPtr tsVKTarget_baseTargetPtr(HandleRef ths);
+	private static extern IntPtr tsVKTarget_baseTargetPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern IntPtr tsVKTarget_getRenderPass(HandleRef ths);
+	private static extern IntPtr tsVKTarget_getRenderPass(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern IntPtr tsVKTarget_getFramebuffer(HandleRef ths);
+	private static extern IntPtr tsVKTarget_getFramebuffer(HandleRef self);
 	
 	
 	public VKTarget() {
@@ -335,55 +335,55 @@ public sealed class GLTarget : Target {
 	private static extern IntPtr tsGLTarget_new();
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern void tsGLTarget_delete(HandleRef ths);
+	private static extern void tsGLTarget_delete(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern bool tsGLTarget_equalPtr(HandleRef ths, HandleRef ptr);
+	private static extern bool tsGLTarget_equalPtr(HandleRef self, HandleRef ptr);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern IntPtr tsGLTarget_copyPtr(HandleRef ths);
+	private static extern IntPtr tsGLTarget_copyPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern IntPtr tsGLTarget_clonePtr(HandleRef ths);
+	private static extern IntPtr tsGLTarget_clonePtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern void tsGLTarget_clearPtr(HandleRef ths);
+	private static extern void tsGLTarget_clearPtr(HandleRef self);
 		
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern void tsGLTarget_destroyPtr(HandleRef ths);
+	private static extern void tsGLTarget_destroyPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern void tsGLTarget_acquirePtr(HandleRef ths);
+	private static extern void tsGLTarget_acquirePtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern void tsGLTarget_unacquirePtr(HandleRef ths);
+	private static extern void tsGLTarget_unacquirePtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern bool tsGLTarget_isValidPtr(HandleRef ths);
+	private static extern bool tsGLTarget_isValidPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern bool tsGLTarget_isOwnerPtr(HandleRef ths);
+	private static extern bool tsGLTarget_isOwnerPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern bool tsGLTarget_isConstPtr(HandleRef ths);
+	private static extern bool tsGLTarget_isConstPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern uint tsGLTarget_getCountPtr(HandleRef ths);
+	private static extern uint tsGLTarget_getCountPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern IntPtr tsGLTarget_getInternalPtr(HandleRef ths);
+	private static extern IntPtr tsGLTarget_getInternalPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern bool tsGLTarget_equalTargetPtr(HandleRef ths, HandleRef ptr);
+	private static extern bool tsGLTarget_equalTargetPtr(HandleRef self, HandleRef ptr);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern IntPtr tsGLTarget_castTargetPtr(HandleRef ths);
+	private static extern IntPtr tsGLTarget_castTargetPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern IntPtr tsGLTarget_baseTargetPtr(HandleRef ths);
+	private static extern IntPtr tsGLTarget_baseTargetPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern uint tsGLTarget_getFramebufferID(HandleRef ths);
+	private static extern uint tsGLTarget_getFramebufferID(HandleRef self);
 	
 	
 	public GLTarget() {
@@ -438,55 +438,55 @@ public sealed class GLESTarget : Target {
 	private static extern IntPtr tsGLESTarget_new();
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern void tsGLESTarget_delete(HandleRef ths);
+	private static extern void tsGLESTarget_delete(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern bool tsGLESTarget_equalPtr(HandleRef ths, HandleRef ptr);
+	private static extern bool tsGLESTarget_equalPtr(HandleRef self, HandleRef ptr);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern IntPtr tsGLESTarget_copyPtr(HandleRef ths);
+	private static extern IntPtr tsGLESTarget_copyPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern IntPtr tsGLESTarget_clonePtr(HandleRef ths);
+	private static extern IntPtr tsGLESTarget_clonePtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern void tsGLESTarget_clearPtr(HandleRef ths);
+	private static extern void tsGLESTarget_clearPtr(HandleRef self);
 		
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern void tsGLESTarget_destroyPtr(HandleRef ths);
+	private static extern void tsGLESTarget_destroyPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern void tsGLESTarget_acquirePtr(HandleRef ths);
+	private static extern void tsGLESTarget_acquirePtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern void tsGLESTarget_unacquirePtr(HandleRef ths);
+	private static extern void tsGLESTarget_unacquirePtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern bool tsGLESTarget_isValidPtr(HandleRef ths);
+	private static extern bool tsGLESTarget_isValidPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern bool tsGLESTarget_isOwnerPtr(HandleRef ths);
+	private static extern bool tsGLESTarget_isOwnerPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern bool tsGLESTarget_isConstPtr(HandleRef ths);
+	private static extern bool tsGLESTarget_isConstPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern uint tsGLESTarget_getCountPtr(HandleRef ths);
+	private static extern uint tsGLESTarget_getCountPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern IntPtr tsGLESTarget_getInternalPtr(HandleRef ths);
+	private static extern IntPtr tsGLESTarget_getInternalPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern bool tsGLESTarget_equalTargetPtr(HandleRef ths, HandleRef ptr);
+	private static extern bool tsGLESTarget_equalTargetPtr(HandleRef self, HandleRef ptr);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern IntPtr tsGLESTarget_castTargetPtr(HandleRef ths);
+	private static extern IntPtr tsGLESTarget_castTargetPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern IntPtr tsGLESTarget_baseTargetPtr(HandleRef ths);
+	private static extern IntPtr tsGLESTarget_baseTargetPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern uint tsGLESTarget_getFramebufferID(HandleRef ths);
+	private static extern uint tsGLESTarget_getFramebufferID(HandleRef self);
 	
 	
 	public GLESTarget() {
