@@ -56,9 +56,9 @@ public sealed class FUCompute : Compute {
 	}
 
 	public FUCompute(Compute[] computes, bool owner = false) {
-		IntPtr[] a = new IntPtr[computes.Length];
-		for(int i = 0; i < computes.Length; i++) a[i] = computes[i].getSelfPtr();
-		self = new HandleRef(this, tsFUCompute_new_cACb(a, (uint)computes.Length, owner));
+		IntPtr[] computes_ptr = new IntPtr[computes.Length];
+		for(int i = 0; i < computes.Length; i++) computes_ptr[i] = computes[i].getSelfPtr();
+		self = new HandleRef(this, tsFUCompute_new_cACb(computes_ptr, (uint)computes.Length, owner));
 		this.owner = true;
 	}
 
