@@ -372,14 +372,14 @@ namespace Ixtevio {
 		}
 		
 		public Xml(in Xml parent, string name, string attributes = "") {
-			IntPtr a = parent != null ? parent.getSelfPtr() : IntPtr.Zero;
-			self = new HandleRef(this, tsXml_new_Xss(ref a, name, attributes));
+			IntPtr parent_ = parent != null ? parent.getSelfPtr() : IntPtr.Zero;
+			self = new HandleRef(this, tsXml_new_Xss(ref parent_, name, attributes));
 			owner = true;
 		}
 		
 		public Xml(in Xml parent, String name, string attributes = "") {
-			IntPtr a = parent != null ? parent.getSelfPtr() : IntPtr.Zero;
-			self = new HandleRef(this, tsXml_new_XcSs(ref a, name.getSelf(), attributes));
+			IntPtr parent_ = parent != null ? parent.getSelfPtr() : IntPtr.Zero;
+			self = new HandleRef(this, tsXml_new_XcSs(ref parent_, name.getSelf(), attributes));
 			owner = true;
 		}
 
@@ -644,8 +644,8 @@ namespace Ixtevio {
 		}
 		
 		public void setData(in String values, uint size, uint wrap = 0xffffffff) {
-			IntPtr a = values != null ? values.getSelfPtr() : IntPtr.Zero;
-			tsXml_setData_cSuu(self, ref a, size, wrap);
+			IntPtr values_ = values != null ? values.getSelfPtr() : IntPtr.Zero;
+			tsXml_setData_cSuu(self, ref values_, size, wrap);
 		}
 		
 		public void setData(int[] values, uint size, uint radix = 10, uint wrap = 0xffffffff) {
@@ -665,8 +665,8 @@ namespace Ixtevio {
 		}
 
 		public uint getData(in String values, uint size) {
-			IntPtr a = values != null ? values.getSelfPtr() : IntPtr.Zero;
-			return tsXml_getData_cSu(self, ref a, size);
+			IntPtr values_ = values != null ? values.getSelfPtr() : IntPtr.Zero;
+			return tsXml_getData_cSu(self, ref values_, size);
 		}
 		
 		public uint getData(int[] values, uint size, uint radix = 10) {
@@ -806,8 +806,8 @@ namespace Ixtevio {
 		}
 		
 		public void setAttribute(uint index, in String values, uint size, string delimiter = "") {
-			IntPtr a = values != null ? values.getSelfPtr() : IntPtr.Zero;
-			tsXml_setAttribute_ucSus(self, index, ref a, size, delimiter);
+			IntPtr values_ = values != null ? values.getSelfPtr() : IntPtr.Zero;
+			tsXml_setAttribute_ucSus(self, index, ref values_, size, delimiter);
 		}
 		
 		public void setAttribute(uint index, int[] values, uint size, uint radix = 10) {
@@ -827,8 +827,8 @@ namespace Ixtevio {
 		}
 
 		public uint getAttribute(uint index, in String values, uint size, string delimiter = "") {
-			IntPtr a = values != null ? values.getSelfPtr() : IntPtr.Zero;
-			return tsXml_getAttribute_cuSus(self, index, ref a, size, delimiter);
+			IntPtr values_ = values != null ? values.getSelfPtr() : IntPtr.Zero;
+			return tsXml_getAttribute_cuSus(self, index, ref values_, size, delimiter);
 		}
 		
 		public uint getAttribute(uint index, int[] values, uint size, uint radix = 10) {
