@@ -24,11 +24,11 @@ public class Target {
 		EndMask =	56,
 
 		OpNone =		0,
-		OpLoad =		(uint)Target.Operation.BeginLoad,
-		OpLoadStore =	(uint)(Target.Operation.BeginLoad | Target.Operation.EndStore),
-		OpClearStore =	(uint)(Target.Operation.BeginClear | Target.Operation.EndStore),
-		OpClearDiscard =	(uint)(Target.Operation.BeginClear | Target.Operation.EndDiscard),
-		OpDefault =	(uint)OpClearStore,
+		OpLoad =		Target.Operation.BeginLoad,
+		OpLoadStore =	Target.Operation.BeginLoad | Target.Operation.EndStore,
+		OpClearStore =	Target.Operation.BeginClear | Target.Operation.EndStore,
+		OpClearDiscard =	Target.Operation.BeginClear | Target.Operation.EndDiscard,
+		OpDefault =	OpClearStore,
 	}
 
 	protected HandleRef self;
