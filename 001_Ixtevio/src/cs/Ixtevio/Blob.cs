@@ -82,10 +82,10 @@ public sealed class Blob : Stream {
 	public static string getMD5(IntPtr src, UInt64 size) { return Base.getString(tsBlob_getMD5_pz(src, size)); }
 	public static string getMD5<Type>(Type[] src)
 	{
-		int part = Marshal.SizeOf(src[0]);
-		int size = part * src.Length;
+		int stride = Marshal.SizeOf(src[0]);
+		int size = stride * src.Length;
 		IntPtr ptr = Marshal.AllocHGlobal(size);
-		Base.getData(src, ptr, part);
+		Base.getData(src, ptr, stride);
 		string str = getMD5(ptr, (UInt64)size);
 		Marshal.FreeHGlobal(ptr);
 		return str;
@@ -97,10 +97,10 @@ public sealed class Blob : Stream {
 	public static string getSHA1(IntPtr src, UInt64 size) { return Base.getString(tsBlob_getSHA1_pz(src, size)); }
 	public static string getSHA1<Type>(Type[] src)
 	{
-		int part = Marshal.SizeOf(src[0]);
-		int size = part * src.Length;
+		int stride = Marshal.SizeOf(src[0]);
+		int size = stride * src.Length;
 		IntPtr ptr = Marshal.AllocHGlobal(size);
-		Base.getData(src, ptr, part);
+		Base.getData(src, ptr, stride);
 		string str = getSHA1(ptr, (UInt64)size);
 		Marshal.FreeHGlobal(ptr);
 		return str;
