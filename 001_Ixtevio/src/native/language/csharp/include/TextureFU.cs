@@ -17,11 +17,11 @@ namespace Ixtevio {
 		[DllImport("libIxtevioC_arm64.dylib", EntryPoint = "tsFUTexture_new_cATb")]
 		static extern IntPtr tsFUTexture_new_cATb(IntPtr[] textures, uint textures_size, bool owner);
 		public FUTexture(Texture[] textures, bool owner = false) {
-		IntPtr[] textures_d = new IntPtr[textures.Length];
+		IntPtr[] textures_ptr = new IntPtr[textures.Length];
 		for (int i = 0; i < textures.Length; i++) {
-			textures_d[i] = textures[i].getSelfPtr();
+			textures_ptr[i] = textures[i].getSelfPtr();
 		}
-			self = new HandleRef(this, tsFUTexture_new_cATb(textures_d, (uint)textures.Length, owner));
+			self = new HandleRef(this, tsFUTexture_new_cATb(textures_ptr, (uint)textures.Length, owner));
 			this.owner = true;
 		}
 		
