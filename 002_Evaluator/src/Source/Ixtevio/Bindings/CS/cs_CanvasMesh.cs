@@ -41,8 +41,7 @@ public sealed class CanvasMesh : CanvasElement {
 	[DllImport("libIxtevioC_arm64d.dylib")] static extern uint tsCanvasMesh_getNumVertices(HandleRef self);
 	[DllImport("libIxtevioC_arm64d.dylib")] static extern void tsCanvasMesh_setVertices(HandleRef self, [Out][In] CanvasVertex[] vertices, uint num_vertices);
 	[DllImport("libIxtevioC_arm64d.dylib")] static extern void tsCanvasMesh_addVertices(HandleRef self, [Out][In] CanvasVertex[] vertices, uint num_vertices);
-	[DllImport("libIxtevioC_arm64d.dylib")] static extern CanvasVertex[] tsCanvasMesh_getVertices_c(HandleRef self);
-	[DllImport("libIxtevioC_arm64d.dylib", EntryPoint = "tsCanvasMesh_getVertices_c")] static extern IntPtr tsCanvasMesh_getVerticesPtr_c(HandleRef self);
+	[DllImport("libIxtevioC_arm64d.dylib")] static extern IntPtr tsCanvasMesh_getVertices_c(HandleRef self);
 	[DllImport("libIxtevioC_arm64d.dylib")] static extern void tsCanvasMesh_setVertex(HandleRef self, uint index, in CanvasVertex vertex);
 	[DllImport("libIxtevioC_arm64d.dylib")] static extern CanvasVertex tsCanvasMesh_getVertex_cu(HandleRef self, uint index);
 	
@@ -72,8 +71,7 @@ public sealed class CanvasMesh : CanvasElement {
 	[DllImport("libIxtevioC_arm64d.dylib")] static extern uint tsCanvasMesh_getNumIndices(HandleRef self);
 	[DllImport("libIxtevioC_arm64d.dylib")] static extern void tsCanvasMesh_setIndices(HandleRef self, uint[] indices, uint num_indices);
 	[DllImport("libIxtevioC_arm64d.dylib")] static extern void tsCanvasMesh_addIndices_upu(HandleRef self, uint[] indices, uint num_indices);
-	[DllImport("libIxtevioC_arm64d.dylib")] static extern uint[] tsCanvasMesh_getIndices_c(HandleRef self);
-	[DllImport("libIxtevioC_arm64d.dylib", EntryPoint = "tsCanvasMesh_getIndices_c")] static extern IntPtr tsCanvasMesh_getIndicesPtr_c(HandleRef self);
+	[DllImport("libIxtevioC_arm64d.dylib")] static extern IntPtr tsCanvasMesh_getIndices_c(HandleRef self);
 	[DllImport("libIxtevioC_arm64d.dylib")] static extern void tsCanvasMesh_setIndex(HandleRef self, uint index, uint value);
 	[DllImport("libIxtevioC_arm64d.dylib")] static extern uint tsCanvasMesh_getIndex(HandleRef self, uint index);
 	[DllImport("libIxtevioC_arm64d.dylib")] static extern void tsCanvasMesh_addIndex(HandleRef self, uint i0);
@@ -112,7 +110,7 @@ public sealed class CanvasMesh : CanvasElement {
 		int num = (int)tsCanvasMesh_getNumVertices(self);
 		CanvasVertex[] ret = new CanvasVertex[num];
 		if(num == 0) return ret;
-		IntPtr ptr = tsCanvasMesh_getVerticesPtr_c(self);
+		IntPtr ptr = tsCanvasMesh_getVertices_c(self);
 		int size = Marshal.SizeOf(typeof(CanvasVertex));
 		for(int i = 0; i < num; i++) ret[i] = (CanvasVertex)Marshal.PtrToStructure(IntPtr.Add(ptr, i * size), typeof(CanvasVertex));
 		return ret;
@@ -151,7 +149,7 @@ public sealed class CanvasMesh : CanvasElement {
 		uint[] ret = new uint[num];
 		if(num == 0) return ret;
 		int[] tmp = new int[num];
-		Marshal.Copy(tsCanvasMesh_getIndicesPtr_c(self), tmp, 0, num);
+		Marshal.Copy(tsCanvasMesh_getIndices_c(self), tmp, 0, num);
 		System.Buffer.BlockCopy(tmp, 0, ret, 0, num * sizeof(uint));
 		return ret;
 	}
