@@ -11,7 +11,6 @@ namespace Ixtevio {
 	public class CanvasRect : CanvasElement {
 		[DllImport(Base.LIBRARY)] private static extern IntPtr tsCanvasRect_new();
 		[DllImport(Base.LIBRARY)] private static extern IntPtr tsCanvasRect_new_Cf(HandleRef canvas, float radius);
-		[DllImport(Base.LIBRARY)] private static extern void tsCanvasRect_delete(HandleRef self);
 		[DllImport(Base.LIBRARY)] private static extern bool tsCanvasRect_isValidPtr(HandleRef self);
 		[DllImport(Base.LIBRARY)] private static extern bool tsCanvasRect_isOwnerPtr(HandleRef self);
 		
@@ -26,10 +25,6 @@ namespace Ixtevio {
 		public CanvasRect(IntPtr ptr) {
 			self = new HandleRef(this, ptr);
 			owner = tsCanvasRect_isOwnerPtr(self);
-		}
-		~CanvasRect() {
-			if(owner) tsCanvasRect_delete(self);
-			owner = false;
 		}
 		
 		[DllImport(Base.LIBRARY)] private static extern void tsCanvasRect_setSize_ff(HandleRef self, float width, float height);

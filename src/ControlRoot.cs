@@ -10,7 +10,6 @@ namespace Ixtevio {
 	////////////////////////////////////////////////////////////////////////////////
 	public class ControlRoot : Control {
 		[DllImport(Base.LIBRARY)] private static extern IntPtr tsControlRoot_new();
-		[DllImport(Base.LIBRARY)] private static extern void tsControlRoot_delete(HandleRef self);
 		[DllImport(Base.LIBRARY)] private static extern bool tsControlRoot_isValidPtr(HandleRef self);
 		[DllImport(Base.LIBRARY)] private static extern bool tsControlRoot_isOwnerPtr(HandleRef self);
 		[DllImport(Base.LIBRARY)] private static extern void tsControlRoot_setMouse(HandleRef self, int x, int y, Control.Button buttons);
@@ -23,10 +22,6 @@ namespace Ixtevio {
 		public ControlRoot(IntPtr ptr) {
 			self = new HandleRef(this, ptr);
 			owner = tsControlRoot_isOwnerPtr(self);
-		}
-		~ControlRoot() {
-			if(owner) tsControlRoot_delete(self);
-			owner = false;
 		}
 		
 		public void setMouse(int x, int y, Control.Button buttons) { tsControlRoot_setMouse(self, x, y, buttons); }

@@ -10,7 +10,6 @@ namespace Ixtevio {
 	////////////////////////////////////////////////////////////////////////////////
 	public class ControlText : Control {
 		[DllImport(Base.LIBRARY)] private static extern IntPtr tsControlText_new();
-		[DllImport(Base.LIBRARY)] private static extern void tsControlText_delete(HandleRef self);
 		[DllImport(Base.LIBRARY)] private static extern bool tsControlText_isValidPtr(HandleRef self);
 		[DllImport(Base.LIBRARY)] private static extern bool tsControlText_isOwnerPtr(HandleRef self);
 		[DllImport(Base.LIBRARY)] private static extern IntPtr tsControlText_new_Cs(ref IntPtr parent, string text);
@@ -29,10 +28,6 @@ namespace Ixtevio {
 		public ControlText(IntPtr ptr) {
 			self = new HandleRef(this, ptr);
 			owner = tsControlText_isOwnerPtr(self);
-		}
-		~ControlText() {
-			if(owner) tsControlText_delete(self);
-			owner = false;
 		}
 		
 		public void setText(string text) { tsControlText_setText_s(self, text); }
