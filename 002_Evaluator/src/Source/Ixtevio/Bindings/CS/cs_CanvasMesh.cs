@@ -107,12 +107,8 @@ public sealed class CanvasMesh : CanvasElement {
 	public void setVertices(CanvasVertex[] vertices) { tsCanvasMesh_setVertices(self, vertices, (uint)vertices.Length); }
 	public void addVertices(CanvasVertex[] vertices) { tsCanvasMesh_addVertices(self, vertices, (uint)vertices.Length); }
 	public CanvasVertex[] getVertices() {
-		int num = (int)tsCanvasMesh_getNumVertices(self);
-		CanvasVertex[] ret = new CanvasVertex[num];
-		if(num == 0) return ret;
-		IntPtr ptr = tsCanvasMesh_getVertices_c(self);
-		int size = Marshal.SizeOf(typeof(CanvasVertex));
-		for(int i = 0; i < num; i++) ret[i] = (CanvasVertex)Marshal.PtrToStructure(IntPtr.Add(ptr, i * size), typeof(CanvasVertex));
+		CanvasVertex[] ret = new CanvasVertex[tsCanvasMesh_getNumVertices(self)];
+		Base.setData(ref ret, tsCanvasMesh_getVertices_c(self), Marshal.SizeOf<CanvasVertex>());
 		return ret;
 	}
 	public void setVertex(uint index, in CanvasVertex vertex) { tsCanvasMesh_setVertex(self, index, in vertex); }
@@ -145,12 +141,8 @@ public sealed class CanvasMesh : CanvasElement {
 	public void setIndices(uint[] indices, uint num_indices) { tsCanvasMesh_setIndices(self, indices, num_indices); }
 	public void addIndices(uint[] indices, uint num_indices) { tsCanvasMesh_addIndices_upu(self, indices, num_indices); }
 	public uint[] getIndices() {
-		int num = (int)tsCanvasMesh_getNumIndices(self);
-		uint[] ret = new uint[num];
-		if(num == 0) return ret;
-		int[] tmp = new int[num];
-		Marshal.Copy(tsCanvasMesh_getIndices_c(self), tmp, 0, num);
-		System.Buffer.BlockCopy(tmp, 0, ret, 0, num * sizeof(uint));
+		uint[] ret = new uint[tsCanvasMesh_getNumIndices(self)];
+		Base.setData(ref ret, tsCanvasMesh_getIndices_c(self), sizeof(uint));
 		return ret;
 	}
 	public void setIndex(uint index, uint value) { tsCanvasMesh_setIndex(self, index, value); }
