@@ -599,7 +599,7 @@ TS_API tsBool tsGLESBuffer_create(Buffer *self, uint32_t flags, uint32_t target,
 TS_API uint32_t tsGLESBuffer_getBufferID(const Buffer *self) { return (uint32_t)ts_handle(self, HandleBuffer); }
 TS_API uint32_t tsGLESBuffer_getTarget(const Buffer *self) { return ts_gl_buffer_target(self); }
 
-// the buffer data returns byte[], which .NET cannot marshal as a return value: it is the address of the bytes
+// the buffer data is the address of the bytes, which the binding copies the buffer's size of
 TS_API uint32_t tsCUBuffer_getArrayFormat(const Buffer *self) { return ts_array_format(self->format); }
 TS_API uint32_t tsCUBuffer_getArrayChannels(const Buffer *self) { return ts_image_format(self->format).components; }
 TS_API uint64_t tsCUBuffer_getBufferPtr(const Buffer *self) { return (uint64_t)ts_buffer_memory(self); }
@@ -811,8 +811,8 @@ TS_API tsBool tsMTLSampler_isIndirect(const Sampler *self) { return ts_kept(self
  * Targets, commands and computes: their native objects; the stand-in binds nothing natively, so an update
  * (which binds the state again after the application used the native command) has nothing to do
  */
-// the render target views of a target's color textures, kept for each target (the binding declares the
-// return as IntPtr[] and ulong[], which .NET cannot marshal: it is the address of the first view)
+// the render target views of a target's color textures, kept for each target (the address of the first view;
+// the binding copies one for each color target)
 static const uint64_t *ts_render_target_views(const Target *self) {
 	static std::map<const Target*, std::vector<uint64_t>> views;
 	std::vector<uint64_t> ret;

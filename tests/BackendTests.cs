@@ -31,6 +31,24 @@ public class BackendTests {
 		Assert.Equal(37u, vk_texture.getPixelFormat());
 	}
 	
+	// arrays the backend hands back: a Cuda or HIP buffer's bytes, a Direct3D target's views of its color textures
+	[Fact]
+	public void CopiesBufferBytesAndTargetViewsIntoArrays() {
+		byte[] bytes = { 1, 0, 0, 0, 2, 0, 0, 0 };
+		Assert.Equal(bytes, new CUBuffer(device(Platform.CU).createBuffer(Ixtevio.Buffer.Flags.Storage, new uint[] { 1, 2 })).getBufferData());
+		Assert.Equal(bytes, new HIPBuffer(device(Platform.HIP).createBuffer(Ixtevio.Buffer.Flags.Storage, new uint[] { 1, 2 })).getBufferData());
+		Device d3d11 = device(Platform.D3D11), d3d12 = device(Platform.D3D12);
+		Texture[] d3d11_colors = { d3d11.createTexture2D(Format.RGBAu8n, 2, 2, Texture.Flags.Target), d3d11.createTexture2D(Format.RGBAu8n, 2, 2, Texture.Flags.Target) };
+		Texture[] d3d12_colors = { d3d12.createTexture2D(Format.RGBAu8n, 2, 2, Texture.Flags.Target), d3d12.createTexture2D(Format.RGBAu8n, 2, 2, Texture.Flags.Target) };
+		Target d3d11_target = d3d11.createTarget(), d3d12_target = d3d12.createTarget();
+		for(uint i = 0; i < 2; i++) {
+			d3d11_target.setColorTexture(i, d3d11_colors[i], Target.Operation.OpClearStore, new Slice());
+			d3d12_target.setColorTexture(i, d3d12_colors[i], Target.Operation.OpClearStore, new Slice());
+		}
+		Assert.Equal(new IntPtr[] { new D3D11Texture(d3d11_colors[0]).getRenderTargetView(), new D3D11Texture(d3d11_colors[1]).getRenderTargetView() }, new D3D11Target(d3d11_target).getRenderTargetViews());
+		Assert.Equal(new ulong[] { new D3D12Texture(d3d12_colors[0]).getRenderTargetView(), new D3D12Texture(d3d12_colors[1]).getRenderTargetView() }, new D3D12Target(d3d12_target).getRenderTargetViews());
+	}
+	
 	[Fact]
 	public void CastsOnlyToTheBackendOfTheObjectsPlatform() {
 		Context context = new Context(Platform.D3D11);

@@ -63,7 +63,7 @@ public sealed class D3D11Target : Target {
 	private static extern IntPtr tsD3D11Target_baseTargetPtr(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern IntPtr[] tsD3D11Target_getRenderTargetViews(HandleRef self);
+	private static extern IntPtr tsD3D11Target_getRenderTargetViews(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64.dylib")]
 	private static extern IntPtr tsD3D11Target_getDepthStencilView(HandleRef self);
@@ -93,7 +93,13 @@ public sealed class D3D11Target : Target {
 	}
 
 
-	public IntPtr []getRenderTargetViews() { return tsD3D11Target_getRenderTargetViews(self); }
+	public IntPtr []getRenderTargetViews() {
+		IntPtr views = tsD3D11Target_getRenderTargetViews(self);
+		if(views == IntPtr.Zero) return null;
+		IntPtr []ret = new IntPtr[getNumTargets()];
+		Marshal.Copy(views, ret, 0, ret.Length);
+		return ret;
+	}
 
 	public IntPtr getDepthStencilView() { return tsD3D11Target_getDepthStencilView(self); }
 	

@@ -17,7 +17,13 @@ public sealed class HIPBuffer : Buffer  {
 
 	public IntPtr getBufferPtr() { return tsHIPBuffer_getBufferPtr(self); }
 
-	public byte[] getBufferData() { return tsHIPBuffer_getBufferData(self); }
+	public byte[] getBufferData() {
+		IntPtr data = tsHIPBuffer_getBufferData(self);
+		if(data == IntPtr.Zero) return null;
+		byte[] ret = new byte[getSize()];
+		Marshal.Copy(data, ret, 0, ret.Length);
+		return ret;
+	}
 
 	public IntPtr getBufferEvent() { return tsHIPBuffer_getBufferEvent(self); }
 
@@ -90,7 +96,7 @@ public sealed class HIPBuffer : Buffer  {
 	static extern private IntPtr tsHIPBuffer_getBufferPtr(HandleRef self);
 
 	[DllImport(nativeLibName, EntryPoint = "tsHIPBuffer_getBufferData")]
-	static extern private byte[] tsHIPBuffer_getBufferData(HandleRef self);
+	static extern private IntPtr tsHIPBuffer_getBufferData(HandleRef self);
 
 	[DllImport(nativeLibName, EntryPoint = "tsHIPBuffer_getBufferEvent")]
 	static extern private IntPtr tsHIPBuffer_getBufferEvent(HandleRef self);

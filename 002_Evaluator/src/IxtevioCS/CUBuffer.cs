@@ -41,7 +41,7 @@ namespace Ixtevio {
 		[DllImport("libIxtevioC_arm64d.dylib", EntryPoint="tsCUBuffer_getBufferPtr")]
 		static extern ulong tsCUBuffer_getBufferPtr(HandleRef self);
 		[DllImport("libIxtevioC_arm64d.dylib", EntryPoint="tsCUBuffer_getBufferData")]
-		static extern byte[] tsCUBuffer_getBufferData(HandleRef self);
+		static extern IntPtr tsCUBuffer_getBufferData(HandleRef self);
 		[DllImport("libIxtevioC_arm64d.dylib", EntryPoint="tsCUBuffer_getBufferEvent")]
 		static extern IntPtr tsCUBuffer_getBufferEvent(HandleRef self);
 		[DllImport("libIxtevioC_arm64d.dylib", EntryPoint="tsCUBuffer_getArrayFormat")]
@@ -73,7 +73,11 @@ namespace Ixtevio {
 			return tsCUBuffer_getBufferPtr(self);
 		}
 		public byte[] getBufferData() {
-			return tsCUBuffer_getBufferData(self);
+			IntPtr data = tsCUBuffer_getBufferData(self);
+			if(data == IntPtr.Zero) return null;
+			byte[] ret = new byte[getSize()];
+			Marshal.Copy(data, ret, 0, ret.Length);
+			return ret;
 		}
 		public IntPtr getBufferEvent() {
 			return tsCUBuffer_getBufferEvent(self);

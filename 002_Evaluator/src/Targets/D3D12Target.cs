@@ -58,7 +58,7 @@ namespace Ixtevio {
 		private static extern IntPtr tsD3D12Target_baseTargetPtr(HandleRef self);
 		
 		[DllImport(libIxtevioC, EntryPoint="tsD3D12Target_getRenderTargetViews")]
-		private static extern UInt64[] tsD3D12Target_getRenderTargetViews(HandleRef self);
+		private static extern IntPtr tsD3D12Target_getRenderTargetViews(HandleRef self);
 		
 		[DllImport(libIxtevioC, EntryPoint="tsD3D12Target_getDepthStencilView")]
 		private static extern UInt64 tsD3D12Target_getDepthStencilView(HandleRef self);
@@ -87,7 +87,11 @@ namespace Ixtevio {
 		}
 		
 		public UInt64[] getRenderTargetViews() {
-			return tsD3D12Target_getRenderTargetViews(self);
+			IntPtr views = tsD3D12Target_getRenderTargetViews(self);
+			if(views == IntPtr.Zero) return null;
+			UInt64[] ret = new UInt64[getNumTargets()];
+			Base.setData(ref ret, views, sizeof(UInt64));
+			return ret;
 		}
 		
 		public UInt64 getDepthStencilView() {

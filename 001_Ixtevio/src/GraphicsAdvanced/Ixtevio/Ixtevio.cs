@@ -422,8 +422,14 @@ public sealed class CUBuffer : Buffer {
 	/* buffer data getter
 	 */
 	[DllImport("libIxtevioC_arm64.dylib", EntryPoint = "tsCUBuffer_getBufferData")]
-	private static extern byte[] tsCUBuffer_getBufferData(HandleRef self);
-	public byte[] getBufferData() { return tsCUBuffer_getBufferData(self); }
+	private static extern System.IntPtr tsCUBuffer_getBufferData(HandleRef self);
+	public byte[] getBufferData() {
+		System.IntPtr data = tsCUBuffer_getBufferData(self);
+		if(data == System.IntPtr.Zero) return null;
+		byte[] ret = new byte[getSize()];
+		Marshal.Copy(data, ret, 0, ret.Length);
+		return ret;
+	}
 
 	/* buffer event getter
 	 */

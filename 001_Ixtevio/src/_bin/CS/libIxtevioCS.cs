@@ -473,7 +473,7 @@ public sealed class D3D12Target : Target {
 	[DllImport("libIxtevioC_arm64.dylib")]
 	private static extern IntPtr tsD3D12Target_baseTargetPtr(HandleRef self);
 	[DllImport("libIxtevioC_arm64.dylib")]
-	private static extern ulong[] tsD3D12Target_getRenderTargetViews(HandleRef self);
+	private static extern IntPtr tsD3D12Target_getRenderTargetViews(HandleRef self);
 	[DllImport("libIxtevioC_arm64.dylib")]
 	private static extern ulong tsD3D12Target_getDepthStencilView(HandleRef self);
 
@@ -501,7 +501,11 @@ public sealed class D3D12Target : Target {
 	}
 
 	public ulong[] getRenderTargetViews(){
-		return tsD3D12Target_getRenderTargetViews(self);
+		IntPtr views = tsD3D12Target_getRenderTargetViews(self);
+		if(views == IntPtr.Zero) return null;
+		ulong[] ret = new ulong[getNumTargets()];
+		Base.setData(ref ret, views, sizeof(ulong));
+		return ret;
 	}
 
 	public ulong getDepthStencilView(){

@@ -123,7 +123,7 @@ public sealed class D3D11Target : Target {
 	 * Direct3D 11 object.
 	 */
 	[DllImport("libIxtevioC_arm64d.dylib")]
-	private static extern IntPtr [] tsD3D11Target_getRenderTargetViews(HandleRef self);
+	private static extern IntPtr tsD3D11Target_getRenderTargetViews(HandleRef self);
 
 	[DllImport("libIxtevioC_arm64d.dylib")]
 	private static extern IntPtr tsD3D11Target_getDepthStencilView(HandleRef self);
@@ -143,7 +143,11 @@ public sealed class D3D11Target : Target {
 	 * Direct3D 11 render target configuration.
 	 */
 	public IntPtr[] getRenderTargetViews() {
-		return tsD3D11Target_getRenderTargetViews(self);
+		IntPtr views = tsD3D11Target_getRenderTargetViews(self);
+		if(views == IntPtr.Zero) return null;
+		IntPtr[] ret = new IntPtr[getNumTargets()];
+		Marshal.Copy(views, ret, 0, ret.Length);
+		return ret;
 	}
 
 	public IntPtr getDepthStencilView() {
