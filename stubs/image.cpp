@@ -499,8 +499,8 @@ static bool copy_rows(Image *self, uint8_t *memory, const Slice &slice, uint32_t
 TS_API tsBool tsImage_getData_cprcSuz(Image *self, void *dest, const Slice *slice, uint32_t alignment, uint64_t stride) { return copy_rows(self, (uint8_t*)dest, *slice, alignment, stride, true); }
 TS_API tsBool tsImage_setData(Image *self, const void *src, const Slice *slice, uint32_t alignment, uint64_t stride) { return copy_rows(self, (uint8_t*)src, *slice, alignment, stride, false); }
 
-// the pixels of a slice, from an origin; the binding declares these as returning byte[], which .NET cannot
-// marshal, so they hand back a pointer to the image's bytes (null where the image has no such pixel)
+// the pixels of a slice, from an origin: a pointer to the image's bytes (null where the image has no such
+// pixel), from which the binding copies the bytes to the end of the slice
 TS_API uint8_t *tsImage_getData_ccOcS(Image *self, const Origin *origin, const Slice *slice) {
 	if(!self->isCreated() || !self->hasSlice(*slice)) return nullptr;
 	if(!self->hasRegion(Region { origin->x, origin->y, origin->z, 1, 1, 1 }, slice->mipmap)) return nullptr;

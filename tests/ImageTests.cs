@@ -146,6 +146,11 @@ public class ImageTests {
 		Assert.True(back.copy(layers, new Slice(), new Slice(0, 1, 0)));
 		Assert.Equal(20u, code(back, 2, 2));
 		Assert.False(back.copy(layers, new Slice(0, 2, 0)));
+		// the bytes of a slice, and of a slice from an origin to its end
+		byte[] slice = layers.getData(new Slice(0, 1, 0));
+		Assert.Equal(36, slice.Length);
+		Assert.Equal(new byte[] { 0, 0, 0, 255, 1, 2, 12, 255, 2, 2, 22, 255 }, slice[..12]);
+		Assert.Equal(new byte[] { 1, 0, 10, 255, 2, 0, 20, 255 }, layers.getData(new Origin(1, 2, 0), new Slice(0, 1, 0)));
 		
 		Image red = new Image();
 		Assert.True(red.create2D(Format.Ru8n, 3, 3));
