@@ -34,7 +34,7 @@ namespace Ixtevio {
 		[DllImport("libIxtevioC_arm64d.dylib")]
 		static extern IntPtr tsStream_getInternalPtr(HandleRef self);
 		[DllImport("libIxtevioC_arm64d.dylib")]
-		static extern byte[] tsStream_getData(HandleRef self);
+		static extern IntPtr tsStream_getData(HandleRef self);
 
 		public Stream() {
 			self = new HandleRef(this, tsStream_new());
@@ -59,7 +59,13 @@ namespace Ixtevio {
 		public HandleRef getSelf() { return self; }
 		public IntPtr getSelfPtr() { return self.Handle; }
 
-		public byte[] getData() { return tsStream_getData(self); }
+		public byte[] getData() {
+			IntPtr data = tsStream_getData(self);
+			if(data == IntPtr.Zero) return null;
+			byte[] ret = new byte[getSize()];
+			Marshal.Copy(data, ret, 0, ret.Length);
+			return ret;
+		}
 
 		public override string ToString() {
 			return "Ixtevio.Stream: Valid: " + tsStream_isValidPtr(self).ToString() +

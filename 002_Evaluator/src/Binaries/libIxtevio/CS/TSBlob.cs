@@ -68,7 +68,7 @@ public sealed class Blob : Stream {
 	[DllImport("libIxtevioC_arm64d.dylib")]
 	private static extern bool tsBlob_setData_cB(HandleRef self, HandleRef blob);
 	[DllImport("libIxtevioC_arm64d.dylib")]
-	private static extern byte[] tsBlob_getData_c(HandleRef self);
+	private static extern IntPtr tsBlob_getData_c(HandleRef self);
 	[DllImport("libIxtevioC_arm64d.dylib")]
 	private static extern System.IntPtr tsBlob_encodeBase64(HandleRef self, ulong size);
 	[DllImport("libIxtevioC_arm64d.dylib")]
@@ -188,7 +188,11 @@ public sealed class Blob : Stream {
 
 	public byte[] getData()
 	{
-		return tsBlob_getData_c(self);
+		IntPtr data = tsBlob_getData_c(self);
+		if(data == IntPtr.Zero) return null;
+		byte[] ret = new byte[getSize()];
+		Marshal.Copy(data, ret, 0, ret.Length);
+		return ret;
 	}
 
 	public string encodeBase64(ulong size = 0)
