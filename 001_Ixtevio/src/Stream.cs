@@ -198,6 +198,9 @@ namespace Ixtevio {
 			self = new HandleRef(this, ptr);
 			owner = tsStream_isOwnerPtr(self);
 		}
+		protected Stream(bool owner) {
+			this.owner = owner;
+		}
 		~Stream() {
 			if(owner) tsStream_delete(self);
 		}

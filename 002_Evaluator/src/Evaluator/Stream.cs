@@ -41,6 +41,10 @@ namespace Ixtevio {
 			owner = true;
 		}
 
+		protected Stream(bool owner) {
+			this.owner = owner;
+		}
+
 		~Stream() {
 			if(owner) tsStream_delete(self);
 		}

@@ -70,22 +70,26 @@ namespace Ixtevio
 		/** \{ */
 
 		/** \brief %Socket constructor */
-		public Socket(Socket.Type type=Socket.Type.Stream) : base()
+		public Socket(Socket.Type type=Socket.Type.Stream) : base(true)
 		{
 			self = new HandleRef(this,tsSocket_new(type));
 			owner = true;
 		}
 		/** \brief Socket copy constructor */
-		public Socket(Socket ptr) : base()
+		public Socket(Socket ptr) : base(true)
 		{
 			self = new HandleRef(this,tsSocket_copyPtr(ptr.getSelf()));
 			owner = true;
 		}
 		/** \brief Constructor from a native pointer */
-		public Socket(nint ptr) : base()
+		public Socket(nint ptr) : base(false)
 		{
 			self = new HandleRef(this,ptr);
 			owner = tsSocket_isOwnerPtr(self);
+		}
+		/** \brief Constructor of a derived socket, which makes its own object */
+		protected Socket(bool owner) : base(owner)
+		{
 		}
 
 		/** \} */

@@ -50,25 +50,25 @@ namespace Ixtevio
 		/** \{ */
 
 		/** \brief %Socket SSL constructor */
-		public SocketSSL() : base(Socket.Type.Stream)
+		public SocketSSL() : base(true)
 		{
 			self = new HandleRef(this,tsSocketSSL_new());
 			owner = true;
 		}
 		/** \brief %Socket SSL copy constructor */
-		public SocketSSL(SocketSSL ptr) : base(Socket.Type.Stream)
+		public SocketSSL(SocketSSL ptr) : base(true)
 		{
 			self = new HandleRef(this,tsSocketSSL_copyPtr(ptr.getSelf()));
 			owner = true;
 		}
 		/** \brief Constructor from a native pointer */
-		public SocketSSL(nint ptr) : base(Socket.Type.Stream)
+		public SocketSSL(nint ptr) : base(false)
 		{
 			self = new HandleRef(this,ptr);
 			owner = tsSocketSSL_isOwnerPtr(self);
 		}
 		/** \brief %Socket SSL conversion constructor */
-		public SocketSSL(Socket ptr) : base(Socket.Type.Stream)
+		public SocketSSL(Socket ptr) : base(false)
 		{
 			self = new HandleRef(this,tsSocketSSL_castSocketPtr(ptr.getSelf()));
 		}

@@ -33,23 +33,26 @@ public class Socket : Stream {
 	
 	[DllImport("libIxtevioC_arm64.dylib")]
 	extern static IntPtr tsSocket_new(Socket.Type type);
-	public Socket(Socket.Type type = Socket.Type.Stream) {
+	public Socket(Socket.Type type = Socket.Type.Stream) : base(true) {
 		self = new HandleRef(this, tsSocket_new(type));
 		owner = true;
 	}
 
 	[DllImport("libIxtevioC_arm64.dylib")]
 	extern static IntPtr tsSocket_copyPtr(HandleRef self);
-	public Socket(Socket ptr) {
+	public Socket(Socket ptr) : base(true) {
 		self = new HandleRef(this, tsSocket_copyPtr(ptr.getSelf()));
 		owner = true;
 	}
 
 	[DllImport("libIxtevioC_arm64.dylib")]
 	extern static bool tsSocket_isOwnerPtr(HandleRef self);
-	public Socket(IntPtr ptr) {
+	public Socket(IntPtr ptr) : base(false) {
 		self = new HandleRef(this, ptr);
 		owner = tsSocket_isOwnerPtr(self);
+	}
+
+	protected Socket(bool owner) : base(owner) {
 	}
 
 	/******************************************************************************\

@@ -21,28 +21,28 @@ public sealed class SocketSSL : Socket {
 	
 	[DllImport("libIxtevioC_arm64.dylib")]
 	extern static IntPtr tsSocketSSL_new();
-	public SocketSSL() : base(Type.Stream) {
+	public SocketSSL() : base(true) {
 		self = new HandleRef(this, tsSocketSSL_new());
 		owner = true;
 	}
 
 	[DllImport("libIxtevioC_arm64.dylib")]
 	extern static IntPtr tsSocketSSL_copyPtr(HandleRef self);
-	public SocketSSL(SocketSSL ptr) : base(Type.Stream) {
+	public SocketSSL(SocketSSL ptr) : base(true) {
 		self = new HandleRef(this, tsSocketSSL_copyPtr(ptr.getSelf()));
 		owner = true;
 	}
 
 	[DllImport("libIxtevioC_arm64.dylib")]
 	extern static bool tsSocketSSL_isOwnerPtr(HandleRef self);
-	public SocketSSL(IntPtr ptr) : base(Type.Stream) {
+	public SocketSSL(IntPtr ptr) : base(false) {
 		self = new HandleRef(this, ptr);
 		owner = tsSocketSSL_isOwnerPtr(self);
 	}
 
 	[DllImport("libIxtevioC_arm64.dylib")]
 	extern static IntPtr tsSocketSSL_castSocketPtr(HandleRef self);
-	public SocketSSL(Socket ptr) : base(Type.Stream) {
+	public SocketSSL(Socket ptr) : base(false) {
 		self = new HandleRef(this, tsSocketSSL_castSocketPtr(ptr.getSelf()));
 	}
 
