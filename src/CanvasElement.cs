@@ -44,6 +44,9 @@ namespace Ixtevio {
 			self = new HandleRef(this, ptr);
 			owner = tsCanvasElement_isOwnerPtr(self);
 		}
+		protected CanvasElement(bool owner) {
+			this.owner = owner;
+		}
 		~CanvasElement() {
 			if(owner) tsCanvasElement_delete(self);
 		}

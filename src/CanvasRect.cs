@@ -14,15 +14,15 @@ namespace Ixtevio {
 		[DllImport(Base.LIBRARY)] private static extern bool tsCanvasRect_isValidPtr(HandleRef self);
 		[DllImport(Base.LIBRARY)] private static extern bool tsCanvasRect_isOwnerPtr(HandleRef self);
 		
-		public CanvasRect() {
+		public CanvasRect() : base(true) {
 			self = new HandleRef(this, tsCanvasRect_new());
 			owner = true;
 		}
-		public CanvasRect(Canvas canvas, float radius = 0.0f) {
+		public CanvasRect(Canvas canvas, float radius = 0.0f) : base(true) {
 			self = new HandleRef(this, tsCanvasRect_new_Cf(canvas.getSelf(), radius));
 			owner = true;
 		}
-		public CanvasRect(IntPtr ptr) {
+		public CanvasRect(IntPtr ptr) : base(false) {
 			self = new HandleRef(this, ptr);
 			owner = tsCanvasRect_isOwnerPtr(self);
 		}
