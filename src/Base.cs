@@ -62,5 +62,11 @@ namespace Ixtevio {
 				dest[i] = Marshal.PtrToStructure<Type>(ptr + i * stride);
 			}
 		}
+		
+		// arrays returned by the native library: a copy of its count elements, null for a null pointer
+		public static unsafe Type[] getArray<Type>(IntPtr ptr, ulong count) where Type : unmanaged {
+			if(ptr == IntPtr.Zero) return null;
+			return new ReadOnlySpan<Type>((void*)ptr, checked((int)count)).ToArray();
+		}
 	}
 }

@@ -233,13 +233,7 @@ namespace Ixtevio {
 		public bool seekBack(ulong offset) { return tsStream_seekBack(self, offset); }
 		public bool seekCur(long offset) { return tsStream_seekCur(self, offset); }
 
-		public byte[] getData() {
-			nint data = tsStream_getData(self);
-			if(data == 0) return null;
-			byte[] ret = new byte[getSize()];
-			Marshal.Copy(data, ret, 0, ret.Length);
-			return ret;
-		}
+		public byte[] getData() { return Base.getArray<byte>(tsStream_getData(self), getSize()); }
 
 		public ulong read(nint dest, ulong size) { return tsStream_read(self, dest, size); }
 		public ulong read<Type>(ref Type[] dest) {

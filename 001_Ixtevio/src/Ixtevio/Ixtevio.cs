@@ -93,13 +93,7 @@ public sealed class D3D11Target : Target {
 	}
 
 
-	public IntPtr []getRenderTargetViews() {
-		IntPtr views = tsD3D11Target_getRenderTargetViews(self);
-		if(views == IntPtr.Zero) return null;
-		IntPtr []ret = new IntPtr[getNumTargets()];
-		Marshal.Copy(views, ret, 0, ret.Length);
-		return ret;
-	}
+	public IntPtr []getRenderTargetViews() { return Base.getArray<IntPtr>(tsD3D11Target_getRenderTargetViews(self), getNumTargets()); }
 
 	public IntPtr getDepthStencilView() { return tsD3D11Target_getDepthStencilView(self); }
 	

@@ -342,8 +342,8 @@ namespace Ixtevio {
 		public Image getMipmapped(in Async async = null) { System.IntPtr _async = async != null ? async.getSelfPtr() : System.IntPtr.Zero; return new Image(tsImage_getMipmapped_cA(self, ref _async)); }
 		
 		public int compare(Image image) { return tsImage_compare(self, image.getSelf()); }
-		public byte[] getData(in Slice slice) { System.IntPtr data = tsImage_getData_ccS(self, in slice); if(data == System.IntPtr.Zero) return null; byte[] ret = new byte[getMipmapSize(slice.mipmap)]; System.Runtime.InteropServices.Marshal.Copy(data, ret, 0, ret.Length); return ret; }
-		public byte[] getData(in Origin origin, in Slice slice) { System.IntPtr data = tsImage_getData_ccOcS(self, in origin, in slice); if(data == System.IntPtr.Zero) return null; byte[] ret = new byte[getMipmapSize(slice.mipmap) - (ulong)(data - tsImage_getData_ccS(self, in slice))]; System.Runtime.InteropServices.Marshal.Copy(data, ret, 0, ret.Length); return ret; }
+		public byte[] getData(in Slice slice) { return Base.getArray<byte>(tsImage_getData_ccS(self, in slice), getMipmapSize(slice.mipmap)); }
+		public byte[] getData(in Origin origin, in Slice slice) { System.IntPtr data = tsImage_getData_ccOcS(self, in origin, in slice); return Base.getArray<byte>(data, getMipmapSize(slice.mipmap) - (ulong)(data - tsImage_getData_ccS(self, in slice))); }
 		public bool setData(System.IntPtr src, in Slice slice, uint alignment = 1, ulong stride = 0) { return tsImage_setData(self, src, in slice, alignment, stride); }
 		public bool getData(System.IntPtr dest, in Slice slice, uint alignment = 1, ulong stride = 0) { return tsImage_getData_cprcSuz(self, dest, in slice, alignment, stride); }
 		

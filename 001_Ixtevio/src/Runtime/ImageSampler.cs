@@ -265,12 +265,8 @@ namespace Ixtevio {
 
 		public byte[] getData()
 		{
-			IntPtr data = tsImageSampler_getData_c(self);
-			if(data == IntPtr.Zero) return null;
 			ulong layers = is3DType() ? getDepth() : (isCubeType() ? getFaces() : 1u);
-			byte[] ret = new byte[getLayerSize() * layers];
-			Marshal.Copy(data, ret, 0, ret.Length);
-			return ret;
+			return Base.getArray<byte>(tsImageSampler_getData_c(self), getLayerSize() * layers);
 		}
 
 		public bool create(Image image, in Slice slice)

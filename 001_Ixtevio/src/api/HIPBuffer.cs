@@ -17,13 +17,7 @@ public sealed class HIPBuffer : Buffer  {
 
 	public IntPtr getBufferPtr() { return tsHIPBuffer_getBufferPtr(self); }
 
-	public byte[] getBufferData() {
-		IntPtr data = tsHIPBuffer_getBufferData(self);
-		if(data == IntPtr.Zero) return null;
-		byte[] ret = new byte[getSize()];
-		Marshal.Copy(data, ret, 0, ret.Length);
-		return ret;
-	}
+	public byte[] getBufferData() { return Base.getArray<byte>(tsHIPBuffer_getBufferData(self), getSize()); }
 
 	public IntPtr getBufferEvent() { return tsHIPBuffer_getBufferEvent(self); }
 

@@ -63,13 +63,7 @@ namespace Ixtevio {
 		public HandleRef getSelf() { return self; }
 		public IntPtr getSelfPtr() { return self.Handle; }
 
-		public byte[] getData() {
-			IntPtr data = tsStream_getData(self);
-			if(data == IntPtr.Zero) return null;
-			byte[] ret = new byte[getSize()];
-			Marshal.Copy(data, ret, 0, ret.Length);
-			return ret;
-		}
+		public byte[] getData() { return Base.getArray<byte>(tsStream_getData(self), getSize()); }
 
 		public override string ToString() {
 			return "Ixtevio.Stream: Valid: " + tsStream_isValidPtr(self).ToString() +

@@ -73,11 +73,7 @@ namespace Ixtevio {
 			return tsCUBuffer_getBufferPtr(self);
 		}
 		public byte[] getBufferData() {
-			IntPtr data = tsCUBuffer_getBufferData(self);
-			if(data == IntPtr.Zero) return null;
-			byte[] ret = new byte[getSize()];
-			Marshal.Copy(data, ret, 0, ret.Length);
-			return ret;
+			return Base.getArray<byte>(tsCUBuffer_getBufferData(self), getSize());
 		}
 		public IntPtr getBufferEvent() {
 			return tsCUBuffer_getBufferEvent(self);

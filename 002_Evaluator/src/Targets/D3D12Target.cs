@@ -87,11 +87,7 @@ namespace Ixtevio {
 		}
 		
 		public UInt64[] getRenderTargetViews() {
-			IntPtr views = tsD3D12Target_getRenderTargetViews(self);
-			if(views == IntPtr.Zero) return null;
-			UInt64[] ret = new UInt64[getNumTargets()];
-			Base.setData(ref ret, views, sizeof(UInt64));
-			return ret;
+			return Base.getArray<UInt64>(tsD3D12Target_getRenderTargetViews(self), getNumTargets());
 		}
 		
 		public UInt64 getDepthStencilView() {

@@ -423,13 +423,7 @@ public sealed class CUBuffer : Buffer {
 	 */
 	[DllImport("libIxtevioC_arm64.dylib", EntryPoint = "tsCUBuffer_getBufferData")]
 	private static extern System.IntPtr tsCUBuffer_getBufferData(HandleRef self);
-	public byte[] getBufferData() {
-		System.IntPtr data = tsCUBuffer_getBufferData(self);
-		if(data == System.IntPtr.Zero) return null;
-		byte[] ret = new byte[getSize()];
-		Marshal.Copy(data, ret, 0, ret.Length);
-		return ret;
-	}
+	public byte[] getBufferData() { return Base.getArray<byte>(tsCUBuffer_getBufferData(self), getSize()); }
 
 	/* buffer event getter
 	 */

@@ -501,11 +501,7 @@ public sealed class D3D12Target : Target {
 	}
 
 	public ulong[] getRenderTargetViews(){
-		IntPtr views = tsD3D12Target_getRenderTargetViews(self);
-		if(views == IntPtr.Zero) return null;
-		ulong[] ret = new ulong[getNumTargets()];
-		Base.setData(ref ret, views, sizeof(ulong));
-		return ret;
+		return Base.getArray<ulong>(tsD3D12Target_getRenderTargetViews(self), getNumTargets());
 	}
 
 	public ulong getDepthStencilView(){

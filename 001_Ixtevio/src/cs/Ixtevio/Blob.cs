@@ -67,13 +67,7 @@ public sealed class Blob : Stream {
 	public bool setData(byte[] data, UInt64 size) { return tsBlob_setData_u8pz(self, data, size); }
 	public bool setData(byte[] blob) { return tsBlob_setData_bl(self, blob); }
 	public bool setData(Blob blob) { return tsBlob_setData_cB(self, blob.getSelf()); }
-	public byte[] getData() {
-		IntPtr data = tsBlob_getData_c(self);
-		if(data == IntPtr.Zero) return null;
-		byte[] ret = new byte[getSize()];
-		Marshal.Copy(data, ret, 0, ret.Length);
-		return ret;
-	}
+	public byte[] getData() { return Base.getArray<byte>(tsBlob_getData_c(self), getSize()); }
 	public string encodeBase64(UInt64 size = 0) { return Base.getString(tsBlob_encodeBase64(self, size)); }
 	public bool decodeBase64(string src) { return tsBlob_decodeBase64(self, src); }
 	public void getMD5(UInt32[] hash, UInt64 size = 0) { tsBlob_getMD5_urz(self, hash, size); }

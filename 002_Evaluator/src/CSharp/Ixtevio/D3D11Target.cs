@@ -143,11 +143,7 @@ public sealed class D3D11Target : Target {
 	 * Direct3D 11 render target configuration.
 	 */
 	public IntPtr[] getRenderTargetViews() {
-		IntPtr views = tsD3D11Target_getRenderTargetViews(self);
-		if(views == IntPtr.Zero) return null;
-		IntPtr[] ret = new IntPtr[getNumTargets()];
-		Marshal.Copy(views, ret, 0, ret.Length);
-		return ret;
+		return Base.getArray<IntPtr>(tsD3D11Target_getRenderTargetViews(self), getNumTargets());
 	}
 
 	public IntPtr getDepthStencilView() {

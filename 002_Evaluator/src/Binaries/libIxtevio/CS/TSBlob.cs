@@ -188,11 +188,7 @@ public sealed class Blob : Stream {
 
 	public byte[] getData()
 	{
-		IntPtr data = tsBlob_getData_c(self);
-		if(data == IntPtr.Zero) return null;
-		byte[] ret = new byte[getSize()];
-		Marshal.Copy(data, ret, 0, ret.Length);
-		return ret;
+		return Base.getArray<byte>(tsBlob_getData_c(self), getSize());
 	}
 
 	public string encodeBase64(ulong size = 0)
